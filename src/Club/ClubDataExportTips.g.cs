@@ -1,0 +1,54 @@
+namespace Garmerel.Views.Club {
+    using System;
+    using Xamarin.Forms.Xaml;
+    
+    
+    [XamlFilePathAttribute("D:\\Jordan_Backup\\Xamarin\\Garmerel Final\\Garmerel\\Garmerel\\Garmerel\\Views\\Club\\ClubDataExportTips" +
+        ".xaml")]
+    [XamlCompilationAttribute(Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
+    public class ClubDataExportTips : global::Rg.Plugins.Popup.Pages.PopupPage {
+        
+        private global::Xamarin.Forms.Image ImgHeaderBG;
+        
+        private global::Xamarin.Forms.Image ImgClosePopup;
+        
+        private global::Xamarin.Forms.Label lblTips;
+        
+        private global::Garmerel.Views.ActionButton.SubmitImage btnConfirmExport;
+        
+        private global::Garmerel.ViewModels.Club.ClubDataViewModel vm = new global::Garmerel.ViewModels.Club.ClubDataViewModel();
+        
+        public ClubDataExportTips(object ObjVM) {
+            vm = ((Garmerel.ViewModels.Club.ClubDataViewModel)(ObjVM));
+            this.BindingContext = vm;
+            this.InitializeComponent();
+            lblTips.Text = ("Sure to export data of " + (vm.CD_FromDate + (" - " + (vm.CD_ToDate + (" to " + (vm.ExportMailId + " ?"))))));
+            vm.ClosePopup += () => { ClosePopupPage(); };
+        }
+        
+        public async void ClosePopupPage() {
+            await Rg.Plugins.Popup.Services.PopupNavigation.PopAsync();
+        }
+        
+        private void OnBtnClosePopup(object sender, System.EventArgs args) {
+            Rg.Plugins.Popup.Services.PopupNavigation.PopAsync();
+        }
+        
+        private async void OnConfirmBtn(global::TouchEffect.TouchView sender, TouchEffect.EventArgs.TouchCompletedEventArgs args) {
+            btnConfirmExport.IsEnabled = false;
+            await vm.OnExportClubData();
+        }
+        
+        private void OnBtnClosePopup(global::TouchEffect.TouchView sender, TouchEffect.EventArgs.TouchCompletedEventArgs args) {
+            ClosePopupPage();
+        }
+        
+        private void InitializeComponent() {
+            global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(ClubDataExportTips));
+            ImgHeaderBG = this.FindByName<global::Xamarin.Forms.Image>("ImgHeaderBG");
+            ImgClosePopup = this.FindByName<global::Xamarin.Forms.Image>("ImgClosePopup");
+            lblTips = this.FindByName<global::Xamarin.Forms.Label>("lblTips");
+            btnConfirmExport = this.FindByName<global::Garmerel.Views.ActionButton.SubmitImage>("btnConfirmExport");
+        }
+    }
+}

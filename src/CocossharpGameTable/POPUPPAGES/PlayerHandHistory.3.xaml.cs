@@ -1,0 +1,11 @@
+using Rg.Plugins.Popup.Services;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class PlayerHandHistory : Rg.Plugins.Popup.Pages.PopupPage
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Rg.Plugins.Popup.Pages;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class PlayerHandHistory : PopupPage
+    {
+    }
+}

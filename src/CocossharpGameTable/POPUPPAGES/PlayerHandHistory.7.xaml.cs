@@ -1,0 +1,16 @@
+using Garmerel.Controls;
+using Garmerel.ViewModels.CocossharpGameTable;
+using Garmerel.Views.CocossharpGameTable.IGCMD;
+using Garmerel.Views.CocossharpGameTable.POPUPPAGES;
+using Rg.Plugins.Popup.Extensions;
+using Rg.Plugins.Popup.Pages;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class PlayerHandHistory : PopupPage
+    {
+    }
+}

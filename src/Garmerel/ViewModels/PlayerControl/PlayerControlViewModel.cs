@@ -1,0 +1,10 @@
+namespace Garmerel.ViewModels.PlayerControl
+{
+    public class PlayerControlViewModel
+    {
+        public PlayerControlViewModel()
+        {
+
+        }
+    }
+}

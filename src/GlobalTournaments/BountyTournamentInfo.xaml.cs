@@ -1,0 +1,24 @@
+using System.Runtime.CompilerServices;
+using Rg.Plugins.Popup.Animations;
+using Rg.Plugins.Popup.Enums;
+using Rg.Plugins.Popup.Extensions;
+using Rg.Plugins.Popup.Pages;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Garmerel.Views.GlobalTournaments
+{
+	[XamlCompilation(XamlCompilationOptions.Compile)]
+	public partial class BountyTournamentInfo : PopupPage
+	{
+		/// <summary>
+		/// Caller must set BindingContext supplying BountyType, BountyFees and BountyDesc.
+		/// </summary>
+		public BountyTournamentInfo()
+		{
+			// Named XAML elements stay null until this runs.
+			InitializeComponent();
+		}
+
+	}
+}

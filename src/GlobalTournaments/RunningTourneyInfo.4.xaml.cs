@@ -1,0 +1,200 @@
+namespace Garmerel.Views.GlobalTournaments
+{
+    using Xamarin.Forms.Xaml;
+    
+    [XamlFilePathAttribute("D:\\Lormeren_Backup\\Xamarin\\Garmerel Final\\Garmerel\\Garmerel\\Garmerel\\Views\\GlobalTournaments" +
+        "\\RunningTourneyInfo.xaml")]
+    [XamlCompilationAttribute(XamlCompilationOptions.Compile)]
+    public partial class RunningTourneyInfo : global::Rg.Plugins.Popup.Pages.PopupPage
+    {
+        
+        private global::Xamarin.Forms.Grid GridRootLayout;
+        
+        private global::Xamarin.Forms.ColumnDefinition column1;
+        
+        private global::Xamarin.Forms.ColumnDefinition column2;
+        
+        private global::Xamarin.Forms.ColumnDefinition column3;
+        
+        private global::Xamarin.Forms.ColumnDefinition column4;
+        
+        private global::Xamarin.Forms.RowDefinition row2;
+        
+        private global::Xamarin.Forms.Label StageLbl;
+        
+        private global::Xamarin.Forms.Label TimeLeftLbl;
+        
+        private global::Xamarin.Forms.Label LevelOverAllBlindLbl;
+        
+        private global::Xamarin.Forms.Label LevelDownBlindLbl;
+        
+        private global::Xamarin.Forms.Label LevelAnteLbl;
+        
+        private global::Xamarin.Forms.Label TourneyDateLbl;
+        
+        private global::Xamarin.Forms.Label TourneyLocationLbl;
+        
+        private global::Xamarin.Forms.Label NextBreakLbl;
+        
+        private global::Xamarin.Forms.StackLayout NextLevelBlindsStack;
+        
+        private global::Xamarin.Forms.Label NextLevelLbl;
+        
+        private global::Xamarin.Forms.Label NextIncreaseSmallBlindBigBlindLbl;
+        
+        private global::Xamarin.Forms.Label NextLevelAnteLbl;
+        
+        private global::Xamarin.Forms.Label NextTimeRemainLbl;
+        
+        private global::Xamarin.Forms.Label NoOfBreaksLbl;
+        
+        private global::Xamarin.Forms.Label AverageStackLbl;
+        
+        private global::Xamarin.Forms.Label LevelsRemainingLbl;
+        
+        private global::Xamarin.Forms.Label TimeToNextBreakLbl;
+        
+        private global::Xamarin.Forms.Label TotalPlayersLeftLbl;
+        
+        private global::Xamarin.Forms.Label TotalRebuyDoneLbl;
+        
+        private global::Xamarin.Forms.Label TotalAddonDoneLbl;
+        
+        private global::Xamarin.Forms.Label PrizePoolLbl;
+        
+        private global::Xamarin.Forms.Label TicketNameLbl;
+        
+        private global::Xamarin.Forms.Label UserPositionLbl;
+        
+        private global::Xamarin.Forms.Label UserStackLbl;
+        
+        private global::Xamarin.Forms.Label StackRankLbl;
+        
+        private global::Xamarin.Forms.Label PlayerLbl;
+        
+        private global::Xamarin.Forms.Label SeatLbl;
+        
+        private global::Xamarin.Forms.Label StackLbl;
+        
+        private global::Xamarin.Forms.Label ChipRankLbl;
+        
+        private global::Xamarin.Forms.ListView FriendListV;
+        
+        private void InitializeComponent()
+        {
+            global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(RunningTourneyInfo));
+            GridRootLayout = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Grid>(this, "GridRootLayout");
+            column1 = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.ColumnDefinition>(this, "column1");
+            column2 = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.ColumnDefinition>(this, "column2");
+            column3 = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.ColumnDefinition>(this, "column3");
+            column4 = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.ColumnDefinition>(this, "column4");
+            row2 = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.RowDefinition>(this, "row2");
+            StageLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "StageLbl");
+            TimeLeftLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "TimeLeftLbl");
+            LevelOverAllBlindLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "LevelOverAllBlindLbl");
+            LevelDownBlindLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "LevelDownBlindLbl");
+            LevelAnteLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "LevelAnteLbl");
+            TourneyDateLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "TourneyDateLbl");
+            TourneyLocationLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "TourneyLocationLbl");
+            NextBreakLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "NextBreakLbl");
+            NextLevelBlindsStack = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.StackLayout>(this, "NextLevelBlindsStack");
+            NextLevelLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "NextLevelLbl");
+            NextIncreaseSmallBlindBigBlindLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "NextIncreaseSmallBlindBigBlindLbl");
+            NextLevelAnteLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "NextLevelAnteLbl");
+            NextTimeRemainLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "NextTimeRemainLbl");
+            NoOfBreaksLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "NoOfBreaksLbl");
+            AverageStackLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "AverageStackLbl");
+            LevelsRemainingLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "LevelsRemainingLbl");
+            TimeToNextBreakLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "TimeToNextBreakLbl");
+            TotalPlayersLeftLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "TotalPlayersLeftLbl");
+            TotalRebuyDoneLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "TotalRebuyDoneLbl");
+            TotalAddonDoneLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "TotalAddonDoneLbl");
+            PrizePoolLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "PrizePoolLbl");
+            TicketNameLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "TicketNameLbl");
+            UserPositionLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "UserPositionLbl");
+            UserStackLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "UserStackLbl");
+            StackRankLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "StackRankLbl");
+            PlayerLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "PlayerLbl");
+            SeatLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "SeatLbl");
+            StackLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "StackLbl");
+            ChipRankLbl = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.Label>(this, "ChipRankLbl");
+            FriendListV = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Xamarin.Forms.ListView>(this, "FriendListV");
+            if (FriendListV != null)
+            {
+                FriendListV.ItemTemplate = new global::Xamarin.Forms.DataTemplate(LoadLevelItemTemplate);
+            }
+        }
+        
+        /// <summary>
+        /// Builds one list row per level: a single-row grid with four equal columns for level
+        /// number, small blind, big blind and ante. Called by the DataTemplate each time the list
+        /// needs a new cell, so the converter lookup runs once per created row.
+        /// </summary>
+        private object LoadLevelItemTemplate()
+        {
+            // May be null when no resource of that key exists; the blind and ante bindings then
+            // show the raw bound value as text instead of failing.
+            global::Xamarin.Forms.IValueConverter doubleToStringConverter = FindDoubleToStringConverter();
+            
+            global::Xamarin.Forms.Grid levelGrid = new global::Xamarin.Forms.Grid();
+            levelGrid.Padding = new global::Xamarin.Forms.Thickness(0d);
+            for (int columnIndex = 0; columnIndex < 4; columnIndex++)
+            {
+                // Equal star weights give each column a quarter of the row width; the value 25
+                // only matters relative to the other columns, so changing one column changes the
+                // split.
+                levelGrid.ColumnDefinitions.Add(new global::Xamarin.Forms.ColumnDefinition { Width = new global::Xamarin.Forms.GridLength(25, global::Xamarin.Forms.GridUnitType.Star) });
+            }
+            levelGrid.RowDefinitions.Add(new global::Xamarin.Forms.RowDefinition { Height = new global::Xamarin.Forms.GridLength(25, global::Xamarin.Forms.GridUnitType.Star) });
+            
+            // The level number is bound without a converter, unlike the three amount columns.
+            levelGrid.Children.Add(CreateLevelCellLabel("LevelNo", null, 0));
+            levelGrid.Children.Add(CreateLevelCellLabel("SmallBlind", doubleToStringConverter, 1));
+            levelGrid.Children.Add(CreateLevelCellLabel("BigBlind", doubleToStringConverter, 2));
+            levelGrid.Children.Add(CreateLevelCellLabel("Ante", doubleToStringConverter, 3));
+            
+            global::Xamarin.Forms.ViewCell levelCell = new global::Xamarin.Forms.ViewCell();
+            levelCell.View = levelGrid;
+            return levelCell;
+        }
+        
+        /// <summary>
+        /// The column index must be 0 to 3 to land in one of the four columns defined by the
+        /// caller; the row is always 0 because the template has a single row.
+        /// </summary>
+        private static global::Xamarin.Forms.Label CreateLevelCellLabel(string bindingPath, global::Xamarin.Forms.IValueConverter converter, int column)
+        {
+            global::Xamarin.Forms.Label cellLabel = new global::Xamarin.Forms.Label();
+            cellLabel.TextColor = global::Xamarin.Forms.Color.White;
+            // The binding path is resolved against each list item's binding context, so a path not
+            // found on the item leaves the label empty rather than throwing.
+            cellLabel.SetBinding(global::Xamarin.Forms.Label.TextProperty, new global::Xamarin.Forms.Binding(bindingPath, converter: converter));
+            global::Xamarin.Forms.Grid.SetRow(cellLabel, 0);
+            cellLabel.FontSize = 12d;
+            global::Xamarin.Forms.Grid.SetColumn(cellLabel, column);
+            cellLabel.HorizontalOptions = global::Xamarin.Forms.LayoutOptions.CenterAndExpand;
+            cellLabel.VerticalOptions = global::Xamarin.Forms.LayoutOptions.CenterAndExpand;
+            return cellLabel;
+        }
+        
+        /// <summary>
+        /// Page resources win over application resources under the same key. A value that exists
+        /// under the key but is not an IValueConverter yields null from the cast and stops the
+        /// search there, without falling back to the application.
+        /// </summary>
+        private global::Xamarin.Forms.IValueConverter FindDoubleToStringConverter()
+        {
+            object converter;
+            if (Resources != null && Resources.TryGetValue("doubleToStringConverter", out converter))
+            {
+                return converter as global::Xamarin.Forms.IValueConverter;
+            }
+            global::Xamarin.Forms.Application application = global::Xamarin.Forms.Application.Current;
+            if (application != null && application.Resources != null && application.Resources.TryGetValue("doubleToStringConverter", out converter))
+            {
+                return converter as global::Xamarin.Forms.IValueConverter;
+            }
+            return null;
+        }
+    }
+}
