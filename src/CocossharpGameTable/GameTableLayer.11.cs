@@ -380,7 +380,7 @@ namespace Garmerel.Views.CocossharpGameTable
 
                         break;
                     case "CRDCOMBINATION":
-                        SetWinningCards(cmdArray);
+                        Current_PositionChanged(cmdArray);
 
                         break;
                     case "DEALERBTN":

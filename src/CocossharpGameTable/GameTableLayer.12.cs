@@ -314,7 +314,7 @@ namespace Garmerel.Views.CocossharpGameTable
         /// Moves the table between sitting out and playing. The first menu item is flipped so that
         /// choosing it does the opposite action, and the menu is closed.
         /// </summary>
-        async Task DoChangeBack(bool isSitoutSate)
+        async Task ONBackStateChanged(bool isSitoutSate)
         {
             try
             {

@@ -18,8 +18,8 @@ namespace Garmerel.Views.CocossharpGameTable
     {
         /// <summary>
         /// Sends one command to seats player1 through player9 in fixed order, awaiting each before
-        /// starting the next, so no two seats run the command at once. The first argument is always
-        /// 0.
+        /// starting the next, so no two seats run the command at once. The seat argument is always
+        /// 0, which every seat handles.
         /// </summary>
         private async Task OnSetAllPlayerAction(string action, dynamic value)
         {
@@ -27,23 +27,23 @@ namespace Garmerel.Views.CocossharpGameTable
             // and never rethrown to the caller.
             try
             {
-                await player1.ProceesPlayerCommnad(0, action, value);
+                await player1.ProceesPlayerCommnad(action, value, 0);
 
-                await player2.ProceesPlayerCommnad(0, action, value);
+                await player2.ProceesPlayerCommnad(action, value, 0);
 
-                await player3.ProceesPlayerCommnad(0, action, value);
+                await player3.ProceesPlayerCommnad(action, value, 0);
 
-                await player4.ProceesPlayerCommnad(0, action, value);
+                await player4.ProceesPlayerCommnad(action, value, 0);
 
-                await player5.ProceesPlayerCommnad(0, action, value);
+                await player5.ProceesPlayerCommnad(action, value, 0);
 
-                await player6.ProceesPlayerCommnad(0, action, value);
+                await player6.ProceesPlayerCommnad(action, value, 0);
 
-                await player7.ProceesPlayerCommnad(0, action, value);
+                await player7.ProceesPlayerCommnad(action, value, 0);
 
-                await player8.ProceesPlayerCommnad(0, action, value);
+                await player8.ProceesPlayerCommnad(action, value, 0);
 
-                await player9.ProceesPlayerCommnad(0, action, value);
+                await player9.ProceesPlayerCommnad(action, value, 0);
 
             }
             catch (Exception ex)

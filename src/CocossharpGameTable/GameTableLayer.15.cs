@@ -14,7 +14,7 @@ namespace Garmerel.Views.CocossharpGameTable
         /// <summary>
         /// Only the "STARTTABLE" action is handled; any other value does nothing.
         /// </summary>
-        async void OnStartButtonClickEvent(string ActionType)
+        async void OnStartButtonClickEvent(string ActionType, double ActionValue)
         {
             try
             {

@@ -29,7 +29,7 @@ namespace Garmerel.Views.CocossharpGameTable
         /// then the table reacts to it. Seats outside 1..9 skip the player step and leave
         /// playerName empty, but the switch below still runs.
         /// </summary>
-        async Task OnSetToSinglePlayerAction(string obj, dynamic obj2, int seatPosition)
+        async Task OnSetToSinglePlayerAction(int seatPosition, string obj, dynamic obj2)
         {
             string playerName = string.Empty;
 
@@ -38,48 +38,48 @@ namespace Garmerel.Views.CocossharpGameTable
                if (seatPosition == 1)
                 {
                     playerName = player1.PlayerName;
-                    await this.ProceesPlayerCommnad(player1, seatPosition, obj, obj2);
+                    await player1.ProceesPlayerCommnad(obj, obj2, seatPosition);
                 }
                 else if (seatPosition == 2)
                 {
                     playerName = player2.PlayerName;
-                    await this.ProceesPlayerCommnad(player2, seatPosition, obj, obj2);
+                    await player2.ProceesPlayerCommnad(obj, obj2, seatPosition);
                 }
                 else if (seatPosition == 3)
                 {
                     playerName = player3.PlayerName;
-                    await this.ProceesPlayerCommnad(player3, seatPosition, obj, obj2);
+                    await player3.ProceesPlayerCommnad(obj, obj2, seatPosition);
                 }
                 else if (seatPosition == 4)
                 {
                     playerName = player4.PlayerName;
-                    await this.ProceesPlayerCommnad(player4, seatPosition, obj, obj2);
+                    await player4.ProceesPlayerCommnad(obj, obj2, seatPosition);
                 }
                 else if (seatPosition == 5)
                 {
                     playerName = player5.PlayerName;
-                    await this.ProceesPlayerCommnad(player5, seatPosition, obj, obj2);
+                    await player5.ProceesPlayerCommnad(obj, obj2, seatPosition);
                 }
                 else if (seatPosition == 6)
                 {
                     playerName = player6.PlayerName;
-                    await this.ProceesPlayerCommnad(player6, seatPosition, obj, obj2);
+                    await player6.ProceesPlayerCommnad(obj, obj2, seatPosition);
                 }
 
                 else if (seatPosition == 7)
                 {
                     playerName = player7.PlayerName;
-                    await this.ProceesPlayerCommnad(player7, seatPosition, obj, obj2);
+                    await player7.ProceesPlayerCommnad(obj, obj2, seatPosition);
                 }
                 else if (seatPosition == 8)
                 {
                     playerName = player8.PlayerName;
-                    await this.ProceesPlayerCommnad(player8, seatPosition, obj, obj2);
+                    await player8.ProceesPlayerCommnad(obj, obj2, seatPosition);
                 }
                 else if (seatPosition == 9)
                 {
                     playerName = player9.PlayerName;
-                    await this.ProceesPlayerCommnad(player9, seatPosition, obj, obj2);
+                    await player9.ProceesPlayerCommnad(obj, obj2, seatPosition);
                 }
             }
             catch(Exception e)

@@ -6,67 +6,6 @@ namespace Garmerel.Views.CocossharpGameTable
     partial class GameTableLayer : CCLayer
     {
 
-        /// <summary>
-        /// One field per seat, with seats numbered 1 to 10 through SeatPosition when they are
-        /// created.
-        /// </summary>
-        private PokerPlayer player1;
-        private PokerPlayer player2;
-        private PokerPlayer player3;
-        private PokerPlayer player4;
-        private PokerPlayer player5;
-        private PokerPlayer player6;
-        private PokerPlayer player7;
-        private PokerPlayer player8;
-        private PokerPlayer player9;
-        private PokerPlayer player10;
-
-        private CCPokerChip playerChip1; 
-        private CCPokerChip playerChip2; 
-        private CCPokerChip playerChip3; 
-        private CCPokerChip playerChip4; 
-        private CCPokerChip playerChip5;
-        private CCPokerChip playerChip6;
-        private CCPokerChip playerChip7;
-        private CCPokerChip playerChip8;
-        private CCPokerChip playerChip9;
-
-        private CCPokerChip mainPot;
-        private CCPokerChip sidePot1;
-        private CCPokerChip sidePot2;
-        private CCPokerChip sidePot3;
-        private CCPokerChip sidePot4;
-        private CCPokerChip sidePot5;
-        private CCPokerChip sidePot6;
-        private CCPokerChip sidePot7;
-        private CCPokerChip sidePot8;
-
-
-
-        private CCActionButton btnFold;
-        private CCActionButton btnCheck;
-        private CCActionButton btnCall;
-        public CCActionButton btnRaise;
-        public CCActionButton btnBet;
-        private CCActionButton btnAllIN;
-
-        private CCActionButton btn1X;
-        private CCActionButton btn2X;
-        private CCActionButton btnPot;
-
-        private CCControlSlider bettingBar;
-
-        private CCRadioButton btnFoldR;
-        private CCRadioButton btnCheckR;
-        private CCRadioButton btnCallR;
-
-        private CCActionButton btnRuntwiceAccept;
-        private CCActionButton btnRuntwiceReject;
-
-        private CCLabel lblRunItTwice;
-
-        private bool IsOmahaTable;
-        public bool IsTourney = false;
 
         /// <summary>
         /// This builds one bet-chip display per seat plus the main pot and eight side pots. Every

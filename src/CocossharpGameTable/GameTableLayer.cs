@@ -173,7 +173,7 @@ namespace Garmerel.Views.CocossharpGameTable
         CCActionButton btnTourneyNo;
         float tempScaleX;
         float tempScaleY;
-        object objTable;
+        dynamic objTable;
         object objAddonRebuy;
 
         /// <summary>
@@ -211,7 +211,7 @@ namespace Garmerel.Views.CocossharpGameTable
         /// ObservableCollection raises change notifications on the thread that modifies it. Bound
         /// UI expects those changes on the main thread.
         /// </summary>
-        public ObservableCollection<object> tablePlayerList, tableWatcherList, tablePlayerHandList;
+        public ObservableCollection<dynamic> tablePlayerList, tableWatcherList, tablePlayerHandList;
         LastHandDetailsList CurrentHandDeatials;
         public delegate void TriggeredGameHandler(ActiveLayerList gameValue);
         /// <summary>
