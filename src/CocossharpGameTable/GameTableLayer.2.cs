@@ -48,8 +48,8 @@ namespace Garmerel.Views.CocossharpGameTable
         public string RefererID = string.Empty;
         public ObservableCollection<PreviousChatListMessage> objPreviousChatList = new ObservableCollection<PreviousChatListMessage>();
         TournamentRebuyAddOnData ObjTournamentRebuyData = new TournamentRebuyAddOnData { };
-        FoldCheckPopup objFoldCheckPopup = new FoldCheckPopup { };
-        TableCreditForm ObjShowCreditBox = new TableCreditForm { };
+        public FoldCheckPopup objFoldCheckPopup = new FoldCheckPopup { };
+        public TableCreditForm ObjShowCreditBox = new TableCreditForm { };
 
         public float[] sidePotArray = new float[9];
         public int[] moveSidePotArray = new int[9];

@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Generic;
+using CocosSharp;
+using Garmerel.UtilityClasses;
+using Garmerel.Views.Chat;
+using Garmerel.Views.CocossharpGameTable.POPUPPAGES;
+using Rg.Plugins.Popup.Pages;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Forms;
+
+namespace Garmerel.Views.CocossharpGameTable
+{
+    /// <summary>
+    /// The game table page: a CocosSharp view whose 720x1280 scene holds the GameTableLayer of
+    /// the table it was opened with (a lobby Table, or a tournament's table). It opens the popup
+    /// that the layer asks for with "OpenPopupWindow", sends the popups' commands on the table
+    /// socket, and closes that socket when the page goes.
+    /// </summary>
+    public class CCGameTable : ContentPage
+    {
+        const float DesignWidth = 720f, DesignHeight = 1280f;
+        readonly object objTable;
+        GameTableLayer objGameTableLayer;
+
+        public CCGameTable(object table)
+        {
+            objTable = table;
+            NavigationPage.SetHasNavigationBar(this, false);
+            AnimationCLS.AnimationInitiliase();
+            AnimationCLS.FillCallout();
+            AnimationCLS.FillCard();
+            Content = new CocosSharpView
+            {
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                VerticalOptions = LayoutOptions.FillAndExpand,
+                ViewCreated = OnViewCreated
+            };
+            // The layer sends the popup's data as an object, a List<object> (seat popups) or a
+            // string (menu popups); each is a separate subscription.
+            MessagingCenter.Subscribe<App, object>(this, "OpenPopupWindow", (sender, data) => OpenPopupWindow(data));
+            MessagingCenter.Subscribe<App, List<object>>(this, "OpenPopupWindow", (sender, data) => OpenPopupWindow(data));
+            MessagingCenter.Subscribe<App, string>(this, "OpenPopupWindow", (sender, data) => OpenPopupWindow(data));
+        }
+
+        void OnViewCreated(object sender, EventArgs e)
+        {
+            var gameView = sender as CCGameView;
+            if (gameView == null || objGameTableLayer != null)
+                return;
+            gameView.DesignResolution = new CCSizeI((int)DesignWidth, (int)DesignHeight);
+            // The design is stretched to the view; labels and chips are scaled back so that they
+            // keep their shape (1 on a screen of the design's proportions).
+            float stretchX = Width > 0 ? (float)Width / DesignWidth : 1f;
+            float stretchY = Height > 0 ? (float)Height / DesignHeight : 1f;
+            App.DisplayScaleX = Math.Min(stretchX, stretchY) / stretchX;
+            App.DisplayScaleY = Math.Min(stretchX, stretchY) / stretchY;
+
+            objGameTableLayer = new GameTableLayer(objTable);
+            objGameTableLayer.ObjShowCreditBox.PopupCommand += SendPopupCommand;
+            objGameTableLayer.objFoldCheckPopup.PopupCommand += SendPopupCommand;
+            var scene = new CCScene(gameView);
+            scene.AddLayer(objGameTableLayer);
+            gameView.RunWithScene(scene);
+        }
+
+        /// <summary>
+        /// Opens the popup for the layer's ActiveLayer. A layer whose popup is not part of this
+        /// build goes back to the table at once.
+        /// </summary>
+        void OpenPopupWindow(object data)
+        {
+            Device.BeginInvokeOnMainThread(async () =>
+            {
+                try
+                {
+                    PopupPage popup = null;
+                    switch (objGameTableLayer.ActiveLayer)
+                    {
+                        case ActiveLayerList.opencreditform:
+                            objGameTableLayer.ObjShowCreditBox.ObjCreditBox = data;
+                            popup = objGameTableLayer.ObjShowCreditBox;
+                            break;
+                        case ActiveLayerList.ChatLayer:
+                            var chatBox = new ChatBox(data) { MySeatNumber = objGameTableLayer.objGameTablesViewModel.MySeatNo };
+                            chatBox.PopupClose += BackToTable;
+                            popup = chatBox;
+                            break;
+                    }
+                    if (popup == null)
+                        BackToTable();
+                    else if (!PopupNavigation.PopupStack.Contains(popup))
+                        await PopupNavigation.PushAsync(popup);
+                }
+                catch (Exception ex)
+                {
+                    ModCommon.TraceLog("Error CCGameTable OpenPopupWindow " + ex.Message + ex.StackTrace);
+                }
+            });
+        }
+
+        void BackToTable()
+        {
+            objGameTableLayer.ActiveLayer = ActiveLayerList.GameTableLayer;
+        }
+
+        /// <summary>
+        /// A popup's command (e.g. CREDIT, email, amount) goes out as one tab-separated line.
+        /// </summary>
+        void SendPopupCommand(object command)
+        {
+            try
+            {
+                objGameTableLayer.objGameTablesViewModel.objAsyncSocketClient.SendCommand.Execute(string.Join("\t", (string[])command) + "\n");
+            }
+            catch (Exception ex)
+            {
+                ModCommon.TraceLog("Error CCGameTable SendPopupCommand " + ex.Message + ex.StackTrace);
+            }
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            MessagingCenter.Unsubscribe<App, object>(this, "OpenPopupWindow");
+            MessagingCenter.Unsubscribe<App, List<object>>(this, "OpenPopupWindow");
+            MessagingCenter.Unsubscribe<App, string>(this, "OpenPopupWindow");
+            MessagingCenter.Unsubscribe<App, string[]>((App)Application.Current, "SendChatToServer");
+            objGameTableLayer?.objGameTablesViewModel.CloseSocketConnection();
+        }
+    }
+}
