@@ -1,6 +1,4 @@
-using Garmerel.Groups;
 using Garmerel.NativeControls;
-using Garmerel.Resx;
 using Garmerel.UtilityClasses;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;

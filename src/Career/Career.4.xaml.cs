@@ -7,17 +7,12 @@ using ModernHttpClient;
 
 using Xamarin.Forms;
 using Plugin.Settings;
-using Garmerel.DependencyServices;
-using Garmerel.Helper;
 using Garmerel.ViewModels;
 using Newtonsoft.Json;
 using Garmerel.Models;
-using Garmerel.Models.Career;
 using System.IO.Compression;
 using Xamarin.Forms.Xaml;
 using System.Net.Http;
-using Garmerel.Views.BookTutor;
-using Garmerel.Views.Popups;
 using Garmerel.Services;
 using Rg.Plugins.Popup.Extensions;
 

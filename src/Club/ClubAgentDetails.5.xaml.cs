@@ -9,7 +9,6 @@ using ModernHttpClient;
 using Newtonsoft.Json;
 using CocosSharp;
 using Xamarin.Forms;
-using Garmerel.Pages;
 using Garmerel.NativeControls;
 
 namespace Garmerel.Views.Club

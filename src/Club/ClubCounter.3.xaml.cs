@@ -13,7 +13,6 @@ using Rg.Plugins.Popup.Enums;
 using Rg.Plugins.Popup.Services;
 using Garmerel.Models;
 using Garmerel.Views.Club;
-using Garmerel.Interface;
 using Garmerel.NativeControls;
 using Garmerel.Views.ActionButton;
 using RoundedBox = RoundedBoxView.Forms.Plugin.Abstractions.RoundedBoxView;

@@ -1,4 +1,3 @@
-using Android.Content;
 using Garmerel.UtilityClasses;
 using Garmerel.Views.Menu;
 using Rg.Plugins.Popup.Services;

@@ -1,4 +1,3 @@
-using Garmerel.Interfaces;
 using Garmerel.NativeControls;
 using Garmerel.ViewModels.Club;
 using Rg.Plugins.Popup.Services;

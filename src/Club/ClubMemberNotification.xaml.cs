@@ -1,4 +1,3 @@
-using CocosSharp.Forms;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using System;

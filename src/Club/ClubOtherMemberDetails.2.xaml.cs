@@ -1,4 +1,3 @@
-using Garmerel.Interface;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels;
 using Garmerel.ViewModels.Club;

@@ -1,4 +1,3 @@
-using Garmerel.Helpers;
 using Garmerel.Models;
 using Garmerel.NativeControls;
 using Garmerel.UtilityClasses;

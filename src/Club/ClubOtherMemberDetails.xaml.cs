@@ -1,15 +1,10 @@
-using Garmerel.Resources.Strings;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Rg.Plugins.Popup.Pages;
-using Prism.Common;
-using Garmerel.HelperInterface;
-using Garmerel.Models.Club;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels.Club;
 using Prism.Navigation;
 using Prism.Services;
-using Rg.Plugins.Popup.Contracts;
 using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Services;
 namespace Garmerel.Views.Club

@@ -1,5 +1,4 @@
 using Garmerel.Models;
-using Garmerel.Resources.Dictionary;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels.Club;
 using Rg.Plugins.Popup.Pages;

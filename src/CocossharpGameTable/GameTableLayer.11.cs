@@ -1,4 +1,3 @@
-using Android.Util;
 using CocosSharp;
 using Garmerel.Models;
 using Newtonsoft.Json;
@@ -9,7 +8,6 @@ using Xamarin.Forms;
 using System.Threading.Tasks;
 using Garmerel.UtilityClasses;
 using Garmerel.Views.CocossharpGameTable;
-using Garmerel.Models.TDDataModel;
 
 namespace Garmerel.Views.CocossharpGameTable
 {

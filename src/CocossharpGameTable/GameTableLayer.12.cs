@@ -1,11 +1,9 @@
 using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
-using Garmerel.Android;
 using Garmerel.Views;
 using CocosSharp;
 using Garmerel.UtilityClasses;
-using CCGestureHandler;
 using System.Diagnostics;
 
 

@@ -5,7 +5,6 @@ using System.Linq;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels;
 using Garmerel.Views.CocossharpGameTable.GUIEXTNS;
-using static Garmerel.Views.Popups.EmojiPopupWindow;
 
 namespace Garmerel.Views.CocossharpGameTable
 {

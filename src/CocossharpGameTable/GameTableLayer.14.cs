@@ -2,14 +2,8 @@ using CocosSharp;
 using System;
 
 using Xamarin.Forms;
-using Garmerel.Forms;
-using Rg.Plugins.Popup.Windows;
 using Garmerel.UtilityClasses;
 using System.Diagnostics;
-using Garmerel.Localization;
-using Garmerel.Views.AccountPages;
-using Garmerel.Views.CocossharpCards;
-using Garmerel.Game;
 using System.Threading.Tasks;
 
 namespace Garmerel.Views.CocossharpGameTable

@@ -1,10 +1,7 @@
-using Garmerel.DependencyServices;
 using CocosSharp;
 using System;
 using System.Diagnostics;
-using Garmerel.Interfaces;
 using Garmerel.UtilityClasses;
-using Cards.CardSprites;
 
 namespace Garmerel.Views.CocossharpGameTable
 {

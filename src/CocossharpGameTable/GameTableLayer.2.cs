@@ -4,27 +4,14 @@ using System.Collections.ObjectModel;
 using Garmerel.ViewModels.GameTables;
 using Garmerel.Views.CocossharpGameTable.GUIEXTNS;
 using CocosSharp;
-using CocosSharp.Particle;
-using Garmerel.Droid;
 using Rg.Plugins.Popup.Extensions;
 using Garmerel.Views.CocossharpGameTable.POPUPPAGES;
 using Garmerel.Models;
 using Xamarin.Forms;
 using Garmerel.ViewModels;
 using Garmerel.UtilityClasses;
-using MonoGame.Framework.Audio;
-using Microsoft.Xna.Framework.Audio;
-using static Garmerel.UtilityClasses.GameTableCLS;
 using Plugin.InAppBilling;
 using System.Diagnostics;
-using Garmerel.Views.Popups;
-using RangeSlider;
-using TouchEffect.Effect;
-using Garmerel.Views.Popups.MessageBox;
-using Garmerel.Views.Sounds;
-using Garmerel.Views.CocossharpGameTable.EMOJI;
-using static Garmerel.UtilityClasses.ShareCLS;
-using static Garmerel.UtilityClasses.ShareMedia;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
 using TapGestureRecognizer = Xamarin.Forms.TapGestureRecognizer;
@@ -32,7 +19,6 @@ using TapGestureRecognizer = Xamarin.Forms.TapGestureRecognizer;
 
 
 #if __ANDROID__
-using Plugin.CurrentActivity;
 #endif
 
 namespace Garmerel.Views.CocossharpGameTable

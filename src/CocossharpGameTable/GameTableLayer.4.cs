@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 
-using Garmerel.Droid;
-using Garmerel.PopupClasses;
 using Garmerel.UtilityClasses;
 
 using CocosSharp;
@@ -12,7 +10,6 @@ using Plugin.Geolocator;
 
 using Xamarin.Forms;
 
-using static Garmerel.UtilityClasses.ModEnum;
 
 namespace Garmerel.Views.CocossharpGameTable
 {

@@ -1,25 +1,14 @@
 using Garmerel.ViewModels.GameTables;
-using Garmerel.Views.CocossharpGameTable.Components;
 using CocosSharp;
 using Plugin.Settings;
 using System;
 using Xamarin.Forms;
 using Garmerel.Models;
 using System.Linq;
-using Garmerel.Validations.ModConstants;
-using SkiaSharp.Views.Forms;
 using Microcharts;
 using Garmerel.UtilityClasses;
-using Garmerel.Validations;
-using Garmerel.Components.DealerCardListPopup;
-using Plugin.Media.Abstractions;
-using Android.Media;
-using Garmerel.Validations.Enums;
-using Android.Service.Autofill;
 using Plugin.SimpleAudioPlayer;
-using Android.Telephony.Euicc;
 using Xamarin.Forms.PlatformConfiguration;
-using Android.Util;
 using Garmerel.Views.CocossharpGameTable.GUIEXTNS;
 using System.Diagnostics;
 

@@ -4,12 +4,9 @@ using CocosSharp;
 using Garmerel.Models;
 using Garmerel.Views.CocossharpGameTable.GUIEXTNS;
 using System.Dynamic;
-using Garmerel.Utilities;
-using Garmerel.UtilityClasses.Constants;
 using System.Diagnostics;
 using CCRect = CocosSharp.CCRect;
 using Garmerel.UtilityClasses;
-using Garmerel.Resx;
 
 namespace Garmerel.Views.CocossharpGameTable
 {

@@ -11,7 +11,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Plugin.Geolocator;
 using System.Diagnostics;
-using SkiaSharp;
 using Plugin.Geolocator.Abstractions;
 using Plugin.Permissions.Abstractions;
 using Garmerel.Models;

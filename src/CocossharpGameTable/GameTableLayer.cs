@@ -1,21 +1,15 @@
 using System;
 using System.Collections.Generic;
 using CocosSharp;
-using Microsoft.Xna.Framework;
-using Prism.AppModel;
-using Prism.Modularity;
 using Garmerel.Views.CocossharpGameTable.GUIEXTNS;
 using Prism.Services;
 using System.Linq;
 using System.Timers;
 using Garmerel.Views.CocossharpGameTable.POPUPPAGES;
-using MonoGame.Framework.Utilities.Deflate;
 using System.Threading;
 using System.Collections.ObjectModel;
 using Plugin.SimpleAudioPlayer;
 using Garmerel.ViewModels.GameTables;
-using Plugin.Media;
-using Plugin.CurrentActivity;
 
 namespace Garmerel.Views.CocossharpGameTable
 {

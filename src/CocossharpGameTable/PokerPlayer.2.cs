@@ -2,7 +2,6 @@ using CocosSharp;
 using System;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
-using Garmerel.Views.CocossharpViewCommon.Viewdeclaration;
 using Garmerel.Models;
 using Garmerel.WebCall;
 using Newtonsoft.Json;

@@ -3,10 +3,6 @@ using System;
 using System.Threading.Tasks;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels;
-using Garmerel.ModelClasses;
-using Garmerel.Views.CocossharpAnimation;
-using Java.Util;
-using Garmerel.AppLifeCicle;
 
 
 namespace Garmerel.Views.CocossharpGameTable

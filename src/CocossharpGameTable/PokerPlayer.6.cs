@@ -1,9 +1,6 @@
 using System;
 using System.Linq.Expressions;
 using CocosSharp;
-using Garmerel.Views.CocossharpGameTable.Cards;
-using Garmerel.Droid.Helpers;
-using Garmerel.Views.Helpers;
 
 namespace Garmerel.Views.CocossharpGameTable
 {

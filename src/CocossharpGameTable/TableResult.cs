@@ -1,7 +1,4 @@
 using CocosSharp;
-using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Input;
-using Garmerel.Views.CocossharpGameTable.GUI.Menus;
 using Garmerel.Views.CocossharpGameTable.GUIEXTNS;
 using System.Windows;
 

@@ -1,4 +1,3 @@
-using Garmerel.Interfaces;
 using Garmerel.UtilityClasses;
 using Rg.Plugins.Popup.Animations;
 using Rg.Plugins.Popup.Pages;

@@ -5,7 +5,6 @@ using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static Garmerel.Views.CocossharpGameTable.POPUPPAGES;
 
 namespace Garmerel.Views.GlobalTournaments
 {

@@ -6,7 +6,6 @@ using Rg.Plugins.Popup.Services;
 using Garmerel.ViewModels.Tournament;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms;
-using SkiaSharp;
 using Garmerel.Models;
 using Plugin.Settings;
 using TouchEffect;

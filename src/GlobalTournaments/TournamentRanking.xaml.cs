@@ -1,6 +1,4 @@
-using Garmerel.PrismModels;
 using Garmerel.UtilityClasses;
-using Garmerel.ViewModels.ClubEntry;
 using Garmerel.ViewModels.Tournament;
 using Garmerel.Views.CommanPages;
 using Rg.Plugins.Popup.Pages;

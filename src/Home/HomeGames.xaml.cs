@@ -3,7 +3,6 @@ using Garmerel.NativeControls;
 using Garmerel.UtilityClasses;
 using Garmerel.Views.CommanPages;
 using Garmerel.Views.CocossharpGameTable;
-using Garmerel.Views.Landing;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Rg.Plugins.Popup.Services;

@@ -1,4 +1,3 @@
-using Garmerel.CocossharpGames;
 using Garmerel.Models;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels.Home;
@@ -13,9 +12,6 @@ using Plugin.InAppBilling;
 using Garmerel.Views.Lobby;
 using Garmerel.Views.GlobalTournaments;
 using Rg.Plugins.Popup.Services;
-using Garmerel.Views.Players;
-using Garmerel.Views.HomeGamesView;
-using Garmerel.Cositure;
 using System.Threading;
 using Xamarin.Forms.Internals;
 

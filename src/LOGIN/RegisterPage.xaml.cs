@@ -1,6 +1,5 @@
 using Garmerel.Models;
 using Garmerel.NativeControls;
-using Garmerel.IServices;
 using Garmerel.Services;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels;

@@ -1,6 +1,4 @@
 using System;
-using Garmerel.Helpers;
-using Garmerel.ViewModels.Popups;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using RoundedBox = RoundedBoxView.Forms.Plugin.Abstractions.RoundedBoxView;

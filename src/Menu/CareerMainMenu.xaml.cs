@@ -1,5 +1,4 @@
 using System;
-using Garmerel.Controls;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,4 +1,3 @@
-using Garmerel.ApiCums;
 using Garmerel.Models;
 using Garmerel.UtilityClasses;
 using Garmerel.Views.Career;
@@ -6,7 +5,6 @@ using Garmerel.Views.CommanPages;
 using DLToolkit.Forms.Controls;
 using Plugin.InAppBilling;
 using Plugin.InAppBilling.Abstractions;
-using Rg.Plugins.Popup.Contracts;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using System;

@@ -9,7 +9,6 @@ using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using TouchEffect.EventArgs;
-using Garmerel.Views.Common;
 
 namespace Garmerel.Views.Union
 {

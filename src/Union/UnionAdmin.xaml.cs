@@ -1,7 +1,5 @@
-using Garmerel.Services.Player;
 using Garmerel.UtilityClasses;
 using Garmerel.Views.CommanPages;
-using Garmerel.Views.Player;
 using Garmerel.Views.Union.SubUnion;
 using Rg.Plugins.Popup.Services;
 using System;

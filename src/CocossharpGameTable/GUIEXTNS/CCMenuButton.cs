@@ -1,4 +1,3 @@
-using Microsoft.Xna.Framework;
 using CocosSharp;
 
 namespace Garmerel.Views.CocossharpGameTable.GUIEXTNS

@@ -1,5 +1,4 @@
 using System;
-using Garmerel.Constants;
 using CocosSharp;
 
 namespace Garmerel.Views.CocossharpGameTable.GUIEXTNS

@@ -1,6 +1,5 @@
 using System;
 using Xamarin.Forms;
-using Garmerel.CustomControls;
 
 namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES {
     

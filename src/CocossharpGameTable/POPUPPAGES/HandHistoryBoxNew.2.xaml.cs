@@ -5,35 +5,21 @@ using System.Threading.Tasks;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Garmerel.DataModels.Requests;
-using Garmerel.DataModels;
-using Garmerel.Messages;
-using Prism.Events;
 using Garmerel.Services;
 using System.Collections.ObjectModel;
 using Garmerel.ViewModels;
 using Prism.Navigation;
 using Garmerel.UtilityClasses;
-using Garmerel.CocosSharp.POPUPS;
-using Garmerel.Modal_Pages.WebViewModalPage;
 using Plugin.ShareFile;
-using Garmerel.Dependencies;
-using Garmerel.Modal_Pages;
 using ModernHttpClient;
 using Prism.Mvvm;
-using Android.Content;
 using Plugin.Settings.Abstractions;
 
 using CocosSharp;
-using Garmerel.CocossharpGameTable.Services;
 using Plugin.Settings;
-using Android.Bluetooth;
-using Android.OS;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Animations;
 using Rg.Plugins.Popup.Enums;
-using Garmerel.DataModels.Responses;
-using Garmerel.CustomControls;
 using RoundedBox = RoundedBoxView.Forms.Plugin.Abstractions.RoundedBoxView;
 
 namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES

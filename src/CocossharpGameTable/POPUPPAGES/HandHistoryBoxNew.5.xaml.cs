@@ -1,4 +1,3 @@
-using Garmerel.CustomControls;
 using System;
 using System.Collections.Generic;
 using Xamarin.Forms;

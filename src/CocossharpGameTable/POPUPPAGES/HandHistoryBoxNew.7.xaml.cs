@@ -1,10 +1,8 @@
-using Garmerel.CustomControls;
 using Garmerel.Models;
 using Garmerel.UtilityClasses;
 using Rg.Plugins.Popup.Pages;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static Garmerel.Models.UtilCommon;
 
 
 namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES

@@ -1,8 +1,3 @@
-using Garmerel.Models.Table;
-using Garmerel.Models.Tourmanents;
-using Android.Util;
-using Prism;
-using Prism.Ioc;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using System.Collections.Generic;

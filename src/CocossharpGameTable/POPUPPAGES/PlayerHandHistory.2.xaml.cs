@@ -1,6 +1,4 @@
 using Garmerel.Models;
-using Garmerel.Models.Game;
-using Garmerel.ModelViews;
 using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Pages;
 using System;

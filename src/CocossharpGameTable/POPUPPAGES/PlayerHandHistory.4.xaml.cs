@@ -1,6 +1,5 @@
 using Garmerel.UtilityClasses;
 using Garmerel.Views.ActionButton;
-using Garmerel.Views.CoServerHelper;
 using System.Collections.ObjectModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

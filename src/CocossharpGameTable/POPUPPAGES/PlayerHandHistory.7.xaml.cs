@@ -1,6 +1,3 @@
-using Garmerel.Controls;
-using Garmerel.ViewModels.CocossharpGameTable;
-using Garmerel.Views.CocossharpGameTable.IGCMD;
 using Garmerel.Views.CocossharpGameTable.POPUPPAGES;
 using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Pages;

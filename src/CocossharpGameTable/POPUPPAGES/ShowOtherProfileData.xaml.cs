@@ -1,5 +1,4 @@
 using Garmerel.Models;
-using Garmerel.Resources;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels.GameTables;
 using Garmerel.ViewModels.Lobby;

@@ -8,8 +8,6 @@ using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Services;
 using Rg.Plugins.Popup.Animations;
 using Rg.Plugins.Popup.Enums;
-using Garmerel.Logic.ViewModels;
-using Settings = Garmerel.Settings;
 using Garmerel.Views.ActionButton;
 namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
 {
