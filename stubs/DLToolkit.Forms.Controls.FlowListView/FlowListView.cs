@@ -27,7 +27,7 @@ namespace DLToolkit.Forms.Controls
         /// <summary>Raised with the tapped cell's own item (not the row).</summary>
         public event EventHandler<ItemTappedEventArgs> FlowItemTapped;
 
-        public FlowListView() : base(ListViewCachingStrategy.RetainElement)
+        public FlowListView()
         {
             ItemTemplate = new DataTemplate(() => new FlowRowCell(this));
         }
