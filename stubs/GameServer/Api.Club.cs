@@ -1,0 +1,372 @@
+// Stand-in for the game server (a game's server is not rebuilt): the HTTP API's clubs and unions.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+
+namespace GameServer
+{
+    public partial class Api
+    {
+        object MemberRow(Club c, Member m)
+        {
+            var u = store.User(m.UserId);
+            return new
+            {
+                NickName = u?.NickName, m.UserId, PlayerClubCredit = m.Credit, IsClubOwner = m.Role == "OWNER", IsClubMember = m.Accepted,
+                IsManager = m.Role == "MANAGER", IsAgent = m.Role == "AGENT", IsUnderAgent = m.AgentId != 0,
+                Rake = 0, Winnings = "0", Hand = 0, Jackpot = 0, BuyIn = 0, ClaimBack = 0, m.Reason, ProfileImageURL = ImageUrl("user" + m.UserId)
+            };
+        }
+
+        JObject ClubCredits(Club c, long userId)
+        {
+            var m = c?.Member(userId);
+            return new JObject { ["TransHistory"] = new JArray(), ["ClubCredit"] = (c?.Credit ?? 0).ToString(), ["AgentCredit"] = (m?.Credit ?? 0).ToString() };
+        }
+
+        void AddTrans(Club c, long fromId, long toId, string fromType, string toType, double amount, string details, long agentId)
+        {
+            c.Trans.Add(new JObject
+            {
+                ["NickName"] = store.User(toId == 0 ? fromId : toId)?.NickName ?? "", ["Naration"] = details ?? "", ["Amount"] = amount,
+                ["CreditTransDate"] = DateTime.Now.ToString("MM/dd/yyyy HH:mm"), ["FromType"] = fromType, ["ToType"] = toType,
+                ["FromID"] = fromId.ToString(), ["ToID"] = toId.ToString(), ["AgentId"] = agentId
+            });
+        }
+
+        JObject TransList(Club c, Func<JObject, bool> which, long userId)
+        {
+            var r = ClubCredits(c, userId);
+            if (c != null) r["TransHistory"] = new JArray(c.Trans.Where(which).Reverse().Select(t => t.DeepClone()));
+            return r;
+        }
+
+        void AddClub()
+        {
+            var h = Handlers;
+            // The HOME tab's club list (HomePageViewModel.GetClubList): ClubFilter {SkinID, UserId, VIPTitle} -> ShowClub.
+            h["GetClubList"] = o =>
+            {
+                long uid = L(o, "UserId");
+                var mine = store.Clubs.Where(c => c.Member(uid)?.Accepted == true).ToList();
+                return J(new
+                {
+                    ClubListAll = mine.Select(c =>
+                    {
+                        var m = c.Member(uid);
+                        bool admin = m.Role == "OWNER" || m.Role == "MANAGER";
+                        return new
+                        {
+                            ClubId = c.Id, ClubName = c.Name, ImageSource = ImageUrl("club" + c.Id), c.OwnerId, ClubNotice = c.Notice,
+                            IsMyClub = m.Role == "OWNER", IsAgent = m.Role == "AGENT", IsManager = m.Role == "MANAGER",
+                            ClubCredit = admin ? c.Credit : m.Credit, ManagerCredit = m.Credit,
+                            IsNotification = c.NoticeTitle != "" && !c.NoticeSeen.Contains(uid), IsNewRequest = admin && c.Members.Any(x => !x.Accepted),
+                            MemberCount = c.Members.Count(x => x.Accepted), ClubRatings = 0, ImageURL = ImageUrl("club" + c.Id),
+                            IsUnion = c.UnionId != 0, ClubType = 0, c.UnionId, MainUnionClubId = store.Unions.FirstOrDefault(n => n.Id == c.UnionId)?.OwnerClubId ?? 0,
+                            IsShowClubRatingNotification = false, ClubLevelExpDate = ""
+                        };
+                    }),
+                    ClubCount = mine.Count(c => c.OwnerId == uid).ToString(), VIPClubCount = "0", TotalClub = mine.Count.ToString()
+                });
+            };
+            h["CreateClub"] = o =>
+            {
+                var owner = store.User(L(o, "OwnerId"));
+                string name = S(o, "ClubName")?.Trim();
+                if (owner == null || string.IsNullOrEmpty(name)) return Zero;
+                if (store.Clubs.Any(c => string.Equals(c.Name, name, StringComparison.OrdinalIgnoreCase))) return Exists;
+                if (owner.Diamonds < D(o, "DiamondDeduct")) return Zero;
+                owner.Diamonds -= D(o, "DiamondDeduct");
+                var club = new Club { Id = store.NextId(), Name = name, OwnerId = owner.Id, Notice = S(o, "ClubNotice") ?? "" };
+                club.Members.Add(new Member { UserId = owner.Id, Role = "OWNER", Accepted = true });
+                store.Clubs.Add(club);
+                SaveImage("club" + club.Id, o);
+                return One;
+            };
+            h["UpdateClub"] = o =>
+            {
+                var club = store.Club(L(o, "UpdateClubId"));
+                var owner = store.User(L(o, "OwnerId"));
+                string name = S(o, "ClubName")?.Trim();
+                if (club == null || string.IsNullOrEmpty(name)) return Zero;
+                if (store.Clubs.Any(c => c != club && string.Equals(c.Name, name, StringComparison.OrdinalIgnoreCase))) return Exists;
+                if (owner != null) owner.Diamonds -= Math.Min(owner.Diamonds, D(o, "DiamondDeduct"));
+                club.Name = name;
+                club.Notice = S(o, "ClubNotice") ?? club.Notice;
+                return One;
+            };
+            h["UploadClubImage"] = o => SaveImage("club" + L(o, "ClubId"), o);
+            h["SerachClubId"] = o =>
+            {
+                var c = int.TryParse(S(o, "ClubId"), out var id) ? store.Club(id) : null;
+                return c == null ? null : J(new { ClubId = c.Id, ClubName = c.Name, ImageSource = ImageUrl("club" + c.Id), OwnerId = (int)c.OwnerId, OwnerName = store.User(c.OwnerId)?.NickName, ImageURL = ImageUrl("club" + c.Id) });
+            };
+            h["JoinClub"] = o =>
+            {
+                var c = store.Club(L(o, "ClubId"));
+                long uid = L(o, "UserId");
+                if (c == null || store.User(uid) == null) return Zero;
+                if (c.Member(uid) != null) return Exists;
+                c.Members.Add(new Member { UserId = uid, Reason = S(o, "Reason") ?? "", Credit = D(o, "ClubCredit") });
+                c.Mails.Add(new JObject
+                {
+                    ["EmailId"] = store.NextId(), ["MsgFrom"] = store.User(uid).NickName, ["Email_Subject"] = "Join request",
+                    ["Email_Message"] = store.User(uid).NickName + " asks to join the club. " + (S(o, "Reason") ?? ""), ["MessageDate"] = DateTime.Now.ToString("MM/dd/yyyy HH:mm"), ["IsReadEmail"] = false
+                });
+                return One;
+            };
+            h["ClubDetailsCredit"] = o =>
+            {
+                var c = store.Club(L(o, "ClubId"));
+                var m = c?.Member(L(o, "UserId"));
+                return J(new { ClubCredit = (c?.Credit ?? 0).ToString(), AgentCredit = (m?.Credit ?? 0).ToString(), PlayerCredit = (m?.Credit ?? 0).ToString() });
+            };
+            h["GetMyClubMembersListNew"] = o =>
+            {
+                var c = store.Club(L(o, "ClubId"));
+                var ms = c?.Members ?? new List<Member>();
+                return J(new
+                {
+                    ObjClubMemberList = ms.Where(m => m.Accepted).Select(m => MemberRow(c, m)),
+                    ObjClubNewMemberList = ms.Where(m => !m.Accepted).Select(m => MemberRow(c, m)),
+                    TotalManager = ms.Count(m => m.Accepted && m.Role == "MANAGER"), TotalMember = ms.Count(m => m.Accepted)
+                });
+            };
+            h["ClubMemberAcceptOrReject"] = o =>
+            {
+                var c = store.Club(L(o, "ClubId"));
+                var m = c?.Member(L(o, "UserId"));
+                if (m == null) return Zero;
+                if (S(o, "OperationMode") == "ACCEPT") m.Accepted = true; else c.Members.Remove(m);
+                return One;
+            };
+            h["OnSetPlayerRole"] = o =>
+            {
+                var c = store.Club(L(o, "ClubId"));
+                var m = c?.Member(L(o, "UserId"));
+                if (m == null || m.Role == "OWNER") return Zero;
+                switch (S(o, "OperationMode"))
+                {
+                    case "MANAGER": m.Role = "MANAGER"; break;
+                    case "AGENT": m.Role = "AGENT"; break;
+                    case "NONE": m.Role = "PLAYER"; break;
+                    case "DELETE": c.Members.Remove(m); c.Credit += m.Credit; break;
+                    default: return Zero;
+                }
+                foreach (var x in c.Members.Where(x => x.AgentId == m.UserId && m.Role != "AGENT")) x.AgentId = 0;
+                return One;
+            };
+            h["GetAgentDownLineList"] = o =>
+            {
+                var c = store.Club(L(o, "ClubId"));
+                long agent = L(o, "UserId");
+                var rows = (c?.Members ?? new List<Member>()).Where(m => m.Accepted && m.Role == "PLAYER" && (m.AgentId == 0 || m.AgentId == agent));
+                return J(new
+                {
+                    ObjAgentDownLineList = rows.Select(m => new
+                    {
+                        NickName = store.User(m.UserId)?.NickName, m.UserId, ClubCredit = m.Credit, ProfileImageURL = ImageUrl("user" + m.UserId),
+                        IsAlreadyDownline = m.AgentId == agent, RefAgentId = m.AgentId.ToString(), ImageOpacity1 = m.AgentId == agent ? 1 : 0, ImageOpacity2 = m.AgentId == agent ? 0 : 1
+                    })
+                });
+            };
+            h["OnAddMembersUnderAgent"] = o =>
+            {
+                var c = store.Club(L(o, "ClubId"));
+                if (c == null) return Zero;
+                long agent = L(o, "RefAgentId");
+                foreach (var id in (F(o, "ArrSelectedUserId") as JArray ?? new JArray()).Select(t => (long)t)) { var m = c.Member(id); if (m != null) m.AgentId = agent; }
+                foreach (var id in (F(o, "ArrUnSelectedUserId") as JArray ?? new JArray()).Select(t => (long)t)) { var m = c.Member(id); if (m != null && m.AgentId == agent) m.AgentId = 0; }
+                return One;
+            };
+            h["GetClubAgentMembersList"] = o =>
+            {
+                var c = store.Club(L(o, "ClubId"));
+                long agent = L(o, "UserId");
+                return J(new { ObjAgentMemberList = (c?.Members ?? new List<Member>()).Where(m => m.Accepted && m.AgentId == agent).Select(m => MemberRow(c, m)) });
+            };
+            h["GetClubAgentChartDetails"] = o =>
+            {
+                var c = store.Club(L(o, "ClubId"));
+                long agent = L(o, "UserId");
+                return J(new { TotalRake = "0", LastWeek = "0", ThisWeek = "0", AgentPlayerCount = (c?.Members.Count(m => m.AgentId == agent) ?? 0).ToString() });
+            };
+            // An agent sends ("S") chips to a player of theirs or takes ("R") them back.
+            h["SavePlayerTransactionHistoryForAgent"] = o =>
+            {
+                var c = store.Club(L(o, "ClubId"));
+                long agentId = L(o, "AgentUserId") != 0 ? L(o, "AgentUserId") : L(o, "FromID");
+                Member agent = c?.Member(agentId), player = c?.Member(S(o, "TransType") == "R" ? L(o, "FromID") : L(o, "ToID"));
+                double amount = D(o, "CreditAmount");
+                if (agent == null || player == null || amount <= 0) return null;
+                Member from = S(o, "TransType") == "R" ? player : agent, to = from == agent ? player : agent;
+                if (from.Credit < amount) return null;
+                from.Credit -= amount;
+                to.Credit += amount;
+                AddTrans(c, from.UserId, to.UserId, S(o, "FromType"), S(o, "ToType"), amount, S(o, "Details"), agentId);
+                return ClubCredits(c, agentId);
+            };
+            h["ListPlayerTransactionHistoryForAgent"] = o =>
+            {
+                var c = store.Club(L(o, "ClubId"));
+                long agent = L(o, "AgentUserId");
+                return S(o, "OperationType") == "CounterList" ? TransList(c, t => true, agent) : TransList(c, t => (long)t["AgentId"] == agent, agent);
+            };
+            h["AgentTradeList"] = o => { long a = L(o, "AgentUserId"); return TransList(store.Club(L(o, "ClubId")), t => (long)t["AgentId"] == a, a); };
+            h["PlayerTradeList"] = o => { long a = L(o, "AgentUserId"); return TransList(store.Club(L(o, "ClubId")), t => t["FromID"].ToString() == a.ToString() || t["ToID"].ToString() == a.ToString(), a); };
+            // The counter: the owner/manager sends out ("S") club chips to members or claims them back ("R");
+            // an agent does the same from their own credit.
+            JToken SendOutClaimBack(JObject o, bool byAgent)
+            {
+                var c = store.Club(L(o, "ClubId"));
+                long me = S(o, "TransType") == "R" ? L(o, "ToID") : L(o, "FromID");
+                var agent = byAgent ? c?.Member(me) : null;
+                double amount = D(o, "CreditAmount");
+                var ids = (F(o, "ArrUserId") as JArray ?? new JArray()).Select(t => (long)t).ToList();
+                if (c == null || amount <= 0 || ids.Count == 0 || (byAgent && agent == null)) return null;
+                foreach (var id in ids)
+                {
+                    var m = c.Member(id);
+                    if (m == null) continue;
+                    if (S(o, "TransType") == "R")
+                    {
+                        double take = Math.Min(amount, m.Credit);
+                        m.Credit -= take;
+                        if (byAgent) agent.Credit += take; else c.Credit += take;
+                        AddTrans(c, id, me, "PLAYER", S(o, "ToType"), take, S(o, "Details"), byAgent ? me : 0);
+                    }
+                    else
+                    {
+                        if ((byAgent ? agent.Credit : c.Credit) < amount) return null;
+                        if (byAgent) agent.Credit -= amount; else c.Credit -= amount;
+                        m.Credit += amount;
+                        AddTrans(c, me, id, S(o, "FromType"), "PLAYER", amount, S(o, "Details"), byAgent ? me : 0);
+                    }
+                }
+                var r = ClubCredits(c, me);
+                if (byAgent) r["ClubCredit"] = agent.Credit.ToString();
+                return r;
+            }
+            h["SendOutClaimBackbyOwner"] = o => SendOutClaimBack(o, false);
+            h["SendOutClaimBackbyAgent"] = o => SendOutClaimBack(o, true);
+            h["BuyClubChips"] = o =>
+            {
+                var c = store.Club(L(o, "ClubId"));
+                var owner = c == null ? null : store.User(c.OwnerId);
+                if (owner == null || owner.Diamonds < D(o, "DeductDiamonds")) return Zero;
+                owner.Diamonds -= D(o, "DeductDiamonds");
+                c.Credit += D(o, "CreditChips");
+                return One;
+            };
+            h["SendNotificationToMembers"] = o =>
+            {
+                var c = store.Club(L(o, "ClubId"));
+                if (c == null) return Zero;
+                if (S(o, "Mode") == "SEEN") c.NoticeSeen.Add(L(o, "UserId"));
+                else { c.NoticeTitle = S(o, "NotificationTitle") ?? ""; c.NoticeContent = S(o, "NotificationContent") ?? ""; c.NoticeSeen.Clear(); c.NoticeSeen.Add(L(o, "UserId")); }
+                return One;
+            };
+            h["LastNotification"] = o => { var c = store.Club(L(o, "ClubId")); return J(new { NotificationTitle = c?.NoticeTitle ?? "", NotificationContent = c?.NoticeContent ?? "" }); };
+            h["DisbandMyClub"] = o =>
+            {
+                var c = store.Club(L(o, "ClubId"));
+                if (c == null || c.OwnerId != L(o, "UserId")) return Zero;
+                store.Clubs.Remove(c);
+                store.Tables.RemoveAll(t => t.ClubId == c.Id);
+                return One;
+            };
+            h["EmailList"] = o => J(new { ObjEmailTabItemList = (JToken)new JArray(store.Club(L(o, "ClubId"))?.Mails.Select(m => m.DeepClone()) ?? new JToken[0]) });
+            h["ClubEmailUpdateOrDelete"] = o =>
+            {
+                var c = store.Club(L(o, "ClubId"));
+                var mail = c?.Mails.FirstOrDefault(m => (long)m["EmailId"] == L(o, "EmailId"));
+                if (mail == null) return Zero;
+                if (S(o, "OperationMode") == "DELETE") c.Mails.Remove(mail); else mail["IsReadEmail"] = true;
+                return One;
+            };
+            JToken Quit(JObject o, string role)
+            {
+                var c = store.Club(L(o, "ClubId"));
+                var m = c?.Member(L(o, "UserId"));
+                if (m == null || m.Role == "OWNER") return Zero;
+                if (role == "PLAYER") { c.Members.Remove(m); c.Credit += m.Credit; }
+                else m.Role = "PLAYER";
+                foreach (var x in c.Members.Where(x => x.AgentId == m.UserId)) x.AgentId = 0;
+                return One;
+            }
+            h["QuitClubAgent"] = o => Quit(o, "AGENT");
+            h["QuitClubManager"] = o => Quit(o, "MANAGER");
+            h["QuitClubPlayer"] = o => Quit(o, "PLAYER");
+            h["ShowClubAdminDetails"] = o => J(new { Games = store.Tables.Count(t => t.ClubId == L(o, "ClubId")).ToString(), Rake = "0", Hands = "0" });
+            h["GetClubTableHandsData"] = o => J(new { ObjClubHandsDataList = new object[0], TotalRake = "0", HandsCount = "0" });
+            h["GetClubGameData"] = o => J(new { ObjClubTableHandsList = new object[0], Blinds = "", RakePecent = "0", TableShowTime = "0", BuyIn = "0", TotalRake = "0" });
+            h["ExportClubData"] = o =>
+            {
+                Console.WriteLine($"MAIL to {S(o, "EmailId")}: the data of club {L(o, "ClubId")} from {S(o, "StartDate")} to {S(o, "EndDate")}");
+                return One;
+            };
+            h["GetClubRatings"] = o => J(new { ClubRatingList = new object[0] });
+            h["SubmitClubRatings"] = o => One;
+            h["GetJackpotSettings"] = o => new JObject();
+
+            // Unions: a club creates one, other clubs ask to join it.
+            object UnionResult(Union n) => n == null ? null : new
+            {
+                UnionID = n.Id, UnionName = n.Name, ClubId = n.OwnerClubId, OwnerName = store.User(store.Club(n.OwnerClubId)?.OwnerId ?? 0)?.NickName
+            };
+            h["UpdateClubToUnion"] = o =>
+            {
+                var c = store.Club(L(o, "ClubId"));
+                if (c == null) return "Club not found";
+                if (c.UnionId != 0) return "Club is already in a union";
+                var n = new Union { Id = store.NextId(), OwnerClubId = c.Id, Name = c.Name + " Union" };
+                n.Clubs[c.Id] = true;
+                store.Unions.Add(n);
+                c.UnionId = n.Id;
+                return "SUCCESSFULLY CREATED UNION";
+            };
+            h["GetUnionDetails"] = o => { var c = store.Club(L(o, "ClubId")); var r = UnionResult(store.Unions.FirstOrDefault(n => n.Id == c?.UnionId)); return r == null ? null : J(r); };
+            h["SerachUnionId"] = o => { var r = UnionResult(store.Unions.FirstOrDefault(n => n.Id.ToString() == S(o, "ClubId"))); return r == null ? null : J(r); };
+            h["JoinUnion"] = o =>
+            {
+                var n = store.Unions.FirstOrDefault(x => x.Id == L(o, "UnionId"));
+                var c = store.Club(L(o, "ClubId"));
+                if (n == null || c == null || c.UnionId != 0 || n.Clubs.ContainsKey(c.Id)) return Zero;
+                n.Clubs[c.Id] = false;
+                return One;
+            };
+            h["QuitUnion"] = o =>
+            {
+                var n = store.Unions.FirstOrDefault(x => x.Id == L(o, "UnionId"));
+                var c = store.Club(L(o, "ClubId"));
+                if (n == null || c == null || c.Id == n.OwnerClubId || !n.Clubs.Remove(c.Id)) return Zero;
+                c.UnionId = 0;
+                return One;
+            };
+            h["DisbandMyUnion"] = o =>
+            {
+                var n = store.Unions.FirstOrDefault(x => x.Id == L(o, "ClubId") || x.OwnerClubId == L(o, "ClubId"));
+                if (n == null) return Zero;
+                foreach (var c in store.Clubs.Where(c => c.UnionId == n.Id)) c.UnionId = 0;
+                store.Unions.Remove(n);
+                return One;
+            };
+            IEnumerable<object> UnionClubs(long unionId)
+            {
+                var n = store.Unions.FirstOrDefault(x => x.Id == unionId);
+                return (n?.Clubs.Where(kv => kv.Value) ?? Enumerable.Empty<KeyValuePair<int, bool>>()).Select(kv => store.Club(kv.Key)).Where(c => c != null).Select(c => (object)new
+                {
+                    ClubId = c.Id, c.Name, ClubName = c.Name, ImageSource = ImageUrl("club" + c.Id), Winnings = 0, Rake = 0, CWeekWinnings = 0, CWeekRake = 0, LWeekWinnings = 0, LWeekRake = 0
+                });
+            }
+            h["GetUnionMemberListData"] = o => J(UnionClubs(L(o, "UnionId")));
+            h["GetUnionMemberListDataForClub"] = o => J(UnionClubs(L(o, "UnionId")).Where(c => ((dynamic)c).ClubId == L(o, "ClubId")));
+            h["GetUnionMemberListDataForClubPlayer"] = o =>
+            {
+                var c = store.Club(L(o, "ClubId"));
+                return J((c?.Members ?? new List<Member>()).Where(m => m.Accepted).Select(m => new { PlayerName = store.User(m.UserId)?.NickName, Winnings = 0, Rake = 0 }));
+            };
+        }
+    }
+}
