@@ -171,9 +171,9 @@ namespace GameServer
             // Shop.
             h["GetShopTabData"] = o => J(new
             {
-                ItemList = new[] { ShopRow("Emoji", "10", 5, 0, "ITEM"), ShopRow("TimeBank", "10", 5, 0, "FEATUREDITEM") },
+                ItemList = new[] { ShopRow("Emoji", "10", 5, 0, "FEATUREDITEM"), ShopRow("TimeBank", "10", 5, 0, "FEATUREDITEM") },
                 DiamondList = new[] { ShopRow("Diamond1", "100", 0.99, 0, "DIAMOND", "diamond_100"), ShopRow("Diamond2", "500", 4.99, 0, "DIAMOND", "diamond_500") },
-                ChipList = new[] { ShopRow("Chip1", "10000", 10, 10000, "CHIP"), ShopRow("Chip2", "50000", 45, 50000, "CHIP") },
+                ChipList = new[] { ShopRow("Chip1", "10000", 10, 10000, "ITEM"), ShopRow("Chip2", "50000", 45, 50000, "ITEM") },
                 VIPList = new[] { VipRow("SilverCard", 100), VipRow("GoldCard", 300), VipRow("PlatinumCard", 500) }
             });
             h["SendVIPCardList"] = o => J(new { ItemList = new object[0], DiamondList = new object[0], VIPList = new[] { VipRow("SilverCard", 100), VipRow("GoldCard", 300), VipRow("PlatinumCard", 500) } });
@@ -187,7 +187,8 @@ namespace GameServer
                 double price = D(o, "TotalDiamonds");
                 if (user == null || user.Diamonds < price) return Zero;
                 user.Diamonds -= price;
-                if (S(o, "OperationType") == "CHIP") user.Chips += D(o, "CreditAmount");
+                // A chip pack carries its chips in CreditAmount; a featured item (emoji, time bank) counts by Quantity.
+                if (S(o, "OperationType") != "FEATUREDITEM") user.Chips += D(o, "CreditAmount");
                 else
                 {
                     string item = S(o, "ShopType") ?? S(o, "OperationType") ?? "ITEM";

@@ -45,7 +45,7 @@ namespace GameServer
         public void Stop()
         {
             clock?.Dispose();
-            try { http?.Stop(); } catch (ObjectDisposedException) { }
+            try { http?.Close(); } catch (ObjectDisposedException) { }
             Lobby.Stop();
             Tables.Stop();
         }
