@@ -60,6 +60,8 @@ namespace GameServer
                 string name = S(o, "UserName") ?? S(o, "NickName"), email = S(o, "Email") ?? S(o, "EmailId");
                 if (string.IsNullOrWhiteSpace(name) || string.IsNullOrEmpty(S(o, "Password"))) return Zero;
                 if (store.FindUser(name) != null || store.FindUser(email) != null) return Exists;
+                // A registration that carries a mailed code must carry the right one.
+                if (S(o, "VerficationCode") != null && store.CheckCode(email, S(o, "VerficationCode"), true)["MainActive"].ToString() != "Y") return Zero;
                 store.AddUser(name.Trim(), S(o, "Password"), email);
                 return One;
             };
@@ -69,6 +71,7 @@ namespace GameServer
                 var user = store.FindUser(email) ?? store.FindUser(S(o, "UserName")) ?? store.User(L(o, "UserId"));
                 bool forgot = (S(o, "Type") ?? "").IndexOf("FORG", StringComparison.OrdinalIgnoreCase) >= 0;
                 if (forgot && user == null) return Zero;
+                if ((S(o, "Type") ?? "").IndexOf("REG", StringComparison.OrdinalIgnoreCase) >= 0 && user != null) return Exists;
                 if (string.IsNullOrEmpty(email)) email = user?.Email;
                 if (string.IsNullOrEmpty(email)) return Zero;
                 store.SendCode(email, email);
@@ -77,7 +80,7 @@ namespace GameServer
             h["CheckVerificationCodeValid"] = o =>
             {
                 string email = S(o, "EmailId") ?? S(o, "Email");
-                var r = store.CheckCode(email, S(o, "VerficationCode"), true);
+                var r = store.CheckCode(email, S(o, "VerficationCode"), false);
                 var user = store.FindUser(email);
                 r["UserId"] = user?.Id ?? 0;
                 r["Email"] = email;
