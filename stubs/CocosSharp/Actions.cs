@@ -88,7 +88,7 @@ namespace CocosSharp
         protected override Action<float> Begin(CCNode target)
         {
             var start = target.Position;
-            return t => target.Position = start + (end - start) * t;
+            return t => target.Position = new CCPoint(start.X + (end.X - start.X) * t, start.Y + (end.Y - start.Y) * t);
         }
     }
 
@@ -100,7 +100,7 @@ namespace CocosSharp
         protected override Action<float> Begin(CCNode target)
         {
             var start = target.Position;
-            return t => target.Position = start + delta * t;
+            return t => target.Position = new CCPoint(start.X + delta.X * t, start.Y + delta.Y * t);
         }
     }
 
@@ -245,11 +245,11 @@ namespace CocosSharp
     /// <summary>Runs its actions one after another.</summary>
     public class CCSequence : CCActionInterval
     {
-        public CCSequence(params CCFiniteTimeAction[] actions) : base(actions.Sum(a => a.Duration)) { Actions = actions; }
+        readonly CCFiniteTimeAction[] actions;
 
-        public CCFiniteTimeAction[] Actions { get; }
+        public CCSequence(params CCFiniteTimeAction[] actions) : base(actions.Sum(a => a.Duration)) { this.actions = actions; }
 
-        protected internal override CCActionState StartAction(CCNode target) => new ChainState(this, target, Actions, 1);
+        protected internal override CCActionState StartAction(CCNode target) => new ChainState(this, target, actions, 1);
 
         // Runs the list `times` times over (int.MaxValue for ever), starting each action when its turn comes.
         internal class ChainState : CCActionState
@@ -295,44 +295,44 @@ namespace CocosSharp
 
     public class CCRepeat : CCActionInterval
     {
+        readonly CCFiniteTimeAction inner;
+        readonly uint times;
+
         public CCRepeat(CCFiniteTimeAction action, uint times) : base(action.Duration * times)
         {
-            InnerAction = action;
-            Times = times;
+            inner = action;
+            this.times = times;
         }
 
-        public CCFiniteTimeAction InnerAction { get; }
-        public uint Times { get; }
-
         protected internal override CCActionState StartAction(CCNode target) =>
-            new CCSequence.ChainState(this, target, new[] { InnerAction }, (int)Math.Min(Times, int.MaxValue - 1));
+            new CCSequence.ChainState(this, target, new[] { inner }, (int)Math.Min(times, int.MaxValue - 1));
     }
 
     public class CCRepeatForever : CCFiniteTimeAction
     {
-        public CCRepeatForever(CCFiniteTimeAction action) : base(float.MaxValue) { InnerAction = action; }
+        readonly CCFiniteTimeAction inner;
 
-        public CCFiniteTimeAction InnerAction { get; }
+        public CCRepeatForever(CCFiniteTimeAction action) : base(float.MaxValue) { inner = action; }
 
         protected internal override CCActionState StartAction(CCNode target) =>
-            new CCSequence.ChainState(this, target, new[] { InnerAction }, int.MaxValue);
+            new CCSequence.ChainState(this, target, new[] { inner }, int.MaxValue);
     }
 
     /// <summary>Runs its actions side by side.</summary>
     public class CCSpawn : CCActionInterval
     {
-        public CCSpawn(params CCFiniteTimeAction[] actions) : base(actions.Length == 0 ? 0 : actions.Max(a => a.Duration)) { Actions = actions; }
+        readonly CCFiniteTimeAction[] actions;
 
-        public CCFiniteTimeAction[] Actions { get; }
+        public CCSpawn(params CCFiniteTimeAction[] actions) : base(actions.Length == 0 ? 0 : actions.Max(a => a.Duration)) { this.actions = actions; }
 
-        protected internal override CCActionState StartAction(CCNode target) => new SpawnState(this, target);
+        protected internal override CCActionState StartAction(CCNode target) => new SpawnState(this, target, actions);
 
         class SpawnState : CCActionState
         {
             readonly List<CCActionState> running;
-            public SpawnState(CCSpawn action, CCNode target) : base(action, target)
+            public SpawnState(CCSpawn action, CCNode target, CCFiniteTimeAction[] actions) : base(action, target)
             {
-                running = action.Actions.Select(a => a.StartAction(target)).ToList();
+                running = actions.Select(a => a.StartAction(target)).ToList();
             }
 
             public override bool IsDone => running.Count == 0;

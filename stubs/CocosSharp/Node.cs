@@ -37,17 +37,15 @@ namespace CocosSharp
 
         public CCNode Parent { get; private set; }
         public List<CCNode> Children { get; }
-        public int ChildrenCount => Children.Count;
         public int Tag { get; set; } = -1;
         public int ZOrder { get; set; }
         public object UserObject { get; set; }
-        public object UserData { get; set; }
 
         public CCPoint Position { get; set; }
         public float PositionX { get => Position.X; set => Position = new CCPoint(value, Position.Y); }
         public float PositionY { get => Position.Y; set => Position = new CCPoint(Position.X, value); }
         public CCPoint AnchorPoint { get; set; }
-        public CCPoint AnchorPointInPoints => new CCPoint(AnchorPoint.X * ContentSize.Width, AnchorPoint.Y * ContentSize.Height);
+        internal CCPoint AnchorPointInPoints => new CCPoint(AnchorPoint.X * ContentSize.Width, AnchorPoint.Y * ContentSize.Height);
         public virtual CCSize ContentSize { get => contentSize; set => contentSize = value; }
         public float ScaleX { get; set; }
         public float ScaleY { get; set; }
@@ -87,7 +85,7 @@ namespace CocosSharp
 
         // ----- coordinates -----
 
-        public CCPoint ConvertToNodeSpace(CCPoint worldPoint)
+        internal CCPoint ConvertToNodeSpace(CCPoint worldPoint)
         {
             var p = WorldToParentspace(worldPoint);
             var anchor = AnchorPointInPoints;
@@ -96,13 +94,6 @@ namespace CocosSharp
 
         public CCPoint WorldToParentspace(CCPoint point) => Parent == null ? point : Parent.ConvertToNodeSpace(point);
 
-        public CCPoint ConvertToWorldspace(CCPoint nodePoint)
-        {
-            var anchor = AnchorPointInPoints;
-            var p = new CCPoint(Position.X + (nodePoint.X - anchor.X) * ScaleX, Position.Y + (nodePoint.Y - anchor.Y) * ScaleY);
-            return Parent == null ? p : Parent.ConvertToWorldspace(p);
-        }
-
         /// <summary>Would draw the node and its children; nothing is drawn.</summary>
         public virtual void Visit() { }
 
@@ -110,9 +101,7 @@ namespace CocosSharp
 
         public void AddChild(CCNode child) => AddChild(child, child.ZOrder);
 
-        public void AddChild(CCNode child, int zOrder) => AddChild(child, zOrder, child.Tag);
-
-        public virtual void AddChild(CCNode child, int zOrder, int tag)
+        public void AddChild(CCNode child, int zOrder)
         {
             lock (Sync)
             {
@@ -120,7 +109,6 @@ namespace CocosSharp
                 child.Parent?.Children.Remove(child);
                 child.Parent = this;
                 child.ZOrder = zOrder;
-                child.Tag = tag;
                 child.arrival = ++arrivalCounter;
                 Children.Add(child);
             }
@@ -137,23 +125,10 @@ namespace CocosSharp
             }
         }
 
-        public void RemoveAllChildren(bool cleanup = true)
-        {
-            lock (Sync)
-            {
-                foreach (var child in Children.ToList()) RemoveChild(child, cleanup);
-            }
-        }
-
         public void RemoveFromParent(bool cleanup = true) => Parent?.RemoveChild(this, cleanup);
 
-        public CCNode GetChildByTag(int tag)
-        {
-            lock (Sync) return Children.FirstOrDefault(c => c.Tag == tag);
-        }
-
         /// <summary>Stops the actions and schedules of this node and all below it.</summary>
-        public void Cleanup()
+        internal void Cleanup()
         {
             lock (Sync)
             {
@@ -197,11 +172,9 @@ namespace CocosSharp
             return done.Task;
         }
 
-        public bool HasActions => NumberOfRunningActions > 0;
-
-        public int NumberOfRunningActions
+        public bool HasActions
         {
-            get { lock (Sync) return actions.Count; }
+            get { lock (Sync) return actions.Count > 0; }
         }
 
         public void StopAction(int tag)
@@ -211,11 +184,6 @@ namespace CocosSharp
                 var state = actions.FirstOrDefault(s => s.Action.Tag == tag);
                 if (state != null) StopState(state);
             }
-        }
-
-        public void StopAction(CCActionState state)
-        {
-            lock (Sync) StopState(state);
         }
 
         public void StopAllActions()
@@ -248,11 +216,6 @@ namespace CocosSharp
         public void Unschedule(Action<float> selector)
         {
             lock (Sync) schedules.RemoveAll(s => s.Selector == selector);
-        }
-
-        public void UnscheduleAll()
-        {
-            lock (Sync) schedules.Clear();
         }
 
         // One tick of this node's schedules and actions; finished async actions are handed to the scene.
@@ -289,11 +252,6 @@ namespace CocosSharp
                 listener.Node = node;
                 node.listeners.Add(listener);
             }
-        }
-
-        public void RemoveEventListener(CCEventListener listener)
-        {
-            lock (Sync) listener.Node?.listeners.Remove(listener);
         }
     }
 }

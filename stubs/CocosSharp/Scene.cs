@@ -24,8 +24,7 @@ namespace CocosSharp
     public abstract class CCEventListener
     {
         /// <summary>The node the listener belongs to; it hears touches while that node is in a running scene.</summary>
-        public CCNode Node { get; internal set; }
-        public bool IsEnabled { get; set; } = true;
+        internal CCNode Node { get; set; }
     }
 
     /// <summary>Hears one touch at a time: the first listener whose OnTouchBegan returns true gets the touch's end.</summary>
@@ -33,7 +32,6 @@ namespace CocosSharp
     {
         public bool IsSwallowTouches { get; set; }
         public Func<CCTouch, CCEvent, bool> OnTouchBegan { get; set; }
-        public Action<CCTouch, CCEvent> OnTouchMoved { get; set; }
         public Action<CCTouch, CCEvent> OnTouchEnded { get; set; }
         public Action<CCTouch, CCEvent> OnTouchCancelled { get; set; }
     }
@@ -88,7 +86,7 @@ namespace CocosSharp
                     .OfType<CCEventListenerTouchOneByOne>().ToList();
                 foreach (var listener in listeners)
                 {
-                    if (!listener.IsEnabled || listener.OnTouchBegan == null || listener.Node?.Scene != this) continue;
+                    if (listener.OnTouchBegan == null || listener.Node?.Scene != this) continue;
                     if (!listener.OnTouchBegan(touch, touchEvent)) continue;
                     taken.Add(listener);
                     if (listener.IsSwallowTouches) break;
@@ -123,8 +121,6 @@ namespace CocosSharp
             });
         }
 
-        public void ReplaceScene(CCScene scene) => RunWithScene(scene);
-
         public void DispatchTouch(float x, float y) => RunningScene?.DispatchTouch(x, y);
     }
 
@@ -133,7 +129,6 @@ namespace CocosSharp
     {
         public EventHandler ViewCreated { get; set; }
         public Xamarin.Forms.Size DesignResolution { get; set; } = new Xamarin.Forms.Size(720, 1280);
-        public CCViewResolutionPolicy ResolutionPolicy { get; set; } = CCViewResolutionPolicy.ShowAll;
         public CCGameView GameView { get; private set; }
 
         public bool Paused
@@ -148,8 +143,7 @@ namespace CocosSharp
             if (Parent == null || GameView != null) return;
             GameView = new CCGameView
             {
-                DesignResolution = new CCSizeI((int)DesignResolution.Width, (int)DesignResolution.Height),
-                ResolutionPolicy = ResolutionPolicy
+                DesignResolution = new CCSizeI((int)DesignResolution.Width, (int)DesignResolution.Height)
             };
             ViewCreated?.Invoke(GameView, EventArgs.Empty);
         }

@@ -67,7 +67,6 @@ namespace CocosSharp
         public CCBlendFunc BlendFunc { get; set; } = CCBlendFunc.NonPremultiplied;
         public bool IsAntialiased { get; set; }
         public bool FlipX { get; set; }
-        public bool FlipY { get; set; }
     }
 
     /// <summary>Stands in for a sprite drawn through a mask; the mask changes nothing when nothing is drawn.</summary>
@@ -84,15 +83,11 @@ namespace CocosSharp
         {
             AnchorPoint = CCPoint.AnchorMiddle;
             Text = text;
-            FontName = fontName;
             FontSize = fontSize;
-            LabelFormat = labelFormat;
         }
 
         public string Text { get; set; }
-        public string FontName { get; set; }
         public float FontSize { get; set; }
-        public CCLabelFormat LabelFormat { get; }
         public CCSize Dimensions { get; set; }
         public CCLabelLineBreak LineBreak { get; set; }
         public CCTextAlignment HorizontalAlignment { get; set; }
@@ -118,14 +113,8 @@ namespace CocosSharp
 
         public CCMenuItem(Action<object> target) { Target = target; }
 
-        public Action<object> Target { get; set; }
-        public bool Enabled { get; set; } = true;
-
-        /// <summary>Calls the item's target, as a tap on it would.</summary>
-        public virtual void Activate()
-        {
-            if (Enabled) Target?.Invoke(this);
-        }
+        /// <summary>What a tap on the item would call; nothing taps a menu item on the table.</summary>
+        public Action<object> Target { get; }
     }
 
     public class CCMenuItemImage : CCMenuItem

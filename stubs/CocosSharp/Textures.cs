@@ -36,8 +36,6 @@ namespace CocosSharp
 
     public class CCTexture2D
     {
-        public CCTexture2D() : this("", CCSize.Zero) { }
-
         /// <summary>A texture read from image data; its size is read from a PNG header.</summary>
         public CCTexture2D(Stream stream) : this("stream", PngSize(stream)) { }
 
@@ -53,7 +51,6 @@ namespace CocosSharp
         public CCSize ContentSizeInPixels { get; }
         public int PixelsWide => (int)ContentSizeInPixels.Width;
         public int PixelsHigh => (int)ContentSizeInPixels.Height;
-        public bool IsAntialiased { get; set; }
 
         internal static CCSize PngSize(Stream stream)
         {
@@ -139,8 +136,6 @@ namespace CocosSharp
 
     public class CCAnimation
     {
-        public CCAnimation() : this(new List<CCSpriteFrame>(), 0) { }
-
         public CCAnimation(List<CCSpriteFrame> frames, float delayPerUnit)
         {
             Frames = new List<CCSpriteFrame>(frames);
@@ -150,8 +145,6 @@ namespace CocosSharp
         public List<CCSpriteFrame> Frames { get; }
         public float DelayPerUnit { get; set; }
         public bool RestoreOriginalFrame { get; set; }
-
-        public void AddSpriteFrame(CCSpriteFrame frame) => Frames.Add(frame);
     }
 
     /// <summary>The sound engine; the device has no sound, so an effect is only counted.</summary>

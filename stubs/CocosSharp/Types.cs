@@ -1,5 +1,4 @@
 // Stand-in for CocosSharp: the value types (points, sizes, rectangles, colours, blending) and enums the table uses.
-using System;
 
 namespace CocosSharp
 {
@@ -14,13 +13,6 @@ namespace CocosSharp
 
         public CCPoint(float x, float y) { X = x; Y = y; }
 
-        public static CCPoint operator +(CCPoint a, CCPoint b) => new CCPoint(a.X + b.X, a.Y + b.Y);
-        public static CCPoint operator -(CCPoint a, CCPoint b) => new CCPoint(a.X - b.X, a.Y - b.Y);
-        public static CCPoint operator *(CCPoint a, float s) => new CCPoint(a.X * s, a.Y * s);
-        public static bool operator ==(CCPoint a, CCPoint b) => a.X == b.X && a.Y == b.Y;
-        public static bool operator !=(CCPoint a, CCPoint b) => !(a == b);
-        public override bool Equals(object obj) => obj is CCPoint p && p == this;
-        public override int GetHashCode() => HashCode.Combine(X, Y);
         public override string ToString() => $"({X}, {Y})";
     }
 
@@ -35,11 +27,6 @@ namespace CocosSharp
 
         public CCPoint Center => new CCPoint(Width / 2, Height / 2);
 
-        public static CCSize operator *(CCSize a, float s) => new CCSize(a.Width * s, a.Height * s);
-        public static bool operator ==(CCSize a, CCSize b) => a.Width == b.Width && a.Height == b.Height;
-        public static bool operator !=(CCSize a, CCSize b) => !(a == b);
-        public override bool Equals(object obj) => obj is CCSize s && s == this;
-        public override int GetHashCode() => HashCode.Combine(Width, Height);
         public override string ToString() => $"{Width}x{Height}";
     }
 
@@ -67,7 +54,6 @@ namespace CocosSharp
         public float MinY => Origin.Y;
         public float MaxX => Origin.X + Size.Width;
         public float MaxY => Origin.Y + Size.Height;
-        public CCPoint Center => new CCPoint(Origin.X + Size.Width / 2, Origin.Y + Size.Height / 2);
 
         public bool ContainsPoint(CCPoint point) =>
             point.X >= MinX && point.X <= MaxX && point.Y >= MinY && point.Y <= MaxY;
@@ -88,10 +74,6 @@ namespace CocosSharp
 
         public CCColor3B(CCColor4B color) : this(color.R, color.G, color.B) { }
 
-        public static bool operator ==(CCColor3B a, CCColor3B b) => a.R == b.R && a.G == b.G && a.B == b.B;
-        public static bool operator !=(CCColor3B a, CCColor3B b) => !(a == b);
-        public override bool Equals(object obj) => obj is CCColor3B c && c == this;
-        public override int GetHashCode() => HashCode.Combine(R, G, B);
     }
 
     public struct CCColor4B
@@ -127,7 +109,7 @@ namespace CocosSharp
         public const int GL_DST_ALPHA = 0x0304;
     }
 
-    public enum CCLabelFormat { SystemFont, BitMapFont, SpriteFont }
+    public enum CCLabelFormat { SystemFont }
     public enum CCTextAlignment { Left, Center, Right }
     public enum CCVerticalTextAlignment { Top, Center, Bottom }
     public enum CCLabelLineBreak { None, Character, Word }
