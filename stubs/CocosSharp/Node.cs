@@ -17,6 +17,7 @@ namespace CocosSharp
         CCSize contentSize;
         internal readonly List<CCActionState> actions = new List<CCActionState>();
         internal readonly List<Scheduled> schedules = new List<Scheduled>();
+        internal readonly List<CCEventListener> listeners = new List<CCEventListener>();
 
         internal class Scheduled
         {
@@ -24,7 +25,6 @@ namespace CocosSharp
             public float Interval;
             public float Elapsed;
         }
-        internal readonly List<CCEventListener> listeners = new List<CCEventListener>();
 
         public CCNode()
         {

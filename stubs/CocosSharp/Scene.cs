@@ -124,10 +124,18 @@ namespace CocosSharp
         public void DispatchTouch(float x, float y) => RunningScene?.DispatchTouch(x, y);
     }
 
-    /// <summary>CocosSharp.Forms' view: it makes its CCGameView when it is placed on a page and raises ViewCreated with it.</summary>
+    /// <summary>CocosSharp.Forms' view: it makes its CCGameView when it is placed on a page and hands it to ViewCreated.</summary>
     public class CocosSharpView : Xamarin.Forms.View
     {
-        public EventHandler ViewCreated { get; set; }
+        EventHandler viewCreated;
+
+        /// <summary>Raised once, with the CCGameView as sender, when the view is on a page and this is set.</summary>
+        public EventHandler ViewCreated
+        {
+            get => viewCreated;
+            set { viewCreated = value; Create(); }
+        }
+
         public Xamarin.Forms.Size DesignResolution { get; set; } = new Xamarin.Forms.Size(720, 1280);
         public CCGameView GameView { get; private set; }
 
@@ -140,12 +148,17 @@ namespace CocosSharp
         protected override void OnParentSet()
         {
             base.OnParentSet();
-            if (Parent == null || GameView != null) return;
+            Create();
+        }
+
+        void Create()
+        {
+            if (Parent == null || viewCreated == null || GameView != null) return;
             GameView = new CCGameView
             {
                 DesignResolution = new CCSizeI((int)DesignResolution.Width, (int)DesignResolution.Height)
             };
-            ViewCreated?.Invoke(GameView, EventArgs.Empty);
+            viewCreated(GameView, EventArgs.Empty);
         }
 
         /// <summary>A tap at (x, y) in the running scene's design coordinates (origin lower left).</summary>
