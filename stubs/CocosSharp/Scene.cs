@@ -99,9 +99,11 @@ namespace CocosSharp
     /// <summary>Runs one scene at a time, ticking it on the device's timer (Device.StartTimer) while not paused.</summary>
     public class CCGameView
     {
-        /// <summary>The time each tick moves the scene on, also the timer's interval.</summary>
+        /// <summary>The timer's interval.</summary>
         public const float TickSeconds = 1 / 30f;
-        bool timerStarted;
+        // A tick moves the scene on by the time that really passed since the last, at most a quarter second.
+        const float LongestTick = 0.25f;
+        System.Diagnostics.Stopwatch clock;
 
         public CCSizeI DesignResolution { get; set; } = new CCSizeI(720, 1280);
         public CCViewResolutionPolicy ResolutionPolicy { get; set; } = CCViewResolutionPolicy.ShowAll;
@@ -112,11 +114,13 @@ namespace CocosSharp
         public void RunWithScene(CCScene scene)
         {
             RunningScene = scene;
-            if (timerStarted) return;
-            timerStarted = true;
+            if (clock != null) return;
+            clock = System.Diagnostics.Stopwatch.StartNew();
             Xamarin.Forms.Device.StartTimer(TimeSpan.FromSeconds(TickSeconds), () =>
             {
-                if (!Paused) RunningScene?.Tick(TickSeconds);
+                float dt = Math.Min(LongestTick, (float)clock.Elapsed.TotalSeconds);
+                clock.Restart();
+                if (!Paused) RunningScene?.Tick(dt);
                 return true;
             });
         }
