@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using CocosSharp;
 using Garmerel.UtilityClasses;
 using Garmerel.Views.Chat;

@@ -2,7 +2,6 @@ using System;
 using Microsoft.CSharp.RuntimeBinder;
 using Xamarin.Forms;
 using CocosSharp;
-using CocosDenshion;
 
 
 using System.Collections.Generic;
