@@ -258,7 +258,6 @@ namespace Garmerel.Views.CocossharpGameTable
                 btnFoldR.IsChecked = btnCheckR.IsChecked = btnCallR.IsChecked = false;
                 HideActionButtons();
                 HidePrePlay();
-                HideMuckButtons();
             }
             catch (Exception ex)
             {

@@ -1,6 +1,7 @@
 // Stand-in for the game server (a game's server is not rebuilt): the table socket. Text lines, fields split by
-// \t, each ending in \n. Cash tables play no-limit Hold'em with the table's blinds. Whoever joins a table finds a
-// house player ("House") seated, so one person can play: the house player checks when it can and calls otherwise.
+// \t, each ending in \n. Cash tables play no-limit with the table's blinds (Omaha games deal four hole cards).
+// Whoever joins a table finds a house player ("House") seated, so one person can play: the house player checks
+// when it can and calls otherwise.
 // MOVE goes only to the player to act; a player who does not act in time checks, or folds if he cannot check.
 // Cards are 0-51: rank = card % 13 (0 = deuce ... 12 = ace), suit = card / 13.
 // SHOWDOWN RULE (its own, not poker's): a player scores 100 for each board card whose rank matches one of his
@@ -45,7 +46,8 @@ namespace GameServer
         }
 
         const string HouseName = "House";
-        const int HouseDelayMs = 800, NextHandDelayMs = 3000, TimeBankMs = 30000;
+        // The client shows a hand's winner for 8 s; the next hand starts after that, leaving time to show or muck.
+        const int HouseDelayMs = 800, NextHandDelayMs = 10000, TimeBankMs = 30000;
         /// <summary>The client hands its table commands to the layer just after it sends JOINTBL; the answer waits that long.</summary>
         public int JoinDelayMs = 300;
 
@@ -156,7 +158,7 @@ namespace GameServer
                         }
                         break;
                     case "SHOWCARDS":
-                        if (p?.Cards != null) All(g, $"ALLPLAYERCARDS\t{seat}\t{p.Cards[0]}\t{p.Cards[1]}");
+                        if (p?.Cards != null && !g.Running) All(g, $"ALLPLAYERCARDS\t{seat}\t{string.Join("\t", p.Cards)}");
                         break;
                     case "STARTTABLE":
                         if (s.User != null && s.User.Id == g.Table.OwnerId && !g.Table.IsStarted)
@@ -335,7 +337,7 @@ namespace GameServer
                 p.InHand = players.Contains(pair.Key);
                 p.Bet = p.Committed = 0;
                 p.Acted = false;
-                p.Cards = p.InHand ? new[] { Draw(g), Draw(g) } : null;
+                p.Cards = p.InHand ? Enumerable.Range(0, HoleCards(g)).Select(_ => Draw(g)).ToArray() : null;
             }
             All(g, "RESTART");
             All(g, $"THISHAND\t{g.Hand}");
@@ -354,18 +356,21 @@ namespace GameServer
                 {
                     var p = g.Seats[seat];
                     bool own = p.Session == s;
-                    sb.Append($"{seat}&{(own ? p.Cards[0] : -1)}&{(own ? p.Cards[1] : -1)}\t");
+                    sb.Append($"{seat}&{string.Join("&", p.Cards.Select(c => own ? c : -1))}\t");
                 }
                 s.Send(sb.ToString());
                 foreach (int seat in players)
                 {
                     var p = g.Seats[seat];
-                    s.Send(p.Session == s ? $"PLAYERCARDSINGAME\t{seat}\t{g.Table.Id}\t{p.Cards[0]} {p.Cards[1]}" : $"PLAYERCARDSINGAME\t{seat}\t{g.Table.Id}\t-2 -2");
+                    s.Send($"PLAYERCARDSINGAME\t{seat}\t{g.Table.Id}\t{string.Join(" ", p.Cards.Select(c => p.Session == s ? c : -2))}");
                 }
             }
             g.ToAct = NextOf(players, big);
             Ask(g);
         }
+
+        /// <summary>Omaha games (2, 10, 11, 14) deal four hole cards, the others two.</summary>
+        static int HoleCards(Game g) => new[] { 2, 10, 11, 14 }.Contains(g.Table.GameId) ? 4 : 2;
 
         int Draw(Game g)
         {
@@ -572,7 +577,7 @@ namespace GameServer
             if (showdown)
             {
                 foreach (int seat in live)
-                    All(g, $"ALLPLAYERCARDS\t{seat}\t{g.Seats[seat].Cards[0]}\t{g.Seats[seat].Cards[1]}");
+                    All(g, $"ALLPLAYERCARDS\t{seat}\t{string.Join("\t", g.Seats[seat].Cards)}");
                 int best = live.Max(k => Score(g, g.Seats[k]));
                 winners = live.Where(k => Score(g, g.Seats[k]) == best).ToList();
                 var w = g.Seats[winners[0]];
