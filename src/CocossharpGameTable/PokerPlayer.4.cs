@@ -202,9 +202,9 @@ namespace Garmerel.Views.CocossharpGameTable
 							break;
 
 						case "PLAYERBACK":
-							// The payload here is a bare boolean. True marks the player as sitting
-							// back.
-							this.PlayerCurrentState = objCommandDetails ? PlayerState.SITBACK : PlayerState.PLAYER;
+							// The payload here is a bare boolean. True marks the player as back in
+							// the game, false as sitting out.
+							this.PlayerCurrentState = objCommandDetails ? PlayerState.PLAYER : PlayerState.SITBACK;
 							break;
 
 						case "MOVEPLAYERACTION":
