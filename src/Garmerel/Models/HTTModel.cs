@@ -1,4 +1,3 @@
-using Android.Graphics.Drawables;
 using System.Collections.Generic;
 
 namespace Garmerel.Models

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Rg.Plugins.Popup.Contracts;
-using DLToolkit.Forms.Controls;
 
 using Garmerel.UtilityClasses;
-using Android.Graphics;
 
 namespace Garmerel.Models
 {

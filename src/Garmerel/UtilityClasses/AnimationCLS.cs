@@ -1,20 +1,11 @@
 using CocosSharp;
-using Plugin.SimpleAudioPlayer;
-using SkiaSharp;
 using Xamarin.Forms;
 
-using Xamarin.Forms.Xaml;
 using System;
 using System.Collections.Generic;
-using Android.Graphics.Drawables;
 
-using Android.Graphics;
 
-using Android.Content;
-using Android.Util;
 
-using Android.Widget;
-using Android.Views;
 using System.Threading.Tasks;
 
 namespace Garmerel.UtilityClasses

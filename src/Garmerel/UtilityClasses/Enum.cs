@@ -76,7 +76,9 @@ namespace Garmerel.UtilityClasses
         SITOUT = 5,
         OCCUPIED = 6,
         NOTAVIALABLETOSEAT = 7,
-        SEATEDWITHCARDS = 8
+        SEATEDWITHCARDS = 8,
+        PLAYER = SEATED, //a seated player
+        SITBACK = SITOUT //a seated player sitting out
     }
 
     /// <summary>

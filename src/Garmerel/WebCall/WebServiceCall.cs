@@ -1,11 +1,7 @@
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Garmerel.Serialization;
 using Newtonsoft.Json;
-using Garmerel.Serialization.RequestResponse;
-using Garmerel.Dal.Response;
-using Garmerel.Model;
 
 namespace Garmerel.WebCall
 {

@@ -1,4 +1,3 @@
-using Garmerel.CustomViews;
 using Garmerel.Models;
 using Garmerel.UtilityClasses;
 using System;

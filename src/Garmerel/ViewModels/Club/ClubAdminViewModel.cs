@@ -1,10 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using Plugin.Settings;
-using Plugin.Settings.Abstractions;
 using Xamarin.Forms;
-using Plugin.CurrentActivity;
 using Garmerel.WebCall;
 using Garmerel.Models;
 using Garmerel.UtilityClasses;

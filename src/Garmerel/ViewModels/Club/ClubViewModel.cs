@@ -2,13 +2,10 @@ using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Newtonsoft.Json;
-using Garmerel.Interfaces;
 using Garmerel.Models;
 using Garmerel.UtilityClasses;
-using Prism.Navigation;
 using Garmerel.WebCall;
 using Garmerel.Views;
-using Garmerel.CustomViews;
 using Xamarin.Forms;
 
 namespace Garmerel.ViewModels.Club

@@ -208,7 +208,7 @@ namespace Garmerel.ViewModels.GameTables
                 PlayerColorNote _objPlayerColorNote = new PlayerColorNote
                 {
                     SkinId = App.objMainUserViewModel.SkinID,
-                    UserId = App.objMainUserViewModel.SkinID,
+                    UserId = App.objMainUserViewModel.UserId,
                     OtherUserId = OtherUserId,
                     Tag = TagText,
                     ColorCode = NoteColorCode

@@ -2,7 +2,6 @@ using Garmerel.Models;
 using Garmerel.UtilityClasses;
 using Garmerel.WebCall;
 using Newtonsoft.Json;
-using Prism.Mvvm;
 using System;
 using System.Collections.Generic;
 using System.Net.Sockets;

@@ -4,7 +4,6 @@ using System.Net;
 using System.Net.Sockets;
 using Xamarin.Forms;
 using Garmerel.UtilityClasses;
-using Plugin.Geolocator;
 using Newtonsoft.Json;
 using Garmerel.Services;
 using Prism.Services;
@@ -480,6 +479,7 @@ namespace Garmerel.ViewModels.Lobby
 
         public void CloseSocketConnection()
         {
+            IsLoggedin = false;
             try
             {
                 objAsyncSocketClient.OnCommandReceived -= this.ObjAsyncSocketClient_CommandReceived;
@@ -537,7 +537,7 @@ namespace Garmerel.ViewModels.Lobby
                                         {
                                             IsLoggedin = true;
                                             UserEmail = cmd[5].ToString();
-                                            UserId = Convert.ToInt32(cmd[6]);
+                                            UserId = Convert.ToInt64(cmd[6]);
                                             LoginDay = Convert.ToInt32(cmd[7]);
                                             UserEmailID = cmd[8].ToString();
                                             VIPTitle = cmd[9].ToString();

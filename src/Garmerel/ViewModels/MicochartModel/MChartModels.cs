@@ -1,10 +1,7 @@
 #region
 
 using System.Runtime.CompilerServices;
-using Microcharts;
-using SkiaSharp;
 using Xamarin.Forms;
-using Entry = Microcharts.Entry;
 
 #endregion
 

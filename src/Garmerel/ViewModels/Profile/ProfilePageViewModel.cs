@@ -1,11 +1,5 @@
 using Garmerel.Models;
 using Garmerel.UtilityClasses;
-using Garmerel.Views.Profile;
-using Garmerel.Views.Profile.BindMailbox;
-using Garmerel.Views.Profile.ChangeNickname;
-using Garmerel.Views.Profile.ChangePasswordPage;
-using Garmerel.Views.Profile.ServiceAndPolicy;
-using Garmerel.Views.Profile.SwitchAccount;
 using Garmerel.WebCall;
 using Newtonsoft.Json;
 using System;
@@ -945,8 +939,7 @@ namespace Garmerel.ViewModels.Profile
                 object Result = JsonConvert.DeserializeObject((await WebServiceCall.GetDataFromAPI("UploadProfileImage", ObjFilter)).ToString());
                 if (Result != null)
                 {
-                    ProfileImageSource = profileImage.ImageSource;
-                    App.objMainUserViewModel.ProfileImageSource = profileImage.ImageSource;
+                    await GetProfileImage();
                 }
                 else
                 {

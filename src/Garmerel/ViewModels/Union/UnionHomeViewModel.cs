@@ -7,12 +7,8 @@ using System.Net.Http;
 using Garmerel.UtilityClasses;
 using Newtonsoft.Json;
 using Garmerel.WebCall;
-using static Garmerel.Pages.AppMenuPage;
-using Plugin.Settings.Abstractions;
-using Plugin.Settings;
 using System.Windows.Input;
 using Garmerel.Models;
-using Garmerel.Pages;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
