@@ -21,14 +21,14 @@ namespace Garmerel.UtilityClasses
 
         public static bool MUSIC
         {
-            get { return GetBool("MUSIC", true); }
-            set { SetBool("MUSIC", value); }
+            get { return CrossSettings.Current.GetValueOrDefault("MUSIC", true); }
+            set { CrossSettings.Current.AddOrUpdateValue("MUSIC", value); }
         }
 
         public static bool AUTOMUCK
         {
-            get { return GetBool("AUTOMUCK", false); }
-            set { SetBool("AUTOMUCK", value); }
+            get { return CrossSettings.Current.GetValueOrDefault("AUTOMUCK", false); }
+            set { CrossSettings.Current.AddOrUpdateValue("AUTOMUCK", value); }
         }
 
         /// <summary>
@@ -36,26 +36,26 @@ namespace Garmerel.UtilityClasses
         /// </summary>
         public static int CARDDECK
         {
-            get { return int.Parse(CrossSettings.Current.GetValueOrDefault("CARDDECK", "1")); }
-            set { CrossSettings.Current.AddOrUpdateValue("CARDDECK", value.ToString()); }
+            get { return CrossSettings.Current.GetValueOrDefault("CARDDECK", 1); }
+            set { CrossSettings.Current.AddOrUpdateValue("CARDDECK", value); }
         }
 
         public static bool EXACTBETTING
         {
-            get { return GetBool("EXACTBETTING", false); }
-            set { SetBool("EXACTBETTING", value); }
+            get { return CrossSettings.Current.GetValueOrDefault("EXACTBETTING", false); }
+            set { CrossSettings.Current.AddOrUpdateValue("EXACTBETTING", value); }
         }
 
         public static bool TEXTMSG
         {
-            get { return GetBool("TEXTMSG", true); }
-            set { SetBool("TEXTMSG", value); }
+            get { return CrossSettings.Current.GetValueOrDefault("TEXTMSG", true); }
+            set { CrossSettings.Current.AddOrUpdateValue("TEXTMSG", value); }
         }
 
         public static bool VOICEMSG
         {
-            get { return GetBool("VOICEMSG", true); }
-            set { SetBool("VOICEMSG", value); }
+            get { return CrossSettings.Current.GetValueOrDefault("VOICEMSG", true); }
+            set { CrossSettings.Current.AddOrUpdateValue("VOICEMSG", value); }
         }
 
         /// <summary>
@@ -65,16 +65,6 @@ namespace Garmerel.UtilityClasses
         {
             get { return JsonConvert.DeserializeObject<Dictionary<long, PlayerNoteDetails>>(CrossSettings.Current.GetValueOrDefault("ObjPlayerNote", "{}")); }
             set { CrossSettings.Current.AddOrUpdateValue("ObjPlayerNote", JsonConvert.SerializeObject(value)); }
-        }
-
-        static bool GetBool(string key, bool defaultValue)
-        {
-            return bool.Parse(CrossSettings.Current.GetValueOrDefault(key, defaultValue.ToString()));
-        }
-
-        static void SetBool(string key, bool value)
-        {
-            CrossSettings.Current.AddOrUpdateValue(key, value.ToString());
         }
     }
 }
