@@ -13,6 +13,13 @@ namespace Garmerel.Tests
 {
     public class CoreTests
     {
+        static CoreTests()
+        {
+            // The settings go to a file of the tests, not to this machine's own settings.
+            if (Environment.GetEnvironmentVariable("GARMEREL_SETTINGS") == null)
+                Environment.SetEnvironmentVariable("GARMEREL_SETTINGS", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "garmerel-tests-settings.json"));
+        }
+
         [Theory]
         [InlineData(950, "950")]
         [InlineData(1500, "1.5K")]
