@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Concurrent;
-using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using CocosSharp;
 using Garmerel.UtilityClasses;
 using Xunit;
 
@@ -44,16 +42,14 @@ namespace Garmerel.Tests
         [Fact]
         public void GetTexttureCard_FollowsTheChosenDeck()
         {
-            CCTexture2D first = new CCTexture2D(), second = new CCTexture2D();
-            AnimationCLS.objCard = new Dictionary<int, CCTexture2D> { { 51, first } };
-            AnimationCLS.objCard2 = new Dictionary<int, CCTexture2D> { { 51, second } };
+            AnimationCLS.FillCard();
             int deck = SettingsImplementation.CARDDECK;
             try
             {
                 SettingsImplementation.CARDDECK = 2;
-                Assert.Same(second, ModCommon.GetTexttureCard(51));
+                Assert.Equal("card2/c_51", ModCommon.GetTexttureCard(51).Name);
                 SettingsImplementation.CARDDECK = 1;
-                Assert.Same(first, ModCommon.GetTexttureCard(51));
+                Assert.Equal("card/c_0", ModCommon.GetTexttureCard(0).Name);
             }
             finally
             {
