@@ -1,21 +1,10 @@
-// Stand-in for the RoundedBoxView plugin: a BoxView with a double corner radius and a border.
+// Stand-in for the RoundedBoxView plugin: a BoxView (whose own CornerRadius takes the plugin's number) with a border.
 using Xamarin.Forms;
 
 namespace RoundedBoxView.Forms.Plugin.Abstractions
 {
     public class RoundedBoxView : BoxView
     {
-        public static new readonly BindableProperty CornerRadiusProperty =
-            BindableProperty.Create(nameof(CornerRadius), typeof(double), typeof(RoundedBoxView), 0.0,
-                propertyChanged: (bindable, oldValue, newValue) =>
-                    ((BoxView)bindable).SetValue(BoxView.CornerRadiusProperty, new CornerRadius((double)newValue)));
-
-        public new double CornerRadius
-        {
-            get { return (double)GetValue(CornerRadiusProperty); }
-            set { SetValue(CornerRadiusProperty, value); }
-        }
-
         public static readonly BindableProperty BorderColorProperty =
             BindableProperty.Create(nameof(BorderColor), typeof(Color), typeof(RoundedBoxView), Color.Transparent);
 
