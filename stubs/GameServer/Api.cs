@@ -52,6 +52,7 @@ namespace GameServer
         void AddCore()
         {
             var h = Handlers;
+            h["GetCommonSettings"] = o => J(new { ClubSendOutCommPer = 5, DiamondCreateClub = 10, DiamondChangeClubName = 5, ClubChipsPerDiamond = 100, ClubAddChipsMaxPlayerLimit = 50, ClubDefaultMemberCount = 50, AndroidVersion = double.Parse(store.AppVersion, System.Globalization.CultureInfo.InvariantCulture), IOSVersion = double.Parse(store.AppVersion, System.Globalization.CultureInfo.InvariantCulture) });
             h["GetAppVersion"] = o => J(new { AndroidVersion = store.AppVersion, IOSVersion = store.AppVersion, IsAndroidInReview = false, IsIOSInReview = false });
 
             // Register, forgotten password (LoginViewModel).
