@@ -1,0 +1,520 @@
+// Stand-in for the phone's screen: a text screen that shows the top page and takes touches as commands
+// (show | type NAME TEXT | tap NAME | item NAME INDEX | tab TITLE | back | touch X Y | wait SECONDS | quit).
+// It also does the platform's page life cycle: pages that come on screen get Appearing, pages that
+// leave it get Disappearing.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using Garmerel;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+
+namespace Phone
+{
+    public class Screen
+    {
+        static List<Page> onScreen = new List<Page>();
+        static bool syncing;
+
+        public bool HasQuit => PhoneDevice.HasQuit;
+
+        /// <summary>Starts the device and the app as the platform does: new App(), then its start.</summary>
+        public static Screen Start(Func<Page> page = null)
+        {
+            PhoneDevice.Start();
+            PhoneDevice.AfterWork -= SyncLifeCycle;
+            PhoneDevice.AfterWork += SyncLifeCycle;
+            PhoneDevice.HasQuit = false;
+            PhoneDevice.Invoke(() =>
+            {
+                foreach (var popup in Popups().ToList())
+                    InvokeStatic("RemovePageAsync", popup, false);
+                onScreen = new List<Page>();
+                var app = new App();
+                app.SendStart();
+                if (page != null)
+                    app.MainPage = page();
+            });
+            PhoneDevice.Settle();
+            PhoneServices.TakeNotices();
+            return new Screen();
+        }
+
+        /// <summary>Shows a page (made on the main thread) as the app's main page.</summary>
+        public void Show(Func<Page> page)
+        {
+            PhoneDevice.Invoke(() => Application.Current.MainPage = page());
+            PhoneDevice.Settle();
+        }
+
+        /// <summary>The page that takes touches: the top popup, else the top modal page, else the current tab.</summary>
+        public Page TopPage => PhoneDevice.Invoke(() => Visible().LastOrDefault());
+
+        /// <summary>Runs several commands, one a line; returns all that was printed.</summary>
+        public string RunAll(string commands)
+        {
+            var output = new StringBuilder();
+            foreach (var line in commands.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0))
+            {
+                output.Append(Run(line));
+                if (HasQuit) break;
+            }
+            return output.ToString();
+        }
+
+        /// <summary>Runs one command and returns what the screen prints after it.</summary>
+        public string Run(string command)
+        {
+            var parts = command.Trim().Split(new[] { ' ' }, 2);
+            var verb = parts[0].ToLowerInvariant();
+            var rest = parts.Length > 1 ? parts[1].Trim() : "";
+            var output = new StringBuilder();
+            try
+            {
+                switch (verb)
+                {
+                    case "show": break;
+                    case "wait":
+                        Thread.Sleep(TimeSpan.FromSeconds(double.Parse(rest, CultureInfo.InvariantCulture)));
+                        break;
+                    case "quit":
+                        PhoneDevice.HasQuit = true;
+                        return "bye\n";
+                    case "back":
+                        PhoneDevice.Invoke(Back);
+                        break;
+                    case "tab":
+                        PhoneDevice.Invoke(() => Tab(rest));
+                        break;
+                    case "tap":
+                        PhoneDevice.Invoke(() => Tap(FindNamed(rest)));
+                        break;
+                    case "type":
+                        {
+                            var args = rest.Split(new[] { ' ' }, 2);
+                            PhoneDevice.Invoke(() => TypeText(FindNamed(args[0]), args.Length > 1 ? args[1] : ""));
+                            break;
+                        }
+                    case "item":
+                        {
+                            var args = rest.Split(' ');
+                            PhoneDevice.Invoke(() => Item(FindNamed(args[0]), int.Parse(args[1])));
+                            break;
+                        }
+                    case "touch":
+                        {
+                            var args = rest.Split(' ');
+                            Touch(float.Parse(args[0], CultureInfo.InvariantCulture), float.Parse(args[1], CultureInfo.InvariantCulture));
+                            break;
+                        }
+                    default:
+                        output.AppendLine("unknown command: " + verb);
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                output.AppendLine("error: " + ex.Message);
+            }
+            PhoneDevice.Settle();
+            output.Append(PhoneDevice.Invoke(Describe));
+            return output.ToString();
+        }
+
+        // ---- the page life cycle ----
+
+        static IEnumerable<Page> Popups()
+        {
+            var type = Type.GetType("Rg.Plugins.Popup.Services.PopupNavigation, Rg.Plugins.Popup");
+            object stack = type?.GetProperty("PopupStack", BindingFlags.Public | BindingFlags.Static)?.GetValue(null);
+            if (stack == null)
+            {
+                var instance = type?.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static)?.GetValue(null);
+                stack = instance?.GetType().GetProperty("PopupStack")?.GetValue(instance);
+            }
+            return stack is IEnumerable pages ? pages.OfType<Page>().ToList() : new List<Page>();
+        }
+
+        static void InvokeStatic(string method, params object[] args)
+        {
+            var type = Type.GetType("Rg.Plugins.Popup.Services.PopupNavigation, Rg.Plugins.Popup");
+            var m = type?.GetMethods(BindingFlags.Public | BindingFlags.Static).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
+            m?.Invoke(null, args);
+        }
+
+        /// <summary>The pages on screen, bottom to top: the main page (or top modal page) down its current
+        /// pages, then the popups.</summary>
+        static List<Page> Visible()
+        {
+            var pages = new List<Page>();
+            var root = Application.Current?.MainPage;
+            if (root == null)
+                return pages;
+            var modals = root.Navigation.ModalStack;
+            if (modals.Count > 0)
+                root = modals[modals.Count - 1];
+            for (var page = root; page != null; page = (page as IPageContainer<Page>)?.CurrentPage)
+                pages.Add(page);
+            pages.AddRange(Popups());
+            return pages;
+        }
+
+        static void SyncLifeCycle()
+        {
+            if (syncing || Application.Current == null)
+                return;
+            syncing = true;
+            try
+            {
+                for (int i = 0; i < 5; i++)
+                {
+                    var now = Visible();
+                    if (now.SequenceEqual(onScreen))
+                        break;
+                    var before = onScreen;
+                    onScreen = now;
+                    foreach (var gone in before.Where(p => !now.Contains(p)).Reverse())
+                        gone.SendDisappearing();
+                    foreach (var come in now.Where(p => !before.Contains(p)))
+                        come.SendAppearing();
+                }
+            }
+            finally
+            {
+                syncing = false;
+            }
+        }
+
+        // ---- finding what a name means on the top page ----
+
+        static Element Root(Page page) => page;
+
+        /// <summary>Every named element on the page with its name, in the order of the page's tree.</summary>
+        static List<KeyValuePair<string, Element>> NamedElements(Page page)
+        {
+            var names = new Dictionary<Element, string>();
+            foreach (var field in page.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                if (typeof(Element).IsAssignableFrom(field.FieldType) && !field.Name.Contains("<") && field.GetValue(page) is Element e && !names.ContainsKey(e))
+                    names[e] = field.Name;
+            var ordered = new List<KeyValuePair<string, Element>>();
+            var seen = new HashSet<Element>();
+            Walk(page, el =>
+            {
+                if (NameScope.GetNameScope(el) is NameScope scope)
+                {
+                    var dict = typeof(NameScope).GetField("_names", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(scope) as IDictionary;
+                    if (dict != null)
+                        foreach (DictionaryEntry entry in dict)
+                            if (entry.Value is Element named && !names.ContainsKey(named))
+                                names[named] = (string)entry.Key;
+                }
+                if (!string.IsNullOrEmpty(el.StyleId) && !names.ContainsKey(el) && el != page && el.StyleId != el.GetType().FullName)
+                    names[el] = el.StyleId;
+            });
+            Walk(page, el =>
+            {
+                if (names.TryGetValue(el, out var name) && seen.Add(el))
+                    ordered.Add(new KeyValuePair<string, Element>(name, el));
+            });
+            return ordered;
+        }
+
+        static void Walk(Element element, Action<Element> visit)
+        {
+            visit(element);
+            foreach (var child in ((IElementController)element).LogicalChildren.ToList())
+                Walk(child, visit);
+        }
+
+        static Element FindNamed(string name)
+        {
+            var page = Visible().LastOrDefault() ?? throw new InvalidOperationException("nothing on screen");
+            var found = page.FindByName(name) as Element
+                ?? NamedElements(page).Where(p => p.Key == name).Select(p => p.Value).FirstOrDefault();
+            return found ?? throw new InvalidOperationException("no element " + name + " on " + page.GetType().Name);
+        }
+
+        static bool IsShown(Element element)
+        {
+            for (var e = element; e != null && !(e is Page); e = e.Parent)
+                if (e is VisualElement v && !v.IsVisible)
+                    return false;
+            return true;
+        }
+
+        // ---- the commands ----
+
+        static void Back()
+        {
+            var popups = Popups().ToList();
+            if (popups.Count > 0)
+            {
+                if (!popups.Last().SendBackButtonPressed())
+                    InvokeStatic("PopAsync", true);
+                return;
+            }
+            var root = Visible().FirstOrDefault();
+            if (root != null && !root.SendBackButtonPressed())
+                PhoneServices.Print("the app went to the background");
+        }
+
+        static void Tab(string title)
+        {
+            var tabs = Visible().OfType<TabbedPage>().LastOrDefault() ?? throw new InvalidOperationException("no tabs on screen");
+            tabs.CurrentPage = tabs.Children.FirstOrDefault(c => string.Equals(c.Title, title, StringComparison.OrdinalIgnoreCase))
+                ?? throw new InvalidOperationException("no tab " + title);
+        }
+
+        static void Tap(Element element)
+        {
+            if (element is VisualElement v && !v.IsEnabled)
+                throw new InvalidOperationException((element.StyleId ?? element.GetType().Name) + " is disabled");
+            switch (element)
+            {
+                case Button button: button.SendClicked(); return;
+                case ImageButton imageButton: imageButton.SendClicked(); return;
+                case Switch toggle: toggle.IsToggled = !toggle.IsToggled; return;
+                case CheckBox check: check.IsChecked = !check.IsChecked; return;
+                case RadioButton radio: radio.IsChecked = true; return;
+            }
+            if (RaiseCompleted(element))
+                return;
+            for (var e = element; e != null && !(e is Page); e = e.Parent)
+            {
+                if (e is View view)
+                {
+                    var taps = view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList();
+                    if (taps.Count > 0)
+                    {
+                        foreach (var tap in taps)
+                            tap.SendTapped(view);
+                        return;
+                    }
+                }
+                if (e != element && (e is Button || RaiseCompleted(e)))
+                {
+                    (e as Button)?.SendClicked();
+                    return;
+                }
+            }
+            throw new InvalidOperationException("nothing happens when " + element.GetType().Name + " is tapped");
+        }
+
+        /// <summary>A TouchView (SubmitImage ...) reports a tap through its Completed event.</summary>
+        static bool RaiseCompleted(Element element)
+        {
+            for (var type = element.GetType(); type != null && type != typeof(object); type = type.BaseType)
+            {
+                var ev = type.GetEvent("Completed", BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly);
+                if (ev == null || element is Entry || element is Editor)
+                    continue;
+                var field = type.GetField("Completed", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                var handler = field?.GetValue(element) as Delegate;
+                if (handler == null)
+                    return true;
+                var parameters = ev.EventHandlerType.GetMethod("Invoke").GetParameters();
+                var args = parameters.Length > 1 ? NewArgs(parameters[1].ParameterType) : null;
+                handler.DynamicInvoke(parameters.Length > 1 ? new[] { element, args } : new object[] { element });
+                return true;
+            }
+            return false;
+        }
+
+        static object NewArgs(Type type)
+        {
+            var ctor = type.GetConstructors(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).OrderBy(c => c.GetParameters().Length).FirstOrDefault();
+            return ctor?.Invoke(ctor.GetParameters().Select(p => p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null).ToArray());
+        }
+
+        static readonly BindablePropertyKey IsFocusedKey = VisualElement.IsFocusedPropertyKey;
+
+        static void TypeText(Element element, string text)
+        {
+            if (!(element is InputView input) && !(element is SearchBar))
+                throw new InvalidOperationException(element.GetType().Name + " takes no text");
+            var controller = (IElementController)element;
+            controller.SetValueFromRenderer(IsFocusedKey, true);
+            if (element is InputView view)
+                view.Text = text;
+            else
+                ((SearchBar)element).Text = text;
+            controller.SetValueFromRenderer(IsFocusedKey, false);
+        }
+
+        static void Item(Element element, int index)
+        {
+            var items = Items(element);
+            if (items == null)
+            {
+                if (element is Layout<View> layout)
+                {
+                    Tap(layout.Children[index]);
+                    return;
+                }
+                throw new InvalidOperationException(element.GetType().Name + " has no rows");
+            }
+            var item = items[index];
+            if (element is ListView list)
+            {
+                list.NotifyRowTapped(index, null);
+                return;
+            }
+            var tapMethod = element.GetType().GetMethods().FirstOrDefault(m => m.Name == "FlowPerformTap");
+            if (tapMethod != null)
+            {
+                tapMethod.Invoke(element, tapMethod.GetParameters().Length == 2 ? new[] { element, item } : new[] { item });
+                return;
+            }
+            var row = RowView(element, item);
+            if (row is View rowView && rowView.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
+            {
+                rowView.Parent = element;
+                foreach (var tap in rowView.GestureRecognizers.OfType<TapGestureRecognizer>())
+                    tap.SendTapped(rowView);
+                return;
+            }
+            if (element is SelectableItemsView selectable)
+                selectable.SelectedItem = item;
+            else if (element is CarouselView carousel)
+                carousel.CurrentItem = item;
+            else
+                throw new InvalidOperationException("nothing happens when a row of " + element.GetType().Name + " is tapped");
+        }
+
+        void Touch(float x, float y)
+        {
+            throw new InvalidOperationException("no game table on screen");
+        }
+
+        // ---- what the screen shows ----
+
+        static IList Items(Element element)
+        {
+            if (element is Picker)
+                return null;
+            var source = element.GetType().GetProperty("FlowItemsSource")?.GetValue(element)
+                ?? element.GetType().GetProperty("ItemsSource")?.GetValue(element);
+            return source is IEnumerable e ? e.Cast<object>().ToList() : null;
+        }
+
+        static Element RowView(Element list, object item)
+        {
+            var template = (list.GetType().GetProperty("FlowColumnTemplate")?.GetValue(list)
+                ?? list.GetType().GetProperty("ItemTemplate")?.GetValue(list)) as DataTemplate;
+            if (template is DataTemplateSelector selector)
+                template = selector.SelectTemplate(item, list);
+            var content = template?.CreateContent();
+            if (content is ViewCell cell)
+            {
+                cell.BindingContext = item;
+                return cell.View;
+            }
+            if (content is Element element)
+            {
+                element.BindingContext = item;
+                return element;
+            }
+            return null;
+        }
+
+        static string RowText(Element list, object item)
+        {
+            try
+            {
+                var row = RowView(list, item);
+                if (row is TextCell textCell)
+                    return (textCell.Text + " " + textCell.Detail).Trim();
+                if (row != null)
+                {
+                    var texts = new List<string>();
+                    Walk(row, e =>
+                    {
+                        var t = IsShown(e) ? OwnText(e) : null;
+                        if (!string.IsNullOrEmpty(t)) texts.Add(t);
+                    });
+                    if (texts.Count > 0)
+                        return string.Join(" | ", texts);
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return item?.ToString();
+        }
+
+        /// <summary>The text an element itself shows, or null.</summary>
+        static string OwnText(Element element)
+        {
+            switch (element)
+            {
+                case Label label: return label.FormattedText?.ToString() ?? label.Text;
+                case Entry entry: return entry.IsPassword ? new string('*', entry.Text?.Length ?? 0) : (string.IsNullOrEmpty(entry.Text) ? "" : entry.Text);
+                case Editor editor: return editor.Text;
+                case SearchBar search: return search.Text;
+                case Button button: return button.Text;
+                case Switch toggle: return toggle.IsToggled ? "on" : "off";
+                case CheckBox check: return check.IsChecked ? "checked" : "unchecked";
+                case RadioButton radio: return (radio.IsChecked ? "(o) " : "( ) ") + radio.Content;
+                case Picker picker: return picker.SelectedItem?.ToString() ?? picker.Title;
+                case Slider slider: return slider.Value.ToString(CultureInfo.InvariantCulture);
+                case ProgressBar progress: return progress.Progress.ToString(CultureInfo.InvariantCulture);
+                case ActivityIndicator busy: return busy.IsRunning ? "busy" : null;
+            }
+            return element.GetType().GetProperty("LabelText")?.GetValue(element) as string;
+        }
+
+        static string Describe()
+        {
+            var sb = new StringBuilder();
+            if (PhoneDevice.HasQuit)
+                sb.AppendLine("(the app has quit)");
+            var page = Visible().LastOrDefault();
+            if (page == null)
+            {
+                sb.AppendLine("(nothing on screen)");
+            }
+            else
+            {
+                sb.AppendLine("== " + page.GetType().Name + (string.IsNullOrEmpty(page.Title) ? "" : " \"" + page.Title + "\""));
+                if (page is TabbedPage || page.Parent is TabbedPage)
+                {
+                    var tabs = (page as TabbedPage) ?? (TabbedPage)page.Parent;
+                    sb.AppendLine("tabs: " + string.Join(" ", tabs.Children.Select(c => c == tabs.CurrentPage ? "[" + c.Title + "]" : c.Title)));
+                }
+                var named = NamedElements(page);
+                foreach (var pair in named)
+                {
+                    if (!IsShown(pair.Value))
+                        continue;
+                    var text = OwnText(pair.Value);
+                    if (text == null && pair.Value is Layout || pair.Value is ContentView)
+                    {
+                        var inner = new List<string>();
+                        Walk(pair.Value, e => { if (e != pair.Value && IsShown(e) && !named.Any(n => n.Value == e) && !string.IsNullOrEmpty(OwnText(e))) inner.Add(OwnText(e)); });
+                        text = inner.Count > 0 ? string.Join(" ", inner) : null;
+                    }
+                    var disabled = pair.Value is VisualElement v && !v.IsEnabled ? " (disabled)" : "";
+                    sb.AppendLine(pair.Key + " [" + pair.Value.GetType().Name + "]" + disabled + (text != null ? ": " + text : ""));
+                }
+                Walk(page, e =>
+                {
+                    if (!IsShown(e)) return;
+                    var items = Items(e);
+                    if (items == null) return;
+                    var name = named.Where(n => n.Value == e).Select(n => n.Key).FirstOrDefault() ?? e.GetType().Name;
+                    sb.AppendLine("list " + name + ": " + items.Count + " rows");
+                    for (int i = 0; i < items.Count && i < 50; i++)
+                        sb.AppendLine("  " + i + ": " + RowText(e, items[i]));
+                });
+            }
+            foreach (var line in PhoneServices.TakeNotices())
+                sb.AppendLine(line);
+            return sb.ToString();
+        }
+    }
+}
