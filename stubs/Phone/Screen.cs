@@ -386,9 +386,23 @@ namespace Phone
                 throw new InvalidOperationException("nothing happens when a row of " + element.GetType().Name + " is tapped");
         }
 
-        void Touch(float x, float y)
+        /// <summary>A touch on the game table's view (CocosSharp's CocosSharpView.DispatchTouch), on the main thread.</summary>
+        static void Touch(float x, float y)
         {
-            throw new InvalidOperationException("no game table on screen");
+            PhoneDevice.Invoke(() =>
+            {
+                foreach (var page in Visible().AsEnumerable().Reverse())
+                {
+                    Element table = null;
+                    Walk(page, e => { if (table == null && IsShown(e) && e.GetType().GetMethod("DispatchTouch", new[] { typeof(float), typeof(float) }) != null) table = e; });
+                    if (table != null)
+                    {
+                        table.GetType().GetMethod("DispatchTouch", new[] { typeof(float), typeof(float) }).Invoke(table, new object[] { x, y });
+                        return;
+                    }
+                }
+                throw new InvalidOperationException("no game table on screen");
+            });
         }
 
         // ---- what the screen shows ----
