@@ -9,6 +9,7 @@ using Garmerel.Models;
 using Garmerel.Services;
 using Garmerel.UtilityClasses;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 
 namespace Phone
 {
@@ -31,6 +32,12 @@ namespace Phone
             DependencyService.Register<IGoogleManager, GoogleManager>();
             DependencyService.Register<IFacebookManager, FacebookManager>();
             MessagingCenter.Subscribe<App>(typeof(PhoneServices), "CloseApplication", app => Device.PlatformServices.QuitApplication());
+            // An alert is shown and answered with its accept button.
+            MessagingCenter.Subscribe<Page, AlertArguments>(typeof(PhoneServices), Page.AlertSignalName, (page, alert) =>
+            {
+                Print("alert: " + alert.Title + ": " + alert.Message + " [" + (alert.Accept ?? alert.Cancel) + "]");
+                alert.SetResult(true);
+            });
         }
 
         /// <summary>A line the phone shows outside the page (a toast, an opened URL, the app quitting).</summary>

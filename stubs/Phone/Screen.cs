@@ -164,6 +164,8 @@ namespace Phone
             return pages;
         }
 
+        static readonly PropertyInfo IsPlatformEnabled = typeof(VisualElement).GetProperty("IsPlatformEnabled", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+
         static void SyncLifeCycle()
         {
             if (syncing || Application.Current == null)
@@ -181,7 +183,11 @@ namespace Phone
                     foreach (var gone in before.Where(p => !now.Contains(p)).Reverse())
                         gone.SendDisappearing();
                     foreach (var come in now.Where(p => !before.Contains(p)))
+                    {
+                        // A page on screen has its platform: what it held back until then (alerts) goes ahead.
+                        IsPlatformEnabled.SetValue(come, true);
                         come.SendAppearing();
+                    }
                 }
             }
             finally
