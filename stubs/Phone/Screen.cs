@@ -484,6 +484,7 @@ namespace Phone
                 case Slider slider: return slider.Value.ToString(CultureInfo.InvariantCulture);
                 case ProgressBar progress: return progress.Progress.ToString(CultureInfo.InvariantCulture);
                 case ActivityIndicator busy: return busy.IsRunning ? "busy" : null;
+                case Image image: return (image.Source as FileImageSource)?.File;
             }
             return element.GetType().GetProperty("LabelText")?.GetValue(element) as string;
         }
