@@ -11,6 +11,8 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using Garmerel;
+using Rg.Plugins.Popup.Services;
+using TouchEffect;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 
@@ -32,8 +34,8 @@ namespace Phone
             PhoneDevice.HasQuit = false;
             PhoneDevice.Invoke(() =>
             {
-                foreach (var popup in Popups().ToList())
-                    InvokeStatic("RemovePageAsync", popup, false);
+                foreach (var popup in PopupNavigation.PopupStack)
+                    PopupNavigation.RemovePageAsync(popup, false);
                 onScreen = new List<Page>();
                 var app = new App();
                 app.SendStart();
@@ -128,24 +130,7 @@ namespace Phone
 
         // ---- the page life cycle ----
 
-        static IEnumerable<Page> Popups()
-        {
-            var type = Type.GetType("Rg.Plugins.Popup.Services.PopupNavigation, Rg.Plugins.Popup");
-            object stack = type?.GetProperty("PopupStack", BindingFlags.Public | BindingFlags.Static)?.GetValue(null);
-            if (stack == null)
-            {
-                var instance = type?.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static)?.GetValue(null);
-                stack = instance?.GetType().GetProperty("PopupStack")?.GetValue(instance);
-            }
-            return stack is IEnumerable pages ? pages.OfType<Page>().ToList() : new List<Page>();
-        }
-
-        static void InvokeStatic(string method, params object[] args)
-        {
-            var type = Type.GetType("Rg.Plugins.Popup.Services.PopupNavigation, Rg.Plugins.Popup");
-            var m = type?.GetMethods(BindingFlags.Public | BindingFlags.Static).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
-            m?.Invoke(null, args);
-        }
+        static IEnumerable<Page> Popups() => PopupNavigation.PopupStack;
 
         /// <summary>The pages on screen, bottom to top: the main page (or top modal page) down its current
         /// pages, then the popups.</summary>
@@ -261,7 +246,7 @@ namespace Phone
             if (popups.Count > 0)
             {
                 if (!popups.Last().SendBackButtonPressed())
-                    InvokeStatic("PopAsync", true);
+                    PopupNavigation.PopAsync(true);
                 return;
             }
             var root = Visible().FirstOrDefault();
@@ -287,9 +272,8 @@ namespace Phone
                 case Switch toggle: toggle.IsToggled = !toggle.IsToggled; return;
                 case CheckBox check: check.IsChecked = !check.IsChecked; return;
                 case RadioButton radio: radio.IsChecked = true; return;
+                case TouchView touch: touch.SendTap(); return;
             }
-            if (RaiseCompleted(element))
-                return;
             for (var e = element; e != null && !(e is Page); e = e.Parent)
             {
                 if (e is View view)
@@ -302,39 +286,14 @@ namespace Phone
                         return;
                     }
                 }
-                if (e != element && (e is Button || RaiseCompleted(e)))
+                if (e != element && (e is Button || e is TouchView))
                 {
                     (e as Button)?.SendClicked();
+                    (e as TouchView)?.SendTap();
                     return;
                 }
             }
             throw new InvalidOperationException("nothing happens when " + element.GetType().Name + " is tapped");
-        }
-
-        /// <summary>A TouchView (SubmitImage ...) reports a tap through its Completed event.</summary>
-        static bool RaiseCompleted(Element element)
-        {
-            for (var type = element.GetType(); type != null && type != typeof(object); type = type.BaseType)
-            {
-                var ev = type.GetEvent("Completed", BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (ev == null || element is Entry || element is Editor)
-                    continue;
-                var field = type.GetField("Completed", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                var handler = field?.GetValue(element) as Delegate;
-                if (handler == null)
-                    return true;
-                var parameters = ev.EventHandlerType.GetMethod("Invoke").GetParameters();
-                var args = parameters.Length > 1 ? NewArgs(parameters[1].ParameterType) : null;
-                handler.DynamicInvoke(parameters.Length > 1 ? new[] { element, args } : new object[] { element });
-                return true;
-            }
-            return false;
-        }
-
-        static object NewArgs(Type type)
-        {
-            var ctor = type.GetConstructors(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).OrderBy(c => c.GetParameters().Length).FirstOrDefault();
-            return ctor?.Invoke(ctor.GetParameters().Select(p => p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null).ToArray());
         }
 
         static readonly BindablePropertyKey IsFocusedKey = VisualElement.IsFocusedPropertyKey;
