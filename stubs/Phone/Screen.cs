@@ -10,6 +10,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
+using CocosSharp;
 using Garmerel;
 using Rg.Plugins.Popup.Services;
 using TouchEffect;
@@ -351,18 +352,18 @@ namespace Phone
                 throw new InvalidOperationException("nothing happens when a row of " + element.GetType().Name + " is tapped");
         }
 
-        /// <summary>A touch on the game table's view (CocosSharp's CocosSharpView.DispatchTouch), on the main thread.</summary>
+        /// <summary>A touch on the game table's view (CocosSharp's view), on the main thread.</summary>
         static void Touch(float x, float y)
         {
             PhoneDevice.Invoke(() =>
             {
                 foreach (var page in Visible().AsEnumerable().Reverse())
                 {
-                    Element table = null;
-                    Walk(page, e => { if (table == null && IsShown(e) && e.GetType().GetMethod("DispatchTouch", new[] { typeof(float), typeof(float) }) != null) table = e; });
+                    CocosSharpView table = null;
+                    Walk(page, e => { if (table == null && e is CocosSharpView view && IsShown(view)) table = view; });
                     if (table != null)
                     {
-                        table.GetType().GetMethod("DispatchTouch", new[] { typeof(float), typeof(float) }).Invoke(table, new object[] { x, y });
+                        table.DispatchTouch(x, y);
                         return;
                     }
                 }
