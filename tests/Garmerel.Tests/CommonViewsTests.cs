@@ -1,3 +1,4 @@
+using Garmerel.ViewModels.Lobby;
 using Garmerel.Views.CommanPages;
 using Garmerel.Views.Profile;
 using Phone;
@@ -14,10 +15,12 @@ namespace Garmerel.Tests
         public void ConfirmingCloseApplicationPopupQuitsTheApp()
         {
             var screen = Screen.Start(() => new ContentPage());
+            App.objMainUserViewModel = new MainUserViewModel(new GoogleManager(), new FacebookManager());
             PhoneDevice.Invoke(() => PopupNavigation.PushAsync(new CloseApplicationPopup()));
 
             Assert.Contains("CloseApplicationPopup", screen.Run("show"));
             screen.Run("tap ImgConfirm");
+            App.objMainUserViewModel = null;
 
             Assert.True(screen.HasQuit);
         }
