@@ -11,6 +11,7 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using CocosSharp;
+using DLToolkit.Forms.Controls;
 using Garmerel;
 using Rg.Plugins.Popup.Services;
 using TouchEffect;
@@ -325,15 +326,14 @@ namespace Phone
                 throw new InvalidOperationException(element.GetType().Name + " has no rows");
             }
             var item = items[index];
+            if (element is FlowListView flow)
+            {
+                flow.SendFlowItemTapped(null, item);
+                return;
+            }
             if (element is ListView list)
             {
                 list.NotifyRowTapped(index, null);
-                return;
-            }
-            var tapMethod = element.GetType().GetMethods().FirstOrDefault(m => m.Name == "FlowPerformTap");
-            if (tapMethod != null)
-            {
-                tapMethod.Invoke(element, tapMethod.GetParameters().Length == 2 ? new[] { element, item } : new[] { item });
                 return;
             }
             var row = RowView(element, item);
