@@ -229,6 +229,9 @@ namespace Phone
             var page = Visible().LastOrDefault() ?? throw new InvalidOperationException("nothing on screen");
             var found = page.FindByName(name) as Element
                 ?? NamedElements(page).Where(p => p.Key == name).Select(p => p.Value).FirstOrDefault();
+            // An element without a name is found by the text or picture it shows.
+            if (found == null)
+                Walk(page, e => { if (found == null && IsShown(e) && OwnText(e) == name) found = e; });
             return found ?? throw new InvalidOperationException("no element " + name + " on " + page.GetType().Name);
         }
 
