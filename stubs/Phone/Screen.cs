@@ -185,8 +185,6 @@ namespace Phone
 
         // ---- finding what a name means on the top page ----
 
-        static Element Root(Page page) => page;
-
         /// <summary>Every named element on the page with its name, in the order of the page's tree.</summary>
         static List<KeyValuePair<string, Element>> NamedElements(Page page)
         {
