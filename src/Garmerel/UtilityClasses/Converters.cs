@@ -313,4 +313,31 @@ namespace Garmerel.UtilityClasses
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
     }
+
+    /// <summary>A report row's start (UTC) as the device's local date (parameter "Date") or time ("Time").</summary>
+    public class ReportDateAndTimeConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture) =>
+            ConverterImages.ToLocal(value)?.ToString(parameter as string == "Time" ? "HH:mm" : "dd/MM/yyyy", CultureInfo.InvariantCulture) ?? value;
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
+    }
+
+    /// <summary>A report's balance: green for a win or even, red for a loss.</summary>
+    public class ReportChipsColorConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture) =>
+            ConverterImages.ToDouble(value) < 0 ? Color.FromHex("#E53935") : Color.FromHex("#43A047");
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
+    }
+
+    /// <summary>A report row with a table shows the arrow that opens its details.</summary>
+    public class ReportDetailsImageConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture) =>
+            string.IsNullOrWhiteSpace(value as string) ? null : ImageSource.FromFile("IconArrow");
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
+    }
 }
