@@ -112,7 +112,8 @@ namespace Garmerel.Views.LOGIN
         public void SetVisisbility(bool Valid)
         {
             // The enabled and disabled images share one grid cell; opacity swaps which is visible,
-            // and IsEnabled keeps the hidden image from taking taps.
+            // and IsEnabled keeps the hidden image and the Next label over it from taking taps.
+            lblNext.IsEnabled = Valid;
             if (Valid)
             {
                 btnNext.Opacity = 1;

@@ -18,6 +18,7 @@ namespace Garmerel.Views.LOGIN
             // ObjVM is read through dynamic, so any object with a UserEmailId member works; a
             // missing member fails only at run time with a binder exception.
             vm.UserEmailId = ((dynamic)ObjVM).UserEmailId;
+            vm.UserId = ((dynamic)ObjVM).UserId;
             // The context is set before InitializeComponent so the entry's UserNewPassword binding
             // attaches to this vm from the start.
             BindingContext = vm;

@@ -371,4 +371,14 @@ namespace Garmerel.Models
         public bool IsManually { get; set; }
     }
     #endregion
+
+    /// <summary>
+    /// A new account from the register page (LoginViewModel.RegisterUser).
+    /// </summary>
+    public class RegisterUserData
+    {
+        public int SkinId { get; set; }
+        public string UserName { get; set; }
+        public string Password { get; set; }
+    }
 }
