@@ -24,7 +24,7 @@ namespace Garmerel.Tests
     [Collection("Phone")]
     public class TableTests : IDisposable
     {
-        static int nextPort = 24600;
+        static int nextPort = 27300;
         readonly GameServer.Server server = new GameServer.Server();
         readonly Screen screen;
 
