@@ -10,7 +10,7 @@ namespace Garmerel.Views.Career
         /// Builds the template cell for one session row: date, hand count and balance side by side,
         /// each spanning both 25-unit rows, so every row is 50 units tall.
         /// </summary>
-        private ViewCell CreateReportItemCell()
+        private ViewCell CreateLobbyReportItemCell()
         {
             var grid = new Grid
             {

@@ -2,6 +2,7 @@ using Garmerel.UtilityClasses;
 using Garmerel.ViewModels;
 using Garmerel.ViewModels.Career;
 using Garmerel.ViewModels.MicochartModel;
+using Microcharts;
 using Plugin.SimpleAudioPlayer;
 using Rg.Plugins.Popup.Extensions;
 using System;
@@ -13,6 +14,61 @@ namespace Garmerel.Views.Career
 {
     public partial class Career : ContentPage
     {
+        CareerViewModel vm = new CareerViewModel();
+        Garmerel.Models.GetCareerData ObjCarrerTabData;
+        // The report's days; the graph (StartDay to EndDay) covers the same days.
+        DateTime StartDate, EndDate, StartDay, EndDay;
+        // The menu item last picked, loaded again when the page appears or the dates or chart change.
+        string MenuName = "NLH";
+
+        public Career()
+        {
+            InitializeComponent();
+            BindingContext = vm;
+            EndDate = EndDay = DateTime.Today;
+            StartDate = StartDay = EndDate.AddMonths(-1);
+            StartDatePicker.Date = StartDate;
+            EndDatePicker.Date = EndDate;
+            StartDatePicker.DateSelected += OnDateSelected;
+            EndDatePicker.DateSelected += OnDateSelected;
+            GameHandList.ItemTemplate = new DataTemplate(CreateReportItemCell);
+            LobbyGameHandList.ItemTemplate = new DataTemplate(CreateLobbyReportItemCell);
+            CareerMenu.ClubItemClicked += name => MenuName = name;
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            OnClubTap(MenuName);
+        }
+
+        private void OnHeaderTap(object sender, EventArgs args)
+        {
+            CareerMenu.IsVisible = true;
+        }
+
+        private async void OnInfoTap(object sender, EventArgs args)
+        {
+            await Rg.Plugins.Popup.Services.PopupNavigation.PushAsync(new CareerNotice(), true);
+        }
+
+        private void OnDateSelected(object sender, DateChangedEventArgs args)
+        {
+            StartDate = StartDay = StartDatePicker.Date;
+            EndDate = EndDay = EndDatePicker.Date;
+            OnClubTap(MenuName);
+        }
+
+        /// <summary>Day, Week or Month: the chart of that kind is shown and loaded.</summary>
+        private void OnReportTypeTap(object sender, EventArgs args)
+        {
+            vm.ReportType = (string)((TappedEventArgs)args).Parameter;
+            DayView.IsVisible = vm.ReportType == "D";
+            WeekView.IsVisible = vm.ReportType == "L";
+            MonthView.IsVisible = vm.ReportType == "M";
+            OnClubTap(MenuName);
+        }
+
         /// <summary>
         /// Applies the picked game category to the view model, reloads the report for the current
         /// date range, binds both game lists and the chart, then shows the list for the category.

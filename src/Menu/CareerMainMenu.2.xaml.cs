@@ -1,17 +1,16 @@
 using System;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 using RoundedBox = RoundedBoxView.Forms.Plugin.Abstractions.RoundedBoxView;
 
 namespace Garmerel.Views.Menu
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CareerMainMenu : ContentView
     {
-        public CareerMainMenu()
-        {
-            InitializeComponent();
-        }
+        Grid CareerAllMainMenu, ClubMenu, LobbyMenu, GlobalMenu;
+        Image DownClub, UpClub, DownLG, UpLG, DownGT, UpGT;
+        Image RB_NLHImage1, RB_NLHImage2, RB_PLOImage1, RB_PLOImage2, RB_SNGImage1, RB_SNGImage2, RB_MTTImage1, RB_MTTImage2;
+        Image RB_NLHImageLB, RB_NLHImageLB1, RB_PLOImageLB, RB_PLOImageLB1, RB_SNGGTImage, RB_SNGGTImage1, RB_MTTGTImage, RB_MTTGTImage1;
+        RoundedBox tornament;
 
         /// <summary>
         /// Columns are star-sized 0.5/15/84/0.5, so they share 100 parts: the arrow column gets 15%
@@ -303,78 +302,5 @@ namespace Garmerel.Views.Menu
             AddTap(area, tapped);
             return area;
         }
-
-        #region "OnMenuClicks"
-
-        private void RadioBtn_NLHClick(object s, EventArgs e)
-        {
-        }
-        private void RadioBtn_NLH_PLOClick(object s, EventArgs e)
-        {
-        }
-        private void RadioBtn_NLH_PLOHILOClick(object s, EventArgs e)
-        {
-        }
-        private void RadioBtn_SNGClick(object s, EventArgs e)
-        {
-        }
-        private void RadioBtn_MTTClick(object s, EventArgs e)
-        {
-        }
-        private void RadioBtn_LGClick(object s, EventArgs e)
-        {
-        }
-
-        private void OnClubClick(object s, EventArgs e)
-        {
-        }
-
-        private void OnLobbyClick(object s, EventArgs e)
-        {
-        }
-        private void OnClubNLHClick(object s, EventArgs e)
-        {
-        }
-
-        private void OnClubPLOClick(object s, EventArgs e)
-        {
-        }
-
-        private void OnClubSNGClick(object s, EventArgs e)
-        {
-        }
-
-        private void OnClubMTTClick(object s, EventArgs e)
-        {
-        }
-
-        private void OnClubLGClick(object s, EventArgs e)
-        {
-        }
-
-        private void OnLobbyNLHClick(object s, EventArgs e)
-        {
-        }
-
-        private void OnLobbyPLOClick(object s, EventArgs e)
-        {
-        }
-
-        private void OnLobbyPLO_HILOClick(object s, EventArgs e)
-        {
-        }
-
-        private void OnGlobalClick(object s, EventArgs e)
-        {
-        }
-
-        private void OnGlobalSNGClick(object s, EventArgs e)
-        {
-        }
-
-        private void OnGlobalMTTClick(object s, EventArgs e)
-        {
-        }
-        #endregion 
     }
 }

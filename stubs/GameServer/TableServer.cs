@@ -18,7 +18,7 @@ using System.Threading.Tasks;
 
 namespace GameServer
 {
-    public class TableServer
+    public partial class TableServer
     {
         /// <summary>One seat of a running table; Session is null for the house player.</summary>
         class Seat
@@ -600,6 +600,7 @@ namespace GameServer
                 g.Seats[seat].Stack += share;
                 All(g, $"CREDIT\t{g.Seats[seat].Stack}\t{seat}");
             }
+            Record(g, live, winners, share, showdown);
             if (!showdown && g.Seats[winners[0]].Session != null)
                 g.Seats[winners[0]].Session.Send($"SHOWMUCK\t{g.Table.Id}\t{g.Seats[winners[0]].Name}\t{winners[0]}");
             g.Pot = 0;
