@@ -1,0 +1,167 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Garmerel.UtilityClasses;
+using Garmerel.ViewModels.Lobby;
+using Garmerel.Views.Career;
+using Microcharts.Forms;
+using Phone;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Garmerel.Tests
+{
+    /// <summary>
+    /// The CAREER tab on the Phone against the stand-in server, after ann lost one hand (her small blind, 1) at the
+    /// Hold'em 1/2 table of her club.
+    /// </summary>
+    [Collection("Phone")]
+    public class CareerTests : IDisposable
+    {
+        readonly GameServer.Server server = new GameServer.Server();
+        readonly Screen screen;
+        readonly int clubId;
+
+        public CareerTests()
+        {
+            int httpPort = FreePort(), lobbyPort = FreePort(), tablePort = FreePort();
+            ModCommon.ServerPath = "http://127.0.0.1:" + httpPort + "/";
+            ModCommon.PORT = lobbyPort;
+            ModCommon.TABLE_PORT = tablePort;
+            server.Start(httpPort, lobbyPort, tablePort);
+            GameServer.GameTable table;
+            long userId;
+            lock (server.Store.Lock)
+            {
+                userId = server.Store.AddUser("ann", "secret", "ann@mail.test").Id;
+                var club = new GameServer.Club { Id = server.Store.NextId(), Name = "Aces", OwnerId = userId };
+                club.Members.Add(new GameServer.Member { UserId = userId, Role = "OWNER", Accepted = true });
+                server.Store.Clubs.Add(club);
+                clubId = club.Id;
+                table = new GameServer.GameTable { Id = server.Store.NextId(), ClubId = club.Id, Name = "Aces 1/2" };
+                server.Store.Tables.Add(table);
+            }
+            PlayAndFold(tablePort, table.Id);
+            screen = Screen.Start(() => new ContentPage());
+            PhoneDevice.Invoke(() => App.objMainUserViewModel = new MainUserViewModel(null, null) { UserId = userId, UserEmail = "ann", VIPTitle = "" });
+            screen.Show(() => new Career());
+            WaitForScreen("Hands 1");
+        }
+
+        public void Dispose()
+        {
+            screen.Show(() => new ContentPage());
+            server.Stop();
+        }
+
+        [Fact]
+        public void TheReportListsTheHandOfTheGameTypeAndDays()
+        {
+            string club = screen.Run("show");
+            Assert.Contains("Aces | IconClock | 1 h | icontopup | 1/2 | -1.00", club);
+
+            screen.Run("tap lblHeader");
+            screen.Run("tap PLO");
+            Assert.Contains("list GameHandList: 0 rows", WaitForScreen("Hands 0"));
+
+            screen.Run("tap lblHeader");
+            screen.Run("tap Lobby Game");
+            screen.Run("tap NLH");
+            Assert.Contains("list LobbyGameHandList: 0 rows", WaitForScreen("lblHeader [Label]: Lobby NLH"));
+
+            screen.Run("tap lblHeader");
+            screen.Run("tap Club");
+            screen.Run("tap NLH");
+            WaitForScreen("Hands 1");
+            PhoneDevice.Invoke(() => ((DatePicker)screen.TopPage.FindByName("StartDatePicker")).Date = DateTime.Today.AddDays(1));
+            Assert.Contains("list GameHandList: 0 rows", WaitForScreen("Hands 0"));
+        }
+
+        [Fact]
+        public void TheChartsShowTheChipsOfTheirDayWeekAndMonth()
+        {
+            screen.Run("tap lblWeek");
+            var week = Chart("WeekView");
+            WaitFor(() => week.Chart != null);
+            Assert.False(PhoneDevice.Invoke(() => Chart("DayView").IsVisible));
+            var monday = DateTime.Today.AddDays(-(((int)DateTime.Today.DayOfWeek + 6) % 7));
+            Assert.Equal(-1, week.Chart.Entries.Single(e => e.Label == monday.ToString("yyyy-MM-dd")).Value);
+            Assert.All(week.Chart.Entries.Where(e => e.Label != monday.ToString("yyyy-MM-dd")), e => Assert.Equal(0, e.Value));
+
+            screen.Run("tap lblMonth");
+            var month = Chart("MonthView");
+            WaitFor(() => month.Chart != null);
+            Assert.Equal(new[] { 0f, -1f }, month.Chart.Entries.Select(e => e.Value));
+        }
+
+        [Fact]
+        public void AReportRowOpensTheClubDataOnlyForAVipCard()
+        {
+            Assert.Contains("toast: Purchase Gold Card or above for more details data", screen.Run("item GameHandList 0"));
+
+            App.objMainUserViewModel.VIPTitle = "GoldCard";
+            screen.Run("item GameHandList 0");
+            WaitFor(() => screen.Run("show").Contains("== ClubData"));
+            Assert.Equal(clubId, ClubCommon.CurrentClubID);
+            Assert.Equal("OWNER", ClubCommon.ClubAccess);
+        }
+
+        [Fact]
+        public void TheInfoEntryShowsTheStatDefinitions()
+        {
+            Assert.Contains("== CareerNotice", screen.Run("tap ImgInfo"));
+            Assert.Contains("alert2 [Label]: Short for 'Preflop Raise'", screen.Run("show"));
+            Assert.Contains("== Career", screen.Run("tap ImgClosePopup"));
+        }
+
+        ChartView Chart(string name) => PhoneDevice.Invoke(() => (ChartView)screen.TopPage.FindByName(name));
+
+        /// <summary>Takes seat 1 with 100 and folds the small blind to the house player's big blind.</summary>
+        void PlayAndFold(int port, int tableId)
+        {
+            using (var client = new TcpClient("127.0.0.1", port))
+            {
+                var reader = new StreamReader(client.GetStream());
+                var writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\n" };
+                writer.WriteLine($"JOINTBL\tann\t0\t{tableId}");
+                string line;
+                while ((line = reader.ReadLine()) != null && !line.StartsWith("MAINCREDIT\t")) { }
+                writer.WriteLine("LOGIN\tann\t1");
+                writer.WriteLine("CREDIT\tann\t100");
+                while ((line = reader.ReadLine()) != null && !line.StartsWith("MOVE\t1\t")) { }
+                writer.WriteLine("FOLD\tann\t0");
+                WaitFor(() => { lock (server.Store.Lock) return GameServer.TableServer.Played(server.Store).Count > 0; });
+            }
+        }
+
+        string WaitForScreen(string text)
+        {
+            string shown = null;
+            WaitFor(() => (shown = screen.Run("show")).Contains(text));
+            return shown;
+        }
+
+        static void WaitFor(Func<bool> condition, int seconds = 15)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(clock.Elapsed < TimeSpan.FromSeconds(seconds), "timed out");
+                Thread.Sleep(100);
+            }
+        }
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+    }
+}
