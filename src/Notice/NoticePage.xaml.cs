@@ -23,7 +23,6 @@ namespace Garmerel.Views.Notice
         {
             this.BindingContext = objNoticeViewModal;
             InitializeComponent();
-            BindDataToListView();
         }
 
         protected override void OnAppearing()
@@ -51,8 +50,7 @@ namespace Garmerel.Views.Notice
         }
 
         /// <summary>
-        /// Async void: the constructor and OnAppearing cannot await it, so both calls may run at
-        /// once and the last to finish sets ItemsSource.
+        /// Async void: OnAppearing cannot await it, so the list is set when the reply comes.
         /// </summary>
         public async void BindDataToListView()
         {
@@ -80,7 +78,7 @@ namespace Garmerel.Views.Notice
             try
             {
                 // A banner with an empty NoticeURL stays in the list but opens no popup.
-                if (obj.NoticeURL != "")
+                if (!string.IsNullOrEmpty((string)obj.NoticeURL))
                 {
                     // The popup receives the tapped item itself, not a copy of its link.
                     PopupNavigation.PushAsync(new Views.Notice.NoticePopup(obj));

@@ -58,6 +58,7 @@ namespace Garmerel.ViewModels.Profile
             _lblUserName = App.objMainUserViewModel.UserEmail;
             _lblUserId = App.objMainUserViewModel.UserId.ToString();
             _strUserEmailId = App.objMainUserViewModel.UserEmailID;
+            MessagingCenter.Subscribe<App, string>(this, "UpdateEmailIDOfPlayer", (sender, EmailID) => UserEmail = EmailID);
         }
 
         public async Task ShowSettingList()
@@ -250,6 +251,7 @@ namespace Garmerel.ViewModels.Profile
             }
             catch (Exception ex)
             {
+                isvalid = false;
                 ModCommon.TraceLog("Error Profile-isValidNickname " + ex.Message.ToString());
             }
             return isvalid;
@@ -314,6 +316,7 @@ namespace Garmerel.ViewModels.Profile
             }
             catch (Exception ex)
             {
+                isvalid = false;
                 ModCommon.TraceLog("Error Profile-isValidPassword " + ex.Message.ToString());
             }
             return isvalid;
