@@ -16,16 +16,11 @@ namespace Garmerel.Tests
     [Collection("Phone")]
     public class LoginTests : IDisposable
     {
-        readonly GameServer.Server server = new GameServer.Server();
+        readonly GameServer.Server server = TestServer.Start();
         readonly long userId;
 
         public LoginTests()
         {
-            int httpPort = FreePort(), lobbyPort = FreePort(), tablePort = FreePort();
-            ModCommon.ServerPath = "http://127.0.0.1:" + httpPort + "/";
-            ModCommon.PORT = lobbyPort;
-            ModCommon.TABLE_PORT = tablePort;
-            server.Start(httpPort, lobbyPort, tablePort);
             lock (server.Store.Lock)
                 userId = server.Store.AddUser("ann", "secret1", "ann@mail.test").Id;
             Screen.Start(() => new ContentPage());
@@ -35,15 +30,6 @@ namespace Garmerel.Tests
         {
             App.objMainUserViewModel?.CloseSocketConnection();
             server.Stop();
-        }
-
-        static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         static MainUserViewModel LogIn(string name, string password, ManualResetEventSlim lobbyOpened, ManualResetEventSlim invalidLogin)

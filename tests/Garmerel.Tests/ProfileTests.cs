@@ -25,34 +25,18 @@ namespace Garmerel.Tests
     [Collection("Phone")]
     public class ProfileTests : IDisposable
     {
-        readonly Server server = new Server();
+        readonly Server server = TestServer.Start();
         readonly User player;
         int notifyCalls;
 
         public ProfileTests()
         {
-            if (Environment.GetEnvironmentVariable("GARMEREL_SETTINGS") == null)
-                Environment.SetEnvironmentVariable("GARMEREL_SETTINGS", Path.Combine(Path.GetTempPath(), "garmerel-tests-settings.json"));
-            int http = FreePort(), lobby = FreePort(), table = FreePort();
-            server.Start(http, lobby, table);
-            ModCommon.ServerPath = "http://127.0.0.1:" + http + "/";
-            ModCommon.PORT = lobby;
-            ModCommon.TABLE_PORT = table;
             player = server.Store.AddUser("player1", "Secret1!", "");
             var notices = server.Api.Handlers["GetNotifyBannerData"];
             server.Api.Handlers["GetNotifyBannerData"] = o => { notifyCalls++; return notices(o); };
         }
 
         public void Dispose() => server.Stop();
-
-        static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
 
         /// <summary>The NOTICE and PROFILE tabs, built before the login as the lobby builds them; then the login.</summary>
         Screen LogIn()

@@ -24,23 +24,11 @@ namespace Garmerel.Tests
     [Collection("Phone")]
     public class TableTests : IDisposable
     {
-        static int nextPort = 27300;
-        readonly GameServer.Server server = new GameServer.Server();
+        readonly GameServer.Server server = TestServer.Start();
         readonly Screen screen;
-
-        static TableTests()
-        {
-            if (Environment.GetEnvironmentVariable("GARMEREL_SETTINGS") == null)
-                Environment.SetEnvironmentVariable("GARMEREL_SETTINGS", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "garmerel-tests-settings.json"));
-        }
 
         public TableTests()
         {
-            int port = Interlocked.Add(ref nextPort, 10);
-            server.Start(port, port + 1, port + 2);
-            ModCommon.ServerPath = $"http://127.0.0.1:{port}/";
-            ModCommon.PORT = port + 1;
-            ModCommon.TABLE_PORT = port + 2;
             lock (server.Store.Lock)
                 server.Store.AddUser("ann", "secret", "ann@mail.com");
             screen = Screen.Start(() => new ContentPage());
