@@ -169,9 +169,10 @@ namespace Garmerel.Views.Career
                     ProductId = ((dynamic)ObjDiamondData).PidAppStore;
                 }
 
-                // A null transaction id skips billing entirely, so nothing is charged.
+                // Without a transaction id (GetTransId answers "" when the server gave none) billing
+                // is skipped entirely, so nothing is charged.
                 string TransactionId = await vm.GetTransId();
-                if (TransactionId != null)
+                if (!string.IsNullOrEmpty(TransactionId))
                 {
                     var connected = await CrossInAppBilling.Current.ConnectAsync(Plugin.InAppBilling.Abstractions.ItemType.InAppPurchase);
                     if (!connected)

@@ -8,6 +8,7 @@ using Plugin.InAppBilling.Abstractions;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using System;
+using System.Threading.Tasks;
 using Garmerel.ViewModels.Shop;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -98,9 +99,8 @@ namespace Garmerel.Views.Shop
             {
                 if (e.Item == null) return;
 
-                // OnShopDiamondTap is async void and is not awaited, so this finally runs as soon
-                // as that method reaches its first await, before the purchase finishes.
-                OnShopDiamondTap(e.Item);
+                // Awaited, so this finally closes the billing connection after the purchase.
+                await OnShopDiamondTap(e.Item);
             }
             catch (Exception ex)
             {
@@ -118,7 +118,7 @@ namespace Garmerel.Views.Shop
         /// loader stays up for the whole flow and the finally block always hides it, including on
         /// the early returns.
         /// </summary>
-        private async void OnShopDiamondTap(dynamic ObjDiamondData)
+        private async Task OnShopDiamondTap(dynamic ObjDiamondData)
         {
             try
             {
@@ -136,7 +136,7 @@ namespace Garmerel.Views.Shop
                 }
 
                 string TransactionId = await vm.GetTransId();
-                if (TransactionId == null) return;
+                if (string.IsNullOrEmpty(TransactionId)) return;
 
                 var billing = CrossInAppBilling.Current;
                 var connected = await billing.ConnectAsync(ItemType.InAppPurchase);
@@ -144,7 +144,7 @@ namespace Garmerel.Views.Shop
 
                 // The transaction id is passed as the purchase payload, so the same id reaches
                 // both the store purchase and PurchaseDiamonds; fetching it before connecting
-                // means no billing session is opened when it is null.
+                // means no billing session is opened when the server gave none.
                 var purchase = await billing.PurchaseAsync(ProductId, ItemType.InAppPurchase, TransactionId);
                 // A null purchase ends the flow without notifying the view model.
                 if (purchase != null)

@@ -174,7 +174,8 @@ namespace GameServer
             // Shop.
             h["GetShopTabData"] = o => J(new
             {
-                ItemList = new[] { ShopRow("Emoji", "10", 5, 0, "FEATUREDITEM"), ShopRow("TimeBank", "10", 5, 0, "FEATUREDITEM") },
+                // The items tab (and DimondTips' VIP tab) sell the VIP cards too: rows of ShopType CARD.
+                ItemList = new[] { ShopRow("Emoji", "10", 5, 0, "FEATUREDITEM"), ShopRow("TimeBank", "10", 5, 0, "FEATUREDITEM"), VipRow("SilverCard", 100), VipRow("GoldCard", 300), VipRow("PlatinumCard", 500) },
                 DiamondList = new[] { ShopRow("Diamond1", "100", 0.99, 0, "DIAMOND", "diamond_100"), ShopRow("Diamond2", "500", 4.99, 0, "DIAMOND", "diamond_500") },
                 ChipList = new[] { ShopRow("Chip1", "10000", 10, 10000, "ITEM"), ShopRow("Chip2", "50000", 45, 50000, "ITEM") },
                 VIPList = new[] { VipRow("SilverCard", 100), VipRow("GoldCard", 300), VipRow("PlatinumCard", 500) }
