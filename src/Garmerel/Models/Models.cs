@@ -226,7 +226,7 @@ namespace Garmerel.Models
         public string Reason { get; set; }
         public string Details { get; set; }
         public double CurrentDiamonds { get; set; }
-        public string TransactionAmount { get; set; }
+        public double TransactionAmount { get; set; }
         public string TransId { get; set; }
         public string ProductId { get; set; }
         public string PurchaseId { get; set; }
