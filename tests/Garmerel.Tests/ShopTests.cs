@@ -1,0 +1,169 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Garmerel.UtilityClasses;
+using Garmerel.ViewModels.Lobby;
+using Garmerel.Views.Shop;
+using GameServer;
+using Phone;
+using Plugin.InAppBilling;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Garmerel.Tests
+{
+    /// <summary>The shop on the Phone, logged in to the game server stand-in (100 diamonds, 10000 chips).</summary>
+    [Collection("Phone")]
+    public class ShopTests : IDisposable
+    {
+        readonly Server server = new Server();
+        readonly User user;
+        readonly Screen screen;
+
+        public ShopTests()
+        {
+            int http = FreePort(), lobby = FreePort(), table = FreePort();
+            server.Start(http, lobby, table);
+            ModCommon.ServerPath = "http://127.0.0.1:" + http + "/";
+            ModCommon.PORT = lobby;
+            ModCommon.TABLE_PORT = table;
+            lock (server.Store.Lock) user = server.Store.AddUser("shopper", "secret", "shopper@mail.com");
+            screen = Screen.Start();
+            PhoneDevice.Invoke(() =>
+            {
+                App.objMainUserViewModel = new MainUserViewModel(null, null) { UserEmail = "shopper", Password = "secret" };
+                App.objMainUserViewModel.OnDirectUserLogin();
+            });
+            Until(() => App.objMainUserViewModel.UserId == user.Id && App.objMainUserViewModel.PlayerDiamonds == 100);
+        }
+
+        public void Dispose()
+        {
+            PhoneDevice.Invoke(() => App.objMainUserViewModel.CloseSocketConnection());
+            server.Stop();
+        }
+
+        [Fact]
+        public void ShopListsWhatTheServerHolds()
+        {
+            screen.Show(() => new ShopPage());
+
+            var chips = Until(() => screen.Run("show"), s => s.Contains("list ShopChipList: 2 rows"));
+            var items = screen.Run("tap BtnItem1");
+            var diamonds = screen.Run("tap btnDiamond1");
+
+            Assert.Contains("Chip1", chips);
+            Assert.Contains("list ShopItemList: 5 rows", items);
+            Assert.Contains("GoldCard", items);
+            Assert.Contains("list ShopDiamondList: 2 rows", diamonds);
+            Assert.Contains("$ 4.99", diamonds);
+        }
+
+        [Fact]
+        public void BuyingAChipPackWithDiamondsLowersTheDiamondsShown()
+        {
+            screen.Show(() => new ShopPage());
+            Until(() => screen.Run("show"), s => s.Contains("list ShopChipList: 2 rows"));
+
+            var popup = screen.Run("item ShopChipList 0");
+            var bought = screen.Run("tap ImgConfirm");
+            Until(() => App.objMainUserViewModel.PlayerDiamonds == 90);
+
+            Assert.Contains("GoldItem", popup);
+            Assert.Contains("10 diamonds", popup);
+            Assert.Contains("Transaction successfull!!", bought + screen.Run("show"));
+            Assert.Equal("Diamonds 90", PhoneDevice.Invoke(() => HeaderDiamonds(screen.TopPage)));
+            Assert.Equal(20000, App.objMainUserViewModel.PlayerChip);
+            Assert.DoesNotContain("GoldItem", screen.Run("show"));
+        }
+
+        [Fact]
+        public void AnUnpaidStorePurchaseChangesNothing()
+        {
+            screen.Show(() => new ShopPage());
+            Until(() => screen.Run("show"), s => s.Contains("list ShopChipList: 2 rows"));
+            screen.Run("tap btnDiamond1");
+
+            screen.Run("item ShopDiamondList 0");
+            Until(() => { lock (server.Store.Lock) return server.Store.TransIds.Count == 1; });
+            Until(() => screen.Run("show"), s => !s.Contains("PageLoader"));
+            screen.Run("wait 0.3");
+            PhoneDevice.Invoke(() => App.objMainUserViewModel.objAsyncSocketClient.SendCommand.Execute("CREDITINFO\n"));
+            screen.Run("wait 0.3");
+
+            Assert.Equal(100, App.objMainUserViewModel.PlayerDiamonds);
+            lock (server.Store.Lock) Assert.Equal(100, user.Diamonds);
+        }
+
+        [Fact]
+        public void APaidStorePurchaseAddsTheDiamondsAfterCreditInfo()
+        {
+            screen.Show(() => new ShopPage());
+            Until(() => screen.Run("show"), s => s.Contains("list ShopChipList: 2 rows"));
+            screen.Run("tap btnDiamond1");
+
+            CrossInAppBilling.ApproveNextPurchase();
+            screen.Run("item ShopDiamondList 1");
+
+            Until(() => App.objMainUserViewModel.PlayerDiamonds == 600);
+        }
+
+        [Fact]
+        public void BuyingAVipCardSetsTheVipTitle()
+        {
+            screen.Show(() => new ShopPage());
+            Until(() => screen.Run("show"), s => s.Contains("list ShopChipList: 2 rows"));
+            screen.Run("tap BtnItem1");
+
+            screen.Run("item ShopItemList 2");
+            var popup = Until(() => screen.Run("show"), s => s.Contains("list PrivilegeListView: 9 rows"));
+            screen.Run("tap ImgConfirm");
+            Until(() => App.objMainUserViewModel.PlayerDiamonds == 0);
+
+            Assert.Contains("VipItem", popup);
+            Assert.Contains("Club creation limit | 1", popup);
+            Assert.Equal("SilverCard", App.objMainUserViewModel.VIPTitle);
+            lock (server.Store.Lock) Assert.Equal("SilverCard", user.VIPTitle);
+        }
+
+        /// <summary>The diamonds the page's header (NavigationBarTemplate) shows.</summary>
+        static string HeaderDiamonds(Element element)
+        {
+            if (element is Label label && label.Text != null && label.Text.StartsWith("Diamonds"))
+                return label.Text;
+            return ((IElementController)element).LogicalChildren.Select(HeaderDiamonds).FirstOrDefault(t => t != null);
+        }
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        static void Until(Func<bool> done, double seconds = 5)
+        {
+            var end = DateTime.UtcNow.AddSeconds(seconds);
+            while (!done() && DateTime.UtcNow < end)
+                Thread.Sleep(50);
+            Assert.True(done());
+        }
+
+        static string Until(Func<string> read, Func<string, bool> done, double seconds = 5)
+        {
+            var end = DateTime.UtcNow.AddSeconds(seconds);
+            string text = read();
+            while (!done(text) && DateTime.UtcNow < end)
+            {
+                Thread.Sleep(50);
+                text = read();
+            }
+            Assert.True(done(text), text);
+            return text;
+        }
+    }
+}
