@@ -5,10 +5,12 @@ using System.Net.Sockets;
 using System.Threading;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels.Lobby;
+using Garmerel.Views.Career;
 using Garmerel.Views.Shop;
 using GameServer;
 using Phone;
 using Plugin.InAppBilling;
+using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xunit;
 
@@ -126,6 +128,23 @@ namespace Garmerel.Tests
             Assert.Contains("Club creation limit | 1", popup);
             Assert.Equal("SilverCard", App.objMainUserViewModel.VIPTitle);
             lock (server.Store.Lock) Assert.Equal("SilverCard", user.VIPTitle);
+        }
+
+        [Fact]
+        public void DimondTipsOpensWithTheShopAndItsGoldItem()
+        {
+            screen.Show(() => new ContentPage());
+            PhoneDevice.Invoke(() => PopupNavigation.PushAsync(new DimondTips("APP")));
+
+            var gold = Until(() => screen.Run("show"), s => s.Contains("list GoldListView: 2 rows"));
+            var vip = screen.Run("tap lblvip");
+            var item = screen.Run("tap lblGold");
+            var popup = screen.Run("item GoldListView 1");
+
+            Assert.Contains("DimondTips", gold);
+            Assert.Contains("list VIPListView: 3 rows", vip);
+            Assert.Contains("GoldItem", popup);
+            Assert.Contains("45 diamonds", popup);
         }
 
         /// <summary>The diamonds the page's header (NavigationBarTemplate) shows.</summary>
