@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using Garmerel.UtilityClasses;
@@ -22,17 +21,12 @@ namespace Garmerel.Tests
     [Collection("Phone")]
     public class CareerTests : IDisposable
     {
-        readonly GameServer.Server server = new GameServer.Server();
+        readonly GameServer.Server server = TestServer.Start();
         readonly Screen screen;
         readonly int clubId;
 
         public CareerTests()
         {
-            int httpPort = FreePort(), lobbyPort = FreePort(), tablePort = FreePort();
-            ModCommon.ServerPath = "http://127.0.0.1:" + httpPort + "/";
-            ModCommon.PORT = lobbyPort;
-            ModCommon.TABLE_PORT = tablePort;
-            server.Start(httpPort, lobbyPort, tablePort);
             GameServer.GameTable table;
             long userId;
             lock (server.Store.Lock)
@@ -45,7 +39,7 @@ namespace Garmerel.Tests
                 table = new GameServer.GameTable { Id = server.Store.NextId(), ClubId = club.Id, Name = "Aces 1/2" };
                 server.Store.Tables.Add(table);
             }
-            PlayAndFold(tablePort, table.Id);
+            PlayAndFold(ModCommon.TABLE_PORT, table.Id);
             screen = Screen.Start(() => new ContentPage());
             PhoneDevice.Invoke(() => App.objMainUserViewModel = new MainUserViewModel(null, null) { UserId = userId, UserEmail = "ann", VIPTitle = "" });
             screen.Show(() => new Career());
@@ -153,15 +147,6 @@ namespace Garmerel.Tests
                 Assert.True(clock.Elapsed < TimeSpan.FromSeconds(seconds), "timed out");
                 Thread.Sleep(100);
             }
-        }
-
-        static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
     }
 }
