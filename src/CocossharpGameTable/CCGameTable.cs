@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CocosSharp;
+using Garmerel.Views.Career;
 using Garmerel.UtilityClasses;
 using Garmerel.Views.Chat;
 using Garmerel.Views.CocossharpGameTable.POPUPPAGES;
@@ -80,6 +81,11 @@ namespace Garmerel.Views.CocossharpGameTable
                         case ActiveLayerList.opencreditform:
                             objGameTableLayer.ObjShowCreditBox.ObjCreditBox = data;
                             popup = objGameTableLayer.ObjShowCreditBox;
+                            break;
+                        case ActiveLayerList.ShopPageLayer:
+                            var shop = new DimondTips("TABLE") { GlbSetTab = data as string };
+                            shop.PopupClose += BackToTable;
+                            popup = shop;
                             break;
                         case ActiveLayerList.ChatLayer:
                             var chatBox = new ChatBox(data) { MySeatNumber = objGameTableLayer.objGameTablesViewModel.MySeatNo };

@@ -20,17 +20,12 @@ namespace Garmerel.Tests
     [Collection("Phone")]
     public class ShopTests : IDisposable
     {
-        readonly Server server = new Server();
+        readonly Server server = TestServer.Start();
         readonly User user;
         readonly Screen screen;
 
         public ShopTests()
         {
-            int http = FreePort(), lobby = FreePort(), table = FreePort();
-            server.Start(http, lobby, table);
-            ModCommon.ServerPath = "http://127.0.0.1:" + http + "/";
-            ModCommon.PORT = lobby;
-            ModCommon.TABLE_PORT = table;
             lock (server.Store.Lock) user = server.Store.AddUser("shopper", "secret", "shopper@mail.com");
             screen = Screen.Start();
             PhoneDevice.Invoke(() =>
@@ -155,14 +150,6 @@ namespace Garmerel.Tests
             return ((IElementController)element).LogicalChildren.Select(HeaderDiamonds).FirstOrDefault(t => t != null);
         }
 
-        static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
 
         static void Until(Func<bool> done, double seconds = 5)
         {
