@@ -1,4 +1,7 @@
+using System.Collections.ObjectModel;
+using Garmerel.Models;
 using Garmerel.ViewModels.Lobby;
+using Garmerel.Views.Chat;
 using Garmerel.Views.CommanPages;
 using Garmerel.Views.Profile;
 using Phone;
@@ -47,6 +50,29 @@ namespace Garmerel.Tests
 
             Assert.Contains("UpdateAppVersion", shown);
             Assert.Contains("opened https://play.google.com/", shown);
+        }
+    
+        [Fact]
+        public void ChatBoxSendsWhatIsTypedAndShowsWhatArrives()
+        {
+            var screen = Screen.Start(() => new ContentPage());
+            string[] sent = null;
+            App.objMainUserViewModel = new MainUserViewModel(new GoogleManager(), new FacebookManager()) { UserEmail = "ann" };
+            PhoneDevice.Invoke(() =>
+            {
+                MessagingCenter.Subscribe<App, string[]>(this, "SendChatToServer", (app, message) => sent = message);
+                PopupNavigation.PushAsync(new ChatBox(new ObservableCollection<PreviousChatListMessage>()) { MySeatNumber = 3 });
+            });
+
+            screen.Run("type TxtMessage hello");
+            screen.Run("tap iconsend.png");
+            PhoneDevice.Invoke(() => MessagingCenter.Send((App)Application.Current, "RecievedChat", new[] { "bob", "hi ann" }));
+            var shown = screen.Run("show");
+            PhoneDevice.Invoke(() => MessagingCenter.Unsubscribe<App, string[]>(this, "SendChatToServer"));
+            App.objMainUserViewModel = null;
+
+            Assert.Equal(new[] { "SENDCHAT", "hello", "3" }, sent);
+            Assert.Contains("hi ann", shown);
         }
     }
 }
