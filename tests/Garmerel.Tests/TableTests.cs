@@ -88,10 +88,12 @@ namespace Garmerel.Tests
                 Press("CHECK");
 
             string winner = null;
-            WaitFor(() => (winner = Texts().FirstOrDefault(t => t.Contains(" wins 4"))) != null);
-            // Both put 2 in; the winner's stack shows 98 + 4 once the pot has reached him.
+            WaitFor(() => (winner = Texts().FirstOrDefault(t => t.Contains(" wins "))) != null);
+            // Both put 2 in; the winner's stack shows 98 + 4 once the pot has reached him (equal
+            // scores split it, and each gets his 2 back).
             int seat = winner.StartsWith("House") ? 5 : 1;
-            WaitFor(() => SeatTexts(seat).Contains(seat == 5 ? "1K" : "102"), 20);
+            string stack = winner.Contains(" wins 4") ? (seat == 5 ? "1K" : "102") : (seat == 5 ? "1K" : "100");
+            WaitFor(() => SeatTexts(seat).Contains(stack), 20);
         }
 
         /// <summary>Taps seat 1, confirms the buy-in popup and waits for the first turn.</summary>
