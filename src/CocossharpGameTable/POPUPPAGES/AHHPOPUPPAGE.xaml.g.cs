@@ -1,4 +1,5 @@
 using System;
+using Garmerel.CustomControls;
 using Xamarin.Forms;
 
 namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES {
@@ -35,7 +36,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES {
                 Grid.SetRow(usersView, 1);
                 Grid.SetColumn(usersView, 1);
                 Grid.SetColumnSpan(usersView, 11);
-                usersView.SetValue(Layout.PaddingProperty, new Thickness(0));
+                usersView.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0));
                 usersView.SetBinding(RepeaterView.ItemsSourceProperty, "Users");
                 usersView.SetValue(RepeaterView.NoOfColumnsProperty, "1");
                 usersView.SetBinding(VisualElement.IsVisibleProperty, new Binding("CommunityName", converter: FindConverter("ShowdownUser"), converterParameter: "1"));

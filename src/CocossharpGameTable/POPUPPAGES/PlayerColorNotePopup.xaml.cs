@@ -187,6 +187,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
                 // vm.NoteColorCode is only set by SetColors, so confirming before any swatch is
                 // tapped passes whatever the view model holds by default. The popup closes even
                 // when no handler is attached.
+                vm.SubmitColorNote();
                 PopupCommand?.Invoke(vm.NoteColorCode);               
                 PopupNavigation.PopAsync(true);
             }

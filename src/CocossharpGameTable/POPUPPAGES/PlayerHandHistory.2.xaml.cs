@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PlayerHandHistory : PopupPage
     {
         private async Task LoadHandHistory()
@@ -21,7 +20,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
                     lblHandNumber.IsVisible = true;
                     ImgBlinds.IsVisible = true;
                     // Index 0 is taken as the newest hand.
-                    tempLastHandDetailsList = objHandHistoryList[0];
+                    tempLastHandDetailsList = (LastHandDetailsList)objHandHistoryList[0];
                     vm.HHCurentHandBlinds = Blinds;
                     HandHistoryListview.ItemsSource = objHandHistoryList;
                     // HandNumber goes through Convert.ToInt32, so a null value yields 0, and a

@@ -6,18 +6,8 @@ using Xamarin.Forms.Xaml;
 
 namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PlayerHandHistory : Rg.Plugins.Popup.Pages.PopupPage
     {
-        public PlayerHandHistory()
-        {
-            InitializeComponent();
-            // This runs after InitializeComponent, so the elements declared in XAML already exist
-            // when it starts.
-            ReloadData();
-        }
-
-        public ObservableCollection<GameHandHistoryInfo> PlayerHandHistoryInfos { get; set; }
         TapGestureRecognizer handHistorySubmit;
         TapGestureRecognizer headHistoryClose;
 

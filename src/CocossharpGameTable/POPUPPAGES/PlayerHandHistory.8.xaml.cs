@@ -3,14 +3,8 @@ using Xamarin.Forms.Xaml;
 
 namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PlayerHandHistory : Rg.Plugins.Popup.Pages.PopupPage
     {
-        public PlayerHandHistory()
-        {
-            InitializeComponent();
-        }
-
         private sealed class HandHistoryCellTemplate
         {
             private readonly PlayerHandHistory page;

@@ -241,7 +241,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES {
                 scrollView,
                 this
             };
-            var lastHandTemplateLoader = new LastHandDetailsTemplate {
+            var lastHandTemplateLoader = new qi {
                 parentValues = lastHandTemplateParents,
                 root = this
             };
@@ -288,10 +288,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES {
                 scrollView,
                 this
             };
-            var handHistoryTemplateLoader = new HandHistoryListTemplate {
-                parentValues = handHistoryTemplateParents,
-                root = this
-            };
+            var handHistoryTemplateLoader = new HandHistoryCellTemplate(this);
             var handHistoryTemplate = new DataTemplate(handHistoryTemplateLoader.LoadDataTemplate);
             handHistoryTemplateParents[0] = handHistoryTemplate;
             HandHistoryListview.ItemTemplate = handHistoryTemplate;
@@ -301,7 +298,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES {
             contentGrid.Children.Add(HandHistoryList);
 
             rootGrid.Children.Add(contentGrid);
-            relativeLayout.Children.Add(rootGrid);
+            ((System.Collections.Generic.ICollection<View>)relativeLayout.Children).Add(rootGrid);
             scrollView.Content = relativeLayout;
             Content = scrollView;
         }

@@ -58,8 +58,9 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
             {
                 EmojiItemList.FlowItemsSource = AnimationCLS.objEmojiSpriteBtn.ToList();
                 EmojiItemList.FlowScrollTo(0, ScrollToPosition.Start, false);
-                GetProfileData();
+                // GetUserProfile sets the player's id that the stats request carries.
                 GetUserProfile();
+                GetProfileData();
             }
             catch (Exception ex)
             {

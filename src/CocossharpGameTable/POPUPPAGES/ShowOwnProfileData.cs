@@ -67,7 +67,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES {
 			global::Xamarin.Forms.Grid.SetRow (emoji, 0);
 			global::Xamarin.Forms.Grid.SetColumn (emoji, 1);
 			// The image source comes from the item's "Value" property in the binding context.
-			emoji.SetBinding (global::Xamarin.Forms.Image.SourceProperty, "Value");
+			emoji.SetBinding (global::Xamarin.Forms.Image.SourceProperty, new global::Xamarin.Forms.Binding ("Value"));
 			grid.Children.Add (emoji);
 
 			return grid;

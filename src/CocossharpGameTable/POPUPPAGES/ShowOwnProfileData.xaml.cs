@@ -77,6 +77,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
 
         public async void GetUserProfile()
         {
+            BindProfileData();
         }
 
 

@@ -698,7 +698,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
             stickyLayout.SetValue(global::Xamarin.Forms.ContentView.ContentProperty, stickyInnerLayout);
             InnerLayout.Children.Add(stickyLayout);
             ExternalLayout.Children.Add(InnerLayout);
-            MainLayout.Children.Add(ExternalLayout);
+            ((global::System.Collections.Generic.ICollection<global::Xamarin.Forms.View>)MainLayout.Children).Add(ExternalLayout);
             SetValue(global::Xamarin.Forms.ContentPage.ContentProperty, MainLayout);
         }
     }
