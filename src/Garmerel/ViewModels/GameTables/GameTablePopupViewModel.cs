@@ -182,9 +182,6 @@ namespace Garmerel.ViewModels.GameTables
                 if (profileImage != null)
                 {
                     ProfileImageSource = profileImage.ImageSource;
-                    // This also sets the app-wide view model's image, so anything bound to that
-                    // property shows this picture too.
-                    App.objMainUserViewModel.ProfileImageSource = profileImage.ImageSource;
                 }
             }
             catch (Exception ex)
