@@ -1,7 +1,7 @@
 // Stand-in for the game server (a game's server is not rebuilt): the HTTP API. The client POSTs the JSON of a
 // request model to /{FunctionName} and reads the reply body as JSON. Each handler takes the request as a JObject
-// and answers from the Store. This file: login, register, profile, shop, and the table popups' calls;
-// Api.Club.cs: clubs and unions; Api.Tourney.cs: tables and tournaments.
+// and answers from the Store. This file: login, register, profile and shop;
+// Api.Club.cs: clubs and unions; Api.Tourney.cs: tables and tournaments; Api.Popups.cs: the table popups' calls.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,6 +22,7 @@ namespace GameServer
             AddCore();
             AddClub();
             AddTourney();
+            AddPopups();
         }
 
         /// <summary>Answers one call; null when the function name is unknown.</summary>
@@ -168,8 +169,6 @@ namespace GameServer
                 user.Email = "";
                 return One;
             };
-            h["ProfileData"] = o => J(new { VIPI = "0", TotalGames = "0", TotalHands = "0", VIPStatus = store.User(L(o, "UserId"))?.VIPTitle ?? "", WTSD = "0", WSSD = "0", CBET = "0", BET3 = "0", PFR = "0", Winner = "0", Fish = "0" });
-            h["PlayerColorNote"] = o => One;
 
             // Shop.
             h["GetShopTabData"] = o => J(new
@@ -227,18 +226,6 @@ namespace GameServer
                 if (from == null || to == null || from.Diamonds < D(o, "Prize")) return Zero;
                 from.Diamonds -= D(o, "Prize");
                 to.VIPTitle = S(o, "VIPCard_Type") ?? "";
-                return One;
-            };
-
-            // The table's popups.
-            h["GetHandDetailsData"] = o => J(new { ObjGamestatus = new object[0] });
-            h["GetAuthorisedPlayerList"] = o => J(new { PlayerList = new object[0] });
-            h["UpdateClubTable"] = o =>
-            {
-                var t = store.Table(L(o, "TableId"));
-                if (t == null) return Zero;
-                if (S(o, "OperationMode") == "STARTTABLE") t.IsStarted = true;
-                if (S(o, "OperationMode") == "AUTHORISEDBUYIN") t.AuthorisedToBuyIn = B(o, "IsAuthorisedBuyIn");
                 return One;
             };
         }
