@@ -32,7 +32,7 @@ namespace GameServer
             {
                 var t = store.Table(L(o, "TableId"));
                 var requests = t == null ? new List<(Session Session, string Name, int Seat)>() : TableServer.Extras(t).Requests.ToList();
-                return J(new { PlayerList = requests.Select(r => new { UserId = r.Session.User.Id.ToString(), NickName = r.Name, ProfileImageURL = ImageUrl("user" + r.Session.User.Id) }) });
+                return J(new { PlayerList = requests.Select(r => new { UserId = r.Session.User.Id.ToString(), NickName = r.Session.User.NickName ?? r.Session.User.UserName, ProfileImageURL = ImageUrl("user" + r.Session.User.Id) }) });
             };
             h["UpdateClubTable"] = o =>
             {
