@@ -1,7 +1,10 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using CocosSharp;
+using Garmerel.Models;
 using Garmerel.UtilityClasses;
 using Garmerel.Views.Chat;
 using Garmerel.Views.CocossharpGameTable.POPUPPAGES;
@@ -81,6 +84,65 @@ namespace Garmerel.Views.CocossharpGameTable
                             objGameTableLayer.ObjShowCreditBox.ObjCreditBox = data;
                             popup = objGameTableLayer.ObjShowCreditBox;
                             break;
+                        case ActiveLayerList.HandHistory:
+                            var hands = (List<object>)data;
+                            var handHistory = new PlayerHandHistory { objHandHistoryList = (ObservableCollection<object>)hands[0], Blinds = Convert.ToString(hands[1]) };
+                            handHistory.PopupClose += BackToTable;
+                            popup = handHistory;
+                            break;
+                        case ActiveLayerList.TablSettingsLayer:
+                            var settings = new TableSettingsPopup();
+                            settings.PopupClose += BackToTable;
+                            settings.PopupCommand += SendPopupCommand;
+                            popup = settings;
+                            break;
+                        case ActiveLayerList.HostPrivilege:
+                            var host = (List<object>)data;
+                            var hostPrivilege = new HostPrivilege { Tableid = Convert.ToInt64(host[0]), AuthorizedBuyIn = (bool)host[1] };
+                            hostPrivilege.PopupClose += BackToTable;
+                            hostPrivilege.PopupCommand += SendPopupCommand;
+                            popup = hostPrivilege;
+                            break;
+                        case ActiveLayerList.Authorise:
+                            var authorise = new AutorizedBuyInPopup { TableID = Convert.ToString(data) };
+                            authorise.PopupClose += BackToTable;
+                            authorise.PopupCommand += SendPopupCommand;
+                            popup = authorise;
+                            break;
+                        case ActiveLayerList.openaddonrebuyform:
+                            var rebuy = new TourneyAddOnRebuy();
+                            rebuy.LoadTourneyAddonRebuyInfo((TournamentRebuyAddOnData)data);
+                            rebuy.PopupClose += BackToTable;
+                            rebuy.PopupCommand += SendPopupCommand;
+                            popup = rebuy;
+                            break;
+                        case ActiveLayerList.EmojiLayer:
+                            var other = (List<object>)data;
+                            var otherProfile = new ShowOtherProfileData { objEmoji = other[0], PlayerID = other[1], PlayerName = other[2] };
+                            otherProfile.PopupClose += BackToTable;
+                            otherProfile.PopupCommand += SendPopupCommand;
+                            popup = otherProfile;
+                            break;
+                        case ActiveLayerList.OwnEmojiLayer:
+                            // [3] is my emoji count and [4] my time bank count, whatever the layer names them.
+                            var own = (List<object>)data;
+                            var ownProfile = new ShowOwnProfileData { objEmoji = own[0], PlayerID = own[1], PlayerName = own[2], EmojiLeft = own[3], TimeBankLeft = own[4] };
+                            ownProfile.PopupClose += BackToTable;
+                            ownProfile.PopupCommand += SendPopupCommand;
+                            popup = ownProfile;
+                            break;
+                        case ActiveLayerList.ResultLayer:
+                            var results = (IList<object>)data;
+                            if ((bool)results[0])
+                                break;
+                            var tableResult = new TableResultPopup((IEnumerable)results[1], (IEnumerable)results[2]);
+                            tableResult.PopupClose += BackToTable;
+                            popup = tableResult;
+                            break;
+                        case ActiveLayerList.FoldCheckLayer:
+                            objGameTableLayer.objFoldCheckPopup.ObjFormdata = Convert.ToString(data);
+                            popup = objGameTableLayer.objFoldCheckPopup;
+                            break;
                         case ActiveLayerList.ChatLayer:
                             var chatBox = new ChatBox(data) { MySeatNumber = objGameTableLayer.objGameTablesViewModel.MySeatNo };
                             chatBox.PopupClose += BackToTable;
@@ -111,12 +173,30 @@ namespace Garmerel.Views.CocossharpGameTable
         {
             try
             {
-                objGameTableLayer.objGameTablesViewModel.objAsyncSocketClient.SendCommand.Execute(string.Join("\t", (string[])command) + "\n");
+                objGameTableLayer.objGameTablesViewModel.objAsyncSocketClient.SendCommand.Execute(string.Join("\t", TableForm((string[])command)) + "\n");
             }
             catch (Exception ex)
             {
                 ModCommon.TraceLog("Error CCGameTable SendPopupCommand " + ex.Message + ex.StackTrace);
             }
+        }
+
+        /// <summary>
+        /// The popups' short forms of commands that the layer itself sends in full (GameTableLayer.3, .9).
+        /// </summary>
+        static string[] TableForm(string[] command)
+        {
+            switch (command[0])
+            {
+                case "AUTOMUCK":
+                    return new[] { "AUTOMUCK", App.objMainUserViewModel.UserEmail, command[1] };
+                case "REBUYBREAK1":
+                case "REBUYBREAK2":
+                    return new[] { "REBUYOK", "Y", command[0].Substring("REBUYBREAK".Length) };
+                case "ADDON":
+                    return new[] { "ADDONCHIPS", "Y" };
+            }
+            return command;
         }
 
         protected override void OnDisappearing()

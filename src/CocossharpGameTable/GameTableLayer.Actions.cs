@@ -77,6 +77,13 @@ namespace Garmerel.Views.CocossharpGameTable
         {
             try
             {
+                // A fold while a check is free is asked about first (FoldCheckPopup answers FOLD or CHECK).
+                if (ActionType == "FOLD" && btnCheck.Visible && ActiveLayer != ActiveLayerList.FoldCheckLayer)
+                {
+                    ActiveLayer = ActiveLayerList.FoldCheckLayer;
+                    Xamarin.Forms.MessagingCenter.Send((App)Xamarin.Forms.Application.Current, "OpenPopupWindow", (object)"0");
+                    return;
+                }
                 objGameTablesViewModel.objAsyncSocketClient.SendCommand.Execute(string.Format("{0}\t{1}\t{2}\n", ActionType, App.objMainUserViewModel.UserEmail, Math.Round(ActionValue, 2)));
                 IsActionTaken = true;
                 PreplayActionType = "";

@@ -18,7 +18,7 @@ using System.Threading.Tasks;
 
 namespace GameServer
 {
-    public class TableServer
+    public partial class TableServer
     {
         /// <summary>One seat of a running table; Session is null for the house player.</summary>
         class Seat
@@ -117,6 +117,7 @@ namespace GameServer
                 var mine = g.Seats.FirstOrDefault(p => p.Value.Session == s);
                 int seat = mine.Key;
                 Seat p = mine.Value;
+                if (HandlePopup(g, s, seat, p, cmd)) return;
                 switch (cmd[0])
                 {
                     case "RESERVE":
@@ -265,6 +266,7 @@ namespace GameServer
                     return;
                 }
                 user.Chips -= amount;
+                BoughtIn(g, p, amount);
             }
             // A top-up during a hand comes to the table when the hand is over.
             if (g.Running && p.InHand)
@@ -642,6 +644,7 @@ namespace GameServer
 
         static void All(Game g, string line)
         {
+            Record(g, line);
             foreach (var s in g.Sessions) s.Send(line);
         }
 
