@@ -54,9 +54,10 @@ namespace Garmerel.Views.CocossharpGameTable
                             ActiveLayer = ActiveLayerList.openaddonrebuyform;
                             ObjTournamentRebuyData.HeaderText = "Add on";
                             // cmdArray[1] is the add-on cost and cmdArray[2] is the chip count. A
-                            // malformed field leaves the popup unopened, with no log.
+                            // malformed field leaves the popup unopened, with no log. The cost stays a
+                            // number: the popup compares it with the player's chips.
                             ObjTournamentRebuyData.AddOnChips = ModCommon.ToKMB(System.Convert.ToDouble(cmdArray[2]));
-                            ObjTournamentRebuyData.AddOnAmount = ModCommon.ToKMB(System.Convert.ToDouble(cmdArray[1]));
+                            ObjTournamentRebuyData.AddOnAmount = System.Convert.ToDouble(cmdArray[1]).ToString(System.Globalization.CultureInfo.InvariantCulture);
                             ObjTournamentRebuyData.TotalTime = Convert.ToString(cmdArray[3]);
 
                             MessagingCenter.Send(App.Current as App, "OpenPopupWindow", (object)ObjTournamentRebuyData);

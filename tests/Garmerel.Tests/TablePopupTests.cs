@@ -345,12 +345,13 @@ namespace Garmerel.Tests
             Seat();
             PhoneDevice.Invoke(() => App.objMainUserViewModel.PlayerChip = 9900);
 
-            server.Tables.Offer(tableId, 1, true, 50, 500, 30);
+            // A cost of 1500 (shown as 1.5K elsewhere) is still compared with my chips as a number.
+            server.Tables.Offer(tableId, 1, true, 1500, 500, 30);
             WaitShown("TourneyAddOnRebuy");
             screen.Run("tap ImgAddOn");
 
             WaitFor(() => SeatTexts(1).Contains("599"));
-            lock (server.Store.Lock) Assert.Equal(10000 - 100 - 50, ann.Chips);
+            lock (server.Store.Lock) Assert.Equal(10000 - 100 - 1500, ann.Chips);
         }
 
         [Fact]
