@@ -23,6 +23,7 @@ namespace GameServer
             AddClub();
             AddTourney();
             AddPopups();
+            AddProfile();
         }
 
         /// <summary>Answers one call; null when the function name is unknown.</summary>

@@ -52,6 +52,7 @@ namespace Garmerel.ViewModels.Profile
             _lblUserName = App.objMainUserViewModel.UserEmail;
             _lblUserId = App.objMainUserViewModel.UserId.ToString();
             _strUserEmailId = App.objMainUserViewModel.UserEmailID;
+            MessagingCenter.Subscribe<App, string>(this, "UpdateEmailIDOfPlayer", (sender, EmailID) => UserEmail = EmailID);
         }
 
         public async Task ShowSettingList()
@@ -244,6 +245,7 @@ namespace Garmerel.ViewModels.Profile
             }
             catch (Exception ex)
             {
+                isvalid = false;
                 ModCommon.TraceLog("Error Profile-isValidNickname " + ex.Message.ToString());
             }
             return isvalid;
@@ -308,6 +310,7 @@ namespace Garmerel.ViewModels.Profile
             }
             catch (Exception ex)
             {
+                isvalid = false;
                 ModCommon.TraceLog("Error Profile-isValidPassword " + ex.Message.ToString());
             }
             return isvalid;
