@@ -5,6 +5,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using CocosSharp;
 using Garmerel.Models;
+using Garmerel.Views.Career;
 using Garmerel.UtilityClasses;
 using Garmerel.Views.Chat;
 using Garmerel.Views.CocossharpGameTable.POPUPPAGES;
@@ -142,6 +143,11 @@ namespace Garmerel.Views.CocossharpGameTable
                         case ActiveLayerList.FoldCheckLayer:
                             objGameTableLayer.objFoldCheckPopup.ObjFormdata = Convert.ToString(data);
                             popup = objGameTableLayer.objFoldCheckPopup;
+                            break;
+                        case ActiveLayerList.ShopPageLayer:
+                            var shop = new DimondTips("TABLE") { GlbSetTab = data as string };
+                            shop.PopupClose += BackToTable;
+                            popup = shop;
                             break;
                         case ActiveLayerList.ChatLayer:
                             var chatBox = new ChatBox(data) { MySeatNumber = objGameTableLayer.objGameTablesViewModel.MySeatNo };
