@@ -26,7 +26,7 @@ namespace Garmerel.Tests
     [Collection("Phone")]
     public class TablePopupTests : IDisposable
     {
-        readonly GameServer.Server server = new GameServer.Server();
+        readonly GameServer.Server server = TestServer.Start();
         readonly GameServer.User ann, bob;
         readonly Screen screen;
         readonly List<TcpClient> sockets = new List<TcpClient>();
@@ -34,11 +34,6 @@ namespace Garmerel.Tests
 
         public TablePopupTests()
         {
-            int http = FreePort(), lobby = FreePort(), table = FreePort();
-            server.Start(http, lobby, table);
-            ModCommon.ServerPath = $"http://127.0.0.1:{http}/";
-            ModCommon.PORT = lobby;
-            ModCommon.TABLE_PORT = table;
             lock (server.Store.Lock)
             {
                 ann = server.Store.AddUser("ann", "secret", "ann@mail.com");
@@ -53,15 +48,6 @@ namespace Garmerel.Tests
             screen.Show(() => new ContentPage());
             foreach (var socket in sockets) socket.Close();
             server.Stop();
-        }
-
-        static int FreePort()
-        {
-            var probe = new TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
         }
 
         /// <summary>Ann's own cash table (as its club's owner sees it in the lobby) on the Phone.</summary>
