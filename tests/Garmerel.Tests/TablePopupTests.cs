@@ -325,19 +325,23 @@ namespace Garmerel.Tests
         }
 
         [Fact]
-        public void AddOn_AnOfferAcceptedAddsTheChipsToMyStack()
+        public void RebuyAndAddOn_AcceptedOffersAddTheChipsToMyStack()
         {
             OpenTable();
             Seat();
             PhoneDevice.Invoke(() => App.objMainUserViewModel.PlayerChip = 9900);
 
+            server.Tables.Offer(tableId, 1, false, 100, 200, 30);
+            WaitShown("TourneyAddOnRebuy");
+            screen.Run("tap ImgRebuy1");
+            WaitFor(() => SeatTexts(1).Contains("299"));
+
             // A cost of 1500 (shown as 1.5K elsewhere) is still compared with my chips as a number.
             server.Tables.Offer(tableId, 1, true, 1500, 500, 30);
             WaitShown("TourneyAddOnRebuy");
             screen.Run("tap ImgAddOn");
-
-            WaitFor(() => SeatTexts(1).Contains("599"));
-            lock (server.Store.Lock) Assert.Equal(10000 - 100 - 1500, ann.Chips);
+            WaitFor(() => SeatTexts(1).Contains("799"));
+            lock (server.Store.Lock) Assert.Equal(10000 - 100 - 100 - 1500, ann.Chips);
         }
 
         [Fact]
