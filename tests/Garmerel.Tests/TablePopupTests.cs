@@ -401,6 +401,22 @@ namespace Garmerel.Tests
         }
 
         [Fact]
+        public void ExitDuringAHand_AsksFirstAndLeavesWithMyChipsOnExit()
+        {
+            OpenTable();
+            Seat();
+
+            Menu("EXIT");
+            var exit = Node("TableExit");
+            Assert.True(PhoneDevice.Invoke(() => exit.Visible));
+            lock (server.Store.Lock) Assert.Equal(10000 - 100, ann.Chips);
+            Touch(PhoneDevice.Invoke(() => (CCNode)exit.GetType().GetField("BtnExit", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(exit)));
+
+            // Leaving folds the hand: the small blind stays in the pot, the rest comes back.
+            WaitFor(() => { lock (server.Store.Lock) return ann.Chips == 10000 - 1; });
+        }
+
+        [Fact]
         public void Chat_AMessageSentComesBackFromTheTable()
         {
             OpenTable();
