@@ -23,6 +23,7 @@ namespace GameServer
             AddClub();
             AddTourney();
             AddPopups();
+            AddCareer();
             AddProfile();
         }
 

@@ -602,6 +602,7 @@ namespace GameServer
                 g.Seats[seat].Stack += share;
                 All(g, $"CREDIT\t{g.Seats[seat].Stack}\t{seat}");
             }
+            Record(g, live, winners, share, showdown);
             if (!showdown && g.Seats[winners[0]].Session != null)
                 g.Seats[winners[0]].Session.Send($"SHOWMUCK\t{g.Table.Id}\t{g.Seats[winners[0]].Name}\t{winners[0]}");
             g.Pot = 0;
