@@ -1,3 +1,9 @@
+using System;
+using Garmerel.Services;
+using Garmerel.UtilityClasses;
+using Garmerel.ViewModels.Lobby;
+using Garmerel.Views.LOGIN;
+using Garmerel.Views.Lobby;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -6,9 +12,46 @@ namespace Garmerel
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class App : Application
     {
+        /// <summary>
+        /// The version of this build, compared with the one the server publishes (GetAppVersion).
+        /// </summary>
+        public const string AppVersion = "1.0";
+
         public App()
         {
             InitializeComponent();
+        }
+
+        protected override void OnStart()
+        {
+            base.OnStart();
+
+            // The session's view model comes before any page: the pages bind to it and hook its events.
+            objMainUserViewModel = new MainUserViewModel(DependencyService.Get<IGoogleManager>(), DependencyService.Get<IFacebookManager>());
+            AnimationCLS.AnimationInitiliase();
+
+            MainLobby objMainLobby = new MainLobby();
+            MainPage = new LoginPage(objMainLobby);
+
+            // A saved login ("email|password|random") logs in at once; the lobby is shown here, since a
+            // direct login's USERINFO does not open it.
+            if (!string.IsNullOrEmpty(SettingsImplementation.App_Id))
+            {
+                try
+                {
+                    string[] savedLogin = new Encryption().Decrypt(SettingsImplementation.App_Id).Split('|');
+                    objMainUserViewModel.UserEmail = savedLogin[0];
+                    objMainUserViewModel.Password = savedLogin[1];
+                    MainPage.Navigation.PushModalAsync(objMainLobby, false);
+                    objMainUserViewModel.OnDirectUserLogin();
+                }
+                catch (Exception ex)
+                {
+                    ModCommon.TraceLog("Error App-DirectLogin " + ex.Message);
+                }
+            }
+
+            objMainUserViewModel.GetVersion(AppVersion);
         }
     }
 }

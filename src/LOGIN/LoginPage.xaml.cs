@@ -143,11 +143,6 @@ namespace Garmerel.Views.LOGIN
             App.objMainUserViewModel.OpenLobby.Execute(null);
         }
 
-        async void LoginWithFacebook_Clicked(object sender, EventArgs e)
-        {
-            await Navigation.PushModalAsync(new FacebookProfilePage());
-        }
-
         public void OpenPokerGameLobby()
         {
             try

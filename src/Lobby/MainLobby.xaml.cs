@@ -167,15 +167,15 @@ namespace Garmerel.Views.Lobby
 
                     if (!App.objMainUserViewModel.IsNewVersionAvailable && !IsFunctCall)
                     {
+                        // The flag is set when the timer starts, so a second LoadValuesAfterLogin
+                        // within the 5 seconds starts no second timer.
+                        IsFunctCall = true;
                         System.Threading.Timer timerObj = null;
                         // One-shot timer: it fires once after 5000 ms on a thread-pool thread, and
                         // the Infinite period stops it repeating. ShowRewardsPage moves the work
                         // back to the main thread.
                         timerObj = new System.Threading.Timer((s) =>
                         {
-                            // The flag is set only when the timer fires. After that, later
-                            // LoadValuesAfterLogin messages start no new timer.
-                            IsFunctCall = true;
                             ShowRewardsPage();
                             // timerObj is captured by the lambda so the callback can dispose its
                             // own timer.
@@ -383,12 +383,14 @@ namespace Garmerel.Views.Lobby
             {
                 Device.BeginInvokeOnMainThread(async () =>
                 {
-                    // Nothing in this class clears this flag, so at most one logout popup is
-                    // pushed per MainLobby instance.
+                    // One logout popup at a time; the flag is cleared when the popup goes, so a
+                    // later session in this lobby gets its own.
                     if (!IsLogoutPopupOpen)
                     {
                         IsLogoutPopupOpen = true;
-                        await Rg.Plugins.Popup.Services.PopupNavigation.PushAsync(new LogoutPopup(CallFrom), true);
+                        LogoutPopup objLogoutPopup = new LogoutPopup(CallFrom);
+                        objLogoutPopup.Disappearing += (s, e) => IsLogoutPopupOpen = false;
+                        await Rg.Plugins.Popup.Services.PopupNavigation.PushAsync(objLogoutPopup, true);
                     }
                 });
             }

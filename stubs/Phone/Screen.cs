@@ -27,7 +27,8 @@ namespace Phone
 
         public bool HasQuit => PhoneDevice.HasQuit;
 
-        /// <summary>Starts the device and the app as the platform does: new App(), then its start.</summary>
+        /// <summary>Starts the device and the app as the platform does: new App(), then its start (OnStart); with a
+        /// page, the app shows that page instead of starting.</summary>
         public static Screen Start(Func<Page> page = null)
         {
             PhoneDevice.Start();
@@ -40,8 +41,10 @@ namespace Phone
                     PopupNavigation.RemovePageAsync(popup, false);
                 onScreen = new List<Page>();
                 var app = new App();
-                app.SendStart();
-                if (page != null)
+                // A test that shows a page of its own starts the app without the program's start.
+                if (page == null)
+                    app.SendStart();
+                else
                     app.MainPage = page();
             });
             PhoneDevice.Settle();

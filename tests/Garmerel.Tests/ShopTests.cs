@@ -27,7 +27,7 @@ namespace Garmerel.Tests
         public ShopTests()
         {
             lock (server.Store.Lock) user = server.Store.AddUser("shopper", "secret", "shopper@mail.com");
-            screen = Screen.Start();
+            screen = Screen.Start(() => new ContentPage());
             PhoneDevice.Invoke(() =>
             {
                 App.objMainUserViewModel = new MainUserViewModel(null, null) { UserEmail = "shopper", Password = "secret" };
