@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Garmerel.Services;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels.Lobby;
@@ -33,8 +34,20 @@ namespace Garmerel
             MainLobby objMainLobby = new MainLobby();
             MainPage = new LoginPage(objMainLobby);
 
-            // A saved login ("email|password|random") logs in at once; the lobby is shown here, since a
-            // direct login's USERINFO does not open it.
+            // A saved login ("email|password|random") logs in at once. A direct login's USERINFO does not
+            // open the lobby, so it is shown here once the server has taken the login; a refused one leaves
+            // the login page with its toast.
+            MessagingCenter.Subscribe<App>(this, "LoadValuesAfterLogin", (sender) =>
+            {
+                if (objMainUserViewModel.IsDirectLogin)
+                {
+                    Device.BeginInvokeOnMainThread(() =>
+                    {
+                        if (!MainPage.Navigation.ModalStack.Contains(objMainLobby))
+                            MainPage.Navigation.PushModalAsync(objMainLobby, false);
+                    });
+                }
+            });
             if (!string.IsNullOrEmpty(SettingsImplementation.App_Id))
             {
                 try
@@ -42,7 +55,6 @@ namespace Garmerel
                     string[] savedLogin = new Encryption().Decrypt(SettingsImplementation.App_Id).Split('|');
                     objMainUserViewModel.UserEmail = savedLogin[0];
                     objMainUserViewModel.Password = savedLogin[1];
-                    MainPage.Navigation.PushModalAsync(objMainLobby, false);
                     objMainUserViewModel.OnDirectUserLogin();
                 }
                 catch (Exception ex)

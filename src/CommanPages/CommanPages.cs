@@ -156,8 +156,9 @@ namespace Garmerel.Views.CommanPages
         {
             try
             {
-                await PopupNavigation.PopAsync(true);
-                // The login page is the main page; the lobby and what it opened lie over it as modal pages.
+                // The login page is the main page; the lobby and what it opened (popups, modal pages) lie over it.
+                while (PopupNavigation.PopupStack.Count > 0)
+                    await PopupNavigation.PopAsync(false);
                 var navigation = Application.Current.MainPage.Navigation;
                 while (navigation.ModalStack.Count > 0)
                     await navigation.PopModalAsync(false);
