@@ -20,5 +20,15 @@ namespace Garmerel.Views.GlobalTournaments
 			InitializeComponent();
 		}
 
+		void OnBtnClosePopup(object sender, System.EventArgs args)
+		{
+			Rg.Plugins.Popup.Services.PopupNavigation.PopAsync(true);
+		}
+
+		void OnBtnOK(TouchEffect.TouchView sender, TouchEffect.EventArgs.TouchCompletedEventArgs args)
+		{
+			Rg.Plugins.Popup.Services.PopupNavigation.PopAsync(true);
+		}
+
 	}
 }

@@ -1,5 +1,4 @@
 namespace Garmerel.Views.GlobalTournaments {
-    [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Views\\GlobalTournaments\\TournamentBStructure.xaml")]
     [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class TournamentBStructure : global::Rg.Plugins.Popup.Pages.PopupPage {
 

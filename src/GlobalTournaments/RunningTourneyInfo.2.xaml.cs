@@ -1,13 +1,10 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Garmerel.Views.UserProfileScreens;
 using Garmerel.UtilityClasses;
-using Garmerel.Network;
 using Garmerel.Models;
 using Newtonsoft.Json;
 using System.Net.Http;
 using Newtonsoft.Json.Linq;
-using Garmerel.LocalLanguage;
 
 namespace Garmerel.Views.GlobalTournaments
 {

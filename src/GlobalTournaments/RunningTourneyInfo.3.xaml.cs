@@ -1,4 +1,3 @@
-using Garmerel.Interfaces;
 using Garmerel.UtilityClasses;
 using Rg.Plugins.Popup.Animations;
 using Rg.Plugins.Popup.Pages;
@@ -9,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Garmerel.Views.GlobalTournaments
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class RunningTourneyInfo : PopupPage
     {
         private DataTemplate CreatePayoutTemplate()

@@ -5,7 +5,7 @@ using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static Garmerel.Views.CocossharpGameTable.POPUPPAGES;
+using Garmerel.Views.CocossharpGameTable.POPUPPAGES;
 
 namespace Garmerel.Views.GlobalTournaments
 {
@@ -26,6 +26,10 @@ namespace Garmerel.Views.GlobalTournaments
             vm = new TournamentViewModel(0);
             BindingContext = vm;
             InitializeComponent();
+            TourneyRunningRankingList.ItemTemplate = CreateRankingItemTemplate();
+            TourneyRunningPrizeList.ItemTemplate = CreatePayoutTemplate();
+            TourneyRunningTableList.ItemTemplate = new DataTemplate(() => new TableRowTemplate { parentValues = new object[] { this } }.LoadDataTemplate());
+            TourneyBlindList.ItemTemplate = new DataTemplate(LoadLevelItemTemplate);
         }
         protected override void OnAppearing()
         {
@@ -127,12 +131,12 @@ namespace Garmerel.Views.GlobalTournaments
                     vm.LevelNo = ObjRecdTourneyListFinalList.objTourneyListTopInfo[0].LevelNo;
                     vm.Entries = ObjRecdTourneyListFinalList.objTourneyListTopInfo[0].Entries;
                     string[] Strcurrlevel = ObjRecdTourneyListFinalList.objTourneyListTopInfo[0].CurrentLevel.Split('/', '(', ')');
-                    vm.MyCurrentLevel = ModCommon.ToKMB(Convert.ToDouble(Strcurrlevel[0])) + "/" + ModCommon.ToKMB(Convert.ToDouble(Strcurrlevel[1])) + " (" + ModCommon.ToKMB(Convert.ToDouble(Strcurrlevel[1])) + " )";
+                    vm.MyCurrentLevel = ModCommon.ToKMB(Convert.ToDouble(Strcurrlevel[0])) + "/" + ModCommon.ToKMB(Convert.ToDouble(Strcurrlevel[1])) + " (" + ModCommon.ToKMB(Convert.ToDouble(Strcurrlevel[2])) + " )";
                     vm.LateReg = ObjRecdTourneyListFinalList.objTourneyListTopInfo[0].LateReg;
                     vm.PrizePool = ModCommon.ToKMB(Convert.ToDouble(ObjRecdTourneyListFinalList.objTourneyListTopInfo[0].PrizePool));
                     // The next-level text is split the same way as the current level above.
                     string[] Strnextlevel = ObjRecdTourneyListFinalList.objTourneyListTopInfo[0].NextLevel.Split('/', '(', ')');
-                    vm.NextLevel = ModCommon.ToKMB(Convert.ToDouble(Strnextlevel[0])) + "/" + ModCommon.ToKMB(Convert.ToDouble(Strnextlevel[1])) + " (" + ModCommon.ToKMB(Convert.ToDouble(Strnextlevel[1])) + " )";
+                    vm.NextLevel = ModCommon.ToKMB(Convert.ToDouble(Strnextlevel[0])) + "/" + ModCommon.ToKMB(Convert.ToDouble(Strnextlevel[1])) + " (" + ModCommon.ToKMB(Convert.ToDouble(Strnextlevel[2])) + " )";
                     DateTime RunningTourneyTime = Convert.ToDateTime(ObjRecdTourneyListFinalList.objTourneyListTopInfo[0].TourneyRunningTime);
                     // Elapsed time since the tournament start, taking the current local time as
                     // UTC. TourneyRunningTime is parsed by Convert.ToDateTime with the current

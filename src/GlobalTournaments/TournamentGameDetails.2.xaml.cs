@@ -6,7 +6,6 @@ using Rg.Plugins.Popup.Services;
 using Garmerel.ViewModels.Tournament;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms;
-using SkiaSharp;
 using Garmerel.Models;
 using Plugin.Settings;
 using TouchEffect;
@@ -94,17 +93,17 @@ namespace Garmerel.Views.GlobalTournaments
                         // in the list is the one observed.
                         if (tourneyTables != null)
                         {
-                            data.tableid = tourneyTables[0].TableID;
+                            data.TableID = tourneyTables[0].TableID;
                         }
                         else
                         {
                             tourneyTables = await tvm.BindTableTournamentData();
-                            data.tableid = tourneyTables[0].TableID;
+                            data.TableID = tourneyTables[0].TableID;
                         }
 
                         try
                         {
-                            if (Convert.ToInt32(data.tableid) > 0)
+                            if (Convert.ToInt32(data.TableID) > 0)
                             {
 
                                 Device.BeginInvokeOnMainThread(async () =>

@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Garmerel.Views.GlobalTournaments
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class TournamentGameDetails : ContentPage, IDisposable
     {
         private object FindResource(string key)

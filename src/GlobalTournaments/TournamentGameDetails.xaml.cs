@@ -242,6 +242,8 @@ namespace Garmerel.Views.GlobalTournaments
         /// </summary>
         private async void OnAdministation(TouchView sender, TouchCompletedEventArgs args)
         {
+            if (tvm.TournamentState == null)
+                return;
             if (tvm.TournamentState.ToLower() == "cancelled" ||
                 tvm.TournamentState.ToLower() == "finished"  ||
                 tvm.TournamentState.ToLower() == "running" ||

@@ -1,7 +1,6 @@
 using System;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels.Tournament;
-using Plugin.CurrentActivity;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;

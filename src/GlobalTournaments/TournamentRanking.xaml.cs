@@ -1,6 +1,4 @@
-using Garmerel.PrismModels;
 using Garmerel.UtilityClasses;
-using Garmerel.ViewModels.ClubEntry;
 using Garmerel.ViewModels.Tournament;
 using Garmerel.Views.CommanPages;
 using Rg.Plugins.Popup.Pages;
@@ -22,6 +20,8 @@ namespace Garmerel.Views.GlobalTournaments
             tvm = new TournamentViewModel(null);
             BindingContext = tvm;
             InitializeComponent();
+            BindRankingData();
+            BindClubData();
         }
         public async void BindRankingData()
         {

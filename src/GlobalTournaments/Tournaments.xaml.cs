@@ -88,26 +88,27 @@ namespace Garmerel.Views.GlobalTournaments
             {
                 this.mTTTables = await tvm.GetAllMTTTables();
                 if (mTTTables.MTTGameTables != null)
+                foreach (MTTTable mttTable in mTTTables.MTTGameTables)
                 {
-                    // Collapse the first table's ReBuys to "0" or "1". Null and "0" become "0",
+                    // Collapse each table's ReBuys to "0" or "1". Null and "0" become "0",
                     // and any other value becomes "1".
-                    if (mTTTables.MTTGameTables[0].ReBuys == null || mTTTables.MTTGameTables[0].ReBuys == "0")
+                    if (mttTable.ReBuys == null || mttTable.ReBuys == "0")
                     {
-                        mTTTables.MTTGameTables[0].ReBuys = "0";
+                        mttTable.ReBuys = "0";
                     }
                     else
                     {
-                        mTTTables.MTTGameTables[0].ReBuys = "1";
+                        mttTable.ReBuys = "1";
                     }
 
-                    // AddOns on the first table is collapsed to "0"/"1" by the same rule.
-                    if (mTTTables.MTTGameTables[0].AddOns == null || mTTTables.MTTGameTables[0].AddOns == "0")
+                    // AddOns is collapsed to "0"/"1" by the same rule.
+                    if (mttTable.AddOns == null || mttTable.AddOns == "0")
                     {
-                        mTTTables.MTTGameTables[0].AddOns = "0";
+                        mttTable.AddOns = "0";
                     }
                     else
                     {
-                        mTTTables.MTTGameTables[0].AddOns = "1";
+                        mttTable.AddOns = "1";
                     }
                 }
                 // This runs even when MTTGameTables is null, so a refresh that returns no tables
@@ -202,10 +203,10 @@ namespace Garmerel.Views.GlobalTournaments
                 }
                 else
                 {
-                    // BuyInPts is expected to look like "100+10", and the two parts are summed
-                    // (110). A value with no '+' leaves BuyInAmount at 0, which passes the balance
-                    // check below.
-                    string[] BuyInPoints = TourneyData.BuyInPts.Split('+');
+                    // BuyInPts is expected to look like "100+10" or "100-10", and the two parts are
+                    // summed (110). A value with no separator leaves BuyInAmount at 0, which passes
+                    // the balance check below.
+                    string[] BuyInPoints = TourneyData.BuyInPts.Split('+', '-');
                     Double BuyInAmount = 0;
                     if (BuyInPoints.Count() > 1)
                     {

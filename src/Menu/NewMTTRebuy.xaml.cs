@@ -1,7 +1,6 @@
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Garmerel.Model.BlindTimer;
 namespace Garmerel.Views.Menu
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]

@@ -4,16 +4,9 @@ using Xamarin.Forms;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using Garmerel.Views.CommanPages;
-using Garmerel.Views.Tables;
-using Garmerel.UserDefinedControls;
-using Garmerel.CommonObjects;
 using System.Collections.Generic;
-using static Garmerel.UtilityClasses.CommonApiwork;
 using System.Net.Http;
 using Newtonsoft.Json;
-using TournamentLaterRegFull;
-using TournamentAlreadyStartedFull;
-using Xamarin.RangeSlider;
 
 namespace Garmerel.Views.NewTable
 {
