@@ -601,6 +601,7 @@ namespace Garmerel.Views.NewTable
                     {
                         vm.MTTIsFreeRoll = true;
                         vm.MTTBuyInChips = MTTBuyIn.ToString();
+                        vm.TournamentBuyIn = vm.MTTTotalBuyIn = "0";
                         vm.MTTTourneyFee = "0";
                         vm.MTTTourneyFeeMinLimit = "0";
                     }
@@ -750,6 +751,7 @@ namespace Garmerel.Views.NewTable
                     if (MTTBuyIn == 0)
                     {
                         vm.SNGBuyInChips = MTTBuyIn.ToString();
+                        vm.SNGBuyIn = vm.SNGTotalBuyIn = "0";
                         vm.SNGTourneyFee = "0";
                         vm.SNGTourneyFeeMinLimit = "0";
                     }

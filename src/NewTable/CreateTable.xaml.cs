@@ -331,8 +331,8 @@ namespace Garmerel.Views.NewTable
                 TempdateTime = vm.MTTStartDateTemp + " " + vm.MTTStartTimeTemp;
                 DateTime parsedDate = DateTime.Parse(TempdateTime, new System.Globalization.CultureInfo("de-DE"));
                 vm.MTTStartDate = parsedDate.ToString("MM/dd/yyyy hh:mm");
-                // Unlike the time handler, this saved value is not converted to UTC.
-                vm.MTTSaveStartDate=parsedDate.ToString("MM/dd/yyyy HH:mm");                
+                // Saved in UTC like the time handler's value.
+                vm.MTTSaveStartDate=parsedDate.ToUniversalTime().ToString("MM/dd/yyyy HH:mm");                
             }
             catch (Exception ex)
             {
