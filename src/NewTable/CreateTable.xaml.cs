@@ -312,6 +312,7 @@ namespace Garmerel.Views.NewTable
             }
         }
         string TempdateTime = "";
+        bool IsTimeSelected;
         /// <summary>
         /// Stores the picked date, moves focus to the time picker, then builds a start value from
         /// the new date and the last time picked.
