@@ -103,7 +103,7 @@ namespace Garmerel.Views.GlobalTournaments
                 // PropertyChanged fires for every TimePicker property, including focus and layout
                 // changes; only changes after a date has been picked lead to the confirmation
                 // popup.
-                if (IsTimeSelected)
+                if (IsTimeSelected && ((System.ComponentModel.PropertyChangedEventArgs)eventArgs).PropertyName == TimePicker.TimeProperty.PropertyName)
                 {
                     vm.MTTStartTimeTemp = MTTStartTime.Time.ToString();
                     TempdateTime = vm.MTTStartDateTemp + " " + vm.MTTStartTimeTemp;
@@ -113,7 +113,7 @@ namespace Garmerel.Views.GlobalTournaments
                     // interpretation of the picked date and time.
                     vm.MTTResetTime = newStTime.ToUniversalTime();
                     vm.MTTSaveStartDate = newStTime.ToString("MM/dd/yyyy HH:mm");
-                    // Each qualifying property change pushes another confirmation popup.
+                    // Only a change of the picked time pushes the confirmation popup.
                     await PopupNavigation.PushAsync(new ConfirmResetTimepopup(vm.MTTResetTime, vm.TourID));
                 }
             }
