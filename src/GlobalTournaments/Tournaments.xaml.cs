@@ -128,10 +128,10 @@ namespace Garmerel.Views.GlobalTournaments
             {
                 var ListBanner = await tvm.BannerData();
                 tvm.BannerList = ListBanner;
-                if (tvm.BannerList != null)
+                if (tvm.BannerList != null && tvm.BannerList.BannerListData.Count > 0)
                 {
                     AdvertiseBanner.ItemsSource = tvm.BannerList.BannerListData;
-                    // The rotation timer starts only after a non-null banner list has been
+                    // The rotation timer starts only after a non-empty banner list has been
                     // assigned to the carousel.
                     UpdateCarouselTimer();
                 }

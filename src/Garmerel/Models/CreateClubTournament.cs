@@ -3,8 +3,9 @@ using System;
 namespace Garmerel.Models
 {
     /// <summary>
-    /// Request of CreateClubMTT / CreateClubSNG: a club tournament as CreateTable's MTT and SNG tabs
-    /// set it up. StartDate is "MM/dd/yyyy HH:mm" in UTC (MTT only).
+    /// Request of CreateTournament: a club MTT or SNG as CreateTable's tabs set it up. BuyIn goes to
+    /// the prize pool and Fee to the house (TotalBuyIn is both); MaxPlayers is the most entries and
+    /// TableSize the seats of a table. StartDate is "MM/dd/yyyy HH:mm" in UTC (MTT only).
     /// </summary>
     public class CreateClubTournament
     {
@@ -15,6 +16,7 @@ namespace Garmerel.Models
         public string TournamentType { get; set; }
         public int GameId { get; set; }
         public string GameType { get; set; }
+        public int TableSize { get; set; }
         public int MaxPlayers { get; set; }
         public int TimeToAct { get; set; }
         public string StartDate { get; set; }
@@ -22,12 +24,11 @@ namespace Garmerel.Models
         public string BlindStructure { get; set; }
         public string BlindUp { get; set; }
         public string MinPlayers { get; set; }
-        public string MaxEntries { get; set; }
         public string LateRegLevels { get; set; }
         public bool IsFreeRoll { get; set; }
+        public string TotalBuyIn { get; set; }
         public string BuyIn { get; set; }
-        public string TourneyFee { get; set; }
-        public string TourneyFeeMinLimit { get; set; }
+        public string Fee { get; set; }
         public string Rebuys { get; set; }
         public string RebuyCost { get; set; }
         public string RebuyPeriod { get; set; }

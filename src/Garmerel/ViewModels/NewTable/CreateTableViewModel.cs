@@ -344,7 +344,7 @@ namespace Garmerel.ViewModels.NewTable
                     Mode = "Insert",
                     IsPrivateTable = false,
                 };
-                await SubmitTable("CreateClubTable", objTable);
+                await SubmitTable("CreateGamesTable", objTable);
             }
             catch (Exception ex)
             {
@@ -378,19 +378,19 @@ namespace Garmerel.ViewModels.NewTable
                     TournamentType = "M",
                     GameId = MTTGameType == "Omaha" ? 11 : 9,
                     GameType = MTTTypeLimit,
-                    MaxPlayers = MTTMaxPlayer,
+                    TableSize = MTTMaxPlayer,
+                    MaxPlayers = Convert.ToInt32(MTTBuyInUpper),
                     TimeToAct = MTTTimeToAct,
                     StartDate = MTTSaveStartDate,
                     StartingChips = MTTStartChips,
                     BlindStructure = MTTBlindStructure,
                     BlindUp = MTTBlindUps,
                     MinPlayers = MTTBuyInLower,
-                    MaxEntries = MTTBuyInUpper,
                     LateRegLevels = MTTLateRegistration,
                     IsFreeRoll = MTTIsFreeRoll,
-                    BuyIn = TournamentBuyIn,
-                    TourneyFee = MTTTourneyFee,
-                    TourneyFeeMinLimit = MTTTourneyFeeMinLimit,
+                    TotalBuyIn = TournamentBuyIn,
+                    BuyIn = MTTTourneyFee,
+                    Fee = MTTTourneyFeeMinLimit,
                     Rebuys = MTTRebuyValue,
                     RebuyCost = MTTTotalRebuy,
                     RebuyPeriod = RebuyPeriod,
@@ -405,7 +405,7 @@ namespace Garmerel.ViewModels.NewTable
                     BreakForMinute = MTTBreakForMinute,
                     GTDPrizePool = MTTCustomeGTDPrizePool,
                 };
-                await SubmitTable("CreateClubMTT", objTourney);
+                await SubmitTable("CreateTournament", objTourney);
             }
             catch (Exception ex)
             {
@@ -434,15 +434,16 @@ namespace Garmerel.ViewModels.NewTable
                     TournamentType = "S",
                     GameId = SNGGameType == "Omaha" ? 10 : 8,
                     GameType = SNGTypeLimit,
+                    TableSize = SNGMaxPlayer,
                     MaxPlayers = SNGMaxPlayer,
                     TimeToAct = SngTimeToAct,
                     StartingChips = SNGStartChips,
                     BlindStructure = SNGBlindStructure,
                     BlindUp = SNGBlindUps,
                     MinPlayers = SNGBuyInLower,
-                    BuyIn = SNGBuyIn,
-                    TourneyFee = SNGTourneyFee,
-                    TourneyFeeMinLimit = SNGTourneyFeeMinLimit,
+                    TotalBuyIn = SNGBuyIn,
+                    BuyIn = SNGTourneyFee,
+                    Fee = SNGTourneyFeeMinLimit,
                     Rebuys = SNGRebuyValue,
                     RebuyCost = STotalRebuy,
                     RebuyPeriod = SNGRebuyPeriod,
@@ -459,7 +460,7 @@ namespace Garmerel.ViewModels.NewTable
                     BreakForMinute = SNGBreakForMinute,
                     GTDPrizePool = SNGPrizePool,
                 };
-                await SubmitTable("CreateClubSNG", objTourney);
+                await SubmitTable("CreateTournament", objTourney);
             }
             catch (Exception ex)
             {
