@@ -1,6 +1,7 @@
 using System;
 using Xamarin.Forms;
 using Garmerel.UtilityClasses;
+using Xamarin.Forms.Xaml;
 
 namespace Garmerel.Views.Menu
 {

@@ -15,7 +15,6 @@ namespace Garmerel.Views.NewTable
     {
         ViewModels.NewTable.CreateTableViewModel vm = new ViewModels.NewTable.CreateTableViewModel();
         IEnumerable<ViewModels.NewTable.CreateTableViewModel.AllBlindList> _AllBlindList;
-        ShowBlindStructure ObjBlindData = new ShowBlindStructure();
         object BlindSType;
 
         public BlindStructurePopup(dynamic CurrentLvl, dynamic BStructureType)
