@@ -83,7 +83,7 @@ namespace Garmerel.Views.NewTable
                 // when no row matches.
                 var stdList = _AllBlindList.Where(x => x.LevelID == "1").ToList();
                 BlindListView.ItemsSource = stdList;
-                BlindListView.ScrollTo(stdList.FirstOrDefault(), position: ScrollToPosition.Start, animate: false);
+                BlindListView.ScrollTo(stdList.FirstOrDefault(), position: ScrollToPosition.Start, animated: false);
             }
         }
         void BindTurboData()
@@ -92,7 +92,7 @@ namespace Garmerel.Views.NewTable
             {
                 var turboList = _AllBlindList.Where(x => x.LevelID == "5").ToList();
                 BlindListView.ItemsSource = turboList;
-                BlindListView.ScrollTo(turboList.FirstOrDefault(), position: ScrollToPosition.Start, animate: false);
+                BlindListView.ScrollTo(turboList.FirstOrDefault(), position: ScrollToPosition.Start, animated: false);
             }
         }
         void OnStandardTab(object sender, EventArgs args)
