@@ -136,6 +136,9 @@ namespace GameServer
                         api.Register(t, u, Field(7) == "RM");
                     }
                     break;
+                case "UNREGISTERPLAYER":
+                    lock (store.Lock) api.Unregister(store.Tournament(long.TryParse(Field(1), out var tourId) ? tourId : 0), s.User ?? store.FindUser(Field(2)));
+                    break;
                 default:
                     System.Console.WriteLine("lobby: unknown command " + cmd[0]);
                     break;
