@@ -34,6 +34,7 @@ namespace Garmerel.Views.GlobalTournaments
 		{
 			tvm = new TournamentViewModel(tourneyData.TourID);
 			tvm.IsEnableButton = true;
+			tvm.LevelID = tourneyData.LevelID;
 			BindingContext = tvm;
 			// Must run first, since the named row views exist only after this call.
 			InitializeComponent ();

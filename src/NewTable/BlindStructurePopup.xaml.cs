@@ -66,8 +66,11 @@ namespace Garmerel.Views.NewTable
             try
             {
                 _AllBlindList = await vm.ShowBlindDetails();
-                // Standard rows are bound even when the fixed tab reads Turbo.
-                BindStandardData();
+                // A fixed Turbo structure ("5") shows its own rows; otherwise Standard.
+                if (BlindSType as string == "5")
+                    BindTurboData();
+                else
+                    BindStandardData();
             }
             catch (Exception ex)
             {
