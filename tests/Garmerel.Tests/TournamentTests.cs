@@ -1,0 +1,182 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using Garmerel.UtilityClasses;
+using Garmerel.ViewModels.Lobby;
+using Garmerel.Views.GlobalTournaments;
+using Garmerel.Views.NewTable;
+using GameServer;
+using Phone;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Garmerel.Tests
+{
+    /// <summary>One game server stand-in for the tournament tests; each test makes its own tournaments.</summary>
+    public class TournamentServer : IDisposable
+    {
+        public readonly Server Server = new Server();
+        public readonly User Ann;
+        readonly int http = FreePort(), lobby = FreePort(), table = FreePort();
+
+        public TournamentServer()
+        {
+            Server.Start(http, lobby, table);
+            Ann = Server.Store.AddUser("ann", "pw", "ann@mail.test");
+        }
+
+        /// <summary>Points the app's settings at this server.</summary>
+        public void Use()
+        {
+            ModCommon.ServerPath = $"http://127.0.0.1:{http}/";
+            ModCommon.PORT = lobby;
+            ModCommon.TABLE_PORT = table;
+        }
+
+        public void Dispose() => Server.Stop();
+
+        static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+    }
+
+    /// <summary>The tournament and new-table jobs, each from its page on the Phone, against the stand-in server.</summary>
+    [Collection("Phone")]
+    public class TournamentTests : IClassFixture<TournamentServer>, IDisposable
+    {
+        readonly Server server;
+        readonly User ann;
+        Screen screen;
+
+        public TournamentTests(TournamentServer fixture)
+        {
+            fixture.Use();
+            server = fixture.Server;
+            ann = fixture.Ann;
+        }
+
+        public void Dispose()
+        {
+            PhoneDevice.Invoke(() => App.objMainUserViewModel?.objAsyncSocketClient?.Disconnect());
+        }
+
+        /// <summary>Logs ann in on the lobby socket, then shows the page.</summary>
+        string Open(Func<Page> page)
+        {
+            screen = Screen.Start(() => new ContentPage());
+            PhoneDevice.Invoke(() =>
+            {
+                App.objMainUserViewModel = new MainUserViewModel(null, null) { OpenGameLobby = delegate { } };
+                App.objMainUserViewModel.objAsyncSocketClient.SendCommand.Execute("LOGIN\tann\tpw\t1\n");
+            });
+            Until(() => App.objMainUserViewModel.UserId == ann.Id && App.objMainUserViewModel.PlayerChip > 0);
+            screen.Show(page);
+            return screen.Run("show");
+        }
+
+        /// <summary>Waits until the condition holds (replies arrive off the main thread), then shows the screen.</summary>
+        string Until(Func<bool> done)
+        {
+            for (int i = 0; i < 100 && !PhoneDevice.Invoke(done); i++)
+                System.Threading.Thread.Sleep(100);
+            return screen.Run("show");
+        }
+
+        /// <summary>The screen's line that holds the text.</summary>
+        static string Line(string shown, string text) => shown.Split('\n').FirstOrDefault(l => l.Contains(text)) ?? "";
+
+        /// <summary>Waits until the screen shows the text; returns the screen.</summary>
+        string Shows(string text)
+        {
+            string shown = screen.Run("show");
+            for (int i = 0; i < 100 && !shown.Contains(text); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                shown = screen.Run("show");
+            }
+            return shown;
+        }
+
+        Tournament AddTournament(int clubId = 0, double buyIn = 0, string status = "R")
+        {
+            lock (server.Store.Lock)
+            {
+                int id = server.Store.NextId();
+                var t = new Tournament { Id = id, ClubId = clubId, Name = "Cup " + id, BuyIn = buyIn, Status = status, OwnerId = ann.Id };
+                server.Store.Tournaments.Add(t);
+                return t;
+            }
+        }
+
+        /// <summary>The player picks a value in a picker's dialog: it gets the focus, changes, and loses it.</summary>
+        static void Pick(VisualElement picker, Action change)
+        {
+            ((IElementController)picker).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
+            change();
+            ((IElementController)picker).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
+        }
+
+        [Fact]
+        public void TheClubOwnerCreatesACashTable()
+        {
+            ClubCommon.CurrentClubID = 7;
+            Open(() => new CreateTable());
+
+            screen.Run("type TableName Friday");
+            screen.Run("tap BtnStart");
+
+            Until(() => server.Store.Tables.Any(x => x.Name == "Friday"));
+            var table = server.Store.Tables.Single(x => x.Name == "Friday");
+            Assert.Equal((7, 9, 20, 1.0, 2.0), (table.ClubId, table.MaxPlayers, table.TimeToAct, table.SmallBlind, table.BigBlind));
+        }
+
+        [Fact]
+        public void TheClubOwnerCreatesAnMttStartingAtThePickedTime()
+        {
+            ClubCommon.CurrentClubID = 7;
+            Open(() => new CreateTable());
+            screen.Run("tap BtnMTT1");
+            screen.Run("type MTTTournamentName Sunday");
+            screen.Run("type MTTBuyIn 100");
+            var day = DateTime.Now.Date.AddDays(2);
+            PhoneDevice.Invoke(() =>
+            {
+                var page = (CreateTable)screen.TopPage;
+                var date = page.FindByName<DatePicker>("MTTStartDate");
+                var time = page.FindByName<TimePicker>("MTTStartTime");
+                Pick(date, () => date.Date = day);
+                Pick(time, () => time.Time = new TimeSpan(18, 0, 0));
+            });
+
+            screen.Run("tap ImgMTTStart");
+
+            Until(() => server.Store.Tournaments.Any(x => x.Name == "Sunday"));
+            var t = server.Store.Tournaments.Single(x => x.Name == "Sunday");
+            Assert.Equal((7, 9, 90.0, 10.0), (t.ClubId, t.GameId, t.BuyIn, t.Fee));
+            Assert.Equal(day.AddHours(18).ToUniversalTime(), t.Start);
+        }
+
+        [Fact]
+        public void TheClubOwnerCreatesASitAndGo()
+        {
+            ClubCommon.CurrentClubID = 7;
+            Open(() => new CreateTable());
+            screen.Run("tap BtnSitngo1");
+            screen.Run("tap STableType1");
+            screen.Run("type STableName Quick");
+            screen.Run("type SBuyIn 0");
+
+            screen.Run("tap ImgSNGStart");
+
+            Until(() => server.Store.Tournaments.Any(x => x.Name == "Quick"));
+            var t = server.Store.Tournaments.Single(x => x.Name == "Quick");
+            Assert.Equal((7, 8, 6, 0.0), (t.ClubId, t.GameId, t.MaxPlayers, t.BuyIn + t.Fee));
+        }
+    }
+}
