@@ -81,6 +81,13 @@ namespace Garmerel.Views.CocossharpGameTable
                             objGameTableLayer.ObjShowCreditBox.ObjCreditBox = data;
                             popup = objGameTableLayer.ObjShowCreditBox;
                             break;
+                        case ActiveLayerList.ResultLayer when objGameTableLayer.IsTourney:
+                            // [IsTourney, TourneyID, RunningLevelTime]: the running tournament's info.
+                            var result = (IList<object>)data;
+                            var tourneyInfo = new GlobalTournaments.RunningTourneyInfo { myTourneyID = result[1] as string, myLevelChangeTime = result[2] as string };
+                            tourneyInfo.PopupClose += BackToTable;
+                            popup = tourneyInfo;
+                            break;
                         case ActiveLayerList.ChatLayer:
                             var chatBox = new ChatBox(data) { MySeatNumber = objGameTableLayer.objGameTablesViewModel.MySeatNo };
                             chatBox.PopupClose += BackToTable;

@@ -114,12 +114,106 @@ namespace Garmerel.Tests
             }
         }
 
+        /// <summary>Opens the tournament's details as the lobby and the club page do: a modal page.</summary>
+        string OpenDetails(Tournament t)
+        {
+            Open(() => new ContentPage());
+            PhoneDevice.Invoke(() => Application.Current.MainPage.Navigation.PushModalAsync(
+                new TournamentGameDetails(new Models.MTTTable { TourID = t.Id, Status = "Registering" }, t.ClubId != 0, t.ClubId != 0)));
+            return Shows("Start : 2");
+        }
+
         /// <summary>The player picks a value in a picker's dialog: it gets the focus, changes, and loses it.</summary>
         static void Pick(VisualElement picker, Action change)
         {
             ((IElementController)picker).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
             change();
             ((IElementController)picker).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
+        }
+
+        [Fact]
+        public void RegisteringFromTheDetailsSendsTheRegistrationAndCloses()
+        {
+            var t = AddTournament();
+            Assert.EndsWith(" Register", Line(OpenDetails(t), "BtnObserveTable"));
+
+            screen.Run("tap BtnObserveTable");
+            Shows("Are you sure to register?");
+            var shown = screen.Run("tap BtnConfirm");
+
+            Until(() => t.Players.Contains(ann.Id));
+            Assert.Contains(ann.Id, t.Players);
+            Assert.DoesNotContain("TournamentGameDetails", shown);
+        }
+
+        [Fact]
+        public void TheDetailsTabsShowEntriesAndRewards()
+        {
+            var t = AddTournament(buyIn: 50);
+            t.Players.Add(ann.Id);
+            OpenDetails(t);
+
+            screen.Run("tap LblEntries");
+            Assert.Contains("EntrollMent [Label]: Enrolled :1", Shows("Enrolled :1"));
+            screen.Run("tap LblRewards");
+            Assert.Contains("1 | 50 % | 25", Shows("50 %"));
+            var blinds = screen.Run("tap ImgBlindStructure");
+            Assert.Contains("BlindStructurePopup", blinds);
+            Assert.Contains("1 | 10/20 | 0", blinds);
+            screen.Run("tap ImgClosePopup");
+            Assert.Contains("TournamentPStructure", screen.Run("tap ImgInfo"));
+        }
+
+        [Fact]
+        public void UnregisteringGivesTheBuyInBack()
+        {
+            var t = AddTournament(buyIn: 100);
+            double chips = ann.Chips;
+            server.Api.Register(t, ann, true);
+            Assert.EndsWith(" Unregister", Line(OpenDetails(t), "BtnObserveTable"));
+
+            screen.Run("tap BtnObserveTable");
+            screen.Run("tap BtnConfirm");
+
+            Until(() => !t.Players.Contains(ann.Id));
+            Assert.Empty(t.Players);
+            Assert.Equal(chips, ann.Chips);
+        }
+
+        [Fact]
+        public void TheClubOwnerCancelsATournament()
+        {
+            var t = AddTournament(clubId: 7);
+            OpenDetails(t);
+
+            screen.Run("tap Administation");
+            screen.Run("tap BtnCancelTourney");
+            screen.Run("tap BtnConfirm");
+
+            Until(() => t.Status == "C");
+            Assert.Equal("C", t.Status);
+        }
+
+        [Fact]
+        public void TheClubOwnerResetsTheStartTime()
+        {
+            var t = AddTournament(clubId: 7);
+            OpenDetails(t);
+            screen.Run("tap Administation");
+            screen.Run("tap BtnResetTime");
+
+            // The date and time dialogs: the player picks tomorrow at 20:30.
+            var day = DateTime.Now.Date.AddDays(1);
+            PhoneDevice.Invoke(() =>
+            {
+                var popup = (AdministrationPopup)screen.TopPage;
+                popup.FindByName<DatePicker>("MTTStartDate").Date = day;
+                popup.FindByName<TimePicker>("MTTStartTime").Time = new TimeSpan(20, 30, 0);
+            });
+            screen.Run("tap BtnConfirm");
+
+            Until(() => t.Start == day.AddHours(20.5).ToUniversalTime());
+            Assert.Equal(day.AddHours(20.5).ToUniversalTime(), t.Start);
         }
 
         [Fact]
@@ -177,6 +271,35 @@ namespace Garmerel.Tests
             Until(() => server.Store.Tournaments.Any(x => x.Name == "Quick"));
             var t = server.Store.Tournaments.Single(x => x.Name == "Quick");
             Assert.Equal((7, 8, 6, 0.0), (t.ClubId, t.GameId, t.MaxPlayers, t.BuyIn + t.Fee));
+        }
+
+        [Fact]
+        public void TheRunningTournamentInfoShowsBlindsWithTheirAnte()
+        {
+            var t = AddTournament(status: "A");
+            t.Players.Add(ann.Id);
+            Open(() => new ContentPage());
+
+            // As the tournament table opens it: the tournament's id and the seconds to the next level.
+            PhoneDevice.Invoke(() => Rg.Plugins.Popup.Services.PopupNavigation.PushAsync(new RunningTourneyInfo { myTourneyID = t.Id.ToString(), myLevelChangeTime = "90" }));
+            var shown = Shows("Blinds : 10");
+
+            Assert.Contains("Blinds : 10/20 (0 )", shown);
+            Assert.Contains("Next blinds : 15/30 (0 )", shown);
+            Assert.Contains("ann", screen.Run("tap lblRanking"));
+        }
+
+        [Fact]
+        public void EnteringOrWatchingARunningTournamentOpensItsTable()
+        {
+            var mine = AddTournament(status: "A");
+            mine.Players.Add(ann.Id);
+            Assert.EndsWith(" Enter", Line(OpenDetails(mine), "BtnObserveTable"));
+            Assert.Contains("== CCGameTable", screen.Run("tap BtnObserveTable"));
+
+            var other = AddTournament(status: "A");
+            Assert.EndsWith(" Observe", Line(OpenDetails(other), "BtnObserveTable"));
+            Assert.Contains("== CCGameTable", screen.Run("tap BtnObserveTable"));
         }
     }
 }
