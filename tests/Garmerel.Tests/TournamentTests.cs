@@ -274,16 +274,18 @@ namespace Garmerel.Tests
         }
 
         [Fact]
-        public void TheRunningTournamentInfoShowsBlindsWithTheirAnte()
+        public void TheTournamentTableShowsTheRunningTournamentsInfo()
         {
             var t = AddTournament(status: "A");
             t.Players.Add(ann.Id);
-            Open(() => new ContentPage());
+            OpenDetails(t);
+            Assert.Contains("== CCGameTable", screen.Run("tap BtnObserveTable"));
 
-            // As the tournament table opens it: the tournament's id and the seconds to the next level.
-            PhoneDevice.Invoke(() => Rg.Plugins.Popup.Services.PopupNavigation.PushAsync(new RunningTourneyInfo { myTourneyID = t.Id.ToString(), myLevelChangeTime = "90" }));
+            // The results icon at the table's top right.
+            screen.Run("touch 645 1195");
             var shown = Shows("Blinds : 10");
 
+            Assert.Contains("== RunningTourneyInfo", shown);
             Assert.Contains("Blinds : 10/20 (0 )", shown);
             Assert.Contains("Next blinds : 15/30 (0 )", shown);
             Assert.Contains("ann", screen.Run("tap lblRanking"));
