@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CocosSharp;
+using Garmerel.Views.Career;
 using Garmerel.UtilityClasses;
 using Garmerel.Views.Chat;
 using Garmerel.Views.CocossharpGameTable.POPUPPAGES;
@@ -87,6 +88,11 @@ namespace Garmerel.Views.CocossharpGameTable
                             var tourneyInfo = new GlobalTournaments.RunningTourneyInfo { myTourneyID = result[1] as string, myLevelChangeTime = result[2] as string };
                             tourneyInfo.PopupClose += BackToTable;
                             popup = tourneyInfo;
+                            break;
+                        case ActiveLayerList.ShopPageLayer:
+                            var shop = new DimondTips("TABLE") { GlbSetTab = data as string };
+                            shop.PopupClose += BackToTable;
+                            popup = shop;
                             break;
                         case ActiveLayerList.ChatLayer:
                             var chatBox = new ChatBox(data) { MySeatNumber = objGameTableLayer.objGameTablesViewModel.MySeatNo };

@@ -303,5 +303,31 @@ namespace Garmerel.Tests
             Assert.EndsWith(" Observe", Line(OpenDetails(other), "BtnObserveTable"));
             Assert.Contains("== CCGameTable", screen.Run("tap BtnObserveTable"));
         }
+
+        [Fact]
+        public void TheLobbyListsTheTournamentsWithTheirEntries()
+        {
+            var t = AddTournament(buyIn: 100);
+            t.Players.Add(12345);
+
+            var shown = Open(() => new Tournaments());
+            shown = Shows(t.Name);
+
+            Assert.Contains("Daily Freeroll", shown);
+            var row = Line(shown, t.Name);
+            Assert.Contains("| 100+0 |", row);
+            Assert.Contains("| 1 |", row);
+        }
+
+        [Fact]
+        public void TheRankingShowsItsLists()
+        {
+            Open(() => new Tournaments());
+
+            var shown = screen.Run("tap control5");
+
+            Assert.Contains("TournamentRanking", shown);
+            Assert.Contains("smallfish110", shown);
+        }
     }
 }
