@@ -114,12 +114,17 @@ namespace Garmerel.Tests
             }
         }
 
-        /// <summary>Opens the tournament's details as the lobby and the club page do: a modal page.</summary>
-        string OpenDetails(Tournament t)
+        /// <summary>Opens a page as the lobby and the club page do: a modal page.</summary>
+        string OpenModal(Func<Page> page)
         {
             Open(() => new ContentPage());
-            PhoneDevice.Invoke(() => Application.Current.MainPage.Navigation.PushModalAsync(
-                new TournamentGameDetails(new Models.MTTTable { TourID = t.Id, Status = "Registering" }, t.ClubId != 0, t.ClubId != 0)));
+            PhoneDevice.Invoke(() => Application.Current.MainPage.Navigation.PushModalAsync(page()));
+            return screen.Run("show");
+        }
+
+        string OpenDetails(Tournament t)
+        {
+            OpenModal(() => new TournamentGameDetails(new Models.MTTTable { TourID = t.Id, Status = "Registering" }, t.ClubId != 0, t.ClubId != 0));
             return Shows("Start : 2");
         }
 
@@ -220,7 +225,7 @@ namespace Garmerel.Tests
         public void TheClubOwnerCreatesACashTable()
         {
             ClubCommon.CurrentClubID = 7;
-            Open(() => new CreateTable());
+            OpenModal(() => new CreateTable());
 
             screen.Run("type TableName Friday");
             screen.Run("tap BtnStart");
@@ -234,7 +239,7 @@ namespace Garmerel.Tests
         public void TheClubOwnerCreatesAnMttStartingAtThePickedTime()
         {
             ClubCommon.CurrentClubID = 7;
-            Open(() => new CreateTable());
+            OpenModal(() => new CreateTable());
             screen.Run("tap BtnMTT1");
             screen.Run("type MTTTournamentName Sunday");
             screen.Run("type MTTBuyIn 100");
@@ -260,7 +265,7 @@ namespace Garmerel.Tests
         public void TheClubOwnerCreatesASitAndGo()
         {
             ClubCommon.CurrentClubID = 7;
-            Open(() => new CreateTable());
+            OpenModal(() => new CreateTable());
             screen.Run("tap BtnSitngo1");
             screen.Run("tap STableType1");
             screen.Run("type STableName Quick");
@@ -279,7 +284,8 @@ namespace Garmerel.Tests
             var t = AddTournament(status: "A");
             t.Players.Add(ann.Id);
             OpenDetails(t);
-            Assert.Contains("== CCGameTable", screen.Run("tap BtnObserveTable"));
+            screen.Run("tap BtnObserveTable");
+            Assert.Contains("== CCGameTable", Shows("== CCGameTable"));
 
             // The results icon at the table's top right.
             screen.Run("touch 645 1195");
@@ -297,11 +303,13 @@ namespace Garmerel.Tests
             var mine = AddTournament(status: "A");
             mine.Players.Add(ann.Id);
             Assert.EndsWith(" Enter", Line(OpenDetails(mine), "BtnObserveTable"));
-            Assert.Contains("== CCGameTable", screen.Run("tap BtnObserveTable"));
+            screen.Run("tap BtnObserveTable");
+            Assert.Contains("== CCGameTable", Shows("== CCGameTable"));
 
             var other = AddTournament(status: "A");
             Assert.EndsWith(" Observe", Line(OpenDetails(other), "BtnObserveTable"));
-            Assert.Contains("== CCGameTable", screen.Run("tap BtnObserveTable"));
+            screen.Run("tap BtnObserveTable");
+            Assert.Contains("== CCGameTable", Shows("== CCGameTable"));
         }
 
         [Fact]
