@@ -87,8 +87,7 @@ namespace Garmerel.Views.GlobalTournaments
             try
             {
                 this.mTTTables = await tvm.GetAllMTTTables();
-                if (mTTTables.MTTGameTables != null)
-                foreach (MTTTable mttTable in mTTTables.MTTGameTables)
+                foreach (MTTTable mttTable in mTTTables.MTTGameTables ?? new MTTTableList())
                 {
                     // Collapse each table's ReBuys to "0" or "1". Null and "0" become "0",
                     // and any other value becomes "1".
