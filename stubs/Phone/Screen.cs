@@ -494,6 +494,22 @@ namespace Phone
                         sb.AppendLine("  " + i + ": " + RowText(e, items[i]));
                 });
             }
+            CocosSharpView table = null;
+            if (page != null)
+                Walk(page, e => { if (table == null && e is CocosSharpView view && IsShown(view)) table = view; });
+            if (table?.GameView?.RunningScene != null)
+            {
+                // The game table's scene: the texts of its visible labels, top-down as they stand.
+                var labels = new List<string>();
+                void Scene(CCNode node)
+                {
+                    if (!node.Visible) return;
+                    if (node is CCLabel label && !string.IsNullOrWhiteSpace(label.Text)) labels.Add(label.Text.Replace("\n", " "));
+                    foreach (var child in node.Children.ToList()) Scene(child);
+                }
+                Scene(table.GameView.RunningScene);
+                sb.AppendLine("table: " + string.Join(" | ", labels));
+            }
             foreach (var line in PhoneServices.TakeNotices())
                 sb.AppendLine(line);
             return sb.ToString();
