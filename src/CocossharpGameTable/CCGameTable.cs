@@ -132,6 +132,13 @@ namespace Garmerel.Views.CocossharpGameTable
                             ownProfile.PopupCommand += SendPopupCommand;
                             popup = ownProfile;
                             break;
+                        case ActiveLayerList.ResultLayer when objGameTableLayer.IsTourney:
+                            // [IsTourney, TourneyID, RunningLevelTime]: the running tournament's info.
+                            var result = (IList<object>)data;
+                            var tourneyInfo = new GlobalTournaments.RunningTourneyInfo { myTourneyID = result[1] as string, myLevelChangeTime = result[2] as string };
+                            tourneyInfo.PopupClose += BackToTable;
+                            popup = tourneyInfo;
+                            break;
                         case ActiveLayerList.ResultLayer:
                             var results = (IList<object>)data;
                             if ((bool)results[0])

@@ -15,7 +15,6 @@ namespace Garmerel.Views.NewTable
     {
         ViewModels.NewTable.CreateTableViewModel vm = new ViewModels.NewTable.CreateTableViewModel();
         IEnumerable<ViewModels.NewTable.CreateTableViewModel.AllBlindList> _AllBlindList;
-        ShowBlindStructure ObjBlindData = new ShowBlindStructure();
         object BlindSType;
 
         public BlindStructurePopup(dynamic CurrentLvl, dynamic BStructureType)
@@ -67,8 +66,11 @@ namespace Garmerel.Views.NewTable
             try
             {
                 _AllBlindList = await vm.ShowBlindDetails();
-                // Standard rows are bound even when the fixed tab reads Turbo.
-                BindStandardData();
+                // A fixed Turbo structure ("5") shows its own rows; otherwise Standard.
+                if (BlindSType as string == "5")
+                    BindTurboData();
+                else
+                    BindStandardData();
             }
             catch (Exception ex)
             {
@@ -84,7 +86,7 @@ namespace Garmerel.Views.NewTable
                 // when no row matches.
                 var stdList = _AllBlindList.Where(x => x.LevelID == "1").ToList();
                 BlindListView.ItemsSource = stdList;
-                BlindListView.ScrollTo(stdList.FirstOrDefault(), position: ScrollToPosition.Start, animate: false);
+                BlindListView.ScrollTo(stdList.FirstOrDefault(), position: ScrollToPosition.Start, animated: false);
             }
         }
         void BindTurboData()
@@ -93,7 +95,7 @@ namespace Garmerel.Views.NewTable
             {
                 var turboList = _AllBlindList.Where(x => x.LevelID == "5").ToList();
                 BlindListView.ItemsSource = turboList;
-                BlindListView.ScrollTo(turboList.FirstOrDefault(), position: ScrollToPosition.Start, animate: false);
+                BlindListView.ScrollTo(turboList.FirstOrDefault(), position: ScrollToPosition.Start, animated: false);
             }
         }
         void OnStandardTab(object sender, EventArgs args)

@@ -22,6 +22,7 @@ namespace GameServer
             AddCore();
             AddClub();
             AddTourney();
+            AddTournaments();
             AddPopups();
             AddCareer();
             AddProfile();
