@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using Garmerel.Services;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels.Lobby;
@@ -37,21 +36,16 @@ namespace Garmerel
             // A saved login ("email|password|random") logs in at once. A direct login's USERINFO does not
             // open the lobby, so it is shown here once the server has taken the login; a refused one leaves
             // the login page with its toast.
-            MessagingCenter.Subscribe<App>(this, "LoadValuesAfterLogin", (sender) =>
-            {
-                if (objMainUserViewModel.IsDirectLogin)
-                {
-                    Device.BeginInvokeOnMainThread(() =>
-                    {
-                        if (!MainPage.Navigation.ModalStack.Contains(objMainLobby))
-                            MainPage.Navigation.PushModalAsync(objMainLobby, false);
-                    });
-                }
-            });
             if (!string.IsNullOrEmpty(SettingsImplementation.App_Id))
             {
                 try
                 {
+                    MessagingCenter.Subscribe<App>(this, "LoadValuesAfterLogin", (sender) =>
+                    {
+                        MessagingCenter.Unsubscribe<App>(this, "LoadValuesAfterLogin");
+                        if (objMainUserViewModel.IsDirectLogin)
+                            Device.BeginInvokeOnMainThread(() => MainPage.Navigation.PushModalAsync(objMainLobby, false));
+                    });
                     string[] savedLogin = new Encryption().Decrypt(SettingsImplementation.App_Id).Split('|');
                     objMainUserViewModel.UserEmail = savedLogin[0];
                     objMainUserViewModel.Password = savedLogin[1];

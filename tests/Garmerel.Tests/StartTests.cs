@@ -1,0 +1,226 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Threading;
+using Garmerel.Models;
+using Garmerel.UtilityClasses;
+using GameServer;
+using Phone;
+using Xunit;
+
+namespace Garmerel.Tests
+{
+    /// <summary>
+    /// The program from its start on the Phone (App created and started as the platform does) against the
+    /// game server stand-in: login, register, forgotten password, sign-in, the lobby, pushes, logout.
+    /// </summary>
+    [Collection("Phone")]
+    public class StartTests : IDisposable
+    {
+        readonly Server server = TestServer.Start();
+        readonly User ann;
+
+        public StartTests()
+        {
+            lock (server.Store.Lock)
+            {
+                ann = server.Store.AddUser("ann", "secret1", "ann@mail.test");
+                // Logged in earlier today with nothing to claim, so no daily-reward popup comes up.
+                ann.LastLogin = DateTime.Now;
+                ann.LoginDay = 0;
+            }
+            SettingsImplementation.App_Id = "";
+            GoogleManager.Account = null;
+            FacebookManager.Account = null;
+        }
+
+        public void Dispose()
+        {
+            PhoneDevice.Invoke(() => App.objMainUserViewModel?.CloseSocketConnection());
+            SettingsImplementation.App_Id = "";
+            GoogleManager.Account = null;
+            FacebookManager.Account = null;
+            server.Stop();
+        }
+
+        /// <summary>Shows the screen until it has shown the text (a toast shows once: the commands' own output
+        /// given as earlier counts too); returns all it showed.</summary>
+        static string Until(Screen screen, string shown, string earlier = "", double seconds = 8)
+        {
+            var end = DateTime.UtcNow.AddSeconds(seconds);
+            string text = screen.Run("show"), all = earlier + text;
+            while (!all.Contains(shown) && DateTime.UtcNow < end)
+            {
+                Thread.Sleep(100);
+                text = screen.Run("show");
+                all += text;
+            }
+            Assert.Contains(shown, all);
+            return all;
+        }
+
+        static Screen LogIn(string name = "ann", string password = "secret1")
+        {
+            var screen = Screen.Start();
+            screen.RunAll("type Email " + name + "\ntype Password " + password + "\ntap btnLogin");
+            Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE");
+            return screen;
+        }
+
+        [Fact]
+        public void StartShowsTheLoginPageLogsInAndStartsAgainStraightIntoTheLobby()
+        {
+            var screen = Screen.Start();
+            var start = screen.Run("show");
+            var wrong = screen.RunAll("type Email ann\ntype Password wrong\ntap btnLogin");
+            var refused = Until(screen, "toast: Invalid Login, try again", wrong);
+            screen.RunAll("type Password secret1\ntap btnLogin");
+            var lobby = Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE");
+
+            Assert.Contains("== LoginPage", start);
+            Assert.Contains("== LoginPage", refused);
+            Assert.Contains("== HomePage", lobby);
+            Assert.Equal(ann.Id, App.objMainUserViewModel.UserId);
+
+            // The program starts again: the saved login goes straight to the lobby.
+            PhoneDevice.Invoke(() => App.objMainUserViewModel.CloseSocketConnection());
+            screen = Screen.Start();
+            Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE");
+            Assert.True(App.objMainUserViewModel.IsLoggedin);
+            Assert.Equal(ann.Id, App.objMainUserViewModel.UserId);
+        }
+
+        [Fact]
+        public void RegisterEntersTheLobby()
+        {
+            var screen = Screen.Start();
+            var registered = screen.RunAll("tap Register\ntype Email newbie\ntype Password pass123\ntap btnRegister");
+            Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE", registered);
+
+            User newbie;
+            lock (server.Store.Lock) newbie = server.Store.FindUser("newbie");
+            Assert.Equal("pass123", newbie.Password);
+            Assert.Equal(newbie.Id, App.objMainUserViewModel.UserId);
+        }
+
+        [Fact]
+        public void ForgottenPasswordSetsANewOneToLogInWith()
+        {
+            var screen = Screen.Start();
+            var sent = screen.RunAll("tap Forgot Password\ntype txtUserEmail ann@mail.test\ntap Get a verification code");
+            Until(screen, "toast: Verification code sent to your mailbox", sent);
+            string code;
+            lock (server.Store.Lock) code = server.Store.Codes["ann@mail.test"].Code;
+            var reset = screen.RunAll("type txtVerificationCode " + code + "\ntap lblNext");
+            var changed = screen.RunAll("type txtNewPassword newpass1\ntap btnConfirm");
+            Until(screen, "== LoginPage", changed);
+            screen.RunAll("type Email ann\ntype Password newpass1\ntap btnLogin");
+            Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE");
+
+            Assert.Contains("== ResetPassword", reset);
+            lock (server.Store.Lock) Assert.Equal("newpass1", ann.Password);
+        }
+
+        [Fact]
+        public void FacebookAndGoogleSignInCancelledStayOnTheLoginPageAndWithAnAccountEnterTheLobby()
+        {
+            var screen = Screen.Start();
+            screen.Run("tap txtFacebook");
+            var cancelled = screen.Run("tap txtGooglePlus");
+            Assert.Contains("== LoginPage", cancelled);
+            Assert.DoesNotContain("(disabled)", cancelled);
+            Assert.False(App.objMainUserViewModel.IsLoggedin);
+
+            FacebookManager.Account = new FacebookUser { Id = "77", FirstName = "Fay", LastName = "Book", Email = "fay@mail.test" };
+            screen.Run("tap txtFacebook");
+            Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE");
+            lock (server.Store.Lock) Assert.Equal(server.Store.FindUser("fay@mail.test").Id, App.objMainUserViewModel.UserId);
+        }
+
+        [Fact]
+        public void TheLobbyHasItsFiveTabs()
+        {
+            var screen = LogIn();
+
+            Assert.Contains("== ShopPage", screen.Run("tab SHOP"));
+            Assert.Contains("== NoticePage", screen.Run("tab NOTICE"));
+            Assert.Contains("== HomePage", screen.Run("tab HOME"));
+            Assert.Contains("== Career", screen.Run("tab CAREER"));
+            Assert.Contains("lblPlayerName [Label]: ann", screen.Run("tab PROFILE"));
+        }
+
+        [Fact]
+        public void AdminTournamentAndVipCardPushesShowTheirToasts()
+        {
+            var screen = LogIn();
+            server.Lobby.Console("ADMINCHAT Table 5 opens soon");
+            server.Lobby.SendTo(ann.Id, "MTOURNAMENTSTARTED\t12\tSunday Special");
+            server.Lobby.SendTo(ann.Id, "REFRESHDATA\tHOMEVIP\tGold-Aces(7)");
+
+            var shown = Until(screen, "Table 5 opens soon");
+            shown = Until(screen, "toast: Tournament Started Sunday Special [12]", shown);
+            Until(screen, "toast: VIP card from club - Aces(7)", shown);
+            Assert.Equal("Gold", App.objMainUserViewModel.VIPTitle);
+        }
+
+        [Fact]
+        public void KickedByTheServerTwiceShowsTheLogoutPopupAndGoesBackToLogin()
+        {
+            var screen = LogIn();
+            // The same player logs in on another device.
+            using (var other = new AsyncSocketClient(IPAddress.Loopback, ModCommon.PORT, false))
+            {
+                other.SendCommand.Execute("LOGIN\tann\tsecret1\t1\n");
+                Until(screen, "Your account has logged in on another device.");
+            }
+            Assert.Contains("== LoginPage", screen.Run("tap ImgConfirm"));
+
+            screen.Run("tap btnLogin");
+            Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE");
+            server.Lobby.Console("KICKED ann");
+            Until(screen, "== LogoutPopup");
+            Assert.Contains("== LoginPage", screen.Run("tap ImgConfirm"));
+            Assert.False(App.objMainUserViewModel.IsLoggedin);
+        }
+
+        [Fact]
+        public void SwitchAccountLogsOutAndForgetsTheSavedLogin()
+        {
+            var screen = LogIn();
+            screen.RunAll("tab PROFILE\ntap ImgSett\nitem SettingListView 6");
+            Until(screen, "You have been logged out.");
+            Assert.Contains("== LoginPage", screen.Run("tap ImgConfirm"));
+
+            PhoneDevice.Invoke(() => App.objMainUserViewModel.CloseSocketConnection());
+            Assert.Contains("== LoginPage", Screen.Start().Run("show"));
+        }
+
+        [Fact]
+        public void LosingTheConnectionShowsTheNoInternetPopupUntilItReconnects()
+        {
+            var screen = LogIn();
+            server.Lobby.Stop();
+            Until(screen, "== NoInternetPopup");
+            server.Lobby.Start(ModCommon.PORT);
+            Until(screen, "== HomePage");
+
+            Assert.Contains("== HomePage", screen.Run("show"));
+            Assert.True(App.objMainUserViewModel.IsLoggedin);
+        }
+
+        [Fact]
+        public void BackAsksBeforeTheAppExits()
+        {
+            var screen = LogIn();
+            var asked = screen.Run("back");
+            var stayed = screen.Run("tap ImgCancel");
+            screen.Run("back");
+            var quit = screen.Run("tap ImgConfirm");
+
+            Assert.Contains("Do you want to exit?", asked);
+            Assert.Contains("== HomePage", stayed);
+            Assert.Contains("the app quit", quit);
+            Assert.True(screen.HasQuit);
+        }
+    }
+}
