@@ -31,6 +31,11 @@ namespace Phone
             DependencyService.Register<ISetting, PhoneSettingsScreen>();
             DependencyService.Register<IGoogleManager, GoogleManager>();
             DependencyService.Register<IFacebookManager, FacebookManager>();
+        }
+
+        /// <summary>What the platform hears from the app; subscribed again at each start of the app.</summary>
+        internal static void Subscribe()
+        {
             MessagingCenter.Subscribe<App>(typeof(PhoneServices), "CloseApplication", app => Device.PlatformServices.QuitApplication());
             // An alert is shown and answered with its accept button.
             MessagingCenter.Subscribe<Page, AlertArguments>(typeof(PhoneServices), Page.AlertSignalName, (page, alert) =>

@@ -40,6 +40,11 @@ namespace Phone
                 foreach (var popup in PopupNavigation.PopupStack)
                     PopupNavigation.RemovePageAsync(popup, false);
                 onScreen = new List<Page>();
+                // On a phone each start of the app is a new process: what the app before subscribed to
+                // (its pages' MessagingCenter handlers) hears nothing of this one.
+                var clear = typeof(MessagingCenter).GetMethod("ClearSubscribers", BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                clear?.Invoke(clear.IsStatic ? null : MessagingCenter.Instance, null);
+                PhoneServices.Subscribe();
                 var app = new App();
                 // A test that shows a page of its own starts the app without the program's start.
                 if (page == null)

@@ -111,13 +111,12 @@ namespace Garmerel.Tests
             Until(screen, "toast: Verification code sent to your mailbox", sent);
             string code;
             lock (server.Store.Lock) code = server.Store.Codes["ann@mail.test"].Code;
-            var reset = screen.RunAll("type txtVerificationCode " + code + "\ntap lblNext");
+            Until(screen, "== ResetPassword", screen.RunAll("type txtVerificationCode " + code + "\ntap lblNext"));
             var changed = screen.RunAll("type txtNewPassword newpass1\ntap btnConfirm");
             Until(screen, "== LoginPage", changed);
             screen.RunAll("type Email ann\ntype Password newpass1\ntap btnLogin");
             Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE");
 
-            Assert.Contains("== ResetPassword", reset);
             lock (server.Store.Lock) Assert.Equal("newpass1", ann.Password);
         }
 
