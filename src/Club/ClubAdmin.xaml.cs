@@ -5,8 +5,6 @@ using Rg.Plugins.Popup.Services;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels.Club;
 using Device = Xamarin.Forms.Device;
-using Garmerel.Models.Club;
-using Garmerel.Models.Game;
 
 namespace Garmerel.Views.Club
 {

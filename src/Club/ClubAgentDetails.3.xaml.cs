@@ -3,6 +3,19 @@ namespace Garmerel.Views.Club {
     using Xamarin.Forms.Internals;
 
     public partial class ClubAgentDetails : global::Rg.Plugins.Popup.Pages.PopupPage {
+        private Image ImgHeaderBG, ImgClosePopup, ImgDownLineTabBG, ImgCreditTabBG, ImgSerachMember, ImgFooterBG;
+        private Label lblDownLineTab, lblCreditTab;
+        private Frame FrmEmpty, FrmDownlineList, FrmGrantCreditList;
+        private global::Garmerel.NativeControls.NativeEntry SearchDownlineUserName;
+        private ListView ListDownlineTab, ListCreditTab;
+        private global::Garmerel.Views.ActionButton.SubmitImage BtnConfirmDownline, BtnSendOut, BtnClaimBack;
+
+        private sealed class sm
+        {
+            internal object[] parentValues;
+            internal ClubAgentDetails root;
+            internal object LoadDataTemplate() => root.CreateAgentCell();
+        }
 
         /// <summary>
         /// Builds the popup tree; both tab bodies share row 2, shown or hidden elsewhere.
@@ -385,7 +398,7 @@ namespace Garmerel.Views.Club {
             ListCreditTab.SeparatorVisibility = SeparatorVisibility.None;
             ListCreditTab.HasUnevenRows = true;
             var creditTemplate = new DataTemplate();
-            var creditTemplateLoader = new ClubAgentDetails.sn();
+            var creditTemplateLoader = new ClubAgentDetails.TransactionCellTemplate();
             creditTemplateLoader.parentValues = new object[] {
                 creditTemplate,
                 ListCreditTab,
@@ -451,7 +464,7 @@ namespace Garmerel.Views.Club {
 
             popupFrame.Content = contentGrid;
             popupGrid.Children.Add(popupFrame);
-            layout.Children.Add(popupGrid);
+            ((System.Collections.Generic.ICollection<View>)layout.Children).Add(popupGrid);
             stacklayout.Children.Add(layout);
             scrollView.Content = stacklayout;
             Content = scrollView;

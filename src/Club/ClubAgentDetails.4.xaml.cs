@@ -1,11 +1,9 @@
-using Garmerel.API;
 using Garmerel.NativeControls;
 using Garmerel.UtilityClasses;
 using Newtonsoft.Json;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static Garmerel.UtilityClasses.APIConstantTags;
 
 namespace Garmerel.Views.Club
 {

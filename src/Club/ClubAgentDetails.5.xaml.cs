@@ -9,27 +9,16 @@ using ModernHttpClient;
 using Newtonsoft.Json;
 using CocosSharp;
 using Xamarin.Forms;
-using Garmerel.Pages;
 using Garmerel.NativeControls;
 
 namespace Garmerel.Views.Club
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ClubAgentDetails : PopupPage
     {
-        public ClubAgentDetails ()
-		{
-			InitializeComponent ();
-
-            pgBackground.HeightRequest = Settings.FullScreenHeight;
-            // Adding one unit to the width leaves no gap at the right edge if the screen width is
-            // rounded down.
-            pgBackground.WidthRequest = Settings.ScreenWidth + 1;
-
-        }
-
         private sealed partial class TransactionCellTemplate
         {
+            internal object[] parentValues;
+            internal ClubAgentDetails root;
             internal object LoadDataTemplate()
             {
                 var grid = new Grid { Padding = new Thickness(0) };

@@ -1,9 +1,7 @@
 using System;
-using static Styles.GlobalValues;
 using System.Collections.Generic;
 using System.Linq;
 using Garmerel.ViewModels;
-using Garmerel.Views.Login;
 using Garmerel.UtilityClasses;
 using static Garmerel.UtilityClasses.ModCommon;
 using Garmerel.ViewModels.Club;

@@ -2,7 +2,6 @@
 
 namespace Garmerel.Views.Club {
 	[global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Views\\Club\\ClubCounter.xaml")]
-	[global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
 	public partial class ClubCounter : global::Rg.Plugins.Popup.Pages.PopupPage {
 		/// <summary>
 		/// Builds one list row per call. The parentValues field must be set before LoadDataTemplate
@@ -130,10 +129,6 @@ namespace Garmerel.Views.Club {
 				xamlServiceProvider3[2] = clubListFrame;
 				xamlServiceProvider3[3] = viewCell;
 				xamlServiceProvider1.Add(xamlServiceProvider2, new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider(xamlServiceProvider3, (object)global::Xamarin.Forms.Label.FontSizeProperty));
-				xamlServiceProvider0.Add(typeof(global::Xamarin.Forms.Xaml.Internals.INameScopeProvider), new global::Xamarin.Forms.Xaml.Internals.NameScopeProvider
-				{
-					NameScope = nameScope
-				});
 				var xamlServiceProvider4 = xamlServiceProvider0;
 				var xamlServiceProvider5 = typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver);
 				var xamlServiceProvider6 = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver();
@@ -189,10 +184,6 @@ namespace Garmerel.Views.Club {
 				// reflection, not a bindable property, because the resource is assigned to the
 				// extension and not to a view.
 				xamlServiceProvider8.Add(xamlServiceProvider9, new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider(xamlServiceProvider10, (object)global::System.Reflection.RuntimeReflectionExtensions.GetRuntimeProperty(typeof(global::Xamarin.Forms.Xaml.BindingExtension), "Converter")));
-				xamlServiceProvider7.Add(typeof(global::Xamarin.Forms.Xaml.Internals.INameScopeProvider), new global::Xamarin.Forms.Xaml.Internals.NameScopeProvider
-				{
-					NameScope = nameScope
-				});
 				var xamlServiceProvider11 = xamlServiceProvider7;
 				var xamlServiceProvider12 = typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver);
 				var xamlServiceProvider13 = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver();
@@ -238,10 +229,6 @@ namespace Garmerel.Views.Club {
 				xamlServiceProvider17[2] = clubListFrame;
 				xamlServiceProvider17[3] = viewCell;
 				xamlServiceProvider15.Add(xamlServiceProvider16, new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider(xamlServiceProvider17, (object)global::Xamarin.Forms.Label.FontSizeProperty));
-				xamlServiceProvider14.Add(typeof(global::Xamarin.Forms.Xaml.Internals.INameScopeProvider), new global::Xamarin.Forms.Xaml.Internals.NameScopeProvider
-				{
-					NameScope = nameScope
-				});
 				var xamlServiceProvider18 = xamlServiceProvider14;
 				var xamlServiceProvider19 = typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver);
 				var xamlServiceProvider20 = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver();
@@ -282,10 +269,6 @@ namespace Garmerel.Views.Club {
 				xamlServiceProvider24[3] = clubListFrame;
 				xamlServiceProvider24[4] = viewCell;
 				xamlServiceProvider22.Add(xamlServiceProvider23, new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider(xamlServiceProvider24, (object)global::System.Reflection.RuntimeReflectionExtensions.GetRuntimeProperty(typeof(global::Xamarin.Forms.Xaml.BindingExtension), "Converter")));
-				xamlServiceProvider21.Add(typeof(global::Xamarin.Forms.Xaml.Internals.INameScopeProvider), new global::Xamarin.Forms.Xaml.Internals.NameScopeProvider
-				{
-					NameScope = nameScope
-				});
 				var xamlServiceProvider25 = xamlServiceProvider21;
 				var xamlServiceProvider26 = typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver);
 				var xamlServiceProvider27 = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver();
@@ -322,10 +305,6 @@ namespace Garmerel.Views.Club {
 				xamlServiceProvider31[2] = clubListFrame;
 				xamlServiceProvider31[3] = viewCell;
 				xamlServiceProvider29.Add(xamlServiceProvider30, new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider(xamlServiceProvider31, (object)global::Xamarin.Forms.Label.FontSizeProperty));
-				xamlServiceProvider28.Add(typeof(global::Xamarin.Forms.Xaml.Internals.INameScopeProvider), new global::Xamarin.Forms.Xaml.Internals.NameScopeProvider
-				{
-					NameScope = nameScope
-				});
 				var xamlServiceProvider32 = xamlServiceProvider28;
 				var xamlServiceProvider33 = typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver);
 				var xamlServiceProvider34 = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver();

@@ -3,6 +3,7 @@
 namespace Garmerel.Views.Club {
     public partial class ClubCounter : global::Rg.Plugins.Popup.Pages.PopupPage {
         private sealed partial class tq {
+            internal object[] parentValues;
             internal object LoadDataTemplate() {
                 global::Xamarin.Forms.ColumnDefinition column0 = new global::Xamarin.Forms.ColumnDefinition();
                 global::Xamarin.Forms.ColumnDefinition column1 = new global::Xamarin.Forms.ColumnDefinition();
@@ -126,9 +127,6 @@ namespace Garmerel.Views.Club {
                 avatarParents[3] = frmBox;
                 avatarParents[4] = viewCell;
                 avatarTargetServices.Add(avatarTargetType, new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider(avatarParents, ((object)(global::System.Reflection.RuntimeReflectionExtensions.GetRuntimeProperty(typeof(global::Xamarin.Forms.Xaml.BindingExtension), @"Converter")))));
-                avatarTargetServices.Add(typeof(global::Xamarin.Forms.Xaml.Internals.INameScopeProvider), new global::Xamarin.Forms.Xaml.Internals.NameScopeProvider() {
-                        NameScope = nameScope,
-                    });
                 global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider avatarResolverServices = avatarServices;
                 global::System.Type avatarResolverType = typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver);
                 global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver avatarNamespaces = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver();
@@ -216,9 +214,6 @@ namespace Garmerel.Views.Club {
                 memberIdParents[2] = frmBox;
                 memberIdParents[3] = viewCell;
                 memberIdTargetServices.Add(memberIdTargetType, new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider(memberIdParents, Xamarin.Forms.Label.FontSizeProperty));
-                memberIdServices.Add(typeof(global::Xamarin.Forms.Xaml.Internals.INameScopeProvider), new global::Xamarin.Forms.Xaml.Internals.NameScopeProvider() {
-                        NameScope = nameScope,
-                    });
                 global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider memberIdResolverServices = memberIdServices;
                 global::System.Type memberIdResolverType = typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver);
                 global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver memberIdNamespaces = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver();
@@ -258,9 +253,6 @@ namespace Garmerel.Views.Club {
                 nameParents[2] = frmBox;
                 nameParents[3] = viewCell;
                 nameTargetServices.Add(nameTargetType, new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider(nameParents, Xamarin.Forms.Label.FontSizeProperty));
-                nameServices.Add(typeof(global::Xamarin.Forms.Xaml.Internals.INameScopeProvider), new global::Xamarin.Forms.Xaml.Internals.NameScopeProvider() {
-                        NameScope = nameScope,
-                    });
                 global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider nameResolverServices = nameServices;
                 global::System.Type nameResolverType = typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver);
                 global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver nameNamespaces = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver();
@@ -300,9 +292,6 @@ namespace Garmerel.Views.Club {
                 creditParents[3] = frmBox;
                 creditParents[4] = viewCell;
                 creditTargetServices.Add(creditTargetType, new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider(creditParents, ((object)(global::System.Reflection.RuntimeReflectionExtensions.GetRuntimeProperty(typeof(global::Xamarin.Forms.Xaml.BindingExtension), @"Converter")))));
-                creditServices.Add(typeof(global::Xamarin.Forms.Xaml.Internals.INameScopeProvider), new global::Xamarin.Forms.Xaml.Internals.NameScopeProvider() {
-                        NameScope = nameScope,
-                    });
                 global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider creditResolverServices = creditServices;
                 global::System.Type creditResolverType = typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver);
                 global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver creditNamespaces = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver();
@@ -338,9 +327,6 @@ namespace Garmerel.Views.Club {
                 creditFontParents[2] = frmBox;
                 creditFontParents[3] = viewCell;
                 creditFontTargetServices.Add(creditFontTargetType, new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider(creditFontParents, Xamarin.Forms.Label.FontSizeProperty));
-                creditFontServices.Add(typeof(global::Xamarin.Forms.Xaml.Internals.INameScopeProvider), new global::Xamarin.Forms.Xaml.Internals.NameScopeProvider() {
-                        NameScope = nameScope,
-                    });
                 global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider creditFontResolverServices = creditFontServices;
                 global::System.Type creditFontResolverType = typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver);
                 global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver creditFontNamespaces = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver();

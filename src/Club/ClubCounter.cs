@@ -9,6 +9,7 @@ namespace Garmerel.Views.Club {
 
         private sealed partial class tr
         {
+            internal object[] parentValues;
             /// <summary>
             /// Builds one row of the member list; each call makes a fresh cell, frame, grid and
             /// name scope, so rows never share views or registered names.

@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 using System;
 using Garmerel.Models;
 using Garmerel.UtilityClasses;
-using Garmerel.APIURLs;
 
 namespace Garmerel.Views.Club
 {

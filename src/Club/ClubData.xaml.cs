@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using Garmerel.Interfaces;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels;
 using Microcharts;

@@ -1,4 +1,3 @@
-using Garmerel.Helpers;
 using Garmerel.Models;
 using Garmerel.UtilityClasses;
 using CocosSharp.Forms;
@@ -11,12 +10,8 @@ using Xamarin.Forms.Xaml;
 using ModernHttpClient;
 using Rg.Plugins.Popup.Pages;
 using Plugin.ShareFile;
-using static Garmerel.UtilityClasses.Enumm;
-using Garmerel.Views.ClubLobby;
 using Garmerel.Views.GlobalTournaments;
 using Rg.Plugins.Popup.Services;
-using Garmerel.ViewModels.SettingModel;
-using Garmerel.Views.UserProfile;
 using System.Net.Http;
 using Garmerel.Views.NewTable;
 using Garmerel.Views.Union;
@@ -27,9 +22,7 @@ namespace Garmerel.Views.Club {
     public partial class ClubHomePage : ContentPage {
         protected override void OnAppearing() {
             base.OnAppearing();
-            // Every subscription is made each time the page appears. The Subscribe calls shown
-            // here have no matching Unsubscribe, so repeated appearances may stack handlers and
-            // run each refresh more than once.
+            // Every subscription is made each time the page appears and removed in OnDisappearing.
             MessagingCenter.Subscribe<App, double>(Application.Current, "UpdateClubCredit",
                    (sender, Credit) => {
                        vm.ClubCredit = Credit;
@@ -140,14 +133,10 @@ namespace Garmerel.Views.Club {
             try {
                 Timer timer1 = null;
                 // One-shot timer: fires once after 3000 ms (period -1) and disposes itself in the
-                // callback. Unlike GetNotificationData, the popup push here is not marshalled to
-                // the main thread.
+                // callback; the popup push is marshalled to the main thread.
                 timer1 = new Timer((obj) =>
                 {
-                    // EndDate is concatenated unescaped, so a quote or backslash in it produces
-                    // malformed JSON for ClubNotification.
-                    var json = "[{\"ClubEndDate\":\"" + EndDate + "\"}]";
-                    PopupNavigation.PushAsync(new ClubNotification(json));
+                    Device.BeginInvokeOnMainThread(() => PopupNavigation.PushAsync(new ClubLevelExpNotification(EndDate)));
                     timer1.Dispose();
                 }, null, 3000, -1);
             }

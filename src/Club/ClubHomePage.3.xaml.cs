@@ -1,4 +1,3 @@
-using Android.Content;
 using Garmerel.UtilityClasses;
 using Garmerel.Views.Menu;
 using Rg.Plugins.Popup.Services;
@@ -210,6 +209,8 @@ namespace Garmerel.Views.Club
             MessagingCenter.Unsubscribe<App>((App)Application.Current, "StopMemRequestAnimation");
             MessagingCenter.Unsubscribe<App>((App)Application.Current, "UpdateClubProfile");
             MessagingCenter.Unsubscribe<App,string>((App)Application.Current, "TapOnUnion");
+            MessagingCenter.Unsubscribe<App>((App)Application.Current, "NewMemberRequest");
+            MessagingCenter.Unsubscribe<App>((App)Application.Current, "RefreshClubCredit");
         }
     }
 }

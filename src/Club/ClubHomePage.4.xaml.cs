@@ -4,8 +4,10 @@ namespace Garmerel.Views.Club
 {
 	public partial class ClubHomePage : global::Xamarin.Forms.ContentPage
 	{
-		private sealed partial class wc
+		private sealed partial class ClubTableTemplateLoader
 		{
+			internal object[] parentValues;
+			internal ClubHomePage root;
 			/// <summary>
 			/// Builds one card's view tree and returns a new Grid on every call, so no view is
 			/// shared between list items. The card holds three overlapping groups of views: a

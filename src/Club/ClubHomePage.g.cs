@@ -5,7 +5,14 @@ namespace Garmerel.Views.Club {
     /// Club
     /// </summary>
     public partial class ClubHomePage : global::Xamarin.Forms.ContentPage {
-        
+        private global::Xamarin.Forms.Label ClubChips;
+        private global::DLToolkit.Forms.Controls.FlowListView ClubTableListView;
+        private global::Xamarin.Forms.Image ImgEmailTab, ImgMemberTab, ImgNewMemReq, ImgCounterTab, ImgDataTab, ImgAdminTab;
+        private global::Xamarin.Forms.Image ImgEmailTabAgent, ImgMemberTabAgent, ImgCounterTabAgent, ImgDataTabAgent, ImgAdminTabAgent;
+        private global::Xamarin.Forms.Image ImgEmailTabManager, ImgMemberTabManager, ImgCounterTabManager, ImgDataTabManager, ImgAdminTabManager;
+        private global::Garmerel.Views.Menu.UnionMenu mnuUnion;
+        private global::Garmerel.UtilityClasses.SharedTimer TableTimer, ClubTableListTimer;
+
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
         private void InitializeComponent() {
             var resourceDictionary = new global::Xamarin.Forms.ResourceDictionary();
@@ -580,7 +587,7 @@ namespace Garmerel.Views.Club {
             ((global::Xamarin.Forms.BindableObject)mnuUnion).SetValue(global::Xamarin.Forms.VisualElement.IsVisibleProperty, new global::Xamarin.Forms.VisualElement.VisibilityConverter().ConvertFromInvariantString("False"));
             mnuUnion.ListItemClicked += OnUnionItemClicked;
             grid.Children.Add(mnuUnion);
-            relMainLayout.Children.Add(grid);
+            ((global::System.Collections.Generic.ICollection<global::Xamarin.Forms.View>)relMainLayout.Children).Add(grid);
             this.Content = relMainLayout;
             global::Xamarin.Forms.Internals.INameScope nameScope = new global::Xamarin.Forms.Internals.NameScope();
             global::Xamarin.Forms.Internals.NameScope.SetNameScope(this, nameScope);

@@ -4,8 +4,6 @@ using Xamarin.Forms.Xaml;
 using Rg.Plugins.Popup.Animations;
 using Rg.Plugins.Popup.Enums;
 using Rg.Plugins.Popup.Pages;
-using Garmerel.UserControls;
-using Garmerel.Helpers;
 
 using RoundedBox = RoundedBoxView.Forms.Plugin.Abstractions.RoundedBoxView;
 

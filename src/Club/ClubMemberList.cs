@@ -4,23 +4,18 @@ namespace Garmerel.Views.Club
 {
 	public partial class ClubMemberList : global::Rg.Plugins.Popup.Pages.PopupPage
 	{
+		private global::Xamarin.Forms.Image ImgHeaderBG, ImgClosePopup, ImgMemberTabBG, ImgNewMemberTabBG, ImgNewMemReq, ImgSerachMember, ImgArrowDown, ImgArrowUp;
+		private global::Xamarin.Forms.Label lblMemberTab, lblNewMemberTab, lblClubMemberCount, lblClubListDetails;
+		private global::Xamarin.Forms.Frame FrmEmpty, FrmMemberList, FrmMemList, FrmNewMemberList;
+		private global::Garmerel.NativeControls.NativeEntry SearchUserName;
+		private global::Xamarin.Forms.ListView ListMemberTab, ListNewMemberTab;
+		private global::Xamarin.Forms.AbsoluteLayout PageLoderParent;
+		private global::Xamarin.Forms.ActivityIndicator PageLoder;
+		private global::Garmerel.Views.Menu.ClubMemberDetailsMenuView MemberMenu;
+
 		[global::System.CodeDom.Compiler.GeneratedCodeAttribute ("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
 		private void InitializeComponent ()
 		{
-			// When a runtime resource provider can supply this page's XAML, the page is built from
-			// that markup and the hard-coded tree below is skipped. Both paths must leave the same
-			// named fields set, or the code-behind that uses them will meet nulls.
-			if (global::Xamarin.Forms.Internals.ResourceLoader.ResourceProvider != null && global::Xamarin.Forms.Internals.ResourceLoader.ResourceProvider (global::System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof(global::Garmerel.Views.Club.ClubMemberList)).Assembly.GetName (), "Views/Club/ClubMemberList.xaml") != null) {
-				__InitComponentRuntime ();
-				return;
-			}
-			// This is a second runtime source for the markup, checked only after the resource
-			// provider returns nothing. It has the same early return, so the element construction
-			// below runs only when neither source supplies anything.
-			if (global::Xamarin.Forms.Xaml.Internals.XamlLoader.XamlFileProvider != null && global::Xamarin.Forms.Xaml.Internals.XamlLoader.XamlFileProvider (GetType ()) != null) {
-				__InitComponentRuntime ();
-				return;
-			}
 		global::Garmerel.UtilityClasses.MemberMenuToBoolConverter __mCNF = new global::Garmerel.UtilityClasses.MemberMenuToBoolConverter ();
 		global::Garmerel.UtilityClasses.ProfileImageFromURL __mCNF1 = new global::Garmerel.UtilityClasses.ProfileImageFromURL ();
 		global::Garmerel.UtilityClasses.GameDetailsDoubleToStringConverter __mCNF2 = new global::Garmerel.UtilityClasses.GameDetailsDoubleToStringConverter ();
@@ -373,7 +368,6 @@ namespace Garmerel.Views.Club
 			__mCNF10.Add(__mCNF111, new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider(__mCNF112, global::Xamarin.Forms.RelativeLayout.HeightConstraintProperty));
 				// Name lookups made while the value is being produced go to the page's shared
 				// scope.
-				__serviceProvider.Add (typeof(global::Xamarin.Forms.Xaml.Internals.INameScopeProvider), new global::Xamarin.Forms.Xaml.Internals.NameScopeProvider { NameScope = __mCNF110 });
 				global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider __mCNF114 = __serviceProvider;
 				global::System.Type __mCNF115 = typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver);
 				global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver __mCNF116 = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver();
@@ -412,7 +406,6 @@ namespace Garmerel.Views.Club
 			__mCNF118[2] = __mCNF108;
 			__mCNF118[3] = __mCNF109;
 			__mCNF14.Add(__mCNF117, new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider(__mCNF118, global::Xamarin.Forms.RelativeLayout.WidthConstraintProperty));
-				__serviceProvider1.Add (typeof(global::Xamarin.Forms.Xaml.Internals.INameScopeProvider), new global::Xamarin.Forms.Xaml.Internals.NameScopeProvider { NameScope = __mCNF110 });
 				global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider __mCNF120 = __serviceProvider1;
 				global::System.Type __mCNF121 = typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver);
 				global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver __mCNF122 = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver();
@@ -468,7 +461,6 @@ namespace Garmerel.Views.Club
 			__mCNF124[3] = __mCNF108;
 			__mCNF124[4] = __mCNF109;
 			__mCNF23.Add(__mCNF123, new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider(__mCNF124, global::Xamarin.Forms.VisualElement.StyleProperty));
-				__serviceProvider2.Add (typeof(global::Xamarin.Forms.Xaml.Internals.INameScopeProvider), new global::Xamarin.Forms.Xaml.Internals.NameScopeProvider { NameScope = __mCNF110 });
 				global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider __mCNF126 = __serviceProvider2;
 				global::System.Type __mCNF127 = typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver);
 				global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver __mCNF128 = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver();
@@ -561,7 +553,6 @@ namespace Garmerel.Views.Club
 			__mCNF130[5] = __mCNF108;
 			__mCNF130[6] = __mCNF109;
 			__mCNF24.Add(__mCNF129, new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider(__mCNF130, global::Xamarin.Forms.Label.FontSizeProperty));
-				__serviceProvider3.Add (typeof(global::Xamarin.Forms.Xaml.Internals.INameScopeProvider), new global::Xamarin.Forms.Xaml.Internals.NameScopeProvider { NameScope = __mCNF110 });
 				global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider __mCNF132 = __serviceProvider3;
 				global::System.Type __mCNF133 = typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver);
 				global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver __mCNF134 = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver();
@@ -610,7 +601,6 @@ namespace Garmerel.Views.Club
 			__mCNF136[5] = __mCNF108;
 			__mCNF136[6] = __mCNF109;
 			__mCNF28.Add(__mCNF135, new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider(__mCNF136, global::Xamarin.Forms.VisualElement.StyleProperty));
-				__serviceProvider4.Add (typeof(global::Xamarin.Forms.Xaml.Internals.INameScopeProvider), new global::Xamarin.Forms.Xaml.Internals.NameScopeProvider { NameScope = __mCNF110 });
 				global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider __mCNF138 = __serviceProvider4;
 				global::System.Type __mCNF139 = typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver);
 				global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver __mCNF140 = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver();
@@ -651,7 +641,6 @@ namespace Garmerel.Views.Club
 			__mCNF202[5] = __mCNF108;
 			__mCNF202[6] = __mCNF109;
 			__mCNF200.Add(__mCNF201, new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider(__mCNF202, global::Xamarin.Forms.VisualElement.StyleProperty));
-				__serviceProvider5.Add (typeof(global::Xamarin.Forms.Xaml.Internals.INameScopeProvider), new global::Xamarin.Forms.Xaml.Internals.NameScopeProvider { NameScope = __mCNF110 });
 				global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider __mCNF204 = __serviceProvider5;
 				global::System.Type __mCNF205 = typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver);
 				global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver __mCNF206 = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver();
@@ -811,7 +800,6 @@ namespace Garmerel.Views.Club
 			__mCNF142[7] = __mCNF108;
 			__mCNF142[8] = __mCNF109;
 			__mCNF210.Add(__mCNF141, new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider(__mCNF142, global::Xamarin.Forms.VisualElement.StyleProperty));
-				__serviceProvider6.Add (typeof(global::Xamarin.Forms.Xaml.Internals.INameScopeProvider), new global::Xamarin.Forms.Xaml.Internals.NameScopeProvider { NameScope = __mCNF110 });
 				global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider __mCNF144 = __serviceProvider6;
 				global::System.Type __mCNF145 = typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver);
 				global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver __mCNF146 = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver();
@@ -851,7 +839,6 @@ namespace Garmerel.Views.Club
 			__mCNF151[7] = __mCNF108;
 			__mCNF151[8] = __mCNF109;
 			__mCNF212.Add(__mCNF150, new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider(__mCNF151, global::Xamarin.Forms.Entry.FontSizeProperty));
-				__serviceProvider7.Add (typeof(global::Xamarin.Forms.Xaml.Internals.INameScopeProvider), new global::Xamarin.Forms.Xaml.Internals.NameScopeProvider { NameScope = __mCNF110 });
 				global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider __mCNF153 = __serviceProvider7;
 				global::System.Type __mCNF154 = typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver);
 				global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver __mCNF155 = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver();
@@ -917,7 +904,6 @@ namespace Garmerel.Views.Club
 			__mCNF160[7] = __mCNF108;
 			__mCNF160[8] = __mCNF109;
 			__mCNF213.Add(__mCNF159, new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider(__mCNF160, global::Xamarin.Forms.Label.FontSizeProperty));
-				__serviceProvider8.Add (typeof(global::Xamarin.Forms.Xaml.Internals.INameScopeProvider), new global::Xamarin.Forms.Xaml.Internals.NameScopeProvider { NameScope = __mCNF110 });
 				global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider __mCNF162 = __serviceProvider8;
 				global::System.Type __mCNF163 = typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver);
 				global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver __mCNF164 = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver();
@@ -952,7 +938,6 @@ namespace Garmerel.Views.Club
 			__mCNF166[7] = __mCNF108;
 			__mCNF166[8] = __mCNF109;
 			__mCNF214.Add(__mCNF165, new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider(__mCNF166, global::Xamarin.Forms.VisualElement.StyleProperty));
-				__serviceProvider9.Add (typeof(global::Xamarin.Forms.Xaml.Internals.INameScopeProvider), new global::Xamarin.Forms.Xaml.Internals.NameScopeProvider { NameScope = __mCNF110 });
 				global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider __mCNF168 = __serviceProvider9;
 				global::System.Type __mCNF169 = typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver);
 				global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver __mCNF170 = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver();
@@ -988,7 +973,6 @@ namespace Garmerel.Views.Club
 			__mCNF175[7] = __mCNF108;
 			__mCNF175[8] = __mCNF109;
 			__mCNF215.Add(__mCNF174, new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider(__mCNF175, global::Xamarin.Forms.Label.FontSizeProperty));
-				__serviceProvider10.Add (typeof(global::Xamarin.Forms.Xaml.Internals.INameScopeProvider), new global::Xamarin.Forms.Xaml.Internals.NameScopeProvider { NameScope = __mCNF110 });
 				global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider __mCNF177 = __serviceProvider10;
 				global::System.Type __mCNF178 = typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver);
 				global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver __mCNF179 = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver();
@@ -1070,7 +1054,6 @@ namespace Garmerel.Views.Club
 			__mCNF181[7] = __mCNF108;
 			__mCNF181[8] = __mCNF109;
 			__mCNF216.Add(__mCNF180, new global::Xamarin.Forms.Xaml.Internals.SimpleValueTargetProvider(__mCNF181, global::Xamarin.Forms.VisualElement.StyleProperty));
-				__serviceProvider11.Add (typeof(global::Xamarin.Forms.Xaml.Internals.INameScopeProvider), new global::Xamarin.Forms.Xaml.Internals.NameScopeProvider { NameScope = __mCNF110 });
 				global::Xamarin.Forms.Xaml.Internals.XamlServiceProvider __mCNF183 = __serviceProvider11;
 				global::System.Type __mCNF184 = typeof(global::Xamarin.Forms.Xaml.IXamlTypeResolver);
 				global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver __mCNF185 = new global::Xamarin.Forms.Xaml.Internals.XmlNamespaceResolver();
@@ -1156,7 +1139,7 @@ namespace Garmerel.Views.Club
 			// after those children are fully configured.
 			__mCNF105.SetValue (global::Xamarin.Forms.ContentView.ContentProperty, __mCNF104);
 			__mCNF106.Children.Add (__mCNF105);
-			__mCNF107.Children.Add (__mCNF106);
+			((global::System.Collections.Generic.ICollection<global::Xamarin.Forms.View>)__mCNF107.Children).Add (__mCNF106);
 			__mCNF108.Content = __mCNF107;
 			// Setting the page content last attaches the finished tree in a single step.
 			__mCNF109.SetValue (global::Xamarin.Forms.ContentPage.ContentProperty, __mCNF108);

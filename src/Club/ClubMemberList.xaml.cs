@@ -71,7 +71,7 @@ namespace Garmerel.Views.Club
             {
                 OnRefreshMemberList();
             });
-            MessagingCenter.Subscribe<App>((App)Xamarin.Forms.Application.Current, "NewMemberRequest", (sender) =>
+            MessagingCenter.Subscribe<App>(this, "NewMemberRequest", (sender) =>
             {
                 BindDataToListView();
             });
@@ -208,7 +208,7 @@ namespace Garmerel.Views.Club
                 }
                 else
                 {
-                    await PopupNavigation.PushAsync(new ClubOtherMemberDetails(typeof(ClubOtherMemberDetails), ObjMemberData), true);
+                    await PopupNavigation.PushAsync(new ClubOtherMemberDetails(ObjMemberData), true);
                 }
             }
             catch (Exception ex)
@@ -431,7 +431,7 @@ namespace Garmerel.Views.Club
         {
             base.OnDisappearing();
             MessagingCenter.Unsubscribe<App>((App)Xamarin.Forms.Application.Current, "RefreshMemberList");
-            MessagingCenter.Unsubscribe<App>((App)Xamarin.Forms.Application.Current, "NewMemberRequest");
+            MessagingCenter.Unsubscribe<App>(this, "NewMemberRequest");
             this.Content = null;
         }
     }

@@ -1,4 +1,3 @@
-using Garmerel.Interface;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels;
 using Garmerel.ViewModels.Club;
@@ -10,7 +9,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Garmerel.Views.Club
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ClubOtherMemberDetails : Rg.Plugins.Popup.Pages.PopupPage
     {
         protected override void OnAppearing()

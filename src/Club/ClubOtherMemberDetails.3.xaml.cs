@@ -1,4 +1,3 @@
-using Garmerel.Helpers;
 using Garmerel.Models;
 using Garmerel.NativeControls;
 using Garmerel.UtilityClasses;
@@ -14,7 +13,6 @@ namespace Garmerel.Views.Club
     /// <summary>
     ///代码隐藏，展示某一俱乐部玩家状态和信息
     /// </summary>
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ClubOtherMemberDetails : PopupPage
     {
         // 是否授权，0-取消授权（不允许玩家提取佣金）， 1-授权
@@ -67,39 +65,6 @@ namespace Garmerel.Views.Club
             {
                 return ImageSource;
             }
-        }
-
-        /// <summary>
-        /// 初始化
-        /// </summary>
-        public ClubOtherMemberDetails()
-        {
-            // The layout is built in code by the method below, which also sets the background and
-            // animation. The same values set again after it are the ones that stay in effect.
-            InitializeComponent();
-
-            // 点击背景关闭弹出层开关
-            this.CloseWhenBackgroundIsClicked = true;
-
-            // 弹出层背景颜色和透明度
-            this.BackgroundColor = Xamarin.Forms.Color.FromRgba(7, 8, 10, 153);
-
-            // 设置缩放动画
-            ScaleAnimation sa = new ScaleAnimation()
-            {
-                PositionIn = Rg.Plugins.Popup.Enums.MoveAnimationOptions.Center,
-                PositionOut = Rg.Plugins.Popup.Enums.MoveAnimationOptions.Center,
-                ScaleIn = 1.0, // 打开动画缩放
-                ScaleOut = 1.0, // 收起动画缩放
-                DurationIn = 200, // 打开动画时间
-                DurationOut = 200, // 收起动画时间
-                EasingIn = Easing.SinOut, // 打开动画效果
-                EasingOut = Easing.SinIn, // 收起动画隐藏
-                HasBackgroundAnimation = true
-            };
-
-            // 添加弹出层动画
-            this.Animation = sa;
         }
 
         /// <summary>
@@ -585,59 +550,11 @@ namespace Garmerel.Views.Club
         }
 
         /// <summary>
-        /// 查看代理佣金详情图表
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        public void OnAgentChartDetails(object sender, System.EventArgs e)
-        {
-
-        }
-
-        /// <summary>
         /// 授权/取消授权
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
         public void OnChangeAuthority(object sender, System.EventArgs e)
-        {
-
-        }
-
-        /// <summary>
-        /// 设置管理员/取消管理员
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        public void OnImageManager(object sender, System.EventArgs e)
-        {
-
-        }
-
-        /// <summary>
-        /// 设置代理/取消代理
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        public void OnImageAgent(object sender, System.EventArgs e)
-        {
-
-        }
-
-        /// <summary>
-        /// 删除房间中的玩家
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        public void OnDeleteMember(object sender, System.EventArgs e)
-        {
-
-        }
-
-        /// <summary>
-        /// 关闭弹出框1
-        /// </summary>
-        private void OnBtnClosePopup(object sender, System.EventArgs e)
         {
 
         }

@@ -1,10 +1,7 @@
-using Garmerel.Resources.Strings;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Rg.Plugins.Popup.Pages;
 using Prism.Common;
-using Garmerel.HelperInterface;
-using Garmerel.Models.Club;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels.Club;
 using Prism.Navigation;

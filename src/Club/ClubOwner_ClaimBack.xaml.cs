@@ -1,5 +1,4 @@
 using Garmerel.Models;
-using Garmerel.Resources.Dictionary;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels.Club;
 using Rg.Plugins.Popup.Pages;
@@ -168,13 +167,12 @@ namespace Garmerel.Views.Club
         }
         #endregion
         #region OnClick
-        void OnClaimBackClick(TouchView sender, TouchCompletedEventArgs args)
+        async void OnClaimBackClick(TouchView sender, TouchCompletedEventArgs args)
         {
             try
             {
-                // Stops a double tap from sending the claim twice. The flag is only cleared when
-                // validation fails or an exception is thrown, so after a send the popup expects to
-                // be closed, for example through the "UnloadPopupClaim" message.
+                // Stops a double tap from sending the claim twice; the flag is cleared when the claim
+                // has finished, so a failed claim can be tried again.
                 if (IsClicked)
                 {
                     return;
@@ -187,7 +185,8 @@ namespace Garmerel.Views.Club
                 {
                     List<Int64> MembersIdList = MemberData.Where(x => x.ImageOpacity2 == 1).Select(x => x.UserId).ToList();
                     List<string> MembersNameList = MemberData.Where(x => x.ImageOpacity2 == 1).Select(x => x.NickName).ToList();
-                    vm.ClaimBackbyOwner(MembersIdList, MembersNameList);
+                    await vm.ClaimBackbyOwner(MembersIdList, MembersNameList);
+                    IsClicked = false;
                 }
                 else
                 {

@@ -205,13 +205,12 @@ namespace Garmerel.Views.Club
         #endregion
 
         #region OnSendOutClick
-        void OnSendOutClick(TouchEffect.TouchView sender, TouchEffect.EventArgs.TouchCompletedEventArgs args)
+        async void OnSendOutClick(TouchEffect.TouchView sender, TouchEffect.EventArgs.TouchCompletedEventArgs args)
         {
             try
             {
-                // IsClicked blocks a second submit while one is running. It is reset only when
-                // validation fails or an exception is thrown, so after a successful send the
-                // button stays inert.
+                // IsClicked blocks a second submit while one is running; it is reset when the send
+                // has finished, so a failed send can be tried again.
                 if (IsClicked) return;
                 IsClicked = true;
                 // Recalculate before validating, because the total is otherwise refreshed only on
@@ -225,7 +224,8 @@ namespace Garmerel.Views.Club
                     // so index i in each refers to the same member.
                     List<long> PlayerIdList = ObjMemberList.Where((x => x.ImageOpacity2 == 1)).Select(x => x.UserId).ToList();
                     List<string> NickNameList = ObjMemberList.Where((x => x.ImageOpacity2 == 1)).Select(x => x.NickName).ToList();
-                    vm.SendOutbyOwner(PlayerIdList, NickNameList);
+                    await vm.SendOutbyOwner(PlayerIdList, NickNameList);
+                    IsClicked = false;
                 }
                 else
                 {

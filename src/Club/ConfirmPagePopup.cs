@@ -46,6 +46,7 @@ namespace Garmerel.Views.Club
                     this.vm.IsBtnConfirmManager = true;
                     this.lblTitleField.Text = "Confirm to change authority?";
                     this.vm.PlayerId = ((dynamic)ObjClub).PlayerId;
+                    this.vm.PlayerName = ((dynamic)ObjClub).PlayerName;
                 }
                 else if (this.CallFrom == "DeleteMember")
                 {

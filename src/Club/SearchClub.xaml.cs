@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels.Club;
-using Garmerel.Views.Base;
 using Garmerel.Views.CommanPages;
 using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Services;

@@ -1703,12 +1703,12 @@ namespace Garmerel.ViewModels.Club
         }
 
         /// <summary>
-        /// async void, so callers cannot await this or observe a failure. ArrToUserId goes to the
+        /// A failure is only logged. ArrToUserId goes to the
         /// service, while ArrToUserNames only drives the per-name socket lines; the two lists are
         /// not checked against each other. TotalDeductAmount and TotalCommission are sent as the
         /// caller set them, and nothing here derives them.
         /// </summary>
-        public async void SendOutbyOwner(List<long> ArrToUserId, List<string> ArrToUserNames)
+        public async Task SendOutbyOwner(List<long> ArrToUserId, List<string> ArrToUserNames)
         {
             try
             {
@@ -1778,7 +1778,7 @@ namespace Garmerel.ViewModels.Club
         /// set, so the sources travel only in ArrUserId. No commission fields are sent on a
         /// claim-back.
         /// </summary>
-        public async void ClaimBackbyOwner(List<long> ArrToUserId, List<string> ArrToUserNames)
+        public async Task ClaimBackbyOwner(List<long> ArrToUserId, List<string> ArrToUserNames)
         {
             try
             {
