@@ -10,23 +10,11 @@ using Xamarin.Forms.Xaml;
 
 namespace Garmerel.Views.Club
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ClubData : PopupPage
     {
-        public ClubData()
+        private sealed partial class HandDetailsTemplateLoader
         {
-
-            InitializeComponent();
-            btnClose.Clicked += BtnClose_Clicked;
-        }
-
-        private async void BtnClose_Clicked(object sender, EventArgs e)
-        {
-            await Navigation.PopPopupAsync(false);
-        }
-
-        private sealed partial class uc
-        {
+            internal ClubData root;
             /// <summary>
             /// Builds one list row as a fresh ViewCell on each call, so no views are shared between
             /// rows. Bindings resolve against the row's BindingContext: PlayInTime, PlayDate,

@@ -2,6 +2,8 @@ using System;
 using System.Globalization;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels;
+using Garmerel.ViewModels.Club;
+using Rg.Plugins.Popup.Services;
 using Microcharts;
 using Rg.Plugins.Popup.Animations;
 using Rg.Plugins.Popup.Enums;
@@ -17,15 +19,56 @@ namespace Garmerel.Views.Club
     {
         #region Fields
         public bool ISCALSHOWSINGLETON;
+        ClubHomeViewModel vm = new ClubHomeViewModel();
         #endregion
 
         #region Constructor
+        /// <summary>
+        /// Shows the open club's data (ClubCommon) for today until another range is chosen.
+        /// </summary>
         public ClubData()
         {
+            vm.CurrentClubID = ClubCommon.CurrentClubID;
+            vm.ClubAccess = ClubCommon.ClubAccess;
+            vm.CD_FromDate = vm.CD_ToDate = DateTime.Today.ToShortDateString();
+            BindingContext = vm;
             InitializeComponent();
 
             ISCALSHOWSINGLETON = false;
 
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            LoadClubData();
+        }
+
+        async void LoadClubData()
+        {
+            var data = await vm.GetClubData();
+            if (data == null) return;
+            vm.CD_TotalRake = data.TotalRake;
+            vm.CD_HandsCount = data.HandsCount;
+            vm.CD_GameCount = (data.ObjClubHandsDataList?.Count ?? 0).ToString();
+            HandDetailsList.ItemsSource = data.ObjClubHandsDataList;
+            FrmEmpty.IsVisible = data.ObjClubHandsDataList == null || data.ObjClubHandsDataList.Count == 0;
+        }
+
+        void SetRange(DateTime from, DateTime to)
+        {
+            vm.CD_FromDate = from.ToShortDateString();
+            vm.CD_ToDate = to.ToShortDateString();
+            LoadClubData();
+        }
+
+        async void OnBtnExportPopup(object sender, EventArgs e)
+        {
+            try
+            {
+                await PopupNavigation.PushAsync(new ClubDataExportTips(new ClubDataViewModel { CD_FromDate = vm.CD_FromDate, CD_ToDate = vm.CD_ToDate, ExportMailId = App.objMainUserViewModel.UserEmail, TotalDiamonds = ModCommon.ExportClubData.ToString() }));
+            }
+            catch (Exception ex) { ModCommon.TraceLog("Error ClubData-OnBtnExportPopup " + ex.Message); }
         }
         #endregion
 
@@ -506,10 +549,7 @@ namespace Garmerel.Views.Club
             // calendar that was open.
             FrmClubData.IsVisible = true;
             HandDetailsList.IsVisible = true;
-            var clubviewmodel = this.BindingContext as ClubViewModel;
-            // This assumes BindingContext is a ClubViewModel; any other context gives null here
-            // and the call throws.
-            await clubviewmodel.OnBackClicked();
+            await PopupNavigation.PopAsync();
         }
 
         void OnShowCalendar(object sender, EventArgs e)
@@ -538,6 +578,7 @@ namespace Garmerel.Views.Club
         void OnYesterdayClick(object sender, EventArgs e)
         {
             CalendarCtrl.CmdYesterDay.Execute(null);
+            SetRange(DateTime.Today.AddDays(-1), DateTime.Today.AddDays(-1));
         }
 
         void OnLastWeekClick(object sender, EventArgs e)
@@ -545,12 +586,17 @@ namespace Garmerel.Views.Club
             // The week range is selected first, then the selection styling is adjusted for it.
             CalendarCtrl.CmdLastWeek.Execute(null);
             AdjustLastWeek();
+            SetRange(DateTime.Today.AddDays(-7), DateTime.Today);
         }
 
         async void Tapped_HandDetails(Object sender, ItemTappedEventArgs e)
         {
-            var clubviewmodel = this.BindingContext as ClubViewModel;
-            await clubviewmodel.OnHandSelected();
+            // A hand row opens that table's game data for the same dates.
+            if (e.Item is Garmerel.Models.ClubHandsDataDetails hand)
+            {
+                vm.GD_TableId = hand.TableID;
+                await PopupNavigation.PushAsync(new ClubGameData(vm));
+            }
         }
 
         void AdjustLastWeek()

@@ -1,5 +1,6 @@
 namespace Garmerel.Views.Club {
     using System;
+    using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
     
     

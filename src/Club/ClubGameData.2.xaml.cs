@@ -1,11 +1,75 @@
+using System;
 using Xamarin.Forms;
 using Rg.Plugins.Popup.Pages;
+using Rg.Plugins.Popup.Services;
 using Garmerel.NativeControls;
+using Garmerel.ViewModels.Club;
 
 namespace Garmerel.Views.Club
 {
     public partial class ClubGameData : PopupPage
     {
+        private Image ImgHeaderBG, ImgClosePopup, ImgArrowDown, ImgArrowUp;
+        private Label lblGameDataDetails, lblBuyIn, lblRake, lblPlayers;
+        private ListView PlayerDetailsList;
+        private Garmerel.Views.Menu.ClubDataSlideMenu DataFilter;
+        private ClubHomeViewModel vm;
+
+        /// <summary>
+        /// Game data of the table vm.GD_TableId over vm's CD_FromDate..CD_ToDate (opened from ClubData).
+        /// </summary>
+        public ClubGameData(ClubHomeViewModel ObjVm)
+        {
+            vm = ObjVm;
+            BindingContext = vm;
+            InitializeComponent();
+            lblGameDataDetails.Text = "Rake";
+            HideSlideMenu();
+        }
+
+        protected override async void OnAppearing()
+        {
+            base.OnAppearing();
+            var data = await vm.GetClubGameData();
+            if (data == null) return;
+            vm.GD_Blinds = data.Blinds;
+            vm.GD_RakePecent = data.RakePecent;
+            vm.GD_TableShowTime = data.TableShowTime;
+            vm.GD_BuyIn = data.BuyIn;
+            vm.GD_TotalRake = data.TotalRake;
+            vm.GD_PlayerCount = data.ObjClubTableHandsList?.Count ?? 0;
+            PlayerDetailsList.ItemsSource = data.ObjClubTableHandsList;
+        }
+
+        private sealed class PlayerDetailsTemplateLoader
+        {
+            internal object[] parentValues;
+            internal ClubGameData root;
+            internal object LoadDataTemplate() => root.LoadDataTemplate();
+        }
+
+        void OnBtnClosePopup(object sender, EventArgs args) { PopupNavigation.PopAsync(); }
+
+        void OnSlideMenuTap(object sender, EventArgs args)
+        {
+            if (DataFilter.IsVisible) { HideSlideMenu(); return; }
+            DataFilter.IsVisible = true;
+            ImgArrowUp.Opacity = 1;
+            ImgArrowDown.Opacity = 0;
+        }
+
+        void HideSlideMenu()
+        {
+            ImgArrowUp.Opacity = 0;
+            ImgArrowDown.Opacity = 1;
+            DataFilter.IsVisible = false;
+        }
+
+        void Handle_PlayerDetails(object sender, ItemTappedEventArgs e) { HideSlideMenu(); }
+        void OnRakeItemClicked(object sender, EventArgs args) { lblGameDataDetails.Text = "Rake"; HideSlideMenu(); }
+        void OnWinningItemClicked(object sender, EventArgs args) { lblGameDataDetails.Text = "Winnings"; HideSlideMenu(); }
+        void OnBuyInItemClicked(object sender, EventArgs args) { lblGameDataDetails.Text = "Buy-In"; HideSlideMenu(); }
+
         #region Data Template
         /// <summary>
         /// Builds the row cell for the member statistics list. Each call creates fresh views, so

@@ -371,7 +371,7 @@ namespace Garmerel.Views.Club
 
 			popupFrame.Content = contentGrid;
 			outerGrid.Children.Add(popupFrame);
-			relativeLayout.Children.Add(outerGrid);
+			((System.Collections.Generic.ICollection<View>)relativeLayout.Children).Add(outerGrid);
 			stackLayout.Children.Add(relativeLayout);
 			scrollView.Content = stackLayout;
 			Content = scrollView;

@@ -3,11 +3,52 @@ using Xamarin.Forms.Xaml;
 using Rg.Plugins.Popup.Animations;
 using Garmerel.ViewModels;
 using Rg.Plugins.Popup.Pages;
+using Rg.Plugins.Popup.Services;
+using Garmerel.ViewModels.Club;
 
 namespace Garmerel.Views.Club
 {
     public partial class ClubJackpotPopup : PopupPage
     {
+        ClubAdminViewModel vm = new ClubAdminViewModel();
+
+        protected override async void OnAppearing()
+        {
+            base.OnAppearing();
+            var settings = await vm.ShowJackpotSettings();
+            if (settings == null) return;
+            NLHList.ItemsSource = settings.NLHJackpot;
+            PLOList.ItemsSource = settings.PLOJackpot;
+            CoolerList.ItemsSource = settings.CoolerJackpot;
+        }
+
+        void OnBtnClosePopup(object sender, System.EventArgs args) { PopupNavigation.PopAsync(); }
+
+        async void OnIconInfo(object sender, System.EventArgs args) { await PopupNavigation.PushAsync(new JackpotExplaination()); }
+
+        object LoadNLHItemTemplate() => CreateJackpotLevelTemplate().CreateContent();
+
+        object LoadPLOItemTemplate() => CreateJackpotLevelTemplate().CreateContent();
+
+        /// <summary>
+        /// A cooler row: the NLH and PLO rewards under the two column headers.
+        /// </summary>
+        object LoadCoolerItemTemplate()
+        {
+            var grid = new Grid { ColumnSpacing = 0, RowSpacing = 0 };
+            grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(60, GridUnitType.Star) });
+            grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(20, GridUnitType.Star) });
+            grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(20, GridUnitType.Star) });
+            grid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(30) });
+            var nlh = new Label { TextColor = Color.White, FontSize = 12, VerticalOptions = LayoutOptions.Center, HorizontalOptions = LayoutOptions.Center };
+            nlh.SetBinding(Label.TextProperty, "NLH");
+            grid.Children.Add(nlh, 1, 0);
+            var plo = new Label { TextColor = Color.White, FontSize = 12, VerticalOptions = LayoutOptions.Center, HorizontalOptions = LayoutOptions.Center };
+            plo.SetBinding(Label.TextProperty, "PLO");
+            grid.Children.Add(plo, 2, 0);
+            return new ViewCell { View = grid };
+        }
+
         private DataTemplate CreateJackpotLevelTemplate()
         {
             // The factory runs once per row the list realizes, so every row gets its own grid and
