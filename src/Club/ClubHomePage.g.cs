@@ -580,6 +580,14 @@ namespace Garmerel.Views.Club {
             tapRecognizer23.Tapped += OnAdminClick;
             ImgAdminTabManager.GestureRecognizers.Add(tapRecognizer23);
             grid.Children.Add(ImgAdminTabManager);
+            global::Xamarin.Forms.Image ImgAdminTabPlayer = new global::Xamarin.Forms.Image { StyleId = "ImgAdminTabPlayer", Source = "ClubAdmin", Aspect = global::Xamarin.Forms.Aspect.Fill };
+            ImgAdminTabPlayer.SetValue(global::Xamarin.Forms.Grid.RowProperty, 1);
+            ImgAdminTabPlayer.SetValue(global::Xamarin.Forms.Grid.ColumnProperty, 4);
+            ImgAdminTabPlayer.SetBinding(global::Xamarin.Forms.VisualElement.IsVisibleProperty, "IsClubPlayer");
+            global::Xamarin.Forms.TapGestureRecognizer tapRecognizerPlayer = new global::Xamarin.Forms.TapGestureRecognizer();
+            tapRecognizerPlayer.SetBinding(global::Xamarin.Forms.TapGestureRecognizer.CommandProperty, "ShowIsPlayerClub");
+            ImgAdminTabPlayer.GestureRecognizers.Add(tapRecognizerPlayer);
+            grid.Children.Add(ImgAdminTabPlayer);
             global::Garmerel.Views.Menu.UnionMenu mnuUnion = new global::Garmerel.Views.Menu.UnionMenu();
             ((global::Xamarin.Forms.BindableObject)mnuUnion).SetValue(global::Xamarin.Forms.Grid.RowProperty, 0);
             ((global::Xamarin.Forms.BindableObject)mnuUnion).SetValue(global::Xamarin.Forms.Grid.ColumnProperty, 3);
