@@ -1,6 +1,5 @@
 using Garmerel.Models;
 using Garmerel.UtilityClasses;
-using CocosSharp.Forms;
 using System;
 using System.Linq;
 using System.Threading;
