@@ -22,6 +22,7 @@ namespace GameServer
             AddCore();
             AddClub();
             AddTourney();
+            AddClubs();
         }
 
         /// <summary>Answers one call; null when the function name is unknown.</summary>
