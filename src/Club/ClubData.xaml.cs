@@ -19,6 +19,11 @@ namespace Garmerel.Views.Club
     {
         #region Fields
         public bool ISCALSHOWSINGLETON;
+        Image ImgHeaderBG, ImgClosePopup, ImgExport, ImgArrowPrev, ImgArrowPrev_Dis, ImgArrowNext, ImgArrowNext_Dis, ImgArrowDown;
+        Label lblFromDate, lblToDate, lblSelectTab, lblYesterdayTab, lblLastWeekTab, lblGames, lblRake, lblHands;
+        Frame FrmEmpty, FrmClubData, FrmCalendar;
+        ListView HandDetailsList;
+        XamForms.Controls.Calendar CalendarCtrl;
         ClubHomeViewModel vm = new ClubHomeViewModel();
         #endregion
 
