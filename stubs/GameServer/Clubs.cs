@@ -1,6 +1,7 @@
 // Stand-in for the game server (a game's server is not rebuilt): the club calls Api.Club.cs answers with an
 // empty shape. Club ratings are bought with the owner's diamonds and last their validity in days (the club
-// list then shows the rating and, near or past its end, the expiry notice); jackpot rewards are fixed settings.
+// list then shows the rating and, near or past its end, the expiry notice; the member list, the members and
+// managers it allows); jackpot rewards are fixed settings; the owner sends credit to an agent and claims it back.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,14 +17,21 @@ namespace GameServer
 
         static readonly object[] RatingTiers =
         {
-            new { ClubRatingId = 1, Validity = 30, Diamonds = 50.0, MemberCount = 100 },
-            new { ClubRatingId = 2, Validity = 30, Diamonds = 100.0, MemberCount = 300 },
-            new { ClubRatingId = 3, Validity = 30, Diamonds = 200.0, MemberCount = 500 }
+            new { ClubRatingId = 1, Validity = 30, Diamonds = 50.0, MemberCount = 100, ManagerCount = 1 },
+            new { ClubRatingId = 2, Validity = 30, Diamonds = 100.0, MemberCount = 300, ManagerCount = 3 },
+            new { ClubRatingId = 3, Validity = 30, Diamonds = 200.0, MemberCount = 500, ManagerCount = 5 }
         };
 
         void AddClubs()
         {
             var h = Handlers;
+            // The club and diamond settings the app loads at its start (ModCommon.SetDefaultValues).
+            if (!h.ContainsKey("GetCommonSettings"))
+                h["GetCommonSettings"] = o => J(new
+                {
+                    ClubSendOutCommPer = 0, DiamondCreateClub = 10, DiamondChangeClubName = 5, ClubChipsPerDiamond = 10, ClubAddChipsMaxPlayerLimit = 1,
+                    ExportClubData = 1, ClubDefaultMemberCount = 50, AndroidVersion = store.AppVersion, IOSVersion = store.AppVersion
+                });
             h["GetClubRatings"] = o => J(new { ClubRatingList = RatingTiers });
             h["SubmitClubRatings"] = o =>
             {
@@ -42,6 +50,24 @@ namespace GameServer
                 CoolerJackpot = new[] { new { NLH = "1000", PLO = "800" } }
             });
 
+            // Credit between the club (its owner or manager) and an agent; what passes between an agent and his
+            // players is left to Api.Club.cs.
+            var agentTrade = h["SavePlayerTransactionHistoryForAgent"];
+            h["SavePlayerTransactionHistoryForAgent"] = o =>
+            {
+                string fromType = S(o, "FromType"), toType = S(o, "ToType");
+                bool send = fromType == "OWNER" && toType == "AGENT";
+                if (!send && !(fromType == "AGENT" && toType == "OWNER")) return agentTrade(o);
+                var club = store.Club(L(o, "ClubId"));
+                var agent = club?.Member(L(o, "AgentUserId"));
+                double amount = D(o, "CreditAmount");
+                if (agent == null || amount <= 0 || (send ? club.Credit : agent.Credit) < amount) return null;
+                club.Credit += send ? -amount : amount;
+                agent.Credit += send ? amount : -amount;
+                AddTrans(club, L(o, "FromID"), L(o, "ToID"), fromType, toType, amount, S(o, "Details"), agent.UserId);
+                return ClubCredits(club, agent.UserId);
+            };
+
             // The club list carries each club's rating and, from three days before its end, the expiry notice.
             var clubList = h["GetClubList"];
             h["GetClubList"] = o =>
@@ -54,6 +80,19 @@ namespace GameServer
                     row["IsShowClubRatingNotification"] = (bool)row["IsMyClub"] && rating.End < DateTime.UtcNow.AddDays(3);
                     row["ClubLevelExpDate"] = rating.End.ToString("yyyy-MM-dd HH:mm:ss");
                 }
+                return list;
+            };
+
+            // The member list carries what the club's rating allows: TotalMember members, TotalManager more managers.
+            var memberList = h["GetMyClubMembersListNew"];
+            h["GetMyClubMembersListNew"] = o =>
+            {
+                var list = memberList(o);
+                var club = store.Club(L(o, "ClubId"));
+                var tier = club != null && clubRatings.TryGetValue(club.Id, out var rating) && rating.End > DateTime.UtcNow
+                    ? J(RatingTiers[rating.Id - 1]) : null;
+                list["TotalMember"] = tier == null ? 0 : (int)tier["MemberCount"];
+                list["TotalManager"] = tier == null ? 0 : Math.Max(0, (int)tier["ManagerCount"] - club.Members.Count(m => m.Accepted && m.Role == "MANAGER"));
                 return list;
             };
         }

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Concurrent;
+using System.IO;
 using System.Linq;
-using System.Threading;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using Garmerel.Models;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels.Lobby;
@@ -8,94 +11,270 @@ using Garmerel.Views.Club;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Phone;
+using Xamarin.Forms;
 using Xunit;
 
 namespace Garmerel.Tests
 {
-    /// <summary>The club jobs from the club page on the Phone, as the owner and as a member, against the stand-in server.</summary>
+    /// <summary>The club jobs from their pages on the Phone, as the owner or as a member, against the stand-in server.
+    /// The user on the Phone is the app; the other user is a plain lobby-socket client that sees what is relayed to him.</summary>
     [Collection("Phone")]
     public class ClubTests : IDisposable
     {
         readonly GameServer.Server server = new GameServer.Server();
         readonly GameServer.User owner, member;
         readonly int clubId;
+        TcpClient other;
 
         public ClubTests()
         {
-            server.Start(14500, 14510, 14520);
-            ModCommon.ServerPath = "http://127.0.0.1:14500/";
-            ModCommon.PORT = 14510;
+            server.Start(24500, 24510, 24520);
+            ModCommon.ServerPath = "http://127.0.0.1:24500/";
+            ModCommon.PORT = 24510;
             owner = server.Store.AddUser("owner", "pw", "owner@club.test");
             member = server.Store.AddUser("member", "pw", "member@club.test");
-            server.Api.Call("CreateClub", JObject.FromObject(new { SkinId = 1, OwnerId = owner.Id, ClubName = "Aces", DiamondDeduct = 0 }));
+            Call("CreateClub", new { SkinId = 1, OwnerId = owner.Id, ClubName = "Aces", DiamondDeduct = 0 });
             clubId = server.Store.Clubs.Single().Id;
         }
 
-        public void Dispose() => server.Stop();
+        public void Dispose()
+        {
+            other?.Dispose();
+            server.Stop();
+        }
 
-        /// <summary>Signs the user in on the Phone and opens the club page from the club list the server gives him.</summary>
-        Screen OpenClub(GameServer.User user)
+        GameServer.Club Club => server.Store.Club(clubId);
+
+        JToken Call(string name, object request) => server.Api.Call(name, JObject.FromObject(request));
+
+        void Join(bool accept = true)
+        {
+            Call("JoinClub", new { ClubId = clubId, SkinId = 1, UserId = member.Id, Reason = "let me in" });
+            if (accept)
+                Call("ClubMemberAcceptOrReject", new { SkinID = 1, ClubId = clubId, UserId = member.Id, OperationMode = "ACCEPT" });
+        }
+
+        /// <summary>Signs the user in as the app on the Phone; the page shown first is given.</summary>
+        Screen SignIn(GameServer.User user, Func<Page> page)
         {
             var screen = Screen.Start();
             PhoneDevice.Invoke(() =>
             {
-                App.objMainUserViewModel = new MainUserViewModel(null, null) { UserId = user.Id, UserEmail = user.Email, SkinID = 1 };
+                App.objMainUserViewModel = new MainUserViewModel(null, null) { UserId = user.Id, UserEmail = user.Email, SkinID = 1, PlayerDiamonds = user.Diamonds };
                 App.objMainUserViewModel.objAsyncSocketClient.SendCommand.Execute($"LOGIN\t{user.UserName}\tpw\t1\n");
             });
-            var clubs = JsonConvert.DeserializeObject<ShowClub>(server.Api.Call("GetClubList", JObject.FromObject(new { SkinID = 1, UserId = user.Id })).ToString());
-            screen.Show(() => new ClubHomePage(clubs.ClubListAll.Single()));
+            screen.Show(page);
             return screen;
         }
 
-        void Join()
+        /// <summary>Opens the club page from the club list the server gives the user.</summary>
+        Screen OpenClub(GameServer.User user)
         {
-            server.Api.Call("JoinClub", JObject.FromObject(new { ClubId = clubId, SkinId = 1, UserId = member.Id, Reason = "hi" }));
-            server.Api.Call("ClubMemberAcceptOrReject", JObject.FromObject(new { SkinID = 1, ClubId = clubId, UserId = member.Id, OperationMode = "ACCEPT" }));
+            var clubs = JsonConvert.DeserializeObject<ShowClub>(Call("GetClubList", new { SkinID = 1, UserId = user.Id }).ToString());
+            return SignIn(user, () => new ClubHomePage(clubs.ClubListAll.Single(c => c.ClubId == clubId)));
         }
 
+        /// <summary>The other user signs in on a plain socket; returns the lines the server sends him.</summary>
+        BlockingCollection<string> Other(GameServer.User user)
+        {
+            other = new TcpClient("127.0.0.1", 24510);
+            var lines = new BlockingCollection<string>();
+            var reader = new StreamReader(other.GetStream());
+            Task.Run(() => { try { string line; while ((line = reader.ReadLine()) != null) lines.Add(line); } catch (IOException) { } });
+            var text = System.Text.Encoding.UTF8.GetBytes($"LOGIN\t{user.UserName}\tpw\t1\n");
+            other.GetStream().Write(text, 0, text.Length);
+            return lines;
+        }
+
+        static bool Received(BlockingCollection<string> lines, string start)
+        {
+            while (lines.TryTake(out var line, 5000))
+                if (line.StartsWith(start)) return true;
+            return false;
+        }
+
+        /// <summary>Runs the commands, then shows the screen until it holds the text.</summary>
         static string Wait(Screen screen, string commands, string expected)
         {
-            string shown = screen.RunAll(commands);
-            for (int i = 0; i < 20 && !shown.Contains(expected); i++)
+            string shown = screen.RunAll(commands + "\nshow");
+            for (int i = 0; i < 25 && !shown.Contains(expected); i++)
                 shown = screen.RunAll("wait 0.2\nshow");
-            Assert.Contains(expected, shown);
+            Assert.True(shown.Contains(expected), shown);
             return shown;
         }
 
-        [Fact]
-        public void OpenClub_ShowsNameCreditAndTheMembersRequest()
+        /// <summary>Taps what the Phone taps by name, here found otherwise: the visible button or label that shows the
+        /// text (the layouts leave most buttons unnamed), or the named view inside a row of a list.</summary>
+        static void TapText(Screen screen, string text) => Tap(screen, () =>
+            First(screen.TopPage, e => (e as Garmerel.Views.ActionButton.SubmitImage)?.LabelText == text || (e as Label)?.Text == text)
+            ?? throw new InvalidOperationException("no " + text + " on " + screen.TopPage));
+
+        static void TapInRow(Screen screen, string list, int index, string name) => Tap(screen, () =>
         {
-            server.Api.Call("JoinClub", JObject.FromObject(new { ClubId = clubId, SkinId = 1, UserId = member.Id, Reason = "let me in" }));
-            var screen = OpenClub(owner);
-            Wait(screen, "show", "ClubChips [Label]: 10K");
-            Wait(screen, "tap ImgMemberTab\nwait 0.5\nshow", "let me in");
+            var view = (ListView)Phone("FindNamed", list);
+            var row = (Element)Phone("RowView", view, view.ItemsSource.Cast<object>().ElementAt(index));
+            return First(row, e => e.StyleId == name);
+        });
+
+        static Element First(Element e, Func<Element, bool> match)
+        {
+            if (e is VisualElement v && !v.IsVisible) return null;
+            return match(e) ? e : ((IElementController)e).LogicalChildren.Select(c => First(c, match)).FirstOrDefault(f => f != null);
+        }
+
+        static object Phone(string method, params object[] args) =>
+            typeof(Screen).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, args);
+
+        static void Tap(Screen screen, Func<Element> find)
+        {
+            PhoneDevice.Invoke(() => Phone("Tap", find()));
+            screen.Run("wait 0.2");
+        }
+
+        static void Until(Screen screen, Func<bool> done)
+        {
+            for (int i = 0; i < 25 && !done(); i++) screen.Run("wait 0.2");
+            Assert.True(done(), screen.Run("show"));
         }
 
         [Fact]
-        public void Counter_SendOutMovesClubChipsToTheMember()
+        public void OpenClub_ShowsTheCreditAndTheRequestBadge()
+        {
+            Join(accept: false);
+            var screen = OpenClub(owner);
+            Wait(screen, "show", "ClubChips [Label]: 10K");
+            Wait(screen, "show", "ImgNewMemReq");
+        }
+
+        [Fact]
+        public void CreateAndEditClub_FromEditClub()
+        {
+            var screen = SignIn(owner, () => new EditClub("CREATE", null));
+            screen.RunAll("type ClubName Kings");
+            TapText(screen, "Create");
+            Until(screen, () => server.Store.Clubs.Any(c => c.Name == "Kings"));
+
+            screen = OpenClub(owner);
+            TapText(screen, "Aces");
+            Wait(screen, "show", "EditClub");
+            screen.RunAll("type ClubNotice Friday games");
+            TapText(screen, "Update");
+            Until(screen, () => Club.Notice == "Friday games");
+        }
+
+        [Fact]
+        public void SearchAndJoin_TheOwnerHearsOfTheRequest()
+        {
+            var heard = Other(owner);
+            var screen = SignIn(member, () => new SearchClub(false));
+            screen.RunAll("type SearchClubId " + clubId);
+            TapText(screen, "Join");
+            Wait(screen, "show", "JoinClub");
+            screen.RunAll("type TxtReason friend of Ann\ntap BtnApply");
+            Until(screen, () => Club.Member(member.Id)?.Reason == "friend of Ann");
+            Assert.True(Received(heard, "REFRESHDATA\tNEWMEMBERREQUEST"));
+        }
+
+        [Fact]
+        public void Members_AcceptTheRequestAndTellTheMember()
+        {
+            Join(accept: false);
+            var heard = Other(member);
+            ModCommon.ClubDefaultMemberCount = 50;
+            var screen = OpenClub(owner);
+            Wait(screen, "tap ImgMemberTab\ntap lblNewMemberTab", "let me in");
+            TapInRow(screen, "ListNewMemberTab", 0, "ImgAcceptRequest");
+            Until(screen, () => Club.Member(member.Id).Accepted);
+            Assert.True(Received(heard, "REFRESHDATA\tCLUB"));
+        }
+
+        [Fact]
+        public void Roles_PromotedManagerIsTold_AgentGetsCredit()
+        {
+            Join();
+            Call("SubmitClubRatings", new { SkinId = 1, UserId = owner.Id, ClubId = clubId, ClubRatingsId = 1 });
+            ClubCommon.ClubRatings = 1;
+            var heard = Other(member);
+            var screen = OpenClub(owner);
+            Wait(screen, "tap ImgMemberTab", "member");
+            screen.RunAll("item ListMemberTab 1\nwait 0.3\ntap BtnGrantAuthorityOff");
+            Until(screen, () => Club.Member(member.Id).Role == "AGENT");
+            Assert.True(Received(heard, "REFRESHDATA\tREFRESHCLUB"));
+
+            screen.RunAll("tap ImgManagerNo\nwait 0.3");
+            TapText(screen, "Confirm");
+            Until(screen, () => Club.Member(member.Id).Role == "MANAGER");
+            Assert.True(Received(heard, "REFRESHDATA\tREFRESHCLUB"));
+
+            screen.RunAll("tap ImgAgentNo\nwait 0.5");
+            Until(screen, () => Club.Member(member.Id).Role == "AGENT");
+            screen.RunAll("tap lblCreditTab\ntap BtnSendOut\nwait 0.3\ntype TxtAmount 50\ntap BtnSendOut");
+            Until(screen, () => Club.Member(member.Id).Credit == 50);
+        }
+
+        [Fact]
+        public void Counter_SendOutAndClaimBack()
         {
             Join();
             var screen = OpenClub(owner);
-            Wait(screen, "tap ImgCounterTab\nwait 0.5\nshow", "member");
-            screen.RunAll("item ListTradeTab 1\ntap ImgSendOut\nwait 0.3");
-            Wait(screen, "show", "ClubOwner_SendOut");
-            screen.RunAll("type txtSendOutAmount 100\ntap BtnSendOut\nwait 0.5");
-            Assert.Equal(100, server.Store.Clubs.Single().Member(member.Id).Credit);
+            Wait(screen, "tap ImgCounterTab", "member");
+            screen.RunAll("item ListTradeTab 1\ntap ImgSendOut\nwait 0.3\ntype txtSendOutAmount 100");
+            TapText(screen, "Confirm");
+            Until(screen, () => Club.Member(member.Id).Credit == 100);
+            Wait(screen, "show", "ClubCounter");
+            screen.RunAll("item ListTradeTab 1\ntap ImgClaimBack\nwait 0.3\ntype txtClaimBackAmount 40");
+            TapText(screen, "Confirm");
+            Until(screen, () => Club.Member(member.Id).Credit == 60);
         }
 
         [Fact]
-        public void Admin_ChipsAndRatingSpendTheOwnersDiamonds()
+        public void Email_ReadAndDeleteTheJoinRequestMail()
         {
+            Join(accept: false);
             var screen = OpenClub(owner);
-            server.Store.Clubs.Single().Members.AddRange(Enumerable.Range(0, 10).Select(i => new GameServer.Member { UserId = 1000 + i, Accepted = true }));
-            ClubCommon.ClubTotalMemberCount = 11;
+            Wait(screen, "tap ImgEmailTab", "Join request");
+            screen.RunAll("item ListEmailTab 0\nwait 0.3");
+            TapText(screen, "Delete");
+            Until(screen, () => Club.Mails.Count == 0);
+        }
+
+        [Fact]
+        public void Admin_ChipsRatingNoticeAndDisband()
+        {
+            Join();
+            var screen = OpenClub(owner);
+            Club.Members.AddRange(Enumerable.Range(0, 10).Select(i => new GameServer.Member { UserId = 1000 + i, Accepted = true }));
+            ClubCommon.ClubTotalMemberCount = 12;
             ModCommon.ClubAddChipsMaxPlayerLimit = 10;
             ModCommon.ClubChipsPerDiamond = 10;
-            App.objMainUserViewModel.PlayerDiamonds = owner.Diamonds;
-            Wait(screen, "tap ImgAdminTab\nwait 0.5\nshow", "Club Rating");
-            screen.RunAll("item ClubAdminMenu 0\nwait 0.3\ntype TxtDiamonds 20\ntap BtnExchange\nwait 0.5");
-            Assert.Equal(10200, server.Store.Clubs.Single().Credit);
-            Assert.Equal(80, owner.Diamonds);
+            Wait(screen, "tap ImgAdminTab", "Club Rating");
+            screen.RunAll("item ClubAdminMenu 0\nwait 0.3\ntype TxtDiamonds 20\ntap BtnExchange");
+            Until(screen, () => Club.Credit == 10200 && owner.Diamonds == 80);
+
+            screen.RunAll("item ClubAdminMenu 2\nwait 0.5\nitem RatingList 0");
+            Until(screen, () => owner.Diamonds == 30);
+
+            Wait(screen, "item ClubAdminMenu 1", "ClubNotificationPagePopup");
+            Wait(screen, "type TxtTitle Party\ntype TxtContent Friday at 8\ntap BtnSend", "ConfirmPagePopup");
+            TapText(screen, "Confirm");
+            Until(screen, () => Club.NoticeTitle == "Party");
+            var seen = OpenClub(member);
+            Wait(seen, "wait 2", "Friday at 8");
+
+            screen = OpenClub(owner);
+            Wait(screen, "tap ImgAdminTab", "Disband the Club");
+            Wait(screen, "item ClubAdminMenu 4", "DisbandClubPopup");
+            Wait(screen, "type TxtClubId " + clubId + "\ntap BtnDisband", "ConfirmPagePopup");
+            TapText(screen, "Confirm");
+            Until(screen, () => Club == null);
+        }
+
+        [Fact]
+        public void Jackpot_ListsTheRewards()
+        {
+            var screen = OpenClub(owner);
+            Wait(screen, "tap ImgAdminTab", "Jackpot");
+            Wait(screen, "item ClubAdminMenu 3", "Level 1");
         }
 
         [Fact]
@@ -103,9 +282,18 @@ namespace Garmerel.Tests
         {
             Join();
             var screen = OpenClub(member);
-            Wait(screen, "tap ImgAdminTabPlayer\nwait 0.5\nshow", "Quit the Club");
-            screen.RunAll("item AdminMenu 2\nwait 0.3\ntap BtnQuitClub\nwait 0.5");
-            Assert.Null(server.Store.Clubs.Single().Member(member.Id));
+            Wait(screen, "tap ImgAdminTabPlayer", "Quit the Club");
+            screen.RunAll("item AdminMenu 2\nwait 0.3");
+            TapText(screen, "Confirm");
+            Until(screen, () => Club.Member(member.Id) == null);
+        }
+
+        [Fact]
+        public void ClubData_ShowsTheDayAndOpensATablesGameData()
+        {
+            var screen = OpenClub(owner);
+            Wait(screen, "tap ImgDataTab", DateTime.Today.ToShortDateString());
+            Wait(screen, "tap lblYesterdayTab", DateTime.Today.AddDays(-1).ToShortDateString());
         }
     }
 }
