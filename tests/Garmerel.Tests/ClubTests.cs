@@ -189,6 +189,18 @@ namespace Garmerel.Tests
         }
 
         [Fact]
+        public void RequestBadge_StillShownAfterTheMemberListIsClosed()
+        {
+            var screen = OpenClub(owner);
+            Wait(screen, "tap ImgMemberTab", "ListMemberTab");
+            Assert.DoesNotContain("ImgNewMemReq", Wait(screen, "tap ImgClosePopup", "ClubHomePage"));
+            var memberSocket = Other(member);
+            var line = System.Text.Encoding.UTF8.GetBytes("REFRESHDATA\tNEWMEMBERREQUEST\tmember@club.test\towner\t\n");
+            other.GetStream().Write(line, 0, line.Length);
+            Wait(screen, "wait 0.3", "ImgNewMemReq");
+        }
+
+        [Fact]
         public void Roles_PromotedManagerIsTold_AgentGetsCredit()
         {
             Join();
@@ -219,6 +231,10 @@ namespace Garmerel.Tests
             var screen = OpenClub(owner);
             Wait(screen, "tap ImgCounterTab", "member");
             screen.RunAll("item ListTradeTab 1\ntap ImgSendOut\nwait 0.3\ntype txtSendOutAmount 100");
+            Club.Credit = 50;
+            TapText(screen, "Confirm");
+            Wait(screen, "wait 0.3", "ClubOwner_SendOut");
+            Club.Credit = 10000;
             TapText(screen, "Confirm");
             Until(screen, () => Club.Member(member.Id).Credit == 100);
             Wait(screen, "show", "ClubCounter");
