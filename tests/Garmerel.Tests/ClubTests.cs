@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net.Sockets;
 using System.Threading.Tasks;
 using Garmerel.Models;
+using Garmerel.NativeControls;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels.Lobby;
 using Garmerel.Views.Club;
@@ -160,6 +161,12 @@ namespace Garmerel.Tests
             screen.RunAll("type ClubNotice Friday games");
             TapText(screen, "Update");
             Until(screen, () => Club.Notice == "Friday games");
+
+            ImageCropper.PhotoToPick = Path.GetTempFileName();
+            File.WriteAllBytes(ImageCropper.PhotoToPick, new byte[] { 1, 2, 3 });
+            TapText(screen, "Aces");
+            Wait(screen, "tap ImgClubProfile", "EditClub");
+            Until(screen, () => server.Store.Images.TryGetValue("club" + clubId, out var logo) && logo.Length == 3);
         }
 
         [Fact]
