@@ -68,6 +68,16 @@ namespace GameServer
                 return ClubCredits(club, agent.UserId);
             };
 
+            // A VIP card sent to a member (ShopItemDetails) carries its validity in days as a number.
+            var vipCards = h["SendVIPCardList"];
+            h["SendVIPCardList"] = o =>
+            {
+                var cards = vipCards(o);
+                foreach (JObject card in cards["VIPList"] ?? new JArray())
+                    card["Validity"] = int.TryParse(card["Validity_Value"]?.ToString(), out var days) ? days : 0;
+                return cards;
+            };
+
             // The club list carries each club's rating and, from three days before its end, the expiry notice.
             var clubList = h["GetClubList"];
             h["GetClubList"] = o =>

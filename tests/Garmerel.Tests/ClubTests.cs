@@ -232,7 +232,7 @@ namespace Garmerel.Tests
         }
 
         [Fact]
-        public void Counter_SendOutAndClaimBack()
+        public void Counter_SendOutClaimBackAndSendVIP()
         {
             Join();
             var screen = OpenClub(owner);
@@ -248,6 +248,10 @@ namespace Garmerel.Tests
             screen.RunAll("item ListTradeTab 1\ntap ImgClaimBack\nwait 0.3\ntype txtClaimBackAmount 40");
             TapText(screen, "Confirm");
             Until(screen, () => Club.Member(member.Id).Credit == 60);
+
+            Wait(screen, "tap lblSendVIPTab\nitem ListSendVIPTab 1\ntap ImgSendVIP", "ClubSendVIP");
+            screen.Run("item VIPList 0");
+            Until(screen, () => member.VIPTitle == "SilverCard" && owner.Diamonds == 0);
         }
 
         [Fact]

@@ -718,6 +718,7 @@ namespace Garmerel.Models
         /// </summary>
         public bool ShowValidity { get; set; }
         public string ShopType { get; set; }
+        public string Validity_Value { get; set; }
     }
 
     /// <summary>
