@@ -123,6 +123,13 @@ namespace Garmerel.Tests
             return match(e) ? e : ((IElementController)e).LogicalChildren.Select(c => First(c, match)).FirstOrDefault(f => f != null);
         }
 
+        /// <summary>A tap on a tile of the club page's FlowListView (the Phone's "item" taps a ListView row).</summary>
+        static void TapTile(Screen screen, int index) => PhoneDevice.Invoke(() =>
+        {
+            var tiles = (DLToolkit.Forms.Controls.FlowListView)Phone("FindNamed", "ClubTableListView");
+            tiles.SendFlowItemTapped(null, tiles.FlowItemsSource.Cast<object>().ElementAt(index));
+        });
+
         static object Phone(string method, params object[] args) =>
             typeof(Screen).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, args);
 
@@ -193,6 +200,20 @@ namespace Garmerel.Tests
             TapInRow(screen, "ListNewMemberTab", 0, "ImgAcceptRequest");
             Until(screen, () => Club.Member(member.Id).Accepted);
             Assert.True(Received(heard, "REFRESHDATA\tCLUB"));
+        }
+
+        [Fact]
+        public void Play_TheTilesOpenANewTableAndTheGameTable()
+        {
+            Call("CreateGamesTable", new { UserId = owner.Id, ClubId = clubId, tableName = "Friday", gameid = 1, smallblind = 1, bigblind = 2 });
+            var screen = OpenClub(owner);
+            Wait(screen, "show", "Friday");
+            TapTile(screen, 0);
+            Wait(screen, "wait 0.2", "CreateTable");
+            screen = OpenClub(owner);
+            Wait(screen, "show", "Friday");
+            TapTile(screen, 1);
+            Wait(screen, "wait 0.2", "CCGameTable");
         }
 
         [Fact]
