@@ -96,10 +96,42 @@ namespace Garmerel.Models
 
     public class ClubRatingData
     {
+        public List<ClubRatingDetails> ClubRatingList { get; set; }
+    }
+
+    /// <summary>
+    /// A rating tier as ClubRating lists it and OnSubmitClubRatings buys it.
+    /// </summary>
+    public class ClubRatingDetails
+    {
+        public int ClubRatingId { get; set; }
+        public string Validity { get; set; }
+        public double Diamonds { get; set; }
+        public int MemberCount { get; set; }
     }
 
     public class JackpotSettingsData
     {
+        public List<JackpotLevelReward> NLHJackpot { get; set; }
+        public List<JackpotLevelReward> PLOJackpot { get; set; }
+        public List<CoolerJackpotReward> CoolerJackpot { get; set; }
+    }
+
+    /// <summary>
+    /// A row of ClubJackpotPopup's high-hand lists.
+    /// </summary>
+    public class JackpotLevelReward
+    {
+        public string RewardLevel { get; set; }
+        public string Quads { get; set; }
+        public string StraightFlush { get; set; }
+        public string RoyalFlush { get; set; }
+    }
+
+    public class CoolerJackpotReward
+    {
+        public string NLH { get; set; }
+        public string PLO { get; set; }
     }
 
     public class UploadClubImage

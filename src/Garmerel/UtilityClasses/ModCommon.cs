@@ -49,6 +49,8 @@ namespace Garmerel.UtilityClasses
         public static double DiamondCreateClub;
         public static double DiamondChangeClubName;
         public static double ClubAddChipsMaxPlayerLimit;
+        public static double ClubChipsPerDiamond;
+        public static double ExportClubData;
         public static int ClubDefaultMemberCount;
 
         /// <summary>
@@ -93,6 +95,8 @@ namespace Garmerel.UtilityClasses
                     DiamondCreateClub = objSettings.DiamondCreateClub;
                     DiamondChangeClubName = objSettings.DiamondChangeClubName;
                     ClubAddChipsMaxPlayerLimit = objSettings.ClubAddChipsMaxPlayerLimit;
+                    ClubChipsPerDiamond = objSettings.ClubChipsPerDiamond;
+                    ExportClubData = objSettings.ExportClubData;
                     ClubDefaultMemberCount = objSettings.ClubDefaultMemberCount;
                     AndroidVersion = objSettings.AndroidVersion;
                     IOSVersion = objSettings.IOSVersion;

@@ -149,7 +149,12 @@ namespace Garmerel.ViewModels.Club
                     IsClick = false;
                 }
             }
-            catch (Exception ex) { ModCommon.TraceLog("Error Club-OnCreateClub " + ex.Message.ToString()); }
+            catch (Exception ex)
+            {
+                // A failed call must not leave the create button blocked for the session.
+                IsClick = false;
+                ModCommon.TraceLog("Error Club-OnCreateClub " + ex.Message.ToString());
+            }
         }
         public bool ClubUpdateValidations()
         {
