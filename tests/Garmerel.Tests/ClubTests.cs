@@ -171,6 +171,7 @@ namespace Garmerel.Tests
 
             ImageCropper.PhotoToPick = Path.GetTempFileName();
             File.WriteAllBytes(ImageCropper.PhotoToPick, new byte[] { 1, 2, 3 });
+            Wait(screen, "show", "== ClubHomePage");
             TapText(screen, "Aces");
             Wait(screen, "tap ImgClubProfile", "EditClub");
             Until(screen, () => server.Store.Images.TryGetValue("club" + clubId, out var logo) && logo.Length == 3);
