@@ -25,13 +25,6 @@ namespace GameServer
         void AddClubs()
         {
             var h = Handlers;
-            // The club and diamond settings the app loads at its start (ModCommon.SetDefaultValues).
-            if (!h.ContainsKey("GetCommonSettings"))
-                h["GetCommonSettings"] = o => J(new
-                {
-                    ClubSendOutCommPer = 0, DiamondCreateClub = 10, DiamondChangeClubName = 5, ClubChipsPerDiamond = 10, ClubAddChipsMaxPlayerLimit = 1,
-                    ExportClubData = 1, ClubDefaultMemberCount = 50, AndroidVersion = store.AppVersion, IOSVersion = store.AppVersion
-                });
             h["GetClubRatings"] = o => J(new { ClubRatingList = RatingTiers });
             h["SubmitClubRatings"] = o =>
             {
