@@ -378,7 +378,7 @@ namespace Garmerel.Views.CocossharpGameTable
 
                         break;
                     case "CRDCOMBINATION":
-                        SetWinningCards(cmdArray);
+                        Current_PositionChanged(cmdArray);
 
                         break;
                     case "DEALERBTN":
