@@ -22,16 +22,13 @@ namespace Garmerel.Tests
     [Collection("Phone")]
     public class ClubTests : IDisposable
     {
-        readonly GameServer.Server server = new GameServer.Server();
+        readonly GameServer.Server server = TestServer.Start();
         readonly GameServer.User owner, member;
         readonly int clubId;
         TcpClient other;
 
         public ClubTests()
         {
-            server.Start(24500, 24510, 24520);
-            ModCommon.ServerPath = "http://127.0.0.1:24500/";
-            ModCommon.PORT = 24510;
             owner = server.Store.AddUser("owner", "pw", "owner@club.test");
             member = server.Store.AddUser("member", "pw", "member@club.test");
             Call("CreateClub", new { SkinId = 1, OwnerId = owner.Id, ClubName = "Aces", DiamondDeduct = 0 });
@@ -78,7 +75,7 @@ namespace Garmerel.Tests
         /// <summary>The other user signs in on a plain socket; returns the lines the server sends him.</summary>
         BlockingCollection<string> Other(GameServer.User user)
         {
-            other = new TcpClient("127.0.0.1", 24510);
+            other = new TcpClient("127.0.0.1", ModCommon.PORT);
             var lines = new BlockingCollection<string>();
             var reader = new StreamReader(other.GetStream());
             Task.Run(() => { try { string line; while ((line = reader.ReadLine()) != null) lines.Add(line); } catch (IOException) { } });
