@@ -12,6 +12,8 @@ using Garmerel.Views.Club;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Phone;
+using Rg.Plugins.Popup.Pages;
+using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xunit;
 
@@ -38,6 +40,7 @@ namespace Garmerel.Tests
         public void Dispose()
         {
             other?.Dispose();
+            App.objMainUserViewModel?.objAsyncSocketClient?.Dispose();
             server.Stop();
         }
 
@@ -52,24 +55,37 @@ namespace Garmerel.Tests
                 Call("ClubMemberAcceptOrReject", new { SkinID = 1, ClubId = clubId, UserId = member.Id, OperationMode = "ACCEPT" });
         }
 
-        /// <summary>Signs the user in as the app on the Phone; the page shown first is given.</summary>
-        Screen SignIn(GameServer.User user, Func<Page> page)
+        /// <summary>Signs the user in as the app on the Phone, over a blank home page.</summary>
+        Screen SignIn(GameServer.User user)
         {
-            var screen = Screen.Start();
+            var screen = Screen.Start(() => new ContentPage());
             PhoneDevice.Invoke(() =>
             {
+                // The earlier sign-in leaves first, so the server does not kick the new one as a second login.
+                App.objMainUserViewModel?.objAsyncSocketClient?.Dispose();
                 App.objMainUserViewModel = new MainUserViewModel(null, null) { UserId = user.Id, UserEmail = user.Email, SkinID = 1, PlayerDiamonds = user.Diamonds };
                 App.objMainUserViewModel.objAsyncSocketClient.SendCommand.Execute($"LOGIN\t{user.UserName}\tpw\t1\n");
             });
-            screen.Show(page);
             return screen;
         }
 
-        /// <summary>Opens the club page from the club list the server gives the user.</summary>
+        /// <summary>Opens a popup the home page opens (EditClub, SearchClub).</summary>
+        Screen Open(GameServer.User user, Func<PopupPage> popup)
+        {
+            var screen = SignIn(user);
+            PhoneDevice.Invoke(() => PopupNavigation.PushAsync(popup()));
+            screen.Run("wait 0.1");
+            return screen;
+        }
+
+        /// <summary>Opens the club page as the home page does, from the club list the server gives the user.</summary>
         Screen OpenClub(GameServer.User user)
         {
             var clubs = JsonConvert.DeserializeObject<ShowClub>(Call("GetClubList", new { SkinID = 1, UserId = user.Id }).ToString());
-            return SignIn(user, () => new ClubHomePage(clubs.ClubListAll.Single(c => c.ClubId == clubId)));
+            var screen = SignIn(user);
+            PhoneDevice.Invoke(() => Application.Current.MainPage.Navigation.PushModalAsync(new ClubHomePage(clubs.ClubListAll.Single(c => c.ClubId == clubId))));
+            screen.Run("wait 0.1");
+            return screen;
         }
 
         /// <summary>The other user signs in on a plain socket; returns the lines the server sends him.</summary>
@@ -154,7 +170,7 @@ namespace Garmerel.Tests
         [Fact]
         public void CreateAndEditClub_FromEditClub()
         {
-            var screen = SignIn(owner, () => new EditClub("CREATE", null));
+            var screen = Open(owner, () => new EditClub("CREATE", null));
             screen.RunAll("type ClubName Kings");
             TapText(screen, "Create");
             Until(screen, () => server.Store.Clubs.Any(c => c.Name == "Kings"));
@@ -168,9 +184,10 @@ namespace Garmerel.Tests
 
             ImageCropper.PhotoToPick = Path.GetTempFileName();
             File.WriteAllBytes(ImageCropper.PhotoToPick, new byte[] { 1, 2, 3 });
-            Wait(screen, "show", "== ClubHomePage");
+            screen = OpenClub(owner);
             TapText(screen, "Aces");
-            Wait(screen, "tap ImgClubProfile", "EditClub");
+            Wait(screen, "show", "EditClub");
+            screen.Run("tap ImgClubProfile");
             Until(screen, () => server.Store.Images.TryGetValue("club" + clubId, out var logo) && logo.Length == 3);
         }
 
@@ -178,7 +195,7 @@ namespace Garmerel.Tests
         public void SearchAndJoin_TheOwnerHearsOfTheRequest()
         {
             var heard = Other(owner);
-            var screen = SignIn(member, () => new SearchClub(false));
+            var screen = Open(member, () => new SearchClub(false));
             screen.RunAll("type SearchClubId " + clubId);
             TapText(screen, "Join");
             Wait(screen, "show", "JoinClub");
@@ -235,18 +252,20 @@ namespace Garmerel.Tests
             var heard = Other(member);
             var screen = OpenClub(owner);
             Wait(screen, "tap ImgMemberTab", "member");
-            screen.RunAll("item ListMemberTab 1\nwait 0.3\ntap BtnGrantAuthorityOff");
+            Wait(screen, "item ListMemberTab 1", "ClubOtherMemberDetails");
+            screen.Run("tap BtnGrantAuthorityOff");
             Until(screen, () => Club.Member(member.Id).Role == "AGENT");
             Assert.True(Received(heard, "REFRESHDATA\tREFRESHCLUB"));
 
-            screen.RunAll("tap ImgManagerNo\nwait 0.3");
+            Wait(screen, "tap ImgManagerNo", "ConfirmPagePopup");
             TapText(screen, "Confirm");
             Until(screen, () => Club.Member(member.Id).Role == "MANAGER");
             Assert.True(Received(heard, "REFRESHDATA\tREFRESHCLUB"));
 
-            screen.RunAll("tap ImgAgentNo\nwait 0.5");
+            Wait(screen, "tap ImgAgentNo", "ClubAgentDetails");
             Until(screen, () => Club.Member(member.Id).Role == "AGENT");
-            screen.RunAll("tap lblCreditTab\ntap BtnSendOut\nwait 0.3\ntype TxtAmount 50\ntap BtnSendOut");
+            Wait(screen, "tap lblCreditTab\ntap BtnSendOut", "ClubAgent_SendOut");
+            screen.RunAll("type TxtAmount 50\ntap BtnSendOut");
             Until(screen, () => Club.Member(member.Id).Credit == 50);
         }
 
@@ -256,19 +275,22 @@ namespace Garmerel.Tests
             Join();
             var screen = OpenClub(owner);
             Wait(screen, "tap ImgCounterTab", "member");
-            screen.RunAll("item ListTradeTab 1\ntap ImgSendOut\nwait 0.3\ntype txtSendOutAmount 100");
+            Wait(screen, "item ListTradeTab 1\ntap ImgSendOut", "ClubOwner_SendOut");
+            screen.Run("type txtSendOutAmount 100");
             Club.Credit = 50;
             TapText(screen, "Confirm");
             Wait(screen, "wait 0.3", "ClubOwner_SendOut");
             Club.Credit = 10000;
             TapText(screen, "Confirm");
             Until(screen, () => Club.Member(member.Id).Credit == 100);
-            Wait(screen, "show", "ClubCounter");
-            screen.RunAll("item ListTradeTab 1\ntap ImgClaimBack\nwait 0.3\ntype txtClaimBackAmount 40");
+            Wait(screen, "show", "| 100 |");
+            Wait(screen, "item ListTradeTab 1\ntap ImgClaimBack", "ClubOwner_ClaimBack");
+            screen.Run("type txtClaimBackAmount 40");
             TapText(screen, "Confirm");
             Until(screen, () => Club.Member(member.Id).Credit == 60);
 
-            Wait(screen, "tap lblSendVIPTab\nitem ListSendVIPTab 1\ntap ImgSendVIP", "ClubSendVIP");
+            Wait(screen, "show", "| 60 |");
+            Wait(screen, "tap lblSendVIPTab\nitem ListSendVIPTab 1\ntap ImgSendVIP", "SilverCard");
             screen.Run("item VIPList 0");
             Until(screen, () => member.VIPTitle == "SilverCard" && owner.Diamonds == 0);
         }
@@ -279,7 +301,7 @@ namespace Garmerel.Tests
             Join(accept: false);
             var screen = OpenClub(owner);
             Wait(screen, "tap ImgEmailTab", "Join request");
-            screen.RunAll("item ListEmailTab 0\nwait 0.3");
+            Wait(screen, "item ListEmailTab 0", "ClubReadEmailPopup");
             TapText(screen, "Delete");
             Until(screen, () => Club.Mails.Count == 0);
         }
@@ -294,12 +316,16 @@ namespace Garmerel.Tests
             ModCommon.ClubAddChipsMaxPlayerLimit = 10;
             ModCommon.ClubChipsPerDiamond = 10;
             Wait(screen, "tap ImgAdminTab", "Club Rating");
-            screen.RunAll("item ClubAdminMenu 0\nwait 0.3\ntype TxtDiamonds 20\ntap BtnExchange");
+            Wait(screen, "item ClubAdminMenu 0", "ClubChips");
+            screen.RunAll("type TxtDiamonds 20\ntap BtnExchange");
             Until(screen, () => Club.Credit == 10200 && owner.Diamonds == 80);
 
-            screen.RunAll("item ClubAdminMenu 2\nwait 0.5\nitem RatingList 0");
+            Wait(screen, "show", "== ClubAdmin");
+            Wait(screen, "item ClubAdminMenu 2", "RatingList: 3 rows");
+            screen.Run("item RatingList 0");
             Until(screen, () => owner.Diamonds == 30);
 
+            Wait(screen, "show", "== ClubAdmin");
             Wait(screen, "item ClubAdminMenu 1", "ClubNotificationPagePopup");
             Wait(screen, "type TxtTitle Party\ntype TxtContent Friday at 8\ntap BtnSend", "ConfirmPagePopup");
             TapText(screen, "Confirm");
@@ -329,13 +355,13 @@ namespace Garmerel.Tests
             Join();
             var screen = OpenClub(member);
             Wait(screen, "tap ImgAdminTabPlayer", "Quit the Club");
-            screen.RunAll("item AdminMenu 2\nwait 0.3");
+            Wait(screen, "item AdminMenu 2", "ConfirmPagePopup");
             TapText(screen, "Confirm");
             Until(screen, () => Club.Member(member.Id) == null);
         }
 
         [Fact]
-        public void ClubData_ShowsTheDayAndOpensATablesGameData()
+        public void ClubData_ShowsTheChosenDays()
         {
             var screen = OpenClub(owner);
             Wait(screen, "tap ImgDataTab", DateTime.Today.ToShortDateString());
