@@ -25,7 +25,7 @@ namespace Garmerel.Tests
             return server;
         }
 
-        static int FreePort()
+        public static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();

@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels.Lobby;
 using Garmerel.Views.GlobalTournaments;
@@ -18,7 +16,7 @@ namespace Garmerel.Tests
     {
         public readonly Server Server = new Server();
         public readonly User Ann;
-        readonly int http = FreePort(), lobby = FreePort(), table = FreePort();
+        readonly int http = TestServer.FreePort(), lobby = TestServer.FreePort(), table = TestServer.FreePort();
 
         public TournamentServer()
         {
@@ -35,15 +33,6 @@ namespace Garmerel.Tests
         }
 
         public void Dispose() => Server.Stop();
-
-        static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
     }
 
     /// <summary>The tournament and new-table jobs, each from its page on the Phone, against the stand-in server.</summary>
