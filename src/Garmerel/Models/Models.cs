@@ -328,6 +328,21 @@ namespace Garmerel.Models
         public string UnionName { get; set; }
     }
 
+    /// <summary>
+    /// The union whose member clubs are asked for (GetUnionMemberListData).
+    /// </summary>
+    public class SearchUnion
+    {
+        public int UnionId { get; set; }
+    }
+
+    /// <summary>
+    /// The element type of the union pages' unused member-list fields.
+    /// </summary>
+    public class UnionMemberList
+    {
+    }
+
     public class CreateUnion
     {
         public int ClubId { get; set; }
