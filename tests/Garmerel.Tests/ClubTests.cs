@@ -237,7 +237,7 @@ namespace Garmerel.Tests
             var screen = OpenClub(owner);
             Wait(screen, "tap ImgMemberTab", "ListMemberTab");
             Assert.DoesNotContain("ImgNewMemReq", Wait(screen, "tap ImgClosePopup", "ClubHomePage"));
-            var memberSocket = Other(member);
+            Other(member);
             var line = System.Text.Encoding.UTF8.GetBytes("REFRESHDATA\tNEWMEMBERREQUEST\tmember@club.test\towner\t\n");
             other.GetStream().Write(line, 0, line.Length);
             Wait(screen, "wait 0.3", "ImgNewMemReq");
