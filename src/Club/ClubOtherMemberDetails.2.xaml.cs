@@ -9,7 +9,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Garmerel.Views.Club
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ClubOtherMemberDetails : Rg.Plugins.Popup.Pages.PopupPage
     {
         protected override void OnAppearing()
