@@ -125,7 +125,9 @@ namespace Garmerel.Tests
         {
             var screen = Screen.Start();
             screen.Run("tap txtFacebook");
-            var cancelled = screen.Run("tap txtGooglePlus");
+            // The Google button is hidden on the login page; its command is the view model's.
+            PhoneDevice.Invoke(() => App.objMainUserViewModel.LoginWithGoogle.Execute(null));
+            var cancelled = screen.Run("show");
             Assert.Contains("== LoginPage", cancelled);
             Assert.DoesNotContain("(disabled)", cancelled);
             Assert.False(App.objMainUserViewModel.IsLoggedin);
