@@ -34,8 +34,15 @@ namespace Garmerel.Tests
             FacebookManager.Account = null;
         }
 
+        /// <summary>When the lobby was last seen entered: 5 seconds later its daily-reward check runs, and that
+        /// must not happen in the next test.</summary>
+        static DateTime entered;
+
         public void Dispose()
         {
+            var rewardCheck = entered.AddSeconds(5.5) - DateTime.UtcNow;
+            if (rewardCheck > TimeSpan.Zero)
+                Thread.Sleep(rewardCheck);
             PhoneDevice.Invoke(() => App.objMainUserViewModel?.CloseSocketConnection());
             SettingsImplementation.App_Id = "";
             GoogleManager.Account = null;
@@ -56,6 +63,8 @@ namespace Garmerel.Tests
                 all += text;
             }
             Assert.Contains(shown, all);
+            if (all.Contains("tabs: SHOP"))
+                entered = DateTime.UtcNow;
             return all;
         }
 
@@ -96,6 +105,9 @@ namespace Garmerel.Tests
             var screen = Screen.Start();
             var registered = screen.RunAll("tap Register\ntype Email newbie\ntype Password pass123\ntap btnRegister");
             Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE", registered);
+            // A new player is offered the first day's reward 5 seconds after entering.
+            Until(screen, "0: Day 1 | 1000 | Today");
+            Assert.Contains("tabs: SHOP NOTICE [HOME] CAREER PROFILE", screen.Run("tap ImgClose"));
 
             User newbie;
             lock (server.Store.Lock) newbie = server.Store.FindUser("newbie");
@@ -121,7 +133,7 @@ namespace Garmerel.Tests
         }
 
         [Fact]
-        public void FacebookAndGoogleSignInCancelledStayOnTheLoginPageAndWithAnAccountEnterTheLobby()
+        public void FacebookAndGoogleSignInCancelledStayOnTheLoginPageAndWithTheAccountOfAMailEnterTheLobby()
         {
             var screen = Screen.Start();
             screen.Run("tap txtFacebook");
@@ -132,10 +144,10 @@ namespace Garmerel.Tests
             Assert.DoesNotContain("(disabled)", cancelled);
             Assert.False(App.objMainUserViewModel.IsLoggedin);
 
-            FacebookManager.Account = new FacebookUser { Id = "77", FirstName = "Fay", LastName = "Book", Email = "fay@mail.test" };
+            FacebookManager.Account = new FacebookUser { Id = "77", FirstName = "Ann", LastName = "Book", Email = "ann@mail.test" };
             screen.Run("tap txtFacebook");
             Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE");
-            lock (server.Store.Lock) Assert.Equal(server.Store.FindUser("fay@mail.test").Id, App.objMainUserViewModel.UserId);
+            Assert.Equal(ann.Id, App.objMainUserViewModel.UserId);
         }
 
         [Fact]
