@@ -100,6 +100,16 @@ namespace Garmerel.Tests
         }
 
         [Fact]
+        public void ANewerVersionOnTheServerAsksForTheUpdateAtStart()
+        {
+            lock (server.Store.Lock) server.Store.AppVersion = "2.0";
+            var screen = Screen.Start();
+
+            Until(screen, "GARMEREL have a new version,Please update it!");
+            Assert.True(App.objMainUserViewModel.IsNewVersionAvailable);
+        }
+
+        [Fact]
         public void RegisterEntersTheLobby()
         {
             var screen = Screen.Start();
