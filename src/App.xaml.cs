@@ -10,5 +10,11 @@ namespace Garmerel
         {
             InitializeComponent();
         }
+
+        /// <summary>The club page's header entry: the club page shows the union menu or opens UnionAdmin.</summary>
+        void OnUnionTapped(object sender, System.EventArgs e)
+        {
+            MessagingCenter.Send(this, "TapOnUnion", "UNION");
+        }
     }
 }

@@ -58,14 +58,14 @@ namespace Garmerel.Views.Union
 					{
 						MessagingCenter.Send<App>((App)Application.Current, "ReloadClubList");
 						await PopupNavigation.PopAsync(true);
-						await Navigation.PopModalAsync();
+						await Application.Current.MainPage.Navigation.PopModalAsync();
 					}
 				}
 				else if (UnionType == "JOIN")
                 {
                     // The modal is closed first, so the search popup opens over the page
                     // underneath.
-                    await Navigation.PopModalAsync();
+                    await Application.Current.MainPage.Navigation.PopModalAsync();
 					await PopupNavigation.PushAsync(new SearchClub(true), true);
 				}
 				else

@@ -25,7 +25,7 @@ namespace Garmerel.Views.Union
         #endregion Local Variable
         public UnionAdmin(int mainclubid)
         {
-            vm.CurrentClubID = UnionCommon.CurrentUnionID;
+            vm.CurrentClubID = ClubCommon.CurrentClubID;
             vm.ClubCredit = UnionCommon.UnionCredit;
             vm.ClubAccess = UnionCommon.UnionAccess;
 
@@ -140,7 +140,7 @@ namespace Garmerel.Views.Union
 
                 if (ObjTable.ID == "DISBANDUNION")//Disband Union
                 {
-                    // Disbanding passes CurrentClubID, while the other two entries pass UnionID.
+                    // Disbanding passes the club's id (CurrentClubID), while the other two entries pass UnionID.
                     await PopupNavigation.PushAsync(new UnionDisbandPopup(vm.CurrentClubID, vm.UnionName), true);
                 }
 
@@ -169,7 +169,7 @@ namespace Garmerel.Views.Union
         protected override void OnDisappearing()
         {
             base.OnDisappearing();
-            MessagingCenter.Unsubscribe<App>(Xamarin.Forms.Application.Current, "RefreshClubAdminList");
+            MessagingCenter.Unsubscribe<App>(Xamarin.Forms.Application.Current, "GetUnionDetails");
             // Clearing Content after disappearing leaves the page empty, so reopening needs a
             // fresh instance.
             this.Content = null;

@@ -42,7 +42,7 @@ namespace Garmerel.Views.Union
         {
             try
             {
-                SearchUnion searchdata = new SearchUnion { UnionId = UnionID };
+                Models.SearchUnion searchdata = new Models.SearchUnion { UnionId = UnionID };
                 var LoadMemberList = await WebServiceCall.GetDataFromAPI("GetUnionMemberListData", searchdata);
                 var uniondata = JsonConvert.DeserializeObject<UnionMemberDataList>(LoadMemberList);
                 // ItemsSource must be set on the UI thread because this code runs off it.

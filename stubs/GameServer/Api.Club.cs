@@ -346,7 +346,7 @@ namespace GameServer
             };
             h["DisbandMyUnion"] = o =>
             {
-                var n = store.Unions.FirstOrDefault(x => x.Id == L(o, "ClubId") || x.OwnerClubId == L(o, "ClubId"));
+                var n = store.Unions.FirstOrDefault(x => x.OwnerClubId == L(o, "ClubId") && store.Club(x.OwnerClubId)?.OwnerId == L(o, "UserId"));
                 if (n == null) return Zero;
                 foreach (var c in store.Clubs.Where(c => c.UnionId == n.Id)) c.UnionId = 0;
                 store.Unions.Remove(n);

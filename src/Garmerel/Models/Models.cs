@@ -294,6 +294,12 @@ namespace Garmerel.Models
     {
         public int UnionID { get; set; }
         public string UnionName { get; set; }
+        public string OwnerName { get; set; }
+    }
+
+    public class SearchUnion
+    {
+        public int UnionId { get; set; }
     }
 
     public class CreateUnion
@@ -317,9 +323,9 @@ namespace Garmerel.Models
     /// <summary>
     /// The clubs of a union with their winnings and rake (all, this week, last week).
     /// </summary>
-    public class UnionMemberDataList : List<UnionMemberData> { }
+    public class UnionMemberDataList : List<UnionMemberList> { }
 
-    public class UnionMemberData
+    public class UnionMemberList
     {
         public string ImageSource { get; set; }
         public string ClubName { get; set; }

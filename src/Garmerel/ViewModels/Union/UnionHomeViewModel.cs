@@ -85,6 +85,9 @@ namespace Garmerel.ViewModels.Union
                     }
                     if (SerachObj != null)
                     {
+                        Obj_SearchUnionId = SerachObj.UnionID;
+                        Obj_SearchUnionName = SerachObj.UnionName;
+                        Obj_SearchOwnerName = SerachObj.OwnerName;
                         // ShowUnionDetails must be assigned before a search succeeds. Otherwise
                         // Invoke throws, and the catch below only logs it.
                         ShowUnionDetails.Invoke();
