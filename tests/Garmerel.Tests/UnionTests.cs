@@ -1,0 +1,237 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using Garmerel.Models;
+using Garmerel.ViewModels.Lobby;
+using Garmerel.Views.Club;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Phone;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Garmerel.Tests
+{
+    /// <summary>The union jobs from the club page on the Phone against the stand-in server: Ann owns the club Aces,
+    /// Bob the club Kings; both clubs are rated two stars, the least a union takes.</summary>
+    [Collection("Phone")]
+    public class UnionTests : IDisposable
+    {
+        readonly GameServer.Server server = TestServer.Start();
+        readonly GameServer.User ann, bob;
+        readonly int aces, kings;
+        readonly StringBuilder seen = new StringBuilder();
+        TcpClient other;
+
+        public UnionTests()
+        {
+            ann = server.Store.AddUser("ann", "pw", "ann@union.test");
+            bob = server.Store.AddUser("bob", "pw", "bob@union.test");
+            aces = NewClub(ann, "Aces");
+            kings = NewClub(bob, "Kings");
+        }
+
+        public void Dispose()
+        {
+            Leave();
+            other?.Dispose();
+            server.Stop();
+        }
+
+        JToken Call(string name, object request) => server.Api.Call(name, JObject.FromObject(request));
+
+        int NewClub(GameServer.User owner, string name, int stars = 2)
+        {
+            Call("CreateClub", new { SkinId = 1, OwnerId = owner.Id, ClubName = name, DiamondDeduct = 0 });
+            int id = server.Store.Clubs.Single(c => c.Name == name).Id;
+            Call("SubmitClubRatings", new { ClubId = id, UserId = owner.Id, ClubRatingsId = stars });
+            return id;
+        }
+
+        GameServer.Union Union => server.Store.Unions.SingleOrDefault();
+
+        /// <summary>Ann's club makes a union; Kings joins it, accepted (when asked) as its owner would outside the app.</summary>
+        int MakeUnion(bool withKings)
+        {
+            Call("UpdateClubToUnion", new { ClubId = aces });
+            if (withKings)
+            {
+                Call("JoinUnion", new { ClubId = kings, UnionId = Union.Id });
+                Union.Clubs[kings] = true;
+                server.Store.Club(kings).UnionId = Union.Id;
+            }
+            return Union.Id;
+        }
+
+        /// <summary>Takes the pages off the Phone, so that a club page left open stops listening for the union entry.</summary>
+        static void Leave()
+        {
+            PhoneDevice.Start();
+            PhoneDevice.Invoke(() =>
+            {
+                foreach (var popup in Rg.Plugins.Popup.Services.PopupNavigation.PopupStack.ToList())
+                    Rg.Plugins.Popup.Services.PopupNavigation.RemovePageAsync(popup, false);
+                var nav = Application.Current?.MainPage?.Navigation;
+                while (nav != null && nav.ModalStack.Count > 0)
+                    nav.PopModalAsync(false);
+            });
+            PhoneDevice.Settle();
+        }
+
+        /// <summary>Signs the user in on the Phone and opens his club's page as the home page does.</summary>
+        Screen OpenClub(GameServer.User user, int clubId)
+        {
+            Leave();
+            var screen = Screen.Start(() => new ContentPage());
+            var clubs = JsonConvert.DeserializeObject<ShowClub>(Call("GetClubList", new { SkinID = 1, UserId = user.Id }).ToString());
+            PhoneDevice.Invoke(() =>
+            {
+                App.objMainUserViewModel = new MainUserViewModel(null, null) { UserId = user.Id, UserEmail = user.Email, SkinID = 1 };
+                App.objMainUserViewModel.objAsyncSocketClient.SendCommand.Execute($"LOGIN\t{user.UserName}\tpw\t1\n");
+                Application.Current.MainPage.Navigation.PushModalAsync(new ClubHomePage(clubs.ClubListAll.Single(c => c.ClubId == clubId)));
+            });
+            Wait(screen, "wait 0.3", "ClubHomePage");
+            return screen;
+        }
+
+        /// <summary>A plain lobby-socket client signed in as the user, collecting the lines relayed to him.</summary>
+        BlockingCollection<string> Other(GameServer.User user)
+        {
+            var lines = new BlockingCollection<string>();
+            other = new TcpClient("127.0.0.1", Garmerel.UtilityClasses.ModCommon.PORT);
+            var reader = new StreamReader(other.GetStream());
+            Task.Run(() => { try { string line; while ((line = reader.ReadLine()) != null) lines.Add(line); } catch (IOException) { } });
+            var text = Encoding.UTF8.GetBytes($"LOGIN\t{user.UserName}\tpw\t1\n");
+            other.GetStream().Write(text, 0, text.Length);
+            return lines;
+        }
+
+        /// <summary>Runs the commands, then shows the screen until it holds the text; all shown so far is kept in seen.</summary>
+        string Wait(Screen screen, string commands, string expected)
+        {
+            string shown = screen.RunAll(commands + "\nshow");
+            seen.Append(shown);
+            for (int i = 0; i < 25 && !shown.Contains(expected); i++)
+                seen.Append(shown = screen.RunAll("wait 0.2\nshow"));
+            Assert.True(shown.Contains(expected), seen.ToString());
+            return shown;
+        }
+
+        void Until(Screen screen, Func<bool> done)
+        {
+            for (int i = 0; i < 25 && !done(); i++) seen.Append(screen.Run("wait 0.2"));
+            Assert.True(done(), screen.Run("show"));
+        }
+
+        /// <summary>Taps the visible SubmitImage that shows the text (the union popups leave it unnamed).</summary>
+        void TapText(Screen screen, string text)
+        {
+            PhoneDevice.Invoke(() => ((Garmerel.Views.ActionButton.SubmitImage)First(screen.TopPage, e => (e as Garmerel.Views.ActionButton.SubmitImage)?.LabelText == text)).SendTap());
+            seen.Append(screen.Run("wait 0.3"));
+        }
+
+        static Element First(Element e, Func<Element, bool> match)
+        {
+            if (e is VisualElement v && !v.IsVisible) return null;
+            return match(e) ? e : ((IElementController)e).LogicalChildren.Select(c => First(c, match)).FirstOrDefault(f => f != null);
+        }
+
+        /// <summary>Opens the club admin's menu entry of that name.</summary>
+        void Admin(Screen screen, string entry, string expected)
+        {
+            Wait(screen, "tap ImgAdminTab", "== ClubAdmin");
+            int index = PhoneDevice.Invoke(() => ((ListView)screen.TopPage.FindByName("ClubAdminMenu")).ItemsSource.Cast<dynamic>().ToList().FindIndex(m => m.AdminMenuName == entry));
+            Assert.True(index >= 0, entry);
+            Wait(screen, "item ClubAdminMenu " + index, expected);
+        }
+
+        [Fact]
+        public void CreateUnion_FromMyClub_TwoStarsOnly()
+        {
+            ann.Diamonds = 50;
+            Call("SubmitClubRatings", new { ClubId = aces, UserId = ann.Id, ClubRatingsId = 1 });
+            var screen = OpenClub(ann, aces);
+            Wait(screen, "tap lblUnion", "lblCreateUnion");
+            Wait(screen, "tap lblCreateUnion", "NewUnion");
+            Wait(screen, "tap ImgConfirm", "Only Two-star Club");
+            Assert.Null(Union);
+
+            ann.Diamonds = 100;
+            Call("SubmitClubRatings", new { ClubId = aces, UserId = ann.Id, ClubRatingsId = 2 });
+            screen = OpenClub(ann, aces);
+            Wait(screen, "tap lblUnion\ntap lblCreateUnion", "NewUnion");
+            seen.Append(screen.Run("tap ImgConfirm"));
+            Until(screen, () => Union?.OwnerClubId == aces && server.Store.Club(aces).UnionId == Union.Id);
+            Until(screen, () => !(screen.TopPage is ClubHomePage));
+            Assert.Contains("SUCCESSFULLY CREATED UNION", seen.ToString());
+        }
+
+        [Fact]
+        public void JoinUnion_SearchByIdAndApply_TheOwnerHearsOfIt()
+        {
+            int unionId = MakeUnion(withKings: false);
+            var heard = Other(ann);
+            var screen = OpenClub(bob, kings);
+            Wait(screen, "tap lblUnion", "lblJoinUnion");
+            Wait(screen, "tap lblJoinUnion", "SearchUnion");
+            Wait(screen, "type txtUnionId 424242\ntap BtnSearch", "Union does not Exists");
+            Wait(screen, "type txtUnionId " + unionId + "\ntap BtnSearch", "Aces Union");
+            seen.Append(screen.Run("tap BtnApply"));
+            Until(screen, () => Union.Clubs.TryGetValue(kings, out var accepted) && !accepted);
+            Assert.Contains("Request sent", seen.ToString());
+            string line;
+            while (heard.TryTake(out line, 5000) && !line.StartsWith("REFRESHDATA\tNEWUNIONREQUEST")) { }
+            Assert.StartsWith("REFRESHDATA\tNEWUNIONREQUEST", line);
+        }
+
+        [Fact]
+        public void UnionAdmin_TheOwnerSeesMembersAndDataThenDisbands()
+        {
+            int unionId = MakeUnion(withKings: true);
+            var screen = OpenClub(ann, aces);
+            Wait(screen, "tap lblUnion", "Union ID: " + unionId);
+
+            var members = Wait(screen, "item UnionAdminMenu 0", "ListUnionMembers");
+            Assert.Contains("Kings", members);
+            Assert.Contains("Aces", members);
+            screen.Run("tap BtnClose");
+
+            var data = Wait(screen, "item UnionAdminMenu 1", "UnionData");
+            Assert.Contains("Kings", data);
+            screen.Run("tap ImgClosePopup");
+
+            Wait(screen, "item UnionAdminMenu 2", "UnionDisbandPopup");
+            TapText(screen, "Confirm");
+            TapText(screen, "Confirm");
+            Until(screen, () => Union == null && server.Store.Club(kings).UnionId == 0);
+            Until(screen, () => !(screen.TopPage is ClubHomePage));
+            Assert.Contains("Union Disband Successfully", seen.ToString());
+        }
+
+        [Fact]
+        public void MyClubUnionData_TheMemberClubSeesItsRowAndPlayers()
+        {
+            MakeUnion(withKings: true);
+            var screen = OpenClub(bob, kings);
+            Admin(screen, "Union Data", "MyClubUnionData");
+            var shown = Wait(screen, "wait 0.3", "bob");
+            Assert.Contains("Kings", shown);
+        }
+
+        [Fact]
+        public void QuitUnion_TheMemberClubLeaves()
+        {
+            int unionId = MakeUnion(withKings: true);
+            var screen = OpenClub(bob, kings);
+            Admin(screen, "Quit Union", "Union ID: " + unionId);
+            TapText(screen, "Confirm");
+            Until(screen, () => server.Store.Club(kings).UnionId == 0 && !Union.Clubs.ContainsKey(kings));
+            Until(screen, () => !(screen.TopPage is ClubHomePage));
+            Assert.Contains("Union Quit Successfully", seen.ToString());
+        }
+    }
+}
