@@ -5,7 +5,14 @@ namespace Garmerel.Views.Club {
     /// Club
     /// </summary>
     public partial class ClubHomePage : global::Xamarin.Forms.ContentPage {
-        
+        private global::Xamarin.Forms.Label ClubChips;
+        private global::DLToolkit.Forms.Controls.FlowListView ClubTableListView;
+        private global::Xamarin.Forms.Image ImgEmailTab, ImgMemberTab, ImgNewMemReq, ImgCounterTab, ImgDataTab, ImgAdminTab;
+        private global::Xamarin.Forms.Image ImgEmailTabAgent, ImgMemberTabAgent, ImgCounterTabAgent, ImgDataTabAgent, ImgAdminTabAgent;
+        private global::Xamarin.Forms.Image ImgEmailTabManager, ImgMemberTabManager, ImgCounterTabManager, ImgDataTabManager, ImgAdminTabManager;
+        private global::Garmerel.Views.Menu.UnionMenu mnuUnion;
+        private global::Garmerel.UtilityClasses.SharedTimer TableTimer, ClubTableListTimer;
+
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
         private void InitializeComponent() {
             var resourceDictionary = new global::Xamarin.Forms.ResourceDictionary();
@@ -573,6 +580,14 @@ namespace Garmerel.Views.Club {
             tapRecognizer23.Tapped += OnAdminClick;
             ImgAdminTabManager.GestureRecognizers.Add(tapRecognizer23);
             grid.Children.Add(ImgAdminTabManager);
+            global::Xamarin.Forms.Image ImgAdminTabPlayer = new global::Xamarin.Forms.Image { StyleId = "ImgAdminTabPlayer", Source = "ClubAdmin", Aspect = global::Xamarin.Forms.Aspect.Fill };
+            ImgAdminTabPlayer.SetValue(global::Xamarin.Forms.Grid.RowProperty, 1);
+            ImgAdminTabPlayer.SetValue(global::Xamarin.Forms.Grid.ColumnProperty, 4);
+            ImgAdminTabPlayer.SetBinding(global::Xamarin.Forms.VisualElement.IsVisibleProperty, "IsClubPlayer");
+            global::Xamarin.Forms.TapGestureRecognizer tapRecognizerPlayer = new global::Xamarin.Forms.TapGestureRecognizer();
+            tapRecognizerPlayer.SetBinding(global::Xamarin.Forms.TapGestureRecognizer.CommandProperty, "ShowIsPlayerClub");
+            ImgAdminTabPlayer.GestureRecognizers.Add(tapRecognizerPlayer);
+            grid.Children.Add(ImgAdminTabPlayer);
             global::Garmerel.Views.Menu.UnionMenu mnuUnion = new global::Garmerel.Views.Menu.UnionMenu();
             ((global::Xamarin.Forms.BindableObject)mnuUnion).SetValue(global::Xamarin.Forms.Grid.RowProperty, 0);
             ((global::Xamarin.Forms.BindableObject)mnuUnion).SetValue(global::Xamarin.Forms.Grid.ColumnProperty, 3);
@@ -580,7 +595,7 @@ namespace Garmerel.Views.Club {
             ((global::Xamarin.Forms.BindableObject)mnuUnion).SetValue(global::Xamarin.Forms.VisualElement.IsVisibleProperty, new global::Xamarin.Forms.VisualElement.VisibilityConverter().ConvertFromInvariantString("False"));
             mnuUnion.ListItemClicked += OnUnionItemClicked;
             grid.Children.Add(mnuUnion);
-            relMainLayout.Children.Add(grid);
+            ((global::System.Collections.Generic.ICollection<global::Xamarin.Forms.View>)relMainLayout.Children).Add(grid);
             this.Content = relMainLayout;
             global::Xamarin.Forms.Internals.INameScope nameScope = new global::Xamarin.Forms.Internals.NameScope();
             global::Xamarin.Forms.Internals.NameScope.SetNameScope(this, nameScope);

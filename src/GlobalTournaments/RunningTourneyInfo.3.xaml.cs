@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Garmerel.Views.GlobalTournaments
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class RunningTourneyInfo : PopupPage
     {
         private DataTemplate CreatePayoutTemplate()

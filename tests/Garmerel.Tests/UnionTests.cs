@@ -178,8 +178,8 @@ namespace Garmerel.Tests
             var screen = OpenClub(bob, kings);
             Wait(screen, "tap lblUnion", "lblJoinUnion");
             Wait(screen, "tap lblJoinUnion", "SearchUnion");
-            Wait(screen, "type txtUnionId 424242\ntap BtnSearch", "Union does not Exists");
-            Wait(screen, "type txtUnionId " + unionId + "\ntap BtnSearch", "Aces Union");
+            Wait(screen, "type TxtUnionId 424242\ntap BtnSearch", "Union does not Exists");
+            Wait(screen, "type TxtUnionId " + unionId + "\ntap BtnSearch", "Aces Union");
             seen.Append(screen.Run("tap BtnApply"));
             Until(screen, () => Union.Clubs.TryGetValue(kings, out var accepted) && !accepted);
             Assert.Contains("Request sent", seen.ToString());
@@ -195,7 +195,7 @@ namespace Garmerel.Tests
             var screen = OpenClub(ann, aces);
             Wait(screen, "tap lblUnion", "Union ID: " + unionId);
 
-            var members = Wait(screen, "item UnionAdminMenu 0", "ListUnionMembers");
+            var members = Wait(screen, "item UnionAdminMenu 0", "ClubList");
             Assert.Contains("Kings", members);
             Assert.Contains("Aces", members);
             screen.Run("tap BtnClose");
