@@ -59,5 +59,11 @@ namespace Garmerel
 
             objMainUserViewModel.GetVersion(AppVersion);
         }
+
+        /// <summary>The club page's header entry: the club page shows the union menu or opens UnionAdmin.</summary>
+        void OnUnionTapped(object sender, System.EventArgs e)
+        {
+            MessagingCenter.Send(this, "TapOnUnion", "UNION");
+        }
     }
 }

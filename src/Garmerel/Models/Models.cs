@@ -326,6 +326,7 @@ namespace Garmerel.Models
     {
         public int UnionID { get; set; }
         public string UnionName { get; set; }
+        public string OwnerName { get; set; }
     }
 
     /// <summary>
@@ -334,13 +335,6 @@ namespace Garmerel.Models
     public class SearchUnion
     {
         public int UnionId { get; set; }
-    }
-
-    /// <summary>
-    /// The element type of the union pages' unused member-list fields.
-    /// </summary>
-    public class UnionMemberList
-    {
     }
 
     public class CreateUnion
@@ -362,11 +356,12 @@ namespace Garmerel.Models
     }
 
     /// <summary>
-    /// The clubs of a union with their winnings and rake (all, this week, last week).
+    /// The clubs of a union with their winnings and rake (all, this week, last week); a row is a UnionMemberList
+    /// (the union pages' field type).
     /// </summary>
-    public class UnionMemberDataList : List<UnionMemberData> { }
+    public class UnionMemberDataList : List<UnionMemberList> { }
 
-    public class UnionMemberData
+    public class UnionMemberList
     {
         public string ImageSource { get; set; }
         public string ClubName { get; set; }
