@@ -68,9 +68,20 @@ namespace Garmerel.Tests
             return all;
         }
 
-        static Screen LogIn(string name = "ann", string password = "secret1")
+        /// <summary>Starts the program and waits for its login page (a popup that another test's connection
+        /// raised on its way out may lie over it for a moment).</summary>
+        static Screen Start()
         {
             var screen = Screen.Start();
+            var end = DateTime.UtcNow.AddSeconds(8);
+            while (!screen.Run("show").StartsWith("== LoginPage") && DateTime.UtcNow < end)
+                Thread.Sleep(100);
+            return screen;
+        }
+
+        static Screen LogIn(string name = "ann", string password = "secret1")
+        {
+            var screen = Start();
             screen.RunAll("type Email " + name + "\ntype Password " + password + "\ntap btnLogin");
             Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE");
             return screen;
@@ -79,7 +90,7 @@ namespace Garmerel.Tests
         [Fact]
         public void StartShowsTheLoginPageLogsInAndStartsAgainStraightIntoTheLobby()
         {
-            var screen = Screen.Start();
+            var screen = Start();
             var start = screen.Run("show");
             var wrong = screen.RunAll("type Email ann\ntype Password wrong\ntap btnLogin");
             var refused = Until(screen, "toast: Invalid Login, try again", wrong);
@@ -112,7 +123,7 @@ namespace Garmerel.Tests
         [Fact]
         public void RegisterEntersTheLobby()
         {
-            var screen = Screen.Start();
+            var screen = Start();
             var registered = screen.RunAll("tap Register\ntype Email newbie\ntype Password pass123\ntap btnRegister");
             Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE", registered);
             // A new player is offered the first day's reward 5 seconds after entering.
@@ -128,7 +139,7 @@ namespace Garmerel.Tests
         [Fact]
         public void ForgottenPasswordSetsANewOneToLogInWith()
         {
-            var screen = Screen.Start();
+            var screen = Start();
             var sent = screen.RunAll("tap Forgot Password\ntype txtUserEmail ann@mail.test\ntap Get a verification code");
             Until(screen, "toast: Verification code sent to your mailbox", sent);
             string code;
@@ -145,7 +156,7 @@ namespace Garmerel.Tests
         [Fact]
         public void FacebookAndGoogleSignInCancelledStayOnTheLoginPageAndWithTheAccountOfAMailEnterTheLobby()
         {
-            var screen = Screen.Start();
+            var screen = Start();
             screen.Run("tap txtFacebook");
             // The Google button is hidden on the login page; its command is the view model's.
             PhoneDevice.Invoke(() => App.objMainUserViewModel.LoginWithGoogle.Execute(null));
@@ -215,7 +226,7 @@ namespace Garmerel.Tests
             Assert.Contains("== LoginPage", screen.Run("tap ImgConfirm"));
 
             PhoneDevice.Invoke(() => App.objMainUserViewModel.CloseSocketConnection());
-            Assert.Contains("== LoginPage", Screen.Start().Run("show"));
+            Assert.Contains("== LoginPage", Start().Run("show"));
         }
 
         [Fact]
