@@ -174,12 +174,14 @@ namespace Garmerel.Views.Home
 
         void UpdateTableTime()
         {
-            // The timer fires every second and subtracts one second from the stored time.
+            // The timer fires every second and subtracts one second from the stored time, down
+            // to 0:00:00.
             TableTimer = new SharedTimer(TimeSpan.FromSeconds(1), () =>
             {
                 try
                 {
-                    vm.TimeLeft = vm.TimeLeft.AddSeconds(-1);
+                    if (vm.TimeLeft.TimeOfDay > TimeSpan.Zero)
+                        vm.TimeLeft = vm.TimeLeft.AddSeconds(-1);
                     // "H" gives the hour without a leading zero, for example 0:05:09.
                     vm.TimeLeftShow = vm.TimeLeft.ToString("H:mm:ss");
                 }
@@ -235,7 +237,7 @@ namespace Garmerel.Views.Home
                 // Any failure in capturing, writing or sharing is reported as a storage permission
                 // problem, and the app opens its settings.
                 await Application.Current.MainPage.DisplayAlert("Error", "Please allow permission to access local storage.", "ok");
-                DependencyService.Get<ISetting>().OpenSettings();
+                DependencyService.Get<ISetting>()?.OpenSettings();
             }
         }
 

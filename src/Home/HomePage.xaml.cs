@@ -287,6 +287,7 @@ namespace Garmerel.Views.Home
             }
             catch (Exception ex)
             {
+                ShowLoder(false);
                 ModCommon.TraceLog("Error Home-PlayNow_OnTapped " + ex.Message.ToString());
             }
         }

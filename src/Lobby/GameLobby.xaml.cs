@@ -246,9 +246,7 @@ namespace Garmerel.Views.Lobby
                     BtnHoldem2.Opacity = 0;
                     BtnOmaha1.Opacity = 1;
                     BtnOmaha2.Opacity = 0;
-                    // Throws if no load has yet set ObjLobbyTables; the catch then skips the
-                    // ItemsSource reset.
-                    ObjLobbyTables.RingGameTables.Clear();
+                    ObjLobbyTables?.RingGameTables?.Clear();
                     LobbyListView.ItemsSource = null;
                 }
                
@@ -283,12 +281,11 @@ namespace Garmerel.Views.Lobby
                         CustomToast.LongMessage("No table found");
                     }
                 }
-                // Not reached when an exception is thrown, so the loader stays visible after a
-                // failed request.
                 ShowLoder(false);
             }
             catch (Exception ex)
             {
+                ShowLoder(false);
                 ModCommon.TraceLog("Error GameLobby-PlayNow_OnTapped " + ex.Message.ToString());
             }
         }
@@ -369,8 +366,7 @@ namespace Garmerel.Views.Lobby
         protected override void OnDisappearing()
         {
             base.OnDisappearing();
-            // Throws NullReferenceException if OnAppearing never created the timer.
-            GameTableListTimer.Stop();
+            GameTableListTimer?.Stop();
         }
     }
 }

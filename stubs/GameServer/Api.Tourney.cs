@@ -73,7 +73,7 @@ namespace GameServer
             var h = Handlers;
             h["GetRingGameTables"] = o =>
             {
-                var rows = store.Tables.Where(t => t.ClubId == 0 && !t.IsPrivate).ToList();
+                var rows = store.Tables.Where(t => t.ClubId == 0 && !t.IsPrivate && OfGame(t, S(o, "TableType"))).ToList();
                 return J(new { RingGameTables = rows.Select(LobbyTableRow), OnlinePlayer = rows.Sum(t => t.Seats.Count), TableCount = rows.Count });
             };
             // A club (or private) cash table: Models.CreateGamesTable.

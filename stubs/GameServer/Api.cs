@@ -19,6 +19,7 @@ namespace GameServer
         public Api(Store store)
         {
             this.store = store;
+            AddHome();
             AddCore();
             AddClub();
             AddTourney();
