@@ -31,18 +31,13 @@ namespace Garmerel.Tests
 
         JToken Call(string name, object request) => server.Api.Call(name, JObject.FromObject(request));
 
-        /// <summary>Shows the HOME tab, then signs in as the login page does; the login reloads the club list.</summary>
+        /// <summary>Shows the HOME tab, then signs in; the login's reply reloads the club list.</summary>
         Screen Home()
         {
             var screen = Screen.Start();
             PhoneDevice.Invoke(() => App.objMainUserViewModel = new MainUserViewModel(null, null) { OpenGameLobby = () => { } });
             screen.Show(() => new HomePage());
-            PhoneDevice.Invoke(() =>
-            {
-                App.objMainUserViewModel.UserEmail = me.UserName;
-                App.objMainUserViewModel.Password = "pw";
-                App.objMainUserViewModel.OpenLobby.Execute(null);
-            });
+            PhoneDevice.Invoke(() => App.objMainUserViewModel.objAsyncSocketClient.SendCommand.Execute($"LOGIN\t{me.UserName}\tpw\t1\n"));
             Until(screen, () => App.objMainUserViewModel.UserId == me.Id);
             return screen;
         }
@@ -103,7 +98,7 @@ namespace Garmerel.Tests
             Assert.DoesNotContain("Omaha 1/2", shown);
             shown = Wait(screen, "tap BtnOmaha1", "Omaha 1/2");
             Assert.DoesNotContain("Hold'em 1/2", shown);
-            Wait(screen, "tap BtnSitngo1", "list LobbyListView: 0 rows");
+            Assert.DoesNotContain("list LobbyListView", screen.RunAll("tap BtnSitngo1\nwait 0.3\nshow"));
             Wait(screen, "tap BtnHoldem1\nwait 0.3\nitem LobbyListView 0", "== CCGameTable");
         }
 
