@@ -14,15 +14,11 @@ namespace Garmerel.Tests
     [Collection("Phone")]
     public class HomeTests : IDisposable
     {
-        readonly GameServer.Server server = new GameServer.Server();
+        readonly GameServer.Server server = TestServer.Start();
         readonly GameServer.User me, friend;
 
         public HomeTests()
         {
-            server.Start(25500, 25510, 25520);
-            ModCommon.ServerPath = "http://127.0.0.1:25500/";
-            ModCommon.PORT = 25510;
-            ModCommon.TABLE_PORT = 25520;
             me = server.Store.AddUser("me", "pw", "me@home.test");
             friend = server.Store.AddUser("friend", "pw", "friend@home.test");
         }
