@@ -20,6 +20,8 @@ namespace Garmerel.Views.GlobalTournaments
             tvm = new TournamentViewModel(null);
             BindingContext = tvm;
             InitializeComponent();
+            BindRankingData();
+            BindClubData();
         }
         public async void BindRankingData()
         {

@@ -23,6 +23,7 @@ namespace GameServer
             AddCore();
             AddClub();
             AddTourney();
+            AddTournaments();
             AddPopups();
             AddCareer();
             AddProfile();
