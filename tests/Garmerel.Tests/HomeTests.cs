@@ -16,6 +16,7 @@ namespace Garmerel.Tests
     {
         readonly GameServer.Server server = TestServer.Start();
         readonly GameServer.User me, friend;
+        Screen screen;
 
         public HomeTests()
         {
@@ -23,14 +24,19 @@ namespace Garmerel.Tests
             friend = server.Store.AddUser("friend", "pw", "friend@home.test");
         }
 
-        public void Dispose() => server.Stop();
+        public void Dispose()
+        {
+            // The pages leave the screen, which stops their timers and closes the table's socket.
+            screen?.Show(() => new ContentPage());
+            server.Stop();
+        }
 
         JToken Call(string name, object request) => server.Api.Call(name, JObject.FromObject(request));
 
         /// <summary>Shows the HOME tab, then signs in; the login's reply reloads the club list.</summary>
         Screen Home()
         {
-            var screen = Screen.Start();
+            screen = Screen.Start();
             PhoneDevice.Invoke(() => App.objMainUserViewModel = new MainUserViewModel(null, null) { OpenGameLobby = () => { } });
             screen.Show(() => new HomePage());
             PhoneDevice.Invoke(() => App.objMainUserViewModel.objAsyncSocketClient.SendCommand.Execute($"LOGIN\t{me.UserName}\tpw\t1\n"));
