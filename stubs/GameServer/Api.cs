@@ -27,6 +27,7 @@ namespace GameServer
             AddPopups();
             AddCareer();
             AddProfile();
+            AddClubs();
         }
 
         /// <summary>Answers one call; null when the function name is unknown.</summary>
