@@ -22,9 +22,10 @@ namespace Garmerel.Views.Union
             apply.IsVisible = false;
             vm.ShowUnionDetails = () =>
             {
-                // The union found is the one the request names.
+                // The union found is the one the request names; its owner hears of the request.
                 vm.Obj_SearchUnionId = vm.SerachObj.UnionID;
                 vm.Obj_SearchUnionName = vm.SerachObj.UnionName;
+                vm.Obj_SearchOwnerName = vm.SerachObj.OwnerName;
                 found.Text = vm.SerachObj.UnionName + " (" + vm.SerachObj.UnionID + ")";
                 apply.IsVisible = true;
             };
