@@ -62,9 +62,9 @@ namespace Garmerel.Tests
                 text = screen.Run("show");
                 all += text;
             }
-            Assert.Contains(shown, all);
-            if (all.Contains("tabs: SHOP"))
+            if (all.Contains("tabs: SHOP") || shown.Contains("tabs: SHOP"))
                 entered = DateTime.UtcNow;
+            Assert.Contains(shown, all);
             return all;
         }
 
