@@ -36,7 +36,7 @@ namespace Garmerel.Tests
         /// <summary>Shows the HOME tab, then signs in; the login's reply reloads the club list.</summary>
         Screen Home()
         {
-            screen = Screen.Start();
+            screen = Screen.Start(() => new ContentPage());
             PhoneDevice.Invoke(() => App.objMainUserViewModel = new MainUserViewModel(null, null) { OpenGameLobby = () => { } });
             screen.Show(() => new HomePage());
             PhoneDevice.Invoke(() => App.objMainUserViewModel.objAsyncSocketClient.SendCommand.Execute($"LOGIN\t{me.UserName}\tpw\t1\n"));
