@@ -50,6 +50,9 @@ namespace GameServer
             {
                 long uid = L(o, "UserId");
                 var mine = store.Clubs.Where(c => c.Member(uid)?.Accepted == true).ToList();
+                // A VIP card allows 1 (silver), 2 (gold) or 3 (platinum) clubs of one's own (GetVIPPrivilegeList's limits).
+                string vip = store.User(uid)?.VIPTitle ?? "";
+                int allowed = vip.StartsWith("Silver") ? 1 : vip.StartsWith("Gold") ? 2 : vip.StartsWith("Platinum") ? 3 : 0, owned = mine.Count(c => c.OwnerId == uid);
                 return J(new
                 {
                     ClubListAll = mine.Select(c =>
@@ -67,7 +70,7 @@ namespace GameServer
                             IsShowClubRatingNotification = false, ClubLevelExpDate = ""
                         };
                     }),
-                    ClubCount = mine.Count(c => c.OwnerId == uid).ToString(), VIPClubCount = "0", TotalClub = mine.Count.ToString()
+                    ClubCount = owned.ToString(), VIPClubCount = Math.Max(allowed - owned, 0).ToString(), TotalClub = allowed.ToString()
                 });
             };
             h["CreateClub"] = o =>
