@@ -36,7 +36,13 @@ namespace Garmerel.Tests
             server.Api.Handlers["GetNotifyBannerData"] = o => { notifyCalls++; return notices(o); };
         }
 
-        public void Dispose() => server.Stop();
+        /// <summary>Logs the app off first: a lobby connection left open reconnects, when the server stops, to the
+        /// next test's server and logs player1 in there, which kicks that test's own login.</summary>
+        public void Dispose()
+        {
+            PhoneDevice.Invoke(() => App.objMainUserViewModel?.CloseSocketConnection());
+            server.Stop();
+        }
 
         /// <summary>The NOTICE and PROFILE tabs, built before the login as the lobby builds them; then the login.</summary>
         Screen LogIn()
@@ -52,7 +58,8 @@ namespace Garmerel.Tests
                 App.objMainUserViewModel.Password = "Secret1!";
                 App.objMainUserViewModel.OnOpenLobby();
             });
-            Until(screen, () => App.objMainUserViewModel.IsLoggedin);
+            // IsLoggedin is set before the USERINFO line fills the user; the chips come on the CREDITINFO line after it.
+            Until(screen, () => App.objMainUserViewModel.UserId == player.Id && App.objMainUserViewModel.PlayerChip > 0);
             return screen;
         }
 
