@@ -19,6 +19,7 @@ namespace GameServer
         public Api(Store store)
         {
             this.store = store;
+            AddHome();
             AddCore();
             AddClub();
             AddTourney();
@@ -26,6 +27,7 @@ namespace GameServer
             AddPopups();
             AddCareer();
             AddProfile();
+            AddClubs();
         }
 
         /// <summary>Answers one call; null when the function name is unknown.</summary>
