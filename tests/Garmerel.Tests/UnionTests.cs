@@ -195,13 +195,15 @@ namespace Garmerel.Tests
             var screen = OpenClub(ann, aces);
             Wait(screen, "tap lblUnion", "Union ID: " + unionId);
 
-            var members = Wait(screen, "item UnionAdminMenu 0", "ClubList");
-            Assert.Contains("Kings", members);
+            // Each popup shows before the server's reply fills it: wait for the rows too.
+            Wait(screen, "item UnionAdminMenu 0", "ClubList");
+            var members = Wait(screen, "show", "Kings");
+            Assert.Contains("ClubList", members);
             Assert.Contains("Aces", members);
             screen.Run("tap BtnClose");
 
-            var data = Wait(screen, "item UnionAdminMenu 1", "UnionData");
-            Assert.Contains("Kings", data);
+            Wait(screen, "item UnionAdminMenu 1", "UnionData");
+            Assert.Contains("UnionData", Wait(screen, "show", "Kings"));
             screen.Run("tap ImgClosePopup");
 
             Wait(screen, "item UnionAdminMenu 2", "UnionDisbandPopup");
