@@ -46,6 +46,7 @@ namespace Garmerel.Tests
         public void Dispose()
         {
             screen.Show(() => new ContentPage());
+            PhoneDevice.Invoke(() => App.objMainUserViewModel?.CloseSocketConnection());
             foreach (var socket in sockets) socket.Close();
             server.Stop();
         }

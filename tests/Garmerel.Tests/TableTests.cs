@@ -42,6 +42,7 @@ namespace Garmerel.Tests
         public void Dispose()
         {
             screen.Show(() => new ContentPage());
+            PhoneDevice.Invoke(() => App.objMainUserViewModel?.CloseSocketConnection());
             server.Stop();
         }
 
