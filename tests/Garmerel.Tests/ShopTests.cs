@@ -77,6 +77,21 @@ namespace Garmerel.Tests
         }
 
         [Fact]
+        public void APurchaseTheServerRefusesIsNotReportedAsDone()
+        {
+            lock (server.Store.Lock) user.Diamonds = 0;
+            screen.Show(() => new ShopPage());
+            Until(() => screen.Run("show"), s => s.Contains("list ShopChipList: 2 rows"));
+
+            screen.Run("item ShopChipList 0");
+            var bought = screen.Run("tap ImgConfirm") + screen.Run("wait 1");
+
+            Assert.DoesNotContain("Transaction successfull!!", bought);
+            Assert.Contains("GoldItem", bought);
+            lock (server.Store.Lock) Assert.Equal(10000, user.Chips);
+        }
+
+        [Fact]
         public void AnUnpaidStorePurchaseChangesNothing()
         {
             screen.Show(() => new ShopPage());

@@ -225,7 +225,7 @@ namespace Garmerel.ViewModels.Shop
                     string ServerData = await WebServiceCall.CreateGameTable("PurchaseItem", objPurchaseItem);
                     Result = JsonConvert.DeserializeObject(ServerData.ToString());
 
-                    if (Result != null)
+                    if (Result != null && Result.ToString() == "1")
                     {
                         App.objMainUserViewModel.objAsyncSocketClient.SendCommand.Execute(string.Format("CREDITINFO\n"));
                         CustomToast.ShortMessage("Transaction successfull!!");
@@ -294,7 +294,7 @@ namespace Garmerel.ViewModels.Shop
                 };
                 string ServerData = await WebServiceCall.CreateGameTable("PurchaseDiamondsDetails", objSubmitInappPurchaseDetails);
                 Result = JsonConvert.DeserializeObject(ServerData.ToString());
-                if (Result != null)
+                if (Result != null && Result.ToString() == "1")
                 {
                     App.objMainUserViewModel.objAsyncSocketClient.SendCommand.Execute(string.Format("CREDITINFO\n"));
                 }
@@ -348,7 +348,7 @@ namespace Garmerel.ViewModels.Shop
                     string ServerData = await WebServiceCall.CreateGameTable("SubmitVIPPrivilege", ObjPurchaseVIPCard);
                     Result = JsonConvert.DeserializeObject(ServerData.ToString());
 
-                    if (Result != null)
+                    if (Result != null && Result.ToString() == "1")
                     {
                         App.objMainUserViewModel.objAsyncSocketClient.SendCommand.Execute(string.Format("CREDITINFO\n"));
                         CustomToast.ShortMessage("Transaction successfull!!");
@@ -386,7 +386,7 @@ namespace Garmerel.ViewModels.Shop
                     string ServerData = await WebServiceCall.CreateGameTable("SendVIPCardToPlayer", ObjSendVIPCardToPlayer);
                     Result = JsonConvert.DeserializeObject(ServerData.ToString());
 
-                    if (Result != null)
+                    if (Result != null && Result.ToString() == "1")
                     {
                         App.objMainUserViewModel.objAsyncSocketClient.SendCommand.Execute(string.Format("CREDITINFO\n"));
                         App.objMainUserViewModel.objAsyncSocketClient.SendCommand.Execute(string.Format("REFRESHDATA\t{0}\t{1}\t{2}\t{3}\n", "HOMEVIP", App.objMainUserViewModel.UserEmail, ToPlayerName, CardData.ChipImage + "-" + Garmerel.UtilityClasses.ClubCommon.ClubName + "(" + Garmerel.UtilityClasses.ClubCommon.CurrentClubID.ToString() + ")"));
