@@ -361,6 +361,14 @@ namespace Phone
                 throw new InvalidOperationException("nothing happens when a row of " + element.GetType().Name + " is tapped");
         }
 
+        /// <summary>The game table's view (CocosSharp's view) shown on the page, if any.</summary>
+        static CocosSharpView TableView(Page page)
+        {
+            CocosSharpView table = null;
+            Walk(page, e => { if (table == null && e is CocosSharpView view && IsShown(view)) table = view; });
+            return table;
+        }
+
         /// <summary>A touch on the game table's view (CocosSharp's view), on the main thread.</summary>
         static void Touch(float x, float y)
         {
@@ -368,8 +376,7 @@ namespace Phone
             {
                 foreach (var page in Visible().AsEnumerable().Reverse())
                 {
-                    CocosSharpView table = null;
-                    Walk(page, e => { if (table == null && e is CocosSharpView view && IsShown(view)) table = view; });
+                    CocosSharpView table = TableView(page);
                     if (table != null)
                     {
                         table.DispatchTouch(x, y);
@@ -502,9 +509,7 @@ namespace Phone
                         sb.AppendLine("  " + i + ": " + RowText(e, items[i]));
                 });
             }
-            CocosSharpView table = null;
-            if (page != null)
-                Walk(page, e => { if (table == null && e is CocosSharpView view && IsShown(view)) table = view; });
+            CocosSharpView table = page == null ? null : TableView(page);
             if (table?.GameView?.RunningScene != null)
             {
                 // The game table's scene: the texts of its visible labels, top-down as they stand.

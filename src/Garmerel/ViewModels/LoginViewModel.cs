@@ -44,6 +44,9 @@ namespace Garmerel.ViewModels
             UpdateForgetPassword = new Command(OnUpdateForgetPassword);
         }
 
+        // The server's plain reply ("1", "0", "Exists"), or null when the call failed.
+        static string Reply(string data) => data == null ? null : JsonConvert.DeserializeObject(data)?.ToString();
+
         // Digits and letters, 6-16 characters: the rule the reset page states.
         public static bool IsValidPassword(string password)
         {
@@ -62,7 +65,7 @@ namespace Garmerel.ViewModels
                 }
                 ButtonClickAnimation?.Invoke();
                 var data = await WebServiceCall.GetDataFromAPI("RegisterUser", new RegisterUserData { SkinId = SkinId, UserName = RegUserName.Trim(), Password = RegPassword });
-                string result = data == null ? null : JsonConvert.DeserializeObject(data)?.ToString();
+                string result = Reply(data);
                 if (result == "1")
                 {
                     Device.BeginInvokeOnMainThread(() => RegisterSuccess?.Invoke());
@@ -92,13 +95,13 @@ namespace Garmerel.ViewModels
                 if (!sendMail)
                 {
                     var exists = await WebServiceCall.GetDataFromAPI("CheckMailExists", new EmailExists { SkinId = SkinId, Email = UserEmailId.Trim() });
-                    result = exists == null ? null : JsonConvert.DeserializeObject(exists)?.ToString();
+                    result = Reply(exists);
                     if (result != "Exists")
                         CustomToast.ShortMessage("This email address is not bound to any account");
                     return;
                 }
                 var data = await WebServiceCall.GetDataFromAPI("SendVerificationCode", new VerificationCodeObj { SkinId = SkinId, Email = UserEmailId.Trim(), Type = "FORGETPASSWORD", IsSendMail = true });
-                result = data == null ? null : JsonConvert.DeserializeObject(data)?.ToString();
+                result = Reply(data);
                 if (result == "1")
                 {
                     IsNotificationCodeClick = true;
@@ -152,7 +155,7 @@ namespace Garmerel.ViewModels
                     return;
                 }
                 var data = await WebServiceCall.GetDataFromAPI("ChangeForgetPassword", new ChangeForgetPassword { SkinId = SkinId, UserId = UserId, EmailId = UserEmailId, Password = UserNewPassword });
-                string result = data == null ? null : JsonConvert.DeserializeObject(data)?.ToString();
+                string result = Reply(data);
                 if (result != "1")
                 {
                     CustomToast.ShortMessage("Password could not be changed, try again");
