@@ -103,6 +103,15 @@ namespace Garmerel.Tests
             WaitFor(() => screen.Run("show").Contains("== ClubData"));
             Assert.Equal(clubId, ClubCommon.CurrentClubID);
             Assert.Equal("OWNER", ClubCommon.ClubAccess);
+
+            // A lobby row has no club: it opens nothing.
+            var lobby = new GameServer.GameTable { Id = server.Store.NextId(), Name = "Lobby 1/2" };
+            lock (server.Store.Lock) server.Store.Tables.Add(lobby);
+            PlayAndFold(ModCommon.TABLE_PORT, lobby.Id);
+            screen.RunAll("tap ImgClosePopup\ntap lblHeader\ntap Lobby Game\ntap PLO\ntap lblHeader\ntap NLH");
+            WaitForScreen("Hands : 1");
+            Assert.Contains("== Career", screen.RunAll("item LobbyGameHandList 0\nwait 0.3\nshow"));
+            Assert.Equal(clubId, ClubCommon.CurrentClubID);
         }
 
         [Fact]
@@ -129,7 +138,7 @@ namespace Garmerel.Tests
                 writer.WriteLine("CREDIT\tann\t100");
                 while ((line = reader.ReadLine()) != null && !line.StartsWith("MOVE\t1\t")) { }
                 writer.WriteLine("FOLD\tann\t0");
-                WaitFor(() => { lock (server.Store.Lock) return GameServer.TableServer.Played(server.Store).Count > 0; });
+                WaitFor(() => { lock (server.Store.Lock) return GameServer.TableServer.Played(server.Store).Any(r => r.TableId == tableId); });
             }
         }
 
