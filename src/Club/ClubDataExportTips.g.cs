@@ -4,18 +4,8 @@ namespace Garmerel.Views.Club {
     using Xamarin.Forms.Xaml;
     
     
-    [XamlFilePathAttribute("D:\\Jordan_Backup\\Xamarin\\Garmerel Final\\Garmerel\\Garmerel\\Garmerel\\Views\\Club\\ClubDataExportTips" +
-        ".xaml")]
     [XamlCompilationAttribute(Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
-    public class ClubDataExportTips : global::Rg.Plugins.Popup.Pages.PopupPage {
-        
-        private global::Xamarin.Forms.Image ImgHeaderBG;
-        
-        private global::Xamarin.Forms.Image ImgClosePopup;
-        
-        private global::Xamarin.Forms.Label lblTips;
-        
-        private global::Garmerel.Views.ActionButton.SubmitImage btnConfirmExport;
+    public partial class ClubDataExportTips : global::Rg.Plugins.Popup.Pages.PopupPage {
         
         private global::Garmerel.ViewModels.Club.ClubDataViewModel vm = new global::Garmerel.ViewModels.Club.ClubDataViewModel();
         
@@ -42,14 +32,6 @@ namespace Garmerel.Views.Club {
         
         private void OnBtnClosePopup(global::TouchEffect.TouchView sender, TouchEffect.EventArgs.TouchCompletedEventArgs args) {
             ClosePopupPage();
-        }
-        
-        private void InitializeComponent() {
-            global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(ClubDataExportTips));
-            ImgHeaderBG = this.FindByName<global::Xamarin.Forms.Image>("ImgHeaderBG");
-            ImgClosePopup = this.FindByName<global::Xamarin.Forms.Image>("ImgClosePopup");
-            lblTips = this.FindByName<global::Xamarin.Forms.Label>("lblTips");
-            btnConfirmExport = this.FindByName<global::Garmerel.Views.ActionButton.SubmitImage>("btnConfirmExport");
         }
     }
 }

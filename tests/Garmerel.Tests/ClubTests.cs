@@ -366,6 +366,8 @@ namespace Garmerel.Tests
             var screen = OpenClub(owner);
             Wait(screen, "tap ImgDataTab", DateTime.Today.ToShortDateString());
             Wait(screen, "tap lblYesterdayTab", DateTime.Today.AddDays(-1).ToShortDateString());
+            Wait(screen, "tap ImgExport", "Sure to export data of");
+            Wait(screen, "tap btnConfirmExport", "Email send successfully!!");
         }
     }
 }
