@@ -291,9 +291,9 @@ namespace Garmerel.Views.NewTable
                 // The date part was written as dd/MM/yyyy, so it is parsed with the de-DE culture,
                 // which reads day before month. Example: "05/03/2024 14:30:00" is 5 March.
                 DateTime parsedDate = DateTime.Parse(TempdateTime, new System.Globalization.CultureInfo("de-DE"));
-                // Two forms are kept: the shown value uses a 12-hour clock without AM/PM, and the
-                // saved value is converted to UTC and uses a 24-hour clock.
-                vm.MTTStartDate = parsedDate.ToString("MM/dd/yyyy hh:mm");
+                // Two forms are kept, both on a 24-hour clock: the shown value, and the saved value
+                // converted to UTC.
+                vm.MTTStartDate = parsedDate.ToString("MM/dd/yyyy HH:mm");
                     var CurrentDate = parsedDate.ToUniversalTime();
                     vm.MTTSaveStartDate = CurrentDate.ToString("MM/dd/yyyy HH:mm");
                 }
@@ -331,7 +331,7 @@ namespace Garmerel.Views.NewTable
                 this.IsTimeSelected = true;
                 TempdateTime = vm.MTTStartDateTemp + " " + vm.MTTStartTimeTemp;
                 DateTime parsedDate = DateTime.Parse(TempdateTime, new System.Globalization.CultureInfo("de-DE"));
-                vm.MTTStartDate = parsedDate.ToString("MM/dd/yyyy hh:mm");
+                vm.MTTStartDate = parsedDate.ToString("MM/dd/yyyy HH:mm");
                 // Saved in UTC like the time handler's value.
                 vm.MTTSaveStartDate=parsedDate.ToUniversalTime().ToString("MM/dd/yyyy HH:mm");                
             }

@@ -239,15 +239,16 @@ namespace Garmerel.Tests
                 var date = page.FindByName<DatePicker>("MTTStartDate");
                 var time = page.FindByName<TimePicker>("MTTStartTime");
                 Pick(date, () => date.Date = day);
-                Pick(time, () => time.Time = new TimeSpan(18, 0, 0));
+                Pick(time, () => time.Time = new TimeSpan(14, 0, 0));
             });
 
+            Assert.Contains("Start : " + day.AddHours(14).ToString("MM/dd/yyyy HH:mm"), screen.Run("show"));
             screen.Run("tap ImgMTTStart");
 
             Until(() => server.Store.Tournaments.Any(x => x.Name == "Sunday"));
             var t = server.Store.Tournaments.Single(x => x.Name == "Sunday");
             Assert.Equal((7, 9, 90.0, 10.0), (t.ClubId, t.GameId, t.BuyIn, t.Fee));
-            Assert.Equal(day.AddHours(18).ToUniversalTime(), t.Start);
+            Assert.Equal(day.AddHours(14).ToUniversalTime(), t.Start);
         }
 
         [Fact]
