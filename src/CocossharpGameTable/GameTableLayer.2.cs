@@ -274,6 +274,8 @@ namespace Garmerel.Views.CocossharpGameTable
                 playerDealerCoordinate = AnimationCLS.GetPlayerDealerCordinate(Convert.ToInt32(objTable.Maxplayers));
 
                 objGameTablesViewModel = new GameTablesViewModel(TempObj);
+                if (!IsTourney)
+                    objTable.MaxStake = objGameTablesViewModel.MaxStake;
                 bettingBar.IsDecimalTable = (objGameTablesViewModel.SmallBlind < 1) && !IsTourney ? true : false;
 
                 PlayersServerActions();

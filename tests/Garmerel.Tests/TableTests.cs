@@ -33,6 +33,11 @@ namespace Garmerel.Tests
                 server.Store.AddUser("ann", "secret", "ann@mail.com");
             screen = Screen.Start(() => new ContentPage());
             PhoneDevice.Invoke(() => App.objMainUserViewModel = new MainUserViewModel(null, null) { UserEmail = "ann@mail.com", Password = "secret" });
+            OpenTable();
+        }
+
+        void OpenTable()
+        {
             // The cash lobby's row of the Hold'em table, as GameLobby receives it.
             var lobby = JsonConvert.DeserializeObject<RingTables>(server.Api.Call("GetRingGameTables", new JObject()).ToString());
             Table table = lobby.RingGameTables.First(t => t.GameID == "1");
@@ -67,6 +72,24 @@ namespace Garmerel.Tests
 
             // The house player checks his big blind: 2 + 2 go to the pot and the flop comes.
             WaitFor(() => PotText() == "4");
+        }
+
+        [Fact]
+        public void HalfAndTwoTimesPotRaiseBeforeTheFlop()
+        {
+            // At a table with the betting bar the first tap on RAISE shows its quick bets, priced
+            // from the big blind before the flop.
+            lock (server.Store.Lock)
+                server.Store.Tables.ForEach(t => t.GameType = "BL");
+            OpenTable();
+            Seat();
+            Touch(ActionButton("RAISE 3"));
+            WaitFor(() => Buttons().Contains("1/2 POT 4") && Buttons().Contains("2 X POT 8"));
+
+            Press("1/2 POT 4");
+
+            // 100 bought, the small blind and the raise of 4 in.
+            WaitFor(() => SeatTexts(1).Contains("95"));
         }
 
         [Fact]
@@ -112,10 +135,15 @@ namespace Garmerel.Tests
         {
             CCNode button = null;
             WaitFor(() => (button = ActionButton(caption)) != null);
+            Touch(button);
+            WaitFor(() => ActionButton(caption) == null);
+        }
+
+        void Touch(CCNode button)
+        {
             Thread.Sleep(300);
             CCPoint at = PhoneDevice.Invoke(() => new CCPoint(button.PositionX + button.ContentSize.Width / 2, button.PositionY + button.ContentSize.Height / 2));
             screen.Run($"touch {at.X} {at.Y}");
-            WaitFor(() => ActionButton(caption) == null);
         }
 
         static void WaitFor(Func<bool> condition, int seconds = 15)
