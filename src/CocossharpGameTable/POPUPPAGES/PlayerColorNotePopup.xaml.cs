@@ -1,4 +1,5 @@
 using System;
+using Garmerel.Models;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels.GameTables;
 using Rg.Plugins.Popup.Services;
@@ -24,7 +25,11 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
             vm.FourNoteColor = "#F532BC";
             vm.FifthNoteColor = "#5E5CFF";
             vm.SixNoteColor = "#41C4D5";
-            vm.TagText = "";           
+            // The note saved on this player before, if any, is shown again.
+            PlayerNoteDetails note;
+            SettingsImplementation.ObjPlayerNote.TryGetValue(Convert.ToInt64(TempObj), out note);
+            vm.TagText = note?.PlayerTagText ?? "";
+            vm.NoteColorCode = note?.PlayerColorCode;
             // TempObj is kept as given and not checked for null.
             vm.OtherUserId = TempObj;                   
             // BindingContext is set before InitializeComponent so the swatch and editor bindings
@@ -188,6 +193,9 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
                 // tapped passes whatever the view model holds by default. The popup closes even
                 // when no handler is attached.
                 vm.SubmitColorNote();
+                var notes = SettingsImplementation.ObjPlayerNote;
+                notes[Convert.ToInt64(vm.OtherUserId)] = new PlayerNoteDetails { PlayerColorCode = vm.NoteColorCode, PlayerTagText = vm.TagText };
+                SettingsImplementation.ObjPlayerNote = notes;
                 PopupCommand?.Invoke(vm.NoteColorCode);               
                 PopupNavigation.PopAsync(true);
             }

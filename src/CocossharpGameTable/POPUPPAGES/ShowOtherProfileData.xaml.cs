@@ -81,6 +81,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
             // empty values.
             vm.lblUserName = PlayerName;
             vm.lblUserId = PlayerID;
+            OnSaveColorCode(null);
             await vm.GetProfileImage(); 
         }
         private void Handle_EmojiItemTapped(object sender, ItemTappedEventArgs e)
@@ -129,8 +130,17 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
 
 
         }
+        /// <summary>
+        /// Shows the note kept on this player (PlayerColorNotePopup saves it), in its colour.
+        /// </summary>
         public void OnSaveColorCode(object objCommandParameter)
         { 
+            PlayerNoteDetails note;
+            if (SettingsImplementation.ObjPlayerNote.TryGetValue(vm.lblUserId, out note) && !string.IsNullOrEmpty(note.PlayerTagText))
+            {
+                lblTag.Text = note.PlayerTagText;
+                lblTag.TextColor = Color.FromHex(note.PlayerColorCode ?? "#FFFFFF");
+            }
         }
         public async void OpenTips(object sender, EventArgs args)
         {   
