@@ -104,6 +104,13 @@ namespace Garmerel.Views.CocossharpGameTable
                             hostPrivilege.PopupCommand += SendPopupCommand;
                             popup = hostPrivilege;
                             break;
+                        case ActiveLayerList.Counter:
+                            // The host's counter of the table's club.
+                            var table = objGameTableLayer.objGameTablesViewModel;
+                            var counter = new Club.ClubCounter(new ViewModels.Club.ClubHomeViewModel { CurrentClubID = Convert.ToInt32(table.ClubId), ClubCredit = ClubCommon.ClubCredit, ClubAccess = ClubCommon.ClubAccess, IsMyClub = ((dynamic)objTable).IsClubOwner }, "TABLE");
+                            counter.PopupClose += BackToTable;
+                            popup = counter;
+                            break;
                         case ActiveLayerList.Authorise:
                             var authorise = new AutorizedBuyInPopup { TableID = Convert.ToString(data) };
                             authorise.PopupClose += BackToTable;

@@ -338,7 +338,9 @@ namespace Garmerel.Views.CocossharpGameTable
 
                         Device.BeginInvokeOnMainThread(() =>
                         {
-
+                            // The table's popups (the host's privilege menu after Disband) go with it.
+                            foreach (var popup in Rg.Plugins.Popup.Services.PopupNavigation.PopupStack.ToList())
+                                Rg.Plugins.Popup.Services.PopupNavigation.RemovePageAsync(popup);
                             Application.Current.MainPage.Navigation.PopModalAsync();
                         });
 
@@ -362,6 +364,8 @@ namespace Garmerel.Views.CocossharpGameTable
                     case "MESSAGECST":
 
                             string messagecst = cmdArray[1];
+                        // The seat asked for is answered (waiting, taken, declined): a seat can be asked for again.
+                        objGameTablesViewModel.SeatNoForReserve = -1;
 
                         Device.BeginInvokeOnMainThread(()=> {
                             CustomToast.ShortMessage(messagecst);

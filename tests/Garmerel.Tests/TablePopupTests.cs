@@ -51,13 +51,13 @@ namespace Garmerel.Tests
             server.Stop();
         }
 
-        /// <summary>Ann's own cash table (as its club's owner sees it in the lobby) on the Phone.</summary>
-        void OpenTable(bool authorisedBuyIn = false)
+        /// <summary>Ann's own cash table (as its club's owner sees it in the lobby), or another owner's, on the Phone.</summary>
+        void OpenTable(bool authorisedBuyIn = false, GameServer.User owner = null)
         {
-            server.Api.Call("CreateGamesTable", JObject.FromObject(new { SkinId = 1, UserId = ann.Id, ClubId = 0, tableName = "Ann's", gameid = 1, MaxPlayers = 9, smallblind = 1, bigblind = 2, minlimit = 100, maxlimit = 1000, AuthorizedToBuyIn = authorisedBuyIn }));
+            server.Api.Call("CreateGamesTable", JObject.FromObject(new { SkinId = 1, UserId = (owner ?? ann).Id, ClubId = 0, tableName = "Ann's", gameid = 1, MaxPlayers = 9, smallblind = 1, bigblind = 2, minlimit = 100, maxlimit = 1000, AuthorizedToBuyIn = authorisedBuyIn }));
             var lobby = JsonConvert.DeserializeObject<RingTables>(server.Api.Call("GetRingGameTables", new JObject()).ToString());
             Table table = lobby.RingGameTables.Last();
-            table.IsClubOwner = true;
+            table.IsClubOwner = owner == null;
             tableId = int.Parse(table.tableid);
             screen.Show(() => new CCGameTable(table));
             WaitFor(() => SeatTexts(5).Contains("House"));
@@ -72,13 +72,15 @@ namespace Garmerel.Tests
             WaitFor(() => Buttons().Contains("CALL 1"));
         }
 
+        StreamWriter bobSays;
+
         /// <summary>Bob joins through his own socket, to watch or to ask for seat 3 (folding when his turn comes); the lines he receives are kept.</summary>
         List<string> Bob(bool sit = true, bool buyIn = true)
         {
             var lines = new List<string>();
             var client = new TcpClient("127.0.0.1", ModCommon.TABLE_PORT);
             sockets.Add(client);
-            var writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\n" };
+            var writer = bobSays = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\n" };
             new Thread(() =>
             {
                 try
@@ -307,6 +309,24 @@ namespace Garmerel.Tests
             WaitShown("DisableTablePopup");
             screen.Run("tap BtnConfirm");
             WaitFor(() => { lock (server.Store.Lock) return server.Store.Table(tableId) == null; });
+            WaitFor(() => !Show().Contains("HostPrivilege"));
+        }
+
+        [Fact]
+        public void Counter_TheHostOpensTheCounterOfTheTablesClub()
+        {
+            server.Api.Call("CreateClub", JObject.FromObject(new { SkinId = 1, OwnerId = ann.Id, ClubName = "Aces", DiamondDeduct = 0 }));
+            var club = JsonConvert.DeserializeObject<ShowClub>(server.Api.Call("GetClubList", JObject.FromObject(new { SkinID = 1, UserId = ann.Id })).ToString()).ClubListAll.Single();
+            server.Api.Call("CreateGamesTable", JObject.FromObject(new { UserId = ann.Id, ClubId = club.ClubId, tableName = "Friday", gameid = 1, smallblind = 1, bigblind = 2 }));
+            screen.Show(() => new Views.Club.ClubHomePage(club));
+            WaitShown("Friday");
+            screen.Run("item ClubTableListView 1");
+            WaitFor(() => SeatTexts(5).Contains("House"));
+
+            Menu("COUNTER");
+
+            Assert.Contains("ann", WaitShown("list ListTradeTab: 1 rows"));
+            Assert.Equal(club.ClubId, PhoneDevice.Invoke(() => ((dynamic)screen.TopPage.BindingContext).CurrentClubID));
         }
 
         [Fact]
@@ -323,6 +343,26 @@ namespace Garmerel.Tests
 
             WaitFor(() => Has(bobSees, "ASK_CREDIT"));
             Assert.DoesNotContain("AutorizedBuyInPopup", Show());
+        }
+
+        [Fact]
+        public void AuthorisedBuyIn_APlayerTheHostDeclinedSitsAfterAskingAgain()
+        {
+            OpenTable(authorisedBuyIn: true, owner: bob);
+            var bobSees = Bob(sit: false);
+            int Asked() { lock (bobSees) return bobSees.Count(l => l.StartsWith("ISAUTHORISED\t1")); }
+
+            TouchSeat(1);
+            WaitFor(() => Asked() == 1);
+            bobSays.WriteLine($"AUTHORISEPLAYER\t0\t{ann.Id}");
+            WaitFor(() => Show().Contains("toast: The host declined your buy-in."));
+
+            TouchSeat(1);
+            WaitFor(() => Asked() == 2);
+            bobSays.WriteLine($"AUTHORISEPLAYER\t1\t{ann.Id}");
+            WaitShown("TableCreditForm");
+            screen.Run("tap ImgConfirm");
+            WaitFor(() => SeatTexts(1).Contains("ann@mail.com"));
         }
 
         [Fact]
@@ -348,6 +388,7 @@ namespace Garmerel.Tests
         [Fact]
         public void OtherPlayer_ShowsHisStatsAndSavesMyColourNoteOnHim()
         {
+            SettingsImplementation.ObjPlayerNote = new Dictionary<long, PlayerNoteDetails>();
             OpenTable();
             Seat();
             Bob();
@@ -364,6 +405,12 @@ namespace Garmerel.Tests
             screen.RunAll("tap Tick2\ntype ColorNote plays tight\ntap ImgConfirm");
             WaitFor(() => server.Api.ColorNotes.ContainsKey((ann.Id, bob.Id)));
             Assert.Equal(("plays tight", "#F8AA25"), server.Api.ColorNotes[(ann.Id, bob.Id)]);
+
+            // The note is shown again on his profile, and in the note popup.
+            screen.Run("tap ImgClosePopup");
+            TouchSeat(3);
+            WaitShown("lblTag [Label]: plays tight");
+            Assert.Contains("ColorNote [NativeEditor]: plays tight", WaitShown("PlayerColorNotePopup", "tap lblTag"));
         }
 
         [Fact]
