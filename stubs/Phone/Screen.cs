@@ -1,5 +1,7 @@
 // Stand-in for the phone's screen: a text screen that shows the top page and takes touches as commands
-// (show | type NAME TEXT | tap NAME | item NAME INDEX | tab TITLE | back | touch X Y | wait SECONDS | quit).
+// (show | type NAME TEXT | tap NAME | item NAME INDEX [VIEW] | tab TITLE | back | touch X Y | wait SECONDS | quit).
+// type also sets a RangeSlider (VALUE, or LOWER UPPER), a DatePicker (MM/dd/yyyy) and a TimePicker (HH:mm); item with
+// a VIEW taps the view inside that row named so or showing that text or picture.
 // It also does the platform's page life cycle: pages that come on screen get Appearing, pages that
 // leave it get Disappearing.
 using System;
@@ -17,6 +19,7 @@ using Rg.Plugins.Popup.Services;
 using TouchEffect;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
+using Xamarin.RangeSlider.Forms;
 
 namespace Phone
 {
@@ -114,8 +117,8 @@ namespace Phone
                         }
                     case "item":
                         {
-                            var args = rest.Split(' ');
-                            PhoneDevice.Invoke(() => Item(FindNamed(args[0]), int.Parse(args[1])));
+                            var args = rest.Split(new[] { ' ' }, 3);
+                            PhoneDevice.Invoke(() => Item(FindNamed(args[0]), int.Parse(args[1]), args.Length > 2 ? args[2] : null));
                             break;
                         }
                     case "touch":
@@ -303,52 +306,87 @@ namespace Phone
                     (e as TouchView)?.SendTap();
                     return;
                 }
+                // A view that takes no tap lets it through to a view under it in the same grid cell.
+                if (e is View self && self.Parent is Grid grid && grid.Children.Take(grid.Children.IndexOf(self)).LastOrDefault(u => Grid.GetRow(u) == Grid.GetRow(self)
+                    && Grid.GetColumn(u) == Grid.GetColumn(self) && IsShown(u) && (u.GestureRecognizers.OfType<TapGestureRecognizer>().Any() || u is Button || u is TouchView)) is View under)
+                {
+                    Tap(under);
+                    return;
+                }
             }
             throw new InvalidOperationException("nothing happens when " + element.GetType().Name + " is tapped");
         }
 
         static readonly BindablePropertyKey IsFocusedKey = VisualElement.IsFocusedPropertyKey;
 
+        /// <summary>Text into an entry; a slider's value (VALUE, or LOWER UPPER for both thumbs), a date
+        /// (MM/dd/yyyy) or a time (HH:mm) as its picker sets it; between a focus and an unfocus.</summary>
         static void TypeText(Element element, string text)
         {
-            if (!(element is InputView input) && !(element is SearchBar))
-                throw new InvalidOperationException(element.GetType().Name + " takes no text");
+            Action set;
+            switch (element)
+            {
+                case InputView view: set = () => view.Text = text; break;
+                case RangeSlider slider:
+                    var values = text.Split(' ').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToList();
+                    if (values.Any(v => v < slider.MinimumValue || v > slider.MaximumValue))
+                        throw new InvalidOperationException("the slider goes from " + slider.MinimumValue + " to " + slider.MaximumValue);
+                    set = () => { if (values.Count > 1) slider.LowerValue = values[0]; slider.UpperValue = values.Last(); };
+                    break;
+                case DatePicker picker:
+                    var date = DateTime.ParseExact(text, "MM/dd/yyyy", CultureInfo.InvariantCulture);
+                    if (date < picker.MinimumDate || date > picker.MaximumDate)
+                        throw new InvalidOperationException("the date goes from " + picker.MinimumDate.ToString("MM/dd/yyyy") + " to " + picker.MaximumDate.ToString("MM/dd/yyyy"));
+                    set = () => picker.Date = date;
+                    break;
+                case TimePicker picker:
+                    var time = TimeSpan.ParseExact(text, @"h\:mm", CultureInfo.InvariantCulture);
+                    set = () => picker.Time = time;
+                    break;
+                default:
+                    throw new InvalidOperationException(element.GetType().Name + " takes no text");
+            }
             var controller = (IElementController)element;
             controller.SetValueFromRenderer(IsFocusedKey, true);
-            if (element is InputView view)
-                view.Text = text;
-            else
-                ((SearchBar)element).Text = text;
+            set();
             controller.SetValueFromRenderer(IsFocusedKey, false);
         }
 
-        static void Item(Element element, int index)
+        /// <summary>A tap on a row, or with a name on the view inside the row named so or showing that text or picture.</summary>
+        static void Item(Element element, int index, string name)
         {
             var items = Items(element);
             if (items == null)
             {
                 if (element is Layout<View> layout)
                 {
-                    Tap(layout.Children[index]);
+                    Tap(name == null ? layout.Children[index] : InRow(layout.Children[index], name));
                     return;
                 }
                 throw new InvalidOperationException(element.GetType().Name + " has no rows");
             }
             var item = items[index];
-            if (element is FlowListView flow)
+            if (name == null && element is FlowListView flow)
             {
                 flow.SendFlowItemTapped(null, item);
                 return;
             }
-            if (element is ListView list)
+            if (name == null && element is ListView list)
             {
                 list.NotifyRowTapped(index, null);
                 return;
             }
             var row = RowView(element, item);
+            // The row's cell (or the row) sits in the list, keeping the row's binding context.
+            if (row != null)
+                (row.Parent ?? row).Parent = element;
+            if (name != null)
+            {
+                Tap(InRow(row ?? throw new InvalidOperationException(element.GetType().Name + " has no row views"), name));
+                return;
+            }
             if (row is View rowView && rowView.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
             {
-                rowView.Parent = element;
                 foreach (var tap in rowView.GestureRecognizers.OfType<TapGestureRecognizer>())
                     tap.SendTapped(rowView);
                 return;
@@ -359,6 +397,13 @@ namespace Phone
                 carousel.CurrentItem = item;
             else
                 throw new InvalidOperationException("nothing happens when a row of " + element.GetType().Name + " is tapped");
+        }
+
+        static Element InRow(Element row, string name)
+        {
+            Element found = null;
+            Walk(row, e => { if (found == null && IsShown(e) && (e.StyleId == name || OwnText(e) == name)) found = e; });
+            return found ?? throw new InvalidOperationException("no " + name + " in the row");
         }
 
         /// <summary>The game table's view (CocosSharp's view) shown on the page, if any.</summary>
@@ -458,6 +503,9 @@ namespace Phone
                 case RadioButton radio: return (radio.IsChecked ? "(o) " : "( ) ") + radio.Content;
                 case Picker picker: return picker.SelectedItem?.ToString() ?? picker.Title;
                 case Slider slider: return slider.Value.ToString(CultureInfo.InvariantCulture);
+                case RangeSlider range: return FormattableString.Invariant($"{(range.MinThumbHidden ? "" : range.LowerValue.ToString(CultureInfo.InvariantCulture) + " ")}{range.UpperValue} ({range.MinimumValue}..{range.MaximumValue})");
+                case DatePicker date: return date.Date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+                case TimePicker time: return time.Time.ToString(@"hh\:mm");
                 case ProgressBar progress: return progress.Progress.ToString(CultureInfo.InvariantCulture);
                 case ActivityIndicator busy: return busy.IsRunning ? "busy" : null;
                 case Image image: return (image.Source as FileImageSource)?.File;

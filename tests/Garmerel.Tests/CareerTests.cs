@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
@@ -72,7 +73,7 @@ namespace Garmerel.Tests
             screen.Run("tap Club");
             screen.Run("tap NLH");
             WaitForScreen("Hands 1");
-            PhoneDevice.Invoke(() => ((DatePicker)screen.TopPage.FindByName("StartDatePicker")).Date = DateTime.Today.AddDays(1));
+            screen.Run("type StartDatePicker " + DateTime.Today.AddDays(1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture));
             Assert.Contains("list GameHandList: 0 rows", WaitForScreen("Hands 0"));
         }
 

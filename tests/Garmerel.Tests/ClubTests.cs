@@ -118,30 +118,16 @@ namespace Garmerel.Tests
         }
 
         /// <summary>Taps what the Phone taps by name, here found otherwise: the visible button or label that shows the
-        /// text (the layouts leave most buttons unnamed), or the named view inside a row of a list.</summary>
+        /// text (the layouts leave most buttons unnamed).</summary>
         static void TapText(Screen screen, string text) => Tap(screen, () =>
             First(screen.TopPage, e => (e as Garmerel.Views.ActionButton.SubmitImage)?.LabelText == text || (e as Label)?.Text == text)
             ?? throw new InvalidOperationException("no " + text + " on " + screen.TopPage));
-
-        static void TapInRow(Screen screen, string list, int index, string name) => Tap(screen, () =>
-        {
-            var view = (ListView)Phone("FindNamed", list);
-            var row = (Element)Phone("RowView", view, view.ItemsSource.Cast<object>().ElementAt(index));
-            return First(row, e => e.StyleId == name);
-        });
 
         static Element First(Element e, Func<Element, bool> match)
         {
             if (e is VisualElement v && !v.IsVisible) return null;
             return match(e) ? e : ((IElementController)e).LogicalChildren.Select(c => First(c, match)).FirstOrDefault(f => f != null);
         }
-
-        /// <summary>A tap on a tile of the club page's FlowListView (the Phone's "item" taps a ListView row).</summary>
-        static void TapTile(Screen screen, int index) => PhoneDevice.Invoke(() =>
-        {
-            var tiles = (DLToolkit.Forms.Controls.FlowListView)Phone("FindNamed", "ClubTableListView");
-            tiles.SendFlowItemTapped(null, tiles.FlowItemsSource.Cast<object>().ElementAt(index));
-        });
 
         static object Phone(string method, params object[] args) =>
             typeof(Screen).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, args);
@@ -212,7 +198,7 @@ namespace Garmerel.Tests
             ModCommon.ClubDefaultMemberCount = 50;
             var screen = OpenClub(owner);
             Wait(screen, "tap ImgMemberTab\ntap lblNewMemberTab", "let me in");
-            TapInRow(screen, "ListNewMemberTab", 0, "ImgAcceptRequest");
+            screen.Run("item ListNewMemberTab 0 ImgAcceptRequest");
             Until(screen, () => Club.Member(member.Id).Accepted);
             Assert.True(Received(heard, "REFRESHDATA\tCLUB"));
         }
@@ -223,11 +209,11 @@ namespace Garmerel.Tests
             Call("CreateGamesTable", new { UserId = owner.Id, ClubId = clubId, tableName = "Friday", gameid = 1, smallblind = 1, bigblind = 2 });
             var screen = OpenClub(owner);
             Wait(screen, "show", "Friday");
-            TapTile(screen, 0);
+            screen.Run("item ClubTableListView 0");
             Wait(screen, "wait 0.2", "CreateTable");
             screen = OpenClub(owner);
             Wait(screen, "show", "Friday");
-            TapTile(screen, 1);
+            screen.Run("item ClubTableListView 1");
             Wait(screen, "wait 0.2", "CCGameTable");
         }
 

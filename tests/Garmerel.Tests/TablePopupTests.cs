@@ -208,24 +208,6 @@ namespace Garmerel.Tests
             return texts;
         });
 
-        /// <summary>Taps the n-th tappable element of a list's row, as a finger on that row would.</summary>
-        void TapInRow(string listName, int row, int nth) => PhoneDevice.Invoke(() =>
-        {
-            var page = Rg.Plugins.Popup.Services.PopupNavigation.PopupStack.Last();
-            var list = page.FindByName<ListView>(listName);
-            var cell = (ViewCell)list.ItemTemplate.CreateContent();
-            cell.View.Parent = list;
-            cell.View.BindingContext = list.ItemsSource.Cast<object>().ElementAt(row);
-            var tappable = new List<View>();
-            void Walk(Element e)
-            {
-                if (e is View v && v.GestureRecognizers.OfType<TapGestureRecognizer>().Any()) tappable.Add(v);
-                foreach (var child in ((IElementController)e).LogicalChildren) Walk(child);
-            }
-            Walk(cell.View);
-            foreach (var tap in tappable[nth].GestureRecognizers.OfType<TapGestureRecognizer>()) tap.SendTapped(tappable[nth]);
-        });
-
         /// <summary>Touches a seat of the 9-seat table (inside its empty-seat marker).</summary>
         void TouchSeat(int seat)
         {
@@ -319,7 +301,7 @@ namespace Garmerel.Tests
 
             Touch(Node("AuthorizedBuyIn"));
             WaitShown("ID: " + bob.Id);
-            TapInRow("AuthorizedBuyIn", 0, 0);
+            screen.Run("item AuthorizedBuyIn 0 Accept");
 
             WaitFor(() => Has(bobSees, "ASK_CREDIT"));
             Assert.DoesNotContain("AutorizedBuyInPopup", Show());

@@ -49,13 +49,13 @@ namespace Garmerel.Tests
         [Fact]
         public void TakingASeatAndConfirmingTheBuyInSeatsThePlayerWithTheStack()
         {
-            Seat();
+            Seat("250");
 
             Assert.Contains("ann@mail.com", SeatTexts(1));
-            // 100 bought: 99 behind and the small blind in front.
-            Assert.Contains("99", SeatTexts(1));
+            // 250 bought: 249 behind and the small blind in front.
+            Assert.Contains("249", SeatTexts(1));
             lock (server.Store.Lock)
-                Assert.Equal(10000 - 100, server.Store.FindUser("ann").Chips);
+                Assert.Equal(10000 - 250, server.Store.FindUser("ann").Chips);
         }
 
         [Fact]
@@ -97,12 +97,14 @@ namespace Garmerel.Tests
             WaitFor(() => SeatTexts(seat).Contains(stack), 20);
         }
 
-        /// <summary>Taps seat 1, confirms the buy-in popup and waits for the first turn.</summary>
-        void Seat()
+        /// <summary>Taps seat 1, confirms the buy-in popup (at the amount slid to, else its minimum) and waits for the first turn.</summary>
+        void Seat(string amount = null)
         {
             WaitFor(() => SeatTexts(5).Contains("House"));
             screen.Run("touch 340 180");
             WaitFor(() => screen.Run("show").Contains("TableCreditForm"));
+            if (amount != null)
+                Assert.Contains(amount + " Chips", screen.Run("type BlindsRangeSlider " + amount));
             screen.Run("tap ImgConfirm");
             WaitFor(() => Buttons().Contains("CALL 1"));
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels.Lobby;
@@ -118,13 +119,6 @@ namespace Garmerel.Tests
         }
 
         /// <summary>The player picks a value in a picker's dialog: it gets the focus, changes, and loses it.</summary>
-        static void Pick(VisualElement picker, Action change)
-        {
-            ((IElementController)picker).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
-            change();
-            ((IElementController)picker).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
-        }
-
         [Fact]
         public void RegisteringFromTheDetailsSendsTheRegistrationAndCloses()
         {
@@ -198,12 +192,8 @@ namespace Garmerel.Tests
 
             // The date and time dialogs: the player picks tomorrow at 20:30.
             var day = DateTime.Now.Date.AddDays(1);
-            PhoneDevice.Invoke(() =>
-            {
-                var popup = (AdministrationPopup)screen.TopPage;
-                popup.FindByName<DatePicker>("MTTStartDate").Date = day;
-                popup.FindByName<TimePicker>("MTTStartTime").Time = new TimeSpan(20, 30, 0);
-            });
+            screen.Run("type MTTStartDate " + day.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture));
+            screen.Run("type MTTStartTime 20:30");
             screen.Run("tap BtnConfirm");
 
             Until(() => t.Start == day.AddHours(20.5).ToUniversalTime());
@@ -233,14 +223,8 @@ namespace Garmerel.Tests
             screen.Run("type MTTTournamentName Sunday");
             screen.Run("type MTTBuyIn 100");
             var day = DateTime.Now.Date.AddDays(2);
-            PhoneDevice.Invoke(() =>
-            {
-                var page = (CreateTable)screen.TopPage;
-                var date = page.FindByName<DatePicker>("MTTStartDate");
-                var time = page.FindByName<TimePicker>("MTTStartTime");
-                Pick(date, () => date.Date = day);
-                Pick(time, () => time.Time = new TimeSpan(18, 0, 0));
-            });
+            screen.Run("type MTTStartDate " + day.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture));
+            screen.Run("type MTTStartTime 18:00");
 
             screen.Run("tap ImgMTTStart");
 
