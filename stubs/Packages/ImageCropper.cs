@@ -1,4 +1,4 @@
-// Stand-in for an image cropper plug-in: "picks" the photo a test named (PhotoToPick) and hands its path to Success; with none, nothing is picked.
+// Stand-in for an image cropper plug-in: "picks" the photo the Phone's user (`photo FILE`) or a test named (PhotoToPick) and hands its path to Success; with none, nothing is picked.
 using System;
 using System.IO;
 using Xamarin.Forms;

@@ -1,6 +1,6 @@
 // Stand-in for the phone's own services that the app asks DependencyService for (toast, GPS switch,
 // screen capture, settings screen) and for the Google and Facebook sign-in SDKs. A sign-in answers as
-// cancelled unless a test or the console set an account for it.
+// cancelled unless a test or the Phone's `account` command set an account for it.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

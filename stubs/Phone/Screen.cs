@@ -1,13 +1,17 @@
 // Stand-in for the phone's screen: a text screen that shows the top page and takes touches as commands
 // (show | type NAME TEXT | tap NAME | item NAME INDEX [VIEW] | tab TITLE | back | touch X Y | wait SECONDS | quit).
 // type also sets a RangeSlider (VALUE, or LOWER UPPER), a DatePicker (MM/dd/yyyy) and a TimePicker (HH:mm); item with
-// a VIEW taps the view inside that row named so or showing that text or picture.
+// a VIEW taps the view inside that row named so or showing that text or picture. Only a shown element can be tapped;
+// `tap outside` touches outside the top popup (its transparent close area, else its background).
+// `account facebook|google NAME EMAIL` sets the account the sign-in answers with; `photo FILE` names the picture the
+// photo picker picks.
 // It also does the platform's page life cycle: pages that come on screen get Appearing, pages that
 // leave it get Disappearing.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -15,6 +19,9 @@ using System.Threading;
 using CocosSharp;
 using DLToolkit.Forms.Controls;
 using Garmerel;
+using Garmerel.Models;
+using Garmerel.NativeControls;
+using Microcharts.Forms;
 using Rg.Plugins.Popup.Services;
 using TouchEffect;
 using Xamarin.Forms;
@@ -107,7 +114,7 @@ namespace Phone
                         PhoneDevice.Invoke(() => Tab(rest));
                         break;
                     case "tap":
-                        PhoneDevice.Invoke(() => Tap(FindNamed(rest)));
+                        PhoneDevice.Invoke(() => { if (rest == "outside") Outside(); else Tap(FindNamed(rest)); });
                         break;
                     case "type":
                         {
@@ -121,6 +128,14 @@ namespace Phone
                             PhoneDevice.Invoke(() => Item(FindNamed(args[0]), int.Parse(args[1]), args.Length > 2 ? args[2] : null));
                             break;
                         }
+                    case "account":
+                        Account(rest.Split(' '));
+                        break;
+                    case "photo":
+                        if (rest.Length > 0 && !File.Exists(rest))
+                            throw new InvalidOperationException("no file " + rest);
+                        ImageCropper.PhotoToPick = rest.Length > 0 ? Path.GetFullPath(rest) : null;
+                        break;
                     case "touch":
                         {
                             var args = rest.Split(' ');
@@ -275,8 +290,35 @@ namespace Phone
                 ?? throw new InvalidOperationException("no tab " + title);
         }
 
+        /// <summary>A touch outside the top popup's panel: on its transparent close area if it has one, else on its background.</summary>
+        static void Outside()
+        {
+            var popup = PopupNavigation.PopupStack.LastOrDefault() ?? throw new InvalidOperationException("no popup on screen");
+            BoxView area = null;
+            Walk(popup, e => { if (area == null && e is BoxView box && box.BackgroundColor == Color.Transparent && IsShown(box) && box.GestureRecognizers.Any()) area = box; });
+            if (area != null)
+                Tap(area);
+            else
+                popup.SendBackgroundClick();
+        }
+
+        /// <summary>The account the Facebook or Google sign-in answers with (account facebook|google NAME EMAIL); without
+        /// a name and e-mail the sign-in is cancelled.</summary>
+        static void Account(string[] args)
+        {
+            string email = args.Length > 2 ? args.Last() : null, name = string.Join(" ", args.Skip(1).Take(args.Length - 2));
+            if (args[0] == "facebook")
+                FacebookManager.Account = email == null ? null : new FacebookUser { Id = email, FirstName = args[1], LastName = string.Join(" ", args.Skip(2).Take(args.Length - 3)), Email = email };
+            else if (args[0] == "google")
+                GoogleManager.Account = email == null ? null : new GoogleUser { Name = name, Email = email };
+            else
+                throw new InvalidOperationException("account facebook|google NAME EMAIL");
+        }
+
         static void Tap(Element element)
         {
+            if (!IsShown(element))
+                throw new InvalidOperationException((element.StyleId ?? element.GetType().Name) + " is not shown");
             if (element is VisualElement v && !v.IsEnabled)
                 throw new InvalidOperationException((element.StyleId ?? element.GetType().Name) + " is disabled");
             switch (element)
@@ -509,6 +551,7 @@ namespace Phone
                 case ProgressBar progress: return progress.Progress.ToString(CultureInfo.InvariantCulture);
                 case ActivityIndicator busy: return busy.IsRunning ? "busy" : null;
                 case Image image: return (image.Source as FileImageSource)?.File;
+                case ChartView chart: return chart.Chart == null ? null : string.Join(" | ", chart.Chart.Entries.Select(p => p.Label + " " + (p.ValueLabel ?? p.Value.ToString(CultureInfo.InvariantCulture))));
             }
             return element.GetType().GetProperty("LabelText")?.GetValue(element) as string;
         }

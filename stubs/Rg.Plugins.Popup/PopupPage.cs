@@ -25,6 +25,12 @@ namespace Rg.Plugins.Popup.Pages
             set { SetValue(AnimationProperty, value); }
         }
 
+        /// <summary>The back button closes the popup unless a page's own override keeps it.</summary>
+        protected override bool OnBackButtonPressed()
+        {
+            return false;
+        }
+
         /// <summary>Called when the area around the popup is tapped; true closes the popup.</summary>
         protected virtual bool OnBackgroundClicked()
         {

@@ -8,7 +8,6 @@ using System.Threading;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels.Lobby;
 using Garmerel.Views.Career;
-using Microcharts.Forms;
 using Phone;
 using Xamarin.Forms;
 using Xunit;
@@ -78,20 +77,17 @@ namespace Garmerel.Tests
         }
 
         [Fact]
-        public void TheChartsShowTheChipsOfTheirDayWeekAndMonth()
+        public void TheChartsShowTheChipsOfTheirDayWeekAndMonthForThePeriod()
         {
-            screen.Run("tap lblWeek");
-            var week = Chart("WeekView");
-            WaitFor(() => week.Chart != null);
-            Assert.False(PhoneDevice.Invoke(() => Chart("DayView").IsVisible));
             var monday = DateTime.Today.AddDays(-(((int)DateTime.Today.DayOfWeek + 6) % 7));
-            Assert.Equal(-1, week.Chart.Entries.Single(e => e.Label == monday.ToString("yyyy-MM-dd")).Value);
-            Assert.All(week.Chart.Entries.Where(e => e.Label != monday.ToString("yyyy-MM-dd")), e => Assert.Equal(0, e.Value));
+            var week = WaitForScreen("WeekView [ChartView]: ", "tap lblWeek");
+            Assert.Contains(monday.ToString("yyyy-MM-dd") + " -1", week);
+            Assert.DoesNotContain("DayView", week);
 
-            screen.Run("tap lblMonth");
-            var month = Chart("MonthView");
-            WaitFor(() => month.Chart != null);
-            Assert.Equal(new[] { 0f, -1f }, month.Chart.Entries.Select(e => e.Value));
+            // The period from this week's Monday: its one week.
+            screen.Run("type StartDatePicker " + monday.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture));
+            WaitForScreen("WeekView [ChartView]: " + monday.ToString("yyyy-MM-dd") + " -1\n");
+            Assert.Contains(DateTime.Today.ToString("yyyy-MM") + " -1\n", WaitForScreen("MonthView [ChartView]: ", "tap lblMonth"));
         }
 
         [Fact]
@@ -114,8 +110,6 @@ namespace Garmerel.Tests
             Assert.Contains("== Career", screen.Run("tap ImgClosePopup"));
         }
 
-        ChartView Chart(string name) => PhoneDevice.Invoke(() => (ChartView)screen.TopPage.FindByName(name));
-
         /// <summary>Takes seat 1 with 100 and folds the small blind to the house player's big blind.</summary>
         void PlayAndFold(int port, int tableId)
         {
@@ -134,9 +128,9 @@ namespace Garmerel.Tests
             }
         }
 
-        string WaitForScreen(string text)
+        string WaitForScreen(string text, string command = "show")
         {
-            string shown = null;
+            string shown = screen.Run(command);
             WaitFor(() => (shown = screen.Run("show")).Contains(text));
             return shown;
         }

@@ -168,12 +168,12 @@ namespace Garmerel.Tests
             TapText(screen, "Update");
             Until(screen, () => Club.Notice == "Friday games");
 
-            ImageCropper.PhotoToPick = Path.GetTempFileName();
-            File.WriteAllBytes(ImageCropper.PhotoToPick, new byte[] { 1, 2, 3 });
+            var logo = Path.GetTempFileName();
+            File.WriteAllBytes(logo, new byte[] { 1, 2, 3 });
             screen = OpenClub(owner);
             TapText(screen, "Aces");
             Wait(screen, "show", "EditClub");
-            screen.Run("tap ImgClubProfile");
+            screen.RunAll("photo " + logo + "\ntap ImgClubProfile");
             Until(screen, () => server.Store.Images.TryGetValue("club" + clubId, out var logo) && logo.Length == 3);
         }
 

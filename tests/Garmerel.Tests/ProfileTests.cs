@@ -94,7 +94,7 @@ namespace Garmerel.Tests
 
             string photo = Path.Combine(Path.GetTempPath(), "avatar_" + Guid.NewGuid().ToString("N") + ".png");
             File.WriteAllBytes(photo, new byte[] { 1, 2, 3, 4 });
-            ImageCropper.PhotoToPick = photo;
+            screen.Run("photo " + photo);
             screen.Run("tap ImgPlayerAvatar");
             Until(screen, () => !string.IsNullOrEmpty(App.objMainUserViewModel.ProfileImageSource));
 

@@ -165,7 +165,8 @@ namespace Garmerel.Tests
             Assert.DoesNotContain("(disabled)", cancelled);
             Assert.False(App.objMainUserViewModel.IsLoggedin);
 
-            FacebookManager.Account = new FacebookUser { Id = "77", FirstName = "Ann", LastName = "Book", Email = "ann@mail.test" };
+            Assert.Contains("error: txtGooglePlus is not shown", screen.Run("tap txtGooglePlus"));
+            screen.Run("account facebook Ann Book ann@mail.test");
             screen.Run("tap txtFacebook");
             Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE");
             Assert.Equal(ann.Id, App.objMainUserViewModel.UserId);
@@ -248,6 +249,9 @@ namespace Garmerel.Tests
             var screen = LogIn();
             var asked = screen.Run("back");
             var stayed = screen.Run("tap ImgCancel");
+            screen.Run("back");
+            // Back on the popup closes it.
+            Assert.Contains("== HomePage", screen.Run("back"));
             screen.Run("back");
             var quit = screen.Run("tap ImgConfirm");
 

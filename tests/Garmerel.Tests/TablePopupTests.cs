@@ -411,6 +411,7 @@ namespace Garmerel.Tests
             screen.Run("tap iconsend.png");
 
             WaitShown("hello table");
+            Assert.DoesNotContain("ChatBox", screen.Run("tap outside"));
         }
     }
 }
