@@ -185,17 +185,14 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
             PopupNavigation.PopAsync(true);
         }
 
-        void OnConfirmTime(TouchEffect.TouchView sender, TouchEffect.EventArgs.TouchCompletedEventArgs args)
+        async void OnConfirmTime(TouchEffect.TouchView sender, TouchEffect.EventArgs.TouchCompletedEventArgs args)
         {            
             try
             {
                 // vm.NoteColorCode is only set by SetColors, so confirming before any swatch is
                 // tapped passes whatever the view model holds by default. The popup closes even
                 // when no handler is attached.
-                vm.SubmitColorNote();
-                var notes = SettingsImplementation.ObjPlayerNote;
-                notes[Convert.ToInt64(vm.OtherUserId)] = new PlayerNoteDetails { PlayerColorCode = vm.NoteColorCode, PlayerTagText = vm.TagText };
-                SettingsImplementation.ObjPlayerNote = notes;
+                await vm.SubmitColorNote();
                 PopupCommand?.Invoke(vm.NoteColorCode);               
                 PopupNavigation.PopAsync(true);
             }

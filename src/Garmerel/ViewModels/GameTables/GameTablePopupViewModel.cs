@@ -196,7 +196,7 @@ namespace Garmerel.ViewModels.GameTables
         /// This is async void, so callers cannot await the save or see its errors. Everything that
         /// can fail stays inside the try.
         /// </summary>
-        public async void SubmitColorNote()
+        public async Task SubmitColorNote()
         {
             try
             {
@@ -216,6 +216,10 @@ namespace Garmerel.ViewModels.GameTables
                 string _result = JsonConvert.DeserializeObject(await WebServiceCall.GetDataFromAPI("PlayerColorNote", _objPlayerColorNote)).ToString();
                 if (_result.ToString() == "1")
                 {
+                    // Kept on this device too, where the table and the player's profile read it.
+                    var notes = SettingsImplementation.ObjPlayerNote;
+                    notes[Convert.ToInt64(OtherUserId)] = new PlayerNoteDetails { PlayerColorCode = NoteColorCode, PlayerTagText = TagText };
+                    SettingsImplementation.ObjPlayerNote = notes;
                     CustomToast.ShortMessage("ColorNote Saved Successfully!!!");
                 }
                 else
