@@ -131,7 +131,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
 
         }
         /// <summary>
-        /// Shows the note kept on this player (PlayerColorNotePopup saves it), in its colour.
+        /// Shows the note kept on this player (saved with PlayerColorNotePopup), in its colour.
         /// </summary>
         public void OnSaveColorCode(object objCommandParameter)
         { 
