@@ -1,7 +1,8 @@
 // Stand-in for the phone's screen: a text screen that shows the top page and takes touches as commands
 // (show | type NAME TEXT | tap NAME | item NAME INDEX [VIEW] | tab TITLE | back | touch X Y | wait SECONDS | quit).
 // type also sets a RangeSlider (VALUE, or LOWER UPPER), a DatePicker (MM/dd/yyyy) and a TimePicker (HH:mm); item with
-// a VIEW taps the view inside that row named so or showing that text or picture. Only a shown element can be tapped;
+// a VIEW taps the view inside that row named so or showing that text or picture. Only a shown element can be tapped
+// (a view that takes no tap passes it to the view under it in its grid cell, else to the view around it);
 // `tap outside` touches outside the top popup (its transparent close area, else its background).
 // `account facebook|google NAME EMAIL` sets the account the sign-in answers with; `photo FILE` names the picture the
 // photo picker picks.
@@ -319,7 +320,8 @@ namespace Phone
         {
             if (!IsShown(element))
                 throw new InvalidOperationException((element.StyleId ?? element.GetType().Name) + " is not shown");
-            if (element is VisualElement v && !v.IsEnabled)
+            // A disabled label or picture without a gesture of its own lets the tap through.
+            if (element is VisualElement v && !v.IsEnabled && !((element is Label || element is Image) && !((View)element).GestureRecognizers.Any()))
                 throw new InvalidOperationException((element.StyleId ?? element.GetType().Name) + " is disabled");
             switch (element)
             {
