@@ -193,7 +193,7 @@ namespace Garmerel.ViewModels.GameTables
 
         #region ColorNote 
         /// <summary>
-        /// This is async void, so callers cannot await the save or see its errors. Everything that
+        /// Callers may await the save; its errors are not passed on. Everything that
         /// can fail stays inside the try.
         /// </summary>
         public async Task SubmitColorNote()
