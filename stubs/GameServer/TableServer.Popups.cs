@@ -1,7 +1,8 @@
 // Stand-in for the game server (a game's server is not rebuilt): the table socket's part for the table's popups.
-// CHAT and EMOJI go to everyone at the table. TABLEINFOPLAYER (each player's buy-in and winnings) and
+// CHAT and EMOJI go to everyone at the table, CHAT under the name the sender sits with (a watcher's nickname, which
+// the app takes as its name at login). TABLEINFOPLAYER (each player's buy-in and winnings) and
 // TABLEINFOWATCHER follow every new hand. At a table whose buy-ins need the host (AuthorisedToBuyIn) a seat is
-// only a request until the owner answers AUTHORISEPLAYER; the owner is told ISAUTHORISED. REBUYOK and ADDONCHIPS
+// only a request until the owner answers AUTHORISEPLAYER (a player who leaves drops his); the owner is told ISAUTHORISED. REBUYOK and ADDONCHIPS
 // take the rebuy or add-on that Offer made to the seat. Each hand's rounds are recorded from the lines the table
 // sends, for GetHandDetailsData (Api.Popups.cs); a hand is found by its number, the latest table's first.
 using System;
@@ -51,7 +52,7 @@ namespace GameServer
             switch (cmd[0])
             {
                 case "CHAT":
-                    All(g, $"CHAT\t{s.User?.Email}>{Field(1)}\t{seat}");
+                    All(g, $"CHAT\t{p?.Name ?? s.User?.NickName}>{Field(1)}\t{seat}");
                     return true;
                 case "EMOJI":
                     if (p != null) All(g, $"EMOJI\t{p.Name}\t{Field(1)}\t{Field(2)}\t{seat}");

@@ -1,12 +1,21 @@
 // Stand-in for the game server (a game's server is not rebuilt): the table socket. Text lines, fields split by
 // \t, each ending in \n. Cash tables play no-limit with the table's blinds (Omaha games deal four hole cards).
+// A buy-in (CREDIT) comes from the player's chips, at a club table from the club credit its list shows him (Chips).
 // Whoever joins a table finds a house player ("House") seated, so one person can play: the house player checks
-// when it can and calls otherwise.
-// MOVE goes only to the player to act; a player who does not act in time checks, or folds if he cannot check.
+// when it can, folds when the call is larger than the pot (all else in the middle), and calls otherwise.
+// MOVE goes only to the player to act; a player who does not act in time checks, or folds if he cannot check;
+// his time bank (ACTIVATETIMEBANK) gives him TimeBankMs more instead.
 // Cards are 0-51: rank = card % 13 (0 = deuce ... 12 = ace), suit = card / 13.
 // SHOWDOWN RULE (its own, not poker's): a player scores 100 for each board card whose rank matches one of his
 // hole cards, plus the rank of his higher hole card; the highest score takes the pot, equal scores split it.
-// There are no side pots: a bet that nobody can match is given back before the pot is awarded.
+// A bet that nobody matched is given back; each all-in stake caps a pot (SIDEPOT 1.. the pots after the main
+// one), and each pot goes to the best hand among those still in the hand who put that much in.
+// Run It Multi-Times tables (GameID 13, 14): when the players are all in before the river, those in the hand are
+// offered RUNITTWICEALLOW; if all accept within the turn's time, the rest of the board is dealt twice
+// (RUNNINGTWICEROUND1-3) and each pot is split in halves, one to each board's best hand.
+// A winner of an uncontested pot is offered to show or muck (SHOWMUCK); the next hand then waits ShowMuckMs more.
+// The console's DECK (Deck) puts cards on top of a table's next deck: hole cards seat by seat, then the board as
+// it is dealt (run twice: each street's cards for the first board, then for the second).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -39,7 +48,10 @@ namespace GameServer
             public readonly Dictionary<int, Seat> Seats = new Dictionary<int, Seat>();
             public readonly List<int> Board = new List<int>();
             public List<int> Deck = new List<int>();
-            public bool Running;
+            public bool Running, Twice;
+            public List<int> Stacked, Board2 = new List<int>();
+            /// <summary>The players yet to answer the run-it-twice offer; null until it is made this hand.</summary>
+            public HashSet<int> RunItTwice;
             public long Hand = 1000;
             public int Dealer, ToAct, Street, MoveId;
             public double Pot, CurrentBet, MinRaise;
@@ -47,7 +59,7 @@ namespace GameServer
 
         const string HouseName = "House";
         // The client shows a hand's winner for 8 s; the next hand starts after that, leaving time to show or muck.
-        const int HouseDelayMs = 800, NextHandDelayMs = 10000, TimeBankMs = 30000;
+        const int HouseDelayMs = 800, NextHandDelayMs = 10000, TimeBankMs = 30000, ShowMuckMs = 5000;
         /// <summary>The client hands its table commands to the layer just after it sends JOINTBL; the answer waits that long.</summary>
         public int JoinDelayMs = 300;
 
@@ -153,6 +165,7 @@ namespace GameServer
                         if (p != null && g.Running && g.ToAct == seat && p.TimeBanks > 0)
                         {
                             p.TimeBanks--;
+                            g.MoveId++;
                             All(g, $"ACTIVATETIMEBANK\t{TimeBankMs}\t{seat}");
                             All(g, $"FEATUREDITEMCOUNT\t{seat}\t0\t{p.TimeBanks}");
                             TimeOut(g, seat, TimeBankMs);
@@ -172,7 +185,11 @@ namespace GameServer
                     case "LOGGEDOUTPLAYER":
                         Leave(g, s);
                         break;
-                    case "AUTOPOSTBLINDON": case "AUTOMUCK": case "MUCKCARDS": case "RUNITTWICEACCEPT": case "RUNITTWICEREJECT":
+                    case "RUNITTWICEACCEPT": case "RUNITTWICEREJECT":
+                        if (g.Running && g.RunItTwice != null && g.RunItTwice.Remove(seat))
+                            RunItTwiceAnswer(g, cmd[0] == "RUNITTWICEACCEPT");
+                        break;
+                    case "AUTOPOSTBLINDON": case "AUTOMUCK": case "MUCKCARDS":
                         break;
                     default:
                         Console.WriteLine("table: unknown command " + cmd[0]);
@@ -230,6 +247,14 @@ namespace GameServer
             });
         }
 
+        /// <summary>The console's DECK: the next hand at this table (opened by someone) deals these cards first.</summary>
+        public void Deck(long tableId, IEnumerable<int> cards)
+        {
+            Game g;
+            lock (games) games.TryGetValue(tableId, out g);
+            if (g != null) lock (g) g.Stacked = cards.ToList();
+        }
+
         void SitDown(Game g, Session s, string name, int seat)
         {
             if (g.Seats.Values.Any(p => p.Session == s) || seat < 1 || seat > g.Table.MaxPlayers)
@@ -239,7 +264,9 @@ namespace GameServer
                 s.Send("MESSAGECST\tThis seat is taken.");
                 return;
             }
-            if ((s.User?.Chips ?? 0) < g.Table.MinLimit)
+            bool poor;
+            lock (store.Lock) poor = s.User == null || Chips(g.Table, s.User) < g.Table.MinLimit;
+            if (poor)
             {
                 s.Send("INSUFFICIENTCREDIT");
                 return;
@@ -252,20 +279,21 @@ namespace GameServer
             s.Send(AskCredit(g, s));
         }
 
-        /// <summary>CREDIT: chips from the player's account to his stack, within the table's buy-in range.</summary>
+        /// <summary>CREDIT: chips from the player's account (Chips) to his stack, within the table's buy-in range.</summary>
         void BuyIn(Game g, int seat, Seat p, double amount)
         {
             var user = p.Session.User;
             double room = g.Table.MaxLimit - p.Stack;
             lock (store.Lock)
             {
-                amount = Math.Min(Math.Min(amount, room), user.Chips);
+                ref double chips = ref Chips(g.Table, user);
+                amount = Math.Min(Math.Min(amount, room), chips);
                 if (amount <= 0 || p.Stack + amount < g.Table.MinLimit)
                 {
                     p.Session.Send("INSUFFICIENTCREDIT");
                     return;
                 }
-                user.Chips -= amount;
+                chips -= amount;
                 BoughtIn(g, p, amount);
             }
             // A top-up during a hand comes to the table when the hand is over.
@@ -281,6 +309,19 @@ namespace GameServer
             StartHandSoon(g, 0);
         }
 
+        /// <summary>
+        /// The chips a player buys in with: at a club table those the club list shows him as his club credit (the
+        /// club's own for its owner or a manager, his own club chips for another member), elsewhere his chips. Lock the store.
+        /// </summary>
+        ref double Chips(GameTable t, User u)
+        {
+            var club = store.Club(t.ClubId);
+            var m = club?.Member(u.Id);
+            if (m == null || !m.Accepted) return ref u.Chips;
+            if (m.Role == "OWNER" || m.Role == "MANAGER") return ref club.Credit;
+            return ref m.Credit;
+        }
+
         void SitOut(Game g, int seat, Seat p)
         {
             p.SitOut = true;
@@ -292,6 +333,7 @@ namespace GameServer
         void Leave(Game g, Session s)
         {
             lock (joined) joined.Remove(s);
+            Extras(g.Table).Requests.RemoveAll(r => r.Session == s);
             var mine = g.Seats.FirstOrDefault(p => p.Value.Session == s);
             if (mine.Value != null)
             {
@@ -301,7 +343,7 @@ namespace GameServer
                 g.Pot += mine.Value.Bet;
                 lock (store.Lock)
                 {
-                    if (s.User != null) s.User.Chips += mine.Value.Stack + mine.Value.Pending;
+                    if (s.User != null) Chips(g.Table, s.User) += mine.Value.Stack + mine.Value.Pending;
                     g.Table.Seats.Remove(seat);
                 }
                 All(g, $"LOGOUT\tx\tx\tx\t{seat}");
@@ -329,11 +371,15 @@ namespace GameServer
             g.Running = true;
             g.Hand++;
             g.Board.Clear();
+            g.Board2.Clear();
+            g.RunItTwice = null;
+            g.Twice = false;
             g.Pot = 0;
             g.Street = 0;
-            g.Deck = Enumerable.Range(0, 52).OrderBy(_ => random.Next()).ToList();
+            g.Deck = (g.Stacked ?? new List<int>()).Concat(Enumerable.Range(0, 52).Except(g.Stacked ?? new List<int>()).OrderBy(_ => random.Next())).ToList();
+            g.Stacked = null;
             g.Dealer = NextOf(players, g.Dealer);
-            foreach (var pair in g.Seats)
+            foreach (var pair in g.Seats.OrderBy(p => p.Key))
             {
                 var p = pair.Value;
                 p.InHand = players.Contains(pair.Key);
@@ -434,9 +480,11 @@ namespace GameServer
             if (p.Session == null)
             {
                 int moveId = g.MoveId, seat = g.ToAct;
+                // The pot it would win besides its call: what is in the middle less the part of the bet it matches.
+                string action = toCall <= 0 ? "CHECK" : toCall > g.Pot + g.Seats.Values.Sum(q => q.Bet) - toCall ? "FOLD" : "CALL";
                 Task.Delay(HouseDelayMs).ContinueWith(_ =>
                 {
-                    lock (g) if (g.Running && g.MoveId == moveId) Act(g, seat, toCall > 0 ? "CALL" : "CHECK", toCall);
+                    lock (g) if (g.Running && g.MoveId == moveId) Act(g, seat, action, toCall);
                 });
             }
             else
@@ -515,6 +563,8 @@ namespace GameServer
                 return;
             }
             CollectBets(g);
+            if (canAct.Count <= 1 && g.Street < 3 && OfferRunItTwice(g))
+                return;
             while (g.Street < 3)
             {
                 g.Street++;
@@ -522,11 +572,21 @@ namespace GameServer
                 {
                     g.Board.AddRange(new[] { Draw(g), Draw(g), Draw(g) });
                     All(g, $"ROUND1\t{g.Board[0]}\t{g.Board[1]}\t{g.Board[2]}");
+                    if (g.Twice)
+                    {
+                        g.Board2.AddRange(new[] { Draw(g), Draw(g), Draw(g) });
+                        All(g, $"RUNNINGTWICEROUND1\t{g.Board2[0]}\t{g.Board2[1]}\t{g.Board2[2]}");
+                    }
                 }
                 else
                 {
                     g.Board.Add(Draw(g));
                     All(g, $"ROUND{g.Street}\t{g.Board.Last()}");
+                    if (g.Twice)
+                    {
+                        g.Board2.Add(Draw(g));
+                        All(g, $"RUNNINGTWICEROUND{g.Street}\t{g.Board2.Last()}");
+                    }
                 }
                 if (canAct.Count > 1)
                 {
@@ -539,6 +599,44 @@ namespace GameServer
                 }
             }
             EndHand(g, live, true);
+        }
+
+        /// <summary>
+        /// At a Run It Multi-Times table, the players in the hand are asked once whether to run the rest of the board
+        /// twice; true while their answers are awaited (Next is called again when they are in, or the turn's time is up).
+        /// </summary>
+        bool OfferRunItTwice(Game g)
+        {
+            if (g.Table.GameId != 13 && g.Table.GameId != 14)
+                return false;
+            if (g.RunItTwice == null)
+            {
+                g.RunItTwice = new HashSet<int>(InHand(g).Where(k => g.Seats[k].Session != null));
+                g.Twice = g.RunItTwice.Count > 0;
+                g.CurrentBet = 0;
+                g.MoveId++;
+                foreach (int seat in g.RunItTwice) g.Seats[seat].Session.Send($"RUNITTWICEALLOW\t{g.Table.Id}");
+                long hand = g.Hand;
+                Task.Delay(g.Table.TimeToAct * 1000).ContinueWith(_ =>
+                {
+                    lock (g) if (g.Running && g.Hand == hand && g.RunItTwice.Count > 0) RunItTwiceAnswer(g, false);
+                });
+            }
+            return g.RunItTwice.Count > 0;
+        }
+
+        /// <summary>An answer to the offer (no answer in time counts as a refusal); the board runs twice only if all accept.</summary>
+        void RunItTwiceAnswer(Game g, bool accept)
+        {
+            if (!accept)
+            {
+                g.Twice = false;
+                g.RunItTwice.Clear();
+            }
+            if (g.RunItTwice.Count > 0)
+                return;
+            if (g.Twice) g.Board2.AddRange(g.Board);
+            Next(g);
         }
 
         /// <summary>The bets of a round go into the pot; a bet that nobody matched goes back first.</summary>
@@ -564,12 +662,36 @@ namespace GameServer
                 p.Bet = 0;
             }
             All(g, PotAmount(g));
+            var pots = Pots(g);
+            for (int i = 1; i < pots.Count; i++) All(g, $"SIDEPOT\t{i}\t{pots[i].Amount}");
         }
 
         static int Rank(int card) => card % 13;
 
         /// <summary>The rule of this stand-in (see the top of the file).</summary>
-        int Score(Game g, Seat p) => 100 * g.Board.Count(b => p.Cards.Any(c => Rank(c) == Rank(b))) + p.Cards.Max(Rank);
+        static int Score(List<int> board, Seat p) => 100 * board.Count(b => p.Cards.Any(c => Rank(c) == Rank(b))) + p.Cards.Max(Rank);
+
+        /// <summary>
+        /// The pots, the main one first: each all-in stake of a player in the hand caps one, and those in the hand who
+        /// put more in than the pot before it reached it. The chips of a player who left count in the main pot.
+        /// </summary>
+        List<(double Amount, List<int> Seats)> Pots(Game g)
+        {
+            var live = InHand(g);
+            var caps = live.Where(k => g.Seats[k].Stack == 0).Select(k => g.Seats[k].Committed).Append(double.MaxValue).Distinct().OrderBy(c => c);
+            var pots = new List<(double Amount, List<int> Seats)>();
+            double below = 0;
+            foreach (double cap in caps)
+            {
+                double amount = g.Seats.Values.Sum(p => Math.Max(0, Math.Min(p.Committed, cap) - below));
+                var reached = live.Where(k => g.Seats[k].Committed > below).ToList();
+                if (amount > 0 && reached.Count > 0) pots.Add((amount, reached));
+                below = cap;
+            }
+            if (pots.Count == 0) pots.Add((0, live));
+            pots[0] = (pots[0].Amount + g.Pot - pots.Sum(p => p.Amount), pots[0].Seats);
+            return pots;
+        }
 
         void EndHand(Game g, List<int> live, bool showdown)
         {
@@ -580,8 +702,8 @@ namespace GameServer
             {
                 foreach (int seat in live)
                     All(g, $"ALLPLAYERCARDS\t{seat}\t{string.Join("\t", g.Seats[seat].Cards)}");
-                int best = live.Max(k => Score(g, g.Seats[k]));
-                winners = live.Where(k => Score(g, g.Seats[k]) == best).ToList();
+                int best = live.Max(k => Score(g.Board, g.Seats[k]));
+                winners = live.Where(k => Score(g.Board, g.Seats[k]) == best).ToList();
                 var w = g.Seats[winners[0]];
                 int pairs = best / 100;
                 text = pairs == 0 ? "High card" : pairs == 1 ? "One match" : $"{pairs} matches";
@@ -593,17 +715,34 @@ namespace GameServer
                 winners = live;
                 text = "Uncontested";
             }
-            double share = Math.Floor(g.Pot / winners.Count * 100) / 100;
-            if (winners.Count > 1)
-                foreach (int seat in winners) All(g, $"SPLIPLAYERCHIP\t{share}\t{seat}");
-            All(g, $"WINNER\t{g.Table.Id}\tx\t{winners[0]}\t{g.Seats[winners[0]].Name} wins {share} ({text})#x");
-            foreach (int seat in winners)
+            // Each pot, or each half of it when the board ran twice, goes to the best hand among those who reached it.
+            var won = new Dictionary<int, double>();
+            var pots = Pots(g);
+            for (int i = 0; i < pots.Count; i++)
             {
-                g.Seats[seat].Stack += share;
-                All(g, $"CREDIT\t{g.Seats[seat].Stack}\t{seat}");
+                var part = new Dictionary<int, double>();
+                foreach (var board in g.Twice ? new[] { g.Board, g.Board2 } : new[] { g.Board })
+                {
+                    int top = pots[i].Seats.Max(k => Score(board, g.Seats[k]));
+                    var best = pots[i].Seats.Where(k => Score(board, g.Seats[k]) == top).ToList();
+                    foreach (int seat in best)
+                        part[seat] = (part.TryGetValue(seat, out var before) ? before : 0) + Math.Floor(pots[i].Amount / (g.Twice ? 2 : 1) / best.Count * 100) / 100;
+                }
+                if (i == 0 && part.Count > 1)
+                    foreach (var pair in part) All(g, $"SPLIPLAYERCHIP\t{pair.Value}\t{pair.Key}");
+                if (i > 0) All(g, $"MOVESIDEPOT\t{i}\t{part.Keys.First()}");
+                foreach (var pair in part) won[pair.Key] = (won.TryGetValue(pair.Key, out var before) ? before : 0) + pair.Value;
+            }
+            double share = won[winners[0]];
+            All(g, $"WINNER\t{g.Table.Id}\tx\t{winners[0]}\t{g.Seats[winners[0]].Name} wins {share} ({text})#x");
+            foreach (var pair in won)
+            {
+                g.Seats[pair.Key].Stack += pair.Value;
+                All(g, $"CREDIT\t{g.Seats[pair.Key].Stack}\t{pair.Key}");
             }
             Record(g, live, winners, share, showdown);
-            if (!showdown && g.Seats[winners[0]].Session != null)
+            bool showMuck = !showdown && g.Seats[winners[0]].Session != null;
+            if (showMuck)
                 g.Seats[winners[0]].Session.Send($"SHOWMUCK\t{g.Table.Id}\t{g.Seats[winners[0]].Name}\t{winners[0]}");
             g.Pot = 0;
             g.Running = false;
@@ -626,7 +765,7 @@ namespace GameServer
                 else if (p.Session != null && p.Stack == 0)
                     p.Session.Send(AskCredit(g, p.Session));
             }
-            StartHandSoon(g, NextHandDelayMs);
+            StartHandSoon(g, NextHandDelayMs + (showMuck ? ShowMuckMs : 0));
         }
 
         // PLAYERS: [3] seat, [4] name, [5] dealer, [6] stack, [7] cards, [8] seated, [11] VIP level, [16] player id.
@@ -636,12 +775,17 @@ namespace GameServer
             return $"PLAYERS\t{g.Table.Id}\t1\t{seat}\t{p?.Name}\t{(g.Running && g.Dealer == seat ? "True" : "False")}\t{p?.Stack ?? 0}\t-1 -1\t{(p != null ? "True" : "False")}\t\t\t0\t\t\t\t\t{p?.UserId ?? 0}";
         }
 
-        // POTAMT: [1] the pot, [5] 1 = show it whole.
-        static string PotAmount(Game g) => $"POTAMT\t{g.Pot}\t0\t0\t0\t1";
+        // POTAMT: [1] the pot, [3] what the side pots hold, [5] 0 = show the pot less that.
+        string PotAmount(Game g) => $"POTAMT\t{g.Pot}\t0\t{Pots(g).Skip(1).Sum(p => p.Amount)}\t0\t0";
 
         // MAINCREDIT / ASK_CREDIT: [2] least buy-in, [3] most, [4] the player's chips.
-        string MainCredit(Game g, Session s) => $"MAINCREDIT\t{g.Table.Id}\t{g.Table.MinLimit}\t{g.Table.MaxLimit}\t{s.User?.Chips ?? 0}";
-        string AskCredit(Game g, Session s) => $"ASK_CREDIT\t{g.Table.Id}\t{g.Table.MinLimit}\t{g.Table.MaxLimit}\t{s.User?.Chips ?? 0}";
+        string MainCredit(Game g, Session s) => $"MAINCREDIT\t{g.Table.Id}\t{g.Table.MinLimit}\t{g.Table.MaxLimit}\t{Credit(g, s)}";
+        string AskCredit(Game g, Session s) => $"ASK_CREDIT\t{g.Table.Id}\t{g.Table.MinLimit}\t{g.Table.MaxLimit}\t{Credit(g, s)}";
+
+        double Credit(Game g, Session s)
+        {
+            lock (store.Lock) return s.User == null ? 0 : Chips(g.Table, s.User);
+        }
 
         static void All(Game g, string line)
         {
