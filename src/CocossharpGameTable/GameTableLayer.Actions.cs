@@ -152,10 +152,16 @@ namespace Garmerel.Views.CocossharpGameTable
                 HideControl(control);
         }
 
+        /// <summary>
+        /// Moves the run-it-twice prompt below the screen; it stays visible, as RUNITTWICEALLOW only moves it back up.
+        /// </summary>
         void HideRITActionButtons()
         {
             foreach (CCNode control in new CCNode[] { btnRuntwiceAccept, lblRunItTwice, btnRuntwiceReject })
+            {
                 HideControl(control);
+                if (control != null) control.Visible = true;
+            }
         }
 
         void HideControl(CCNode control)

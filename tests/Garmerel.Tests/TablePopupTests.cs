@@ -51,10 +51,11 @@ namespace Garmerel.Tests
             server.Stop();
         }
 
-        /// <summary>Ann's own cash table (as its club's owner sees it in the lobby) on the Phone.</summary>
-        void OpenTable(bool authorisedBuyIn = false)
+        /// <summary>Ann's own cash table (as its club's owner sees it in the lobby) on the Phone; not started, it waits for her Start.</summary>
+        void OpenTable(bool authorisedBuyIn = false, int gameId = 1, int minLimit = 100, bool started = true, string limit = "NL")
         {
-            server.Api.Call("CreateGamesTable", JObject.FromObject(new { SkinId = 1, UserId = ann.Id, ClubId = 0, tableName = "Ann's", gameid = 1, MaxPlayers = 9, smallblind = 1, bigblind = 2, minlimit = 100, maxlimit = 1000, AuthorizedToBuyIn = authorisedBuyIn }));
+            server.Api.Call("CreateGamesTable", JObject.FromObject(new { SkinId = 1, UserId = ann.Id, ClubId = 0, tableName = "Ann's", gameid = gameId, MaxPlayers = 9, smallblind = 1, bigblind = 2, minlimit = minLimit, maxlimit = 1000, AuthorizedToBuyIn = authorisedBuyIn, TableGameType = limit }));
+            lock (server.Store.Lock) server.Store.Tables.Last().IsStarted = started;
             var lobby = JsonConvert.DeserializeObject<RingTables>(server.Api.Call("GetRingGameTables", new JObject()).ToString());
             Table table = lobby.RingGameTables.Last();
             table.IsClubOwner = true;
@@ -63,17 +64,20 @@ namespace Garmerel.Tests
             WaitFor(() => SeatTexts(5).Contains("House"));
         }
 
-        /// <summary>Taps seat 1 and confirms the buy-in; the hand starts with Ann to act.</summary>
-        void Seat()
+        /// <summary>Taps seat 1 and confirms the buy-in (the least by default); the hand starts with Ann to act.</summary>
+        void Seat(bool play = true)
         {
             screen.Run("touch 340 180");
             WaitFor(() => screen.Run("show").Contains("TableCreditForm"));
             screen.Run("tap ImgConfirm");
-            WaitFor(() => Buttons().Contains("CALL 1"));
+            WaitFor(() => play ? Buttons().Contains("CALL 1") : SeatTexts(1).Contains("ann@mail.com"));
         }
 
-        /// <summary>Bob joins through his own socket, to watch or to ask for seat 3 (folding when his turn comes); the lines he receives are kept.</summary>
-        List<string> Bob(bool sit = true, bool buyIn = true)
+        /// <summary>
+        /// Bob joins through his own socket, to watch or to ask for seat 3 and buy 100 (folding when his turn comes, or
+        /// sending what answer makes of the MOVE line); the lines he receives are kept.
+        /// </summary>
+        List<string> Bob(bool sit = true, bool buyIn = true, Func<string, string> answer = null)
         {
             var lines = new List<string>();
             var client = new TcpClient("127.0.0.1", ModCommon.TABLE_PORT);
@@ -89,7 +93,7 @@ namespace Garmerel.Tests
                     {
                         lock (lines) lines.Add(line);
                         // Bob folds whenever it is his turn.
-                        if (line.StartsWith("MOVE\t")) writer.WriteLine($"FOLD\t{bob.Email}\t0");
+                        if (line.StartsWith("MOVE\t")) writer.WriteLine(answer?.Invoke(line) ?? $"FOLD\t{bob.Email}\t0");
                     }
                 }
                 catch (Exception) { }
@@ -313,12 +317,16 @@ namespace Garmerel.Tests
         public void AuthorisedBuyIn_TheHostAcceptsAPlayersRequestAndHeIsSeated()
         {
             OpenTable(authorisedBuyIn: true);
+            // Bob asks, leaves and comes back to ask again: his one request is the new one.
             var bobSees = Bob(buyIn: false);
+            WaitFor(() => Has(bobSees, "MESSAGECST\tWaiting for the host"));
+            sockets.Last().Close();
+            bobSees = Bob(buyIn: false);
             WaitFor(() => Has(bobSees, "MESSAGECST\tWaiting for the host"));
             WaitFor(() => PhoneDevice.Invoke(() => Node("AuthorizedBuyIn").Visible));
 
             Touch(Node("AuthorizedBuyIn"));
-            WaitShown("ID: " + bob.Id);
+            WaitFor(() => Show().Contains("list AuthorizedBuyIn: 1 rows"));
             TapInRow("AuthorizedBuyIn", 0, 0);
 
             WaitFor(() => Has(bobSees, "ASK_CREDIT"));
@@ -418,8 +426,11 @@ namespace Garmerel.Tests
         }
 
         [Fact]
-        public void Chat_AMessageSentComesBackFromTheTable()
+        public void Chat_AMessageSentComesBackFromTheTableAsMine()
         {
+            // Ann bound no e-mail; the app knows her by the nickname login gave it.
+            lock (server.Store.Lock) ann.Email = "";
+            PhoneDevice.Invoke(() => App.objMainUserViewModel.UserEmail = ann.NickName);
             OpenTable();
             Seat();
 
@@ -428,7 +439,108 @@ namespace Garmerel.Tests
             screen.Run("type TxtMessage hello table");
             screen.Run("tap iconsend.png");
 
-            WaitShown("hello table");
+            Assert.Contains("   ann | hello table", WaitShown("hello table"));
+            Assert.False(PhoneDevice.Invoke(() => Rg.Plugins.Popup.Services.PopupNavigation.PopupStack.Last().FindByName<ListView>("MessagesListView")
+                .ItemsSource.Cast<Message>().Single().IsIncoming));
+        }
+
+        [Fact]
+        public void TimeBank_KeepsTheTurnPastItsTime()
+        {
+            OpenTable();
+            lock (server.Store.Lock) server.Store.Table(tableId).TimeToAct = 2;
+            var bobSees = Bob(sit: false);
+            Seat();
+
+            Touch(Node("ExtraTime"));
+            WaitFor(() => Has(bobSees, "ACTIVATETIMEBANK\t30000\t1"));
+            // The turn's own 2 s (and the second the server allows) pass; the call still counts.
+            Thread.Sleep(3500);
+            Press("CALL 1");
+            WaitFor(() => PhoneDevice.Invoke(() => Node("TableCard1").Visible));
+        }
+
+        [Fact]
+        public void ShowOrMuck_OfferedWhenTheHouseFoldsToABetOverThePot()
+        {
+            // At a bet-limit table the raise takes the amount of the slider, here its top: all Ann's 99.
+            OpenTable(limit: "BL");
+            var bobSees = Bob(sit: false);
+            Seat();
+
+            Press("RAISE 3");
+            var bar = Node("bettingBar");
+            WaitFor(() => PhoneDevice.Invoke(() => bar.Visible && bar.PositionY == 110));
+            var top = PhoneDevice.Invoke(() => new CCPoint(bar.PositionX, bar.PositionY + bar.ContentSize.Width * bar.ScaleX / 2 - 1));
+            screen.Run(FormattableString.Invariant($"touch {top.X} {top.Y}"));
+            Press("RAISE 3");
+            WaitFor(() => Has(bobSees, "PLAYERSTATUS\t5\tFold"));
+            Press("SHOW");
+            WaitFor(() => Has(bobSees, "ALLPLAYERCARDS\t1\t"));
+        }
+
+        [Fact]
+        public void RunItTwice_AcceptedDealsTwoBoardsAndEachHalfOfThePotGoesToItsBoard()
+        {
+            // The least buy-in, 4, makes Ann's least raise all in, and lets the house call it (2 more is no more than the pot).
+            OpenTable(gameId: 13, minLimit: 4);
+            // Ann holds a deuce and a trey, the house a nine and a ten; the first board matches Ann's, the second the house's.
+            server.Tables.Deck(tableId, new[] { 13, 14, 20, 21, 0, 1, 2, 7, 8, 9, 3, 10, 4, 11 });
+            Seat();
+
+            Press("RAISE 3");
+            Press("ACCEPT");
+
+            WaitFor(() => PhoneDevice.Invoke(() => Node("TableRITCard5").Visible));
+            // 8 in the pot: 4 for each board.
+            WaitFor(() => Texts(Layer()).Contains("ann@mail.com wins 4 (2 matches)"), 20);
+        }
+
+        [Fact]
+        public void SidePot_IsShownAndGoesToTheBestOfThoseWhoReachedIt()
+        {
+            OpenTable(minLimit: 4, started: false);
+            // Ann's deuce and trey match two board cards, Bob's four one, the house's cards none.
+            server.Tables.Deck(tableId, new[] { 13, 14, 15, 25, 20, 21, 0, 1, 2, 3, 4 });
+            bool bet = false;
+            // Bob calls, bets 10 once on the flop, then checks.
+            var bobSees = Bob(answer: move =>
+            {
+                if (move.Contains("\tF,L")) return $"CALL\t{bob.Email}\t0";
+                if (bet) return $"CHECK\t{bob.Email}\t0";
+                bet = true;
+                return $"BET\t{bob.Email}\t10";
+            });
+            Seat(play: false);
+            Press("Start");
+
+            // Ann (dealer) goes all in with her 4; Bob and the house call and play on with 10 each beside.
+            Press("RAISE 4");
+            WaitFor(() => Texts(Node("sidePot1")).Contains("20"));
+            // The main pot, 12, is Ann's; the side pot, 20, goes to Bob, the better of the two who reached it.
+            WaitFor(() => Texts(Layer()).Contains("ann@mail.com wins 12 (2 matches)"), 30);
+            WaitFor(() => Has(bobSees, "CREDIT\t106\t3"));
+        }
+
+        [Fact]
+        public void ClubTable_BuysInWithTheMembersClubChips()
+        {
+            OpenTable();
+            GameServer.Member member;
+            lock (server.Store.Lock)
+            {
+                var club = new GameServer.Club { Id = server.Store.NextId(), Name = "Aces", OwnerId = bob.Id };
+                club.Members.Add(member = new GameServer.Member { UserId = ann.Id, Accepted = true, Credit = 500 });
+                server.Store.Clubs.Add(club);
+                server.Store.Table(tableId).ClubId = club.Id;
+            }
+
+            screen.Run("touch 340 180");
+            Assert.Contains("Available Credit: 500", WaitShown("TableCreditForm"));
+            screen.Run("tap ImgConfirm");
+
+            WaitFor(() => { lock (server.Store.Lock) return member.Credit == 400; });
+            lock (server.Store.Lock) Assert.Equal(10000, ann.Chips);
         }
     }
 }
