@@ -1,11 +1,17 @@
 // Stand-in for the phone's screen: a text screen that shows the top page and takes touches as commands
-// (show | type NAME TEXT | tap NAME | item NAME INDEX | tab TITLE | back | touch X Y | wait SECONDS | quit).
+// (show | type NAME TEXT | tap NAME | item NAME INDEX [VIEW] | tab TITLE | back | touch X Y | wait SECONDS | quit).
+// type also sets a RangeSlider (VALUE, or LOWER UPPER), a DatePicker (MM/dd/yyyy) and a TimePicker (HH:mm); item with
+// a VIEW taps the view inside that row named so or showing that text or picture. Only a shown element can be tapped;
+// `tap outside` touches outside the top popup (its transparent close area, else its background).
+// `account facebook|google NAME EMAIL` sets the account the sign-in answers with; `photo FILE` names the picture the
+// photo picker picks.
 // It also does the platform's page life cycle: pages that come on screen get Appearing, pages that
 // leave it get Disappearing.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -13,10 +19,14 @@ using System.Threading;
 using CocosSharp;
 using DLToolkit.Forms.Controls;
 using Garmerel;
+using Garmerel.Models;
+using Garmerel.NativeControls;
+using Microcharts.Forms;
 using Rg.Plugins.Popup.Services;
 using TouchEffect;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
+using Xamarin.RangeSlider.Forms;
 
 namespace Phone
 {
@@ -104,7 +114,7 @@ namespace Phone
                         PhoneDevice.Invoke(() => Tab(rest));
                         break;
                     case "tap":
-                        PhoneDevice.Invoke(() => Tap(FindNamed(rest)));
+                        PhoneDevice.Invoke(() => { if (rest == "outside") Outside(); else Tap(FindNamed(rest)); });
                         break;
                     case "type":
                         {
@@ -114,10 +124,18 @@ namespace Phone
                         }
                     case "item":
                         {
-                            var args = rest.Split(' ');
-                            PhoneDevice.Invoke(() => Item(FindNamed(args[0]), int.Parse(args[1])));
+                            var args = rest.Split(new[] { ' ' }, 3);
+                            PhoneDevice.Invoke(() => Item(FindNamed(args[0]), int.Parse(args[1]), args.Length > 2 ? args[2] : null));
                             break;
                         }
+                    case "account":
+                        Account(rest.Split(' '));
+                        break;
+                    case "photo":
+                        if (rest.Length > 0 && !File.Exists(rest))
+                            throw new InvalidOperationException("no file " + rest);
+                        ImageCropper.PhotoToPick = rest.Length > 0 ? Path.GetFullPath(rest) : null;
+                        break;
                     case "touch":
                         {
                             var args = rest.Split(' ');
@@ -272,8 +290,35 @@ namespace Phone
                 ?? throw new InvalidOperationException("no tab " + title);
         }
 
+        /// <summary>A touch outside the top popup's panel: on its transparent close area if it has one, else on its background.</summary>
+        static void Outside()
+        {
+            var popup = PopupNavigation.PopupStack.LastOrDefault() ?? throw new InvalidOperationException("no popup on screen");
+            BoxView area = null;
+            Walk(popup, e => { if (area == null && e is BoxView box && box.BackgroundColor == Color.Transparent && IsShown(box) && box.GestureRecognizers.Any()) area = box; });
+            if (area != null)
+                Tap(area);
+            else
+                popup.SendBackgroundClick();
+        }
+
+        /// <summary>The account the Facebook or Google sign-in answers with (account facebook|google NAME EMAIL); without
+        /// a name and e-mail the sign-in is cancelled.</summary>
+        static void Account(string[] args)
+        {
+            string email = args.Length > 2 ? args.Last() : null, name = string.Join(" ", args.Skip(1).Take(args.Length - 2));
+            if (args[0] == "facebook")
+                FacebookManager.Account = email == null ? null : new FacebookUser { Id = email, FirstName = args[1], LastName = string.Join(" ", args.Skip(2).Take(args.Length - 3)), Email = email };
+            else if (args[0] == "google")
+                GoogleManager.Account = email == null ? null : new GoogleUser { Name = name, Email = email };
+            else
+                throw new InvalidOperationException("account facebook|google NAME EMAIL");
+        }
+
         static void Tap(Element element)
         {
+            if (!IsShown(element))
+                throw new InvalidOperationException((element.StyleId ?? element.GetType().Name) + " is not shown");
             if (element is VisualElement v && !v.IsEnabled)
                 throw new InvalidOperationException((element.StyleId ?? element.GetType().Name) + " is disabled");
             switch (element)
@@ -303,52 +348,87 @@ namespace Phone
                     (e as TouchView)?.SendTap();
                     return;
                 }
+                // A view that takes no tap lets it through to a view under it in the same grid cell.
+                if (e is View self && self.Parent is Grid grid && grid.Children.Take(grid.Children.IndexOf(self)).LastOrDefault(u => Grid.GetRow(u) == Grid.GetRow(self)
+                    && Grid.GetColumn(u) == Grid.GetColumn(self) && IsShown(u) && (u.GestureRecognizers.OfType<TapGestureRecognizer>().Any() || u is Button || u is TouchView)) is View under)
+                {
+                    Tap(under);
+                    return;
+                }
             }
             throw new InvalidOperationException("nothing happens when " + element.GetType().Name + " is tapped");
         }
 
         static readonly BindablePropertyKey IsFocusedKey = VisualElement.IsFocusedPropertyKey;
 
+        /// <summary>Text into an entry; a slider's value (VALUE, or LOWER UPPER for both thumbs), a date
+        /// (MM/dd/yyyy) or a time (HH:mm) as its picker sets it; between a focus and an unfocus.</summary>
         static void TypeText(Element element, string text)
         {
-            if (!(element is InputView input) && !(element is SearchBar))
-                throw new InvalidOperationException(element.GetType().Name + " takes no text");
+            Action set;
+            switch (element)
+            {
+                case InputView view: set = () => view.Text = text; break;
+                case RangeSlider slider:
+                    var values = text.Split(' ').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToList();
+                    if (values.Any(v => v < slider.MinimumValue || v > slider.MaximumValue))
+                        throw new InvalidOperationException("the slider goes from " + slider.MinimumValue + " to " + slider.MaximumValue);
+                    set = () => { if (values.Count > 1) slider.LowerValue = values[0]; slider.UpperValue = values.Last(); };
+                    break;
+                case DatePicker picker:
+                    var date = DateTime.ParseExact(text, "MM/dd/yyyy", CultureInfo.InvariantCulture);
+                    if (date < picker.MinimumDate || date > picker.MaximumDate)
+                        throw new InvalidOperationException("the date goes from " + picker.MinimumDate.ToString("MM/dd/yyyy") + " to " + picker.MaximumDate.ToString("MM/dd/yyyy"));
+                    set = () => picker.Date = date;
+                    break;
+                case TimePicker picker:
+                    var time = TimeSpan.ParseExact(text, @"h\:mm", CultureInfo.InvariantCulture);
+                    set = () => picker.Time = time;
+                    break;
+                default:
+                    throw new InvalidOperationException(element.GetType().Name + " takes no text");
+            }
             var controller = (IElementController)element;
             controller.SetValueFromRenderer(IsFocusedKey, true);
-            if (element is InputView view)
-                view.Text = text;
-            else
-                ((SearchBar)element).Text = text;
+            set();
             controller.SetValueFromRenderer(IsFocusedKey, false);
         }
 
-        static void Item(Element element, int index)
+        /// <summary>A tap on a row, or with a name on the view inside the row named so or showing that text or picture.</summary>
+        static void Item(Element element, int index, string name)
         {
             var items = Items(element);
             if (items == null)
             {
                 if (element is Layout<View> layout)
                 {
-                    Tap(layout.Children[index]);
+                    Tap(name == null ? layout.Children[index] : InRow(layout.Children[index], name));
                     return;
                 }
                 throw new InvalidOperationException(element.GetType().Name + " has no rows");
             }
             var item = items[index];
-            if (element is FlowListView flow)
+            if (name == null && element is FlowListView flow)
             {
                 flow.SendFlowItemTapped(null, item);
                 return;
             }
-            if (element is ListView list)
+            if (name == null && element is ListView list)
             {
                 list.NotifyRowTapped(index, null);
                 return;
             }
             var row = RowView(element, item);
+            // The row's cell (or the row) sits in the list, keeping the row's binding context.
+            if (row != null)
+                (row.Parent ?? row).Parent = element;
+            if (name != null)
+            {
+                Tap(InRow(row ?? throw new InvalidOperationException(element.GetType().Name + " has no row views"), name));
+                return;
+            }
             if (row is View rowView && rowView.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
             {
-                rowView.Parent = element;
                 foreach (var tap in rowView.GestureRecognizers.OfType<TapGestureRecognizer>())
                     tap.SendTapped(rowView);
                 return;
@@ -359,6 +439,13 @@ namespace Phone
                 carousel.CurrentItem = item;
             else
                 throw new InvalidOperationException("nothing happens when a row of " + element.GetType().Name + " is tapped");
+        }
+
+        static Element InRow(Element row, string name)
+        {
+            Element found = null;
+            Walk(row, e => { if (found == null && IsShown(e) && (e.StyleId == name || OwnText(e) == name)) found = e; });
+            return found ?? throw new InvalidOperationException("no " + name + " in the row");
         }
 
         /// <summary>The game table's view (CocosSharp's view) shown on the page, if any.</summary>
@@ -458,9 +545,13 @@ namespace Phone
                 case RadioButton radio: return (radio.IsChecked ? "(o) " : "( ) ") + radio.Content;
                 case Picker picker: return picker.SelectedItem?.ToString() ?? picker.Title;
                 case Slider slider: return slider.Value.ToString(CultureInfo.InvariantCulture);
+                case RangeSlider range: return FormattableString.Invariant($"{(range.MinThumbHidden ? "" : range.LowerValue.ToString(CultureInfo.InvariantCulture) + " ")}{range.UpperValue} ({range.MinimumValue}..{range.MaximumValue})");
+                case DatePicker date: return date.Date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+                case TimePicker time: return time.Time.ToString(@"hh\:mm");
                 case ProgressBar progress: return progress.Progress.ToString(CultureInfo.InvariantCulture);
                 case ActivityIndicator busy: return busy.IsRunning ? "busy" : null;
                 case Image image: return (image.Source as FileImageSource)?.File;
+                case ChartView chart: return chart.Chart == null ? null : string.Join(" | ", chart.Chart.Entries.Select(p => p.Label + " " + (p.ValueLabel ?? p.Value.ToString(CultureInfo.InvariantCulture))));
             }
             return element.GetType().GetProperty("LabelText")?.GetValue(element) as string;
         }
