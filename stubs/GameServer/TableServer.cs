@@ -2,7 +2,8 @@
 // \t, each ending in \n. Cash tables play no-limit with the table's blinds (Omaha games deal four hole cards).
 // A buy-in (CREDIT) comes from the player's chips, at a club table from the club credit its list shows him (Chips).
 // Whoever joins a table finds a house player ("House") seated, so one person can play: the house player checks
-// when it can, folds when the call is larger than the pot (all else in the middle), and calls otherwise.
+// when it can, folds when the call is larger than the pot (what is in the middle besides the part of the bet the
+// call matches), and calls otherwise.
 // MOVE goes only to the player to act; a player who does not act in time checks, or folds if he cannot check;
 // his time bank (ACTIVATETIMEBANK) gives him TimeBankMs more instead.
 // Cards are 0-51: rank = card % 13 (0 = deuce ... 12 = ace), suit = card / 13.
