@@ -40,9 +40,10 @@ namespace Garmerel
             {
                 try
                 {
-                    MessagingCenter.Subscribe<App>(this, "LoadValuesAfterLogin", (sender) =>
+                    object directLogin = new object();
+                    MessagingCenter.Subscribe<App>(directLogin, "LoadValuesAfterLogin", (sender) =>
                     {
-                        MessagingCenter.Unsubscribe<App>(this, "LoadValuesAfterLogin");
+                        MessagingCenter.Unsubscribe<App>(directLogin, "LoadValuesAfterLogin");
                         if (objMainUserViewModel.IsDirectLogin)
                             Device.BeginInvokeOnMainThread(() => MainPage.Navigation.PushModalAsync(objMainLobby, false));
                     });
@@ -64,6 +65,12 @@ namespace Garmerel
         void OnUnionTapped(object sender, System.EventArgs e)
         {
             MessagingCenter.Send(this, "TapOnUnion", "UNION");
+        }
+
+        /// <summary>The headers' Back: closes the page the header heads (pushed modally over the lobby).</summary>
+        void OnBackTapped(object sender, System.EventArgs e)
+        {
+            MainPage.Navigation.PopModalAsync();
         }
     }
 }

@@ -31,6 +31,8 @@ namespace Garmerel.ViewModels.Home
         public DateTime TimeLeft { get; set; }
         string _TimeLeftShow;
         public string TimeLeftShow { get { return _TimeLeftShow; } set { SetProperty(ref _TimeLeftShow, value); } }
+        /// <summary>The page is pushed over the lobby: its header shows Back.</summary>
+        public bool IsBackVisible { get; } = true;
 
         /// <summary>
         /// The player's own private table that is still running; null when there is none.

@@ -25,6 +25,8 @@ namespace Garmerel.ViewModels.Lobby
         public ICommand SubmitTexasCommand { get; protected set; }
         public ICommand SubmitOmahaCommand { get; protected set; }
         public ICommand SubmitAllCommand { get; protected set; }
+        /// <summary>The page is pushed over the lobby: its header shows Back.</summary>
+        public bool IsBackVisible { get; } = true;
         public event Action ShowTexasTables;
         public event Action ShowOmahaTables;
         public event Action ShowAllTables;
