@@ -77,6 +77,11 @@ namespace Garmerel.Views.LOGIN
         {
             base.OnAppearing();
 
+            PageLoader.IsVisible = false;
+            // Resetting both loaders here means the page is not left disabled or covered when it
+            // is shown again (a login begun on the register page runs them on this hidden page).
+            ShowLoder(false);
+
             // These subscriptions are made on appearing and removed in OnDisappearing. That way
             // only the visible page reacts, and showing the page again does not stack duplicate
             // subscriptions.
@@ -299,11 +304,6 @@ namespace Garmerel.Views.LOGIN
         protected override void OnDisappearing()
         {
             base.OnDisappearing();
-
-            PageLoader.IsVisible = false;
-            // Resetting both loaders here means the page is not left disabled or covered when it
-            // is shown again.
-            ShowLoder(false);
 
             MessagingCenter.Unsubscribe<App>(((App)Application.Current), "LoginThroughFB");
             MessagingCenter.Unsubscribe<App>(((App)Application.Current), "LoginThroughGmail");

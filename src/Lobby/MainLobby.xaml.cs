@@ -176,6 +176,7 @@ namespace Garmerel.Views.Lobby
                         // back to the main thread.
                         timerObj = new System.Threading.Timer((s) =>
                         {
+                            IsFunctCall = false;
                             ShowRewardsPage();
                             // timerObj is captured by the lambda so the callback can dispose its
                             // own timer.
@@ -200,9 +201,9 @@ namespace Garmerel.Views.Lobby
                 Device.BeginInvokeOnMainThread(async () =>
                 {
 
-                    // The version flag is checked again here because it may have changed during
-                    // the 5-second delay.
-                    if (!App.objMainUserViewModel.IsNewVersionAvailable)
+                    // The version flag and the login are checked again here because they may have
+                    // changed during the 5-second delay.
+                    if (!App.objMainUserViewModel.IsNewVersionAvailable && App.objMainUserViewModel.IsLoggedin)
                     {
                         if (IsCheckValidDailyRewards())
                         {

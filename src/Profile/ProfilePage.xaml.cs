@@ -164,7 +164,7 @@ namespace Garmerel.Views.Profile
                             MessagingCenter.Send<App>((App)Xamarin.Forms.Application.Current, "AddLoadingPage");
                             // Shows the local crop at once, so the avatar changes before the
                             // upload finishes.
-                            ImgPlayerAvatar.Source = ImageSource.FromFile(imageFile);
+                            vm.ProfileImageSource = imageFile;
 
                             // The bytes are read from the cropped file before the upload call,
                             // which follows on the next line.

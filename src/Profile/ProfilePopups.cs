@@ -216,6 +216,7 @@ namespace Garmerel.Views.Profile
                         // the login page; the saved login is forgotten so that another account can log in.
                         await PopupNavigation.PopAsync(true);
                         SettingsImplementation.App_Id = "";
+                        App.objMainUserViewModel.Password = "";
                         App.objMainUserViewModel.objAsyncSocketClient.SendCommand.Execute(string.Format("LOGOUT\t{0}\n", App.objMainUserViewModel.UserEmail));
                         break;
                 }

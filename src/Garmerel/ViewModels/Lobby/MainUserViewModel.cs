@@ -368,6 +368,10 @@ namespace Garmerel.ViewModels.Lobby
             ShowLoaderAnimation();
             if (!string.IsNullOrWhiteSpace(UserEmail) && !string.IsNullOrWhiteSpace(Password))
             {
+                if (objAsyncSocketClient.SendCommand == null)
+                {
+                    ConnectToSocket();
+                }
                 objAsyncSocketClient.SendCommand.Execute(string.Format("LOGIN\t{0}\t{1}\t{2}\n", UserEmail, Password, SkinID));
             }
             else
@@ -539,6 +543,7 @@ namespace Garmerel.ViewModels.Lobby
                                             UserEmail = cmd[5].ToString();
                                             UserId = Convert.ToInt64(cmd[6]);
                                             LoginDay = Convert.ToInt32(cmd[7]);
+                                            IsFreeChipsTaken = false;
                                             UserEmailID = cmd[8].ToString();
                                             VIPTitle = cmd[9].ToString();
                                             if (!IsDirectLogin)

@@ -211,7 +211,7 @@ namespace Garmerel.ViewModels.Profile
             try
             {
                 Regex regex = new Regex(@"^[a-zA-Z0-9_]+$");
-                int nWordCount = Obj_NickName.Length;
+                int nWordCount = Obj_NickName?.Length ?? 0;
                 if (objShowCountCostMessage.Count > 0 && objShowCountCostMessage.AvailableDiamonds < objShowCountCostMessage.Cost)
                 {
                     isvalid = false;
@@ -260,7 +260,7 @@ namespace Garmerel.ViewModels.Profile
             try
             {
                 int nWordCount = 0;
-                if (Obj_NewPassword.ToString() != "")
+                if (!string.IsNullOrEmpty(Obj_NewPassword))
                 {
                     nWordCount = Obj_NewPassword.Length;
                 }
@@ -347,7 +347,7 @@ namespace Garmerel.ViewModels.Profile
                 {
                     int iPasswordStrength = CheckingPasswordStrength(strpassword);
                     {
-                        if (iPasswordStrength == 2)
+                        if (iPasswordStrength <= 2)
                         {
                             strPasswordStrength = "Weak Password";
                             strPasswordColor = "Red";
@@ -386,11 +386,7 @@ namespace Garmerel.ViewModels.Profile
             int iPasswordStrength = 1;
             try
             {
-                if (password.Length >= 6)
-                {
-                    iPasswordStrength = iPasswordStrength + 1;
-                }
-                if (password.Length <= 12)
+                if (password.Length >= 6 && password.Length <= 12)
                 {
                     iPasswordStrength = iPasswordStrength + 1;
                 }
@@ -432,6 +428,7 @@ namespace Garmerel.ViewModels.Profile
                     {
                         SavePassWord();
                         App.objMainUserViewModel.Password = Obj_NewPassword.Trim();
+                        SettingsImplementation.App_Id = new Encryption().Encrypt(App.objMainUserViewModel.UserEmail + "|" + App.objMainUserViewModel.Password + "|" + Views.LOGIN.LoginPage.GetRandomString());
                     }
                 }
             }
