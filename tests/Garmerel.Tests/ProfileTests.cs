@@ -110,6 +110,7 @@ namespace Garmerel.Tests
             screen.Run("tab PROFILE");
             Run(screen, "tap Img_PlayerEdit", "The first change is free");
 
+            Assert.Contains("toast: Please Enter Nickname", Run(screen, "tap ImgConfirm", "toast:"));
             Assert.Contains("toast: Nickname Already Exists", Run(screen, "type txtNickName takenname\ntap ImgConfirm", "toast:"));
             var shown = Run(screen, "type txtNickName newname1\ntap ImgConfirm", "lblPlayerName [Label]: newname1");
             Assert.Contains("== ProfilePage", shown);
@@ -171,15 +172,30 @@ namespace Garmerel.Tests
             var screen = LogIn();
             screen.RunAll("tab PROFILE\ntap ImgSett");
             screen.Run("item SettingListView 2");
+            Assert.Contains("toast: Please Enter Correct Current Password", screen.RunAll("type txtCurrentPassword wrong\ntap ImgConfirm"));
 
             var shown = screen.RunAll("type txtCurrentPassword Secret1!\ntype txtNewPassword abcdefgh");
-            Assert.Contains("lblPasswordStrength [Label]: Medium Password", shown);
+            Assert.Contains("lblPasswordStrength [Label]: Weak Password", shown);
             Assert.Contains("toast: Password must contain", Run(screen, "type txtConfirmPassword abcdefgh\ntap ImgConfirm", "toast:"));
             Assert.Equal("Secret1!", player.Password);
 
-            Assert.Contains("== SettingPopup", Run(screen, "type txtNewPassword Newpass1!\ntype txtConfirmPassword Newpass1!\ntap ImgConfirm", "== SettingPopup"));
+            Assert.Contains("lblPasswordStrength [Label]: VeryStrong Password", screen.Run("type txtNewPassword Newpass1!"));
+            Assert.Contains("== SettingPopup", Run(screen, "type txtConfirmPassword Newpass1!\ntap ImgConfirm", "== SettingPopup"));
             Assert.Equal("Newpass1!", player.Password);
             Assert.Equal("Newpass1!", App.objMainUserViewModel.Password);
+            // The next start logs in with the saved login.
+            Assert.StartsWith("player1|Newpass1!|", new Encryption().Decrypt(SettingsImplementation.App_Id));
+        }
+
+        [Fact]
+        public void PasswordStrengthLabelsEveryScoreAndTheStrongestOnlyAnAcceptedPassword()
+        {
+            var screen = LogIn();
+            screen.RunAll("tab PROFILE\ntap ImgSett\nitem SettingListView 2");
+            foreach (var (password, label) in new[] { ("abc", "Weak Password"), ("abcdefg", "Weak Password"),
+                ("abcdef1", "Medium Password"), ("Abcdef1", "Strong Password"), ("Abcde1!", "VeryStrong Password"),
+                ("Abcdefghij1!", "VeryStrong Password"), ("Abc1!", "Strong Password"), ("Abcdefghijk1!", "Strong Password"), ("", "Password Strength") })
+                Assert.Contains("lblPasswordStrength [Label]: " + label + "\n", screen.Run("type txtNewPassword " + password));
         }
 
         [Fact]

@@ -1,10 +1,13 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Threading;
 using Garmerel.Models;
+using Garmerel.NativeControls;
 using Garmerel.UtilityClasses;
 using GameServer;
+using Newtonsoft.Json.Linq;
 using Phone;
 using Xunit;
 
@@ -134,6 +137,13 @@ namespace Garmerel.Tests
             lock (server.Store.Lock) newbie = server.Store.FindUser("newbie");
             Assert.Equal("pass123", newbie.Password);
             Assert.Equal(newbie.Id, App.objMainUserViewModel.UserId);
+
+            // The login was begun on the register page; the login page is usable when it comes back.
+            screen.RunAll("tab PROFILE\ntap ImgSett\nitem SettingListView 6");
+            Until(screen, "You have been logged out.");
+            var login = screen.Run("tap ImgConfirm");
+            Assert.Contains("== LoginPage", login);
+            Assert.DoesNotContain("(disabled)", login);
         }
 
         [Fact]
@@ -169,6 +179,15 @@ namespace Garmerel.Tests
             screen.Run("tap txtFacebook");
             Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE");
             Assert.Equal(ann.Id, App.objMainUserViewModel.UserId);
+
+            // After a logout the sign-in connects again.
+            screen.RunAll("tab PROFILE\ntap ImgSett\nitem SettingListView 6");
+            Until(screen, "You have been logged out.");
+            screen.Run("tap ImgConfirm");
+            GoogleManager.Account = new GoogleUser { Name = "Ann", Email = "ann@mail.test" };
+            PhoneDevice.Invoke(() => App.objMainUserViewModel.LoginWithGoogle.Execute(null));
+            Until(screen, "tabs: SHOP NOTICE HOME CAREER [PROFILE]");
+            Assert.True(App.objMainUserViewModel.IsLoggedin);
         }
 
         [Fact]
@@ -181,6 +200,21 @@ namespace Garmerel.Tests
             Assert.Contains("== HomePage", screen.Run("tab HOME"));
             Assert.Contains("== Career", screen.Run("tab CAREER"));
             Assert.Contains("lblPlayerName [Label]: ann", screen.Run("tab PROFILE"));
+        }
+
+        [Fact]
+        public void BackInTheHeaderLeadsFromEachPageOverTheLobbyBackToItsTabs()
+        {
+            server.Api.Call("CreateClub", JObject.FromObject(new { SkinId = 1, OwnerId = ann.Id, ClubName = "Aces", DiamondDeduct = 0 }));
+            var screen = LogIn();
+            Until(screen, "| Aces |");
+
+            foreach (var (open, page) in new[] { ("tap ImgLobby", "== GameLobby"), ("tap ImgHomeGames", "== HomeGames"), ("tap ImgLeague", "== Tournaments"), ("item ClubListView 0", "== ClubHomePage") })
+            {
+                Until(screen, "lblBack [Label]: Back", Until(screen, page, screen.Run(open)));
+                Until(screen, "== HomePage", screen.Run("tap lblBack"));
+            }
+            Assert.Contains("== ShopPage", screen.Run("tab SHOP"));
         }
 
         [Fact]
@@ -220,13 +254,53 @@ namespace Garmerel.Tests
         [Fact]
         public void SwitchAccountLogsOutAndForgetsTheSavedLogin()
         {
+            // A reward waits, but the player leaves before the lobby offers it.
+            lock (server.Store.Lock) ann.LastLogin = DateTime.Now.AddDays(-1);
             var screen = LogIn();
             screen.RunAll("tab PROFILE\ntap ImgSett\nitem SettingListView 6");
             Until(screen, "You have been logged out.");
             Assert.Contains("== LoginPage", screen.Run("tap ImgConfirm"));
+            var rewardCheck = entered.AddSeconds(7) - DateTime.UtcNow;
+            if (rewardCheck > TimeSpan.Zero)
+                Thread.Sleep(rewardCheck);
+            Assert.Contains("== LoginPage", screen.Run("show"));
 
             PhoneDevice.Invoke(() => App.objMainUserViewModel.CloseSocketConnection());
             Assert.Contains("== LoginPage", Start().Run("show"));
+        }
+
+        [Fact]
+        public void AfterSwitchAccountTheNextPlayerSeesHisOwnNameIdPictureAndReward()
+        {
+            User bob;
+            lock (server.Store.Lock)
+            {
+                ann.LastLogin = DateTime.Now.AddDays(-1);
+                bob = server.Store.AddUser("bob", "secret2", "");
+            }
+            // Ann's login was saved: the program starts straight into her lobby; she claims her reward and
+            // uploads a picture.
+            SettingsImplementation.App_Id = new Encryption().Encrypt("ann|secret1|x");
+            var screen = Screen.Start();
+            Until(screen, "0: Day 1 | 1000 | Today");
+            ImageCropper.PhotoToPick = Path.GetTempFileName();
+            File.WriteAllBytes(ImageCropper.PhotoToPick, new byte[] { 1, 2, 3 });
+            screen.RunAll("tap ImgClaim\ntab PROFILE\ntap ImgPlayerAvatar");
+            Until(screen, "lblPlayerName [Label]: ann");
+            Assert.True(SpinWait.SpinUntil(() => { lock (server.Store.Lock) return server.Store.Images.ContainsKey("user" + ann.Id); }, 8000));
+
+            Until(screen, "== SettingPopup", screen.Run("tap ImgSett"));
+            screen.Run("item SettingListView 6");
+            Until(screen, "You have been logged out.");
+            screen.Run("tap ImgConfirm");
+            Until(screen, "toast: Invalid Login, try again", screen.Run("tap btnLogin"));
+            screen.RunAll("type Email bob\ntype Password secret2\ntap btnLogin");
+
+            var shown = Until(screen, "lblPlayerId [Label]: User ID: " + bob.Id);
+            shown = Until(screen, "lblPlayerName [Label]: bob", shown);
+            Until(screen, "ImgPlayerAvatar [NativeProfileImage]: ProfileImage1.png", shown);
+            Until(screen, "0: Day 1 | 1000 | Today");
+            Assert.Equal(bob.Id, App.objMainUserViewModel.UserId);
         }
 
         [Fact]
