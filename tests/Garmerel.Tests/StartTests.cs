@@ -180,14 +180,6 @@ namespace Garmerel.Tests
             Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE");
             Assert.Equal(ann.Id, App.objMainUserViewModel.UserId);
 
-            // After a logout the sign-in connects again.
-            screen.RunAll("tab PROFILE\ntap ImgSett\nitem SettingListView 6");
-            Until(screen, "You have been logged out.");
-            screen.Run("tap ImgConfirm");
-            GoogleManager.Account = new GoogleUser { Name = "Ann", Email = "ann@mail.test" };
-            PhoneDevice.Invoke(() => App.objMainUserViewModel.LoginWithGoogle.Execute(null));
-            Until(screen, "tabs: SHOP NOTICE HOME CAREER [PROFILE]");
-            Assert.True(App.objMainUserViewModel.IsLoggedin);
         }
 
         [Fact]
@@ -260,6 +252,7 @@ namespace Garmerel.Tests
             screen.RunAll("tab PROFILE\ntap ImgSett\nitem SettingListView 6");
             Until(screen, "You have been logged out.");
             Assert.Contains("== LoginPage", screen.Run("tap ImgConfirm"));
+            Until(screen, "toast: Invalid Login, try again", screen.Run("tap btnLogin"));
             var rewardCheck = entered.AddSeconds(7) - DateTime.UtcNow;
             if (rewardCheck > TimeSpan.Zero)
                 Thread.Sleep(rewardCheck);
@@ -276,7 +269,7 @@ namespace Garmerel.Tests
             lock (server.Store.Lock)
             {
                 ann.LastLogin = DateTime.Now.AddDays(-1);
-                bob = server.Store.AddUser("bob", "secret2", "");
+                bob = server.Store.AddUser("bob", "secret2", "bob@mail.test");
             }
             // Ann's login was saved: the program starts straight into her lobby; she claims her reward and
             // uploads a picture.
@@ -293,8 +286,9 @@ namespace Garmerel.Tests
             screen.Run("item SettingListView 6");
             Until(screen, "You have been logged out.");
             screen.Run("tap ImgConfirm");
-            Until(screen, "toast: Invalid Login, try again", screen.Run("tap btnLogin"));
-            screen.RunAll("type Email bob\ntype Password secret2\ntap btnLogin");
+            // He signs in with Google (the button is hidden on the login page; its command is the view model's).
+            GoogleManager.Account = new GoogleUser { Name = "Bob", Email = "bob@mail.test" };
+            PhoneDevice.Invoke(() => App.objMainUserViewModel.LoginWithGoogle.Execute(null));
 
             var shown = Until(screen, "lblPlayerId [Label]: User ID: " + bob.Id);
             shown = Until(screen, "lblPlayerName [Label]: bob", shown);

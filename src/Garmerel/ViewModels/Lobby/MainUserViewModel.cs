@@ -365,6 +365,7 @@ namespace Garmerel.ViewModels.Lobby
 
         public void OnOpenLobby1()
         {
+            IsDirectLogin = false;
             ShowLoaderAnimation();
             if (!string.IsNullOrWhiteSpace(UserEmail) && !string.IsNullOrWhiteSpace(Password))
             {
