@@ -201,18 +201,18 @@ namespace Garmerel.Views.Lobby
                 Device.BeginInvokeOnMainThread(async () =>
                 {
 
-                    // The version flag and the login are checked again here because they may have
-                    // changed during the 5-second delay.
-                    if (!App.objMainUserViewModel.IsNewVersionAvailable && App.objMainUserViewModel.IsLoggedin)
+                    // The version flag is checked again here because it may have changed during
+                    // the 5-second delay.
+                    if (!App.objMainUserViewModel.IsNewVersionAvailable)
                     {
                         if (IsCheckValidDailyRewards())
                         {
                             // vm is the same instance that is passed to the popup, so the popup
                             // works on the list loaded here.
                             Models.DailyLoginRewards RewardsDetails = await vm.ShowDailyRewardsList();
-                            // The popup is pushed only when a rewards list came back; null details
-                            // or a null list show nothing.
-                            if (RewardsDetails != null && RewardsDetails.ObjRewardsList != null)
+                            // The popup is pushed only when a rewards list came back and the player
+                            // is still logged in; null details or a null list show nothing.
+                            if (RewardsDetails != null && RewardsDetails.ObjRewardsList != null && App.objMainUserViewModel.IsLoggedin)
                             {
                                 await Rg.Plugins.Popup.Services.PopupNavigation.PushAsync(new Views.DailyRewards.DailyRewards(RewardsDetails, vm), true);
                             }

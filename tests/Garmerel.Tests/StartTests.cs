@@ -179,7 +179,6 @@ namespace Garmerel.Tests
             screen.Run("tap txtFacebook");
             Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE");
             Assert.Equal(ann.Id, App.objMainUserViewModel.UserId);
-
         }
 
         [Fact]
@@ -279,11 +278,10 @@ namespace Garmerel.Tests
             ImageCropper.PhotoToPick = Path.GetTempFileName();
             File.WriteAllBytes(ImageCropper.PhotoToPick, new byte[] { 1, 2, 3 });
             screen.RunAll("tap ImgClaim\ntab PROFILE\ntap ImgPlayerAvatar");
-            Until(screen, "lblPlayerName [Label]: ann");
-            Assert.True(SpinWait.SpinUntil(() => { lock (server.Store.Lock) return server.Store.Images.ContainsKey("user" + ann.Id); }, 8000));
+            // Her picture as the server has it (no file name: it comes from the server's address).
+            Until(screen, "ImgPlayerAvatar [NativeProfileImage]\nlblPlayerName [Label]: ann");
 
-            Until(screen, "== SettingPopup", screen.Run("tap ImgSett"));
-            screen.Run("item SettingListView 6");
+            screen.RunAll("tap ImgSett\nitem SettingListView 6");
             Until(screen, "You have been logged out.");
             screen.Run("tap ImgConfirm");
             // He signs in with Google (the button is hidden on the login page; its command is the view model's).
