@@ -176,6 +176,7 @@ namespace Garmerel.Views.Lobby
                         // back to the main thread.
                         timerObj = new System.Threading.Timer((s) =>
                         {
+                            IsFunctCall = false;
                             ShowRewardsPage();
                             // timerObj is captured by the lambda so the callback can dispose its
                             // own timer.
@@ -209,9 +210,9 @@ namespace Garmerel.Views.Lobby
                             // vm is the same instance that is passed to the popup, so the popup
                             // works on the list loaded here.
                             Models.DailyLoginRewards RewardsDetails = await vm.ShowDailyRewardsList();
-                            // The popup is pushed only when a rewards list came back; null details
-                            // or a null list show nothing.
-                            if (RewardsDetails != null && RewardsDetails.ObjRewardsList != null)
+                            // The popup is pushed only when a rewards list came back and the player
+                            // is still logged in; null details or a null list show nothing.
+                            if (RewardsDetails != null && RewardsDetails.ObjRewardsList != null && App.objMainUserViewModel.IsLoggedin)
                             {
                                 await Rg.Plugins.Popup.Services.PopupNavigation.PushAsync(new Views.DailyRewards.DailyRewards(RewardsDetails, vm), true);
                             }
