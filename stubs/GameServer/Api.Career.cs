@@ -4,12 +4,17 @@
 // Club games ("C") are the hands at tables of a club, lobby games ("LG") those at the lobby's tables; NLH is the
 // two-card games, PLO the Omaha ones. Tournaments are not played at these tables, so SNG, MTT and "T" have no hands.
 // Figures: TotalHands, TotalGames (tables), WTSD (share of hands that reached the showdown), WSSD (share of those
-// won), the chips won over the days asked (CarrerOverallAmount) and today (CarrerDailyAmount); the others stay 0.
+// won), the chips won over the days asked (CarrerOverallAmount) and today (CarrerDailyAmount), and from the actions
+// recorded in each hand (GetHandDetailsData's rounds): VIPI (share of hands he called or raised before the flop),
+// PFR (raised before the flop), BET3 (made the second raise before the flop, of the hands another player raised
+// first), CBET (bet first on the flop, of the hands he made the last raise before it and saw the flop); the others
+// stay 0. A table takes RakePercent of each pot, at most MaxRake when that is set; the winners pay it.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using Newtonsoft.Json.Linq;
 
 namespace GameServer
 {
@@ -18,10 +23,10 @@ namespace GameServer
         /// <summary>One player's result in one hand.</summary>
         public class HandResult
         {
-            public long UserId;
+            public long UserId, Hand;
             public int TableId;
             public bool Omaha, Showdown, Won;
-            public double Balance;
+            public double Balance, Rake, HandRake;   // his part of the rake, the hand's rake
             public DateTime At = DateTime.UtcNow;
         }
 
@@ -30,13 +35,18 @@ namespace GameServer
         /// <summary>The results the tables of this store recorded; lock the store to read them.</summary>
         public static List<HandResult> Played(Store store) => played.GetOrCreateValue(store);
 
+        /// <summary>The rake of the pot as it stands at the end of the hand.</summary>
+        static double Rake(Game g) => Math.Floor(Math.Min(g.Pot * g.Table.RakePercent / 100, g.Table.MaxRake > 0 ? g.Table.MaxRake : g.Pot) * 100) / 100;
+
         void Record(Game g, List<int> live, List<int> winners, double share, bool showdown)
         {
+            double rake = Rake(g);
             lock (store.Lock)
                 foreach (var pair in g.Seats.Where(p => p.Value.Session != null && p.Value.Cards != null))
                     Played(store).Add(new HandResult
                     {
-                        UserId = pair.Value.UserId, TableId = g.Table.Id, Omaha = HoleCards(g) == 4,
+                        UserId = pair.Value.UserId, TableId = g.Table.Id, Omaha = HoleCards(g) == 4, Hand = g.Hand, HandRake = rake,
+                        Rake = winners.Contains(pair.Key) ? rake / winners.Count : 0,
                         Showdown = showdown && live.Contains(pair.Key), Won = winners.Contains(pair.Key),
                         Balance = (winners.Contains(pair.Key) ? share : 0) - pair.Value.Committed
                     });
@@ -45,6 +55,46 @@ namespace GameServer
 
     public partial class Api
     {
+        /// <summary>The figures of a player's hands (see the top of the file), as the career and profile replies name them.</summary>
+        JObject Figures(long userId, List<TableServer.HandResult> hands)
+        {
+            string id = userId.ToString();
+            int vpip = 0, pfr = 0, bet3 = 0, bet3Chances = 0, cbet = 0, cbetChances = 0, showdowns = hands.Count(h => h.Showdown);
+            // The raises of a round: each action that puts the seat's bet above every bet before it (blinds excepted).
+            List<string> Raises(JToken round)
+            {
+                double top = 0;
+                var raisers = new List<string>();
+                foreach (var a in round?["GHH"] ?? new JArray())
+                {
+                    int type = (int)a["ActionType"];
+                    if ((double)a["ActionAmount"] > top && type != 1 && type != 2) raisers.Add((string)a["Userid"]);
+                    top = Math.Max(top, (double)a["ActionAmount"]);
+                }
+                return raisers;
+            }
+            foreach (var h in hands)
+            {
+                var t = store.Table(h.TableId);
+                JArray rounds = null;
+                if (t != null) lock (TableServer.Extras(t)) TableServer.Extras(t).Hands.TryGetValue(h.Hand, out rounds);
+                var pre = rounds?.FirstOrDefault(r => (string)r["GameStatus"] == "1");
+                var flop = rounds?.FirstOrDefault(r => (string)r["GameStatus"] == "2");
+                List<string> preRaises = Raises(pre), flopRaises = Raises(flop);
+                if ((pre?["GHH"] ?? new JArray()).Any(a => (string)a["Userid"] == id && new[] { 7, 8, 9, 13 }.Contains((int)a["ActionType"]))) vpip++;
+                if (preRaises.Contains(id)) pfr++;
+                if (preRaises.Count > 0 && preRaises[0] != id) { bet3Chances++; if (preRaises.Count > 1 && preRaises[1] == id) bet3++; }
+                if (preRaises.LastOrDefault() == id && (flop?["GHH"] ?? new JArray()).Any(a => (string)a["Userid"] == id)) { cbetChances++; if (flopRaises.FirstOrDefault() == id) cbet++; }
+            }
+            string Share(int n, int of) => of == 0 ? "0" : (100 * n / of).ToString();
+            return new JObject
+            {
+                ["TotalHands"] = hands.Count.ToString(), ["TotalGames"] = hands.Select(h => h.TableId).Distinct().Count().ToString(),
+                ["WTSD"] = Share(showdowns, hands.Count), ["WSSD"] = Share(hands.Count(h => h.Showdown && h.Won), showdowns),
+                ["VIPI"] = Share(vpip, hands.Count), ["PFR"] = Share(pfr, hands.Count), ["BET3"] = Share(bet3, bet3Chances), ["CBET"] = Share(cbet, cbetChances)
+            };
+        }
+
         void AddCareer()
         {
             Handlers["GetCareerTabData"] = o =>
@@ -58,8 +108,6 @@ namespace GameServer
                         && (sub == "NLH" ? !h.Result.Omaha : sub == "PLO" && h.Result.Omaha))
                     .ToList();
                 string Num(double n) => n.ToString("0.##", CultureInfo.InvariantCulture);
-                string Share(int n, int of) => of == 0 ? "0" : (100 * n / of).ToString();
-                int showdowns = hands.Count(h => h.Result.Showdown);
                 string Key(DateTime at)
                 {
                     var day = at.ToLocalTime().Date;
@@ -67,11 +115,9 @@ namespace GameServer
                     if (type == "L") day = day.AddDays(-(((int)day.DayOfWeek + 6) % 7));
                     return day.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
                 }
-                return J(new
+                var reply = (JObject)J(new
                 {
-                    VIPI = "0", PFR = "0", BET3 = "0", CBET = "0", ROI = "0", Winner = "0", Fish = "0", RichMan = "0",
-                    WTSD = Share(showdowns, hands.Count), WSSD = Share(hands.Count(h => h.Result.Showdown && h.Result.Won), showdowns),
-                    TotalHands = hands.Count.ToString(), TotalGames = hands.Select(h => h.Table).Distinct().Count().ToString(),
+                    ROI = "0", Winner = "0", Fish = "0", RichMan = "0",
                     CarrerOverallAmount = Num(hands.Sum(h => h.Result.Balance)),
                     CarrerDailyAmount = Num(hands.Where(h => h.Result.At.ToLocalTime().Date == DateTime.Today).Sum(h => h.Result.Balance)),
                     CareerClubGameList = hands.GroupBy(h => h.Table).Select(g =>
@@ -88,6 +134,8 @@ namespace GameServer
                     }),
                     CareerGraphDataList = hands.GroupBy(h => Key(h.Result.At)).OrderBy(g => g.Key).Select(g => new { Key = g.Key, Value = Num(g.Sum(h => h.Result.Balance)) })
                 });
+                reply.Merge(Figures(L(o, "UserId"), hands.Select(h => h.Result).ToList()));
+                return reply;
             };
         }
     }

@@ -1,6 +1,7 @@
 // Stand-in for the game server (a game's server is not rebuilt): the HTTP API's clubs and unions.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 
@@ -42,6 +43,32 @@ namespace GameServer
             return r;
         }
 
+        /// <summary>The clubs asking to join the union that this club owns.</summary>
+        IEnumerable<Club> UnionRequests(Club c) => store.Unions.Where(n => c != null && n.OwnerClubId == c.Id)
+            .SelectMany(n => n.Clubs.Where(kv => !kv.Value).Select(kv => store.Club(kv.Key))).Where(x => x != null);
+
+        /// <summary>The results recorded at the tables chosen, from FromDate up to ToDate (not included) when asked.</summary>
+        List<(TableServer.HandResult Result, GameTable Table)> Hands(JObject o, Func<GameTable, bool> which)
+        {
+            DateTime Day(string name, DateTime none) => DateTime.TryParseExact(o == null ? null : S(o, name), "MM/dd/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out var d) ? d : none;
+            DateTime from = Day("FromDate", DateTime.MinValue), to = Day("ToDate", DateTime.MaxValue);
+            return TableServer.Played(store).Select(r => (Result: r, Table: store.Table(r.TableId)))
+                .Where(x => x.Table != null && which(x.Table) && x.Result.At.ToLocalTime() >= from && x.Result.At.ToLocalTime() < to).ToList();
+        }
+
+        /// <summary>The rake the hands took, each hand once.</summary>
+        static double RakeOf(IEnumerable<(TableServer.HandResult Result, GameTable Table)> hands) =>
+            hands.GroupBy(x => (x.Result.TableId, x.Result.Hand)).Sum(g => g.First().Result.HandRake);
+
+        static int HandCount(IEnumerable<(TableServer.HandResult Result, GameTable Table)> hands) => hands.Select(x => (x.Result.TableId, x.Result.Hand)).Distinct().Count();
+
+        /// <summary>0 for a time in this week (from Monday), -1 for last week, and so on.</summary>
+        static int Week(DateTime at)
+        {
+            DateTime Monday(DateTime d) => d.Date.AddDays(-(((int)d.DayOfWeek + 6) % 7));
+            return (int)Math.Floor((Monday(at.ToLocalTime()) - Monday(DateTime.Now)).TotalDays / 7);
+        }
+
         void AddClub()
         {
             var h = Handlers;
@@ -64,7 +91,7 @@ namespace GameServer
                             ClubId = c.Id, ClubName = c.Name, ImageSource = ImageUrl("club" + c.Id), c.OwnerId, ClubNotice = c.Notice,
                             IsMyClub = m.Role == "OWNER", IsAgent = m.Role == "AGENT", IsManager = m.Role == "MANAGER",
                             ClubCredit = admin ? c.Credit : m.Credit, ManagerCredit = m.Credit,
-                            IsNotification = c.NoticeTitle != "" && !c.NoticeSeen.Contains(uid), IsNewRequest = admin && c.Members.Any(x => !x.Accepted),
+                            IsNotification = c.NoticeTitle != "" && !c.NoticeSeen.Contains(uid), IsNewRequest = admin && (c.Members.Any(x => !x.Accepted) || UnionRequests(c).Any()),
                             MemberCount = c.Members.Count(x => x.Accepted), ClubRatings = 0, ImageURL = ImageUrl("club" + c.Id),
                             IsUnion = c.UnionId != 0, ClubType = 0, c.UnionId, MainUnionClubId = store.Unions.FirstOrDefault(n => n.Id == c.UnionId)?.OwnerClubId ?? 0,
                             IsShowClubRatingNotification = false, ClubLevelExpDate = ""
@@ -129,10 +156,12 @@ namespace GameServer
             {
                 var c = store.Club(L(o, "ClubId"));
                 var ms = c?.Members ?? new List<Member>();
+                // A club asking to join the club's union is a request of its owner.
+                var unionRequests = UnionRequests(c).Select(x => new Member { UserId = x.OwnerId, Reason = "Club " + x.Name + " asks to join the union" });
                 return J(new
                 {
                     ObjClubMemberList = ms.Where(m => m.Accepted).Select(m => MemberRow(c, m)),
-                    ObjClubNewMemberList = ms.Where(m => !m.Accepted).Select(m => MemberRow(c, m)),
+                    ObjClubNewMemberList = ms.Where(m => !m.Accepted).Concat(unionRequests).Select(m => MemberRow(c, m)),
                     TotalManager = ms.Count(m => m.Accepted && m.Role == "MANAGER"), TotalMember = ms.Count(m => m.Accepted)
                 });
             };
@@ -140,6 +169,18 @@ namespace GameServer
             {
                 var c = store.Club(L(o, "ClubId"));
                 var m = c?.Member(L(o, "UserId"));
+                var applying = m == null || m.Accepted ? UnionRequests(c).FirstOrDefault(x => x.OwnerId == L(o, "UserId")) : null;
+                if (applying != null)
+                {
+                    // The union owner's club answers a club's request to join its union.
+                    var n = store.Unions.First(x => x.OwnerClubId == c.Id);
+                    n.Clubs.Remove(applying.Id);
+                    if (S(o, "OperationMode") != "ACCEPT") return One;
+                    if (applying.UnionId != 0) return Zero;   // it joined another union meanwhile
+                    n.Clubs[applying.Id] = true;
+                    applying.UnionId = n.Id;
+                    return One;
+                }
                 if (m == null) return Zero;
                 if (S(o, "OperationMode") == "ACCEPT") m.Accepted = true; else c.Members.Remove(m);
                 return One;
@@ -170,7 +211,7 @@ namespace GameServer
                     ObjAgentDownLineList = rows.Select(m => new
                     {
                         NickName = store.User(m.UserId)?.NickName, m.UserId, ClubCredit = m.Credit, ProfileImageURL = ImageUrl("user" + m.UserId),
-                        IsAlreadyDownline = m.AgentId == agent, RefAgentId = m.AgentId.ToString(), ImageOpacity1 = m.AgentId == agent ? 1 : 0, ImageOpacity2 = m.AgentId == agent ? 0 : 1
+                        IsAlreadyDownline = m.AgentId == agent, RefAgentId = m.AgentId.ToString(), ImageOpacity1 = m.AgentId == agent ? 0 : 1, ImageOpacity2 = m.AgentId == agent ? 1 : 0
                     })
                 });
             };
@@ -193,7 +234,10 @@ namespace GameServer
             {
                 var c = store.Club(L(o, "ClubId"));
                 long agent = L(o, "UserId");
-                return J(new { TotalRake = "0", LastWeek = "0", ThisWeek = "0", AgentPlayerCount = (c?.Members.Count(m => m.AgentId == agent) ?? 0).ToString() });
+                // The rake the agent's players paid at the club's tables.
+                var paid = Hands(null, t => t.ClubId == c?.Id).Where(x => c.Member(x.Result.UserId)?.AgentId == agent).ToList();
+                string Paid(int week) => Num(paid.Where(x => Week(x.Result.At) == week).Sum(x => x.Result.Rake));
+                return J(new { TotalRake = Num(paid.Sum(x => x.Result.Rake)), LastWeek = Paid(-1), ThisWeek = Paid(0), AgentPlayerCount = (c?.Members.Count(m => m.AgentId == agent) ?? 0).ToString() });
             };
             // An agent sends ("S") chips to a player of theirs or takes ("R") them back.
             h["SavePlayerTransactionHistoryForAgent"] = o =>
@@ -218,8 +262,8 @@ namespace GameServer
             };
             h["AgentTradeList"] = o => { long a = L(o, "AgentUserId"); return TransList(store.Club(L(o, "ClubId")), t => (long)t["AgentId"] == a, a); };
             h["PlayerTradeList"] = o => { long a = L(o, "AgentUserId"); return TransList(store.Club(L(o, "ClubId")), t => t["FromID"].ToString() == a.ToString() || t["ToID"].ToString() == a.ToString(), a); };
-            // The counter: the owner/manager sends out ("S") club chips to members or claims them back ("R");
-            // an agent does the same from their own credit.
+            // The counter: the owner/manager sends out ("S") club chips to members, with commission, or claims them
+            // back ("R"); an agent does the same from their own credit, without commission.
             JToken SendOutClaimBack(JObject o, bool byAgent)
             {
                 var c = store.Club(L(o, "ClubId"));
@@ -241,8 +285,10 @@ namespace GameServer
                     }
                     else
                     {
-                        if ((byAgent ? agent.Credit : c.Credit) < amount) return null;
-                        if (byAgent) agent.Credit -= amount; else c.Credit -= amount;
+                        // The owner's or manager's send costs the club the commission too (GetCommonSettings' percentage).
+                        double cost = byAgent ? amount : Math.Round(amount * (1 + SendOutCommPer / 100), 2);
+                        if ((byAgent ? agent.Credit : c.Credit) < cost) return null;
+                        if (byAgent) agent.Credit -= amount; else c.Credit -= cost;
                         m.Credit += amount;
                         AddTrans(c, me, id, S(o, "FromType"), "PLAYER", amount, S(o, "Details"), byAgent ? me : 0);
                     }
@@ -301,9 +347,42 @@ namespace GameServer
             h["QuitClubAgent"] = o => Quit(o, "AGENT");
             h["QuitClubManager"] = o => Quit(o, "MANAGER");
             h["QuitClubPlayer"] = o => Quit(o, "PLAYER");
-            h["ShowClubAdminDetails"] = o => J(new { Games = store.Tables.Count(t => t.ClubId == L(o, "ClubId")).ToString(), Rake = "0", Hands = "0" });
-            h["GetClubTableHandsData"] = o => J(new { ObjClubHandsDataList = new object[0], TotalRake = "0", HandsCount = "0" });
-            h["GetClubGameData"] = o => J(new { ObjClubTableHandsList = new object[0], Blinds = "", RakePecent = "0", TableShowTime = "0", BuyIn = "0", TotalRake = "0" });
+            // Club data: the hands played at the club's tables (at one table for GetClubGameData) on the days asked.
+            h["ShowClubAdminDetails"] = o =>
+            {
+                var hands = Hands(null, t => t.ClubId == L(o, "ClubId"));
+                return J(new { Games = store.Tables.Count(t => t.ClubId == L(o, "ClubId")).ToString(), Rake = Num(RakeOf(hands)), Hands = HandCount(hands).ToString() });
+            };
+            h["GetClubTableHandsData"] = o =>
+            {
+                var hands = Hands(o, t => t.ClubId == L(o, "ClubId"));
+                return J(new
+                {
+                    ObjClubHandsDataList = hands.GroupBy(x => x.Table).Select(g => new
+                    {
+                        TableID = g.Key.Id, PlayInTime = g.Min(x => x.Result.At).ToLocalTime().ToString("HH:mm"), PlayDate = g.Min(x => x.Result.At).ToLocalTime().ToString("MM/dd/yyyy"),
+                        Blinds = Num(g.Key.SmallBlind) + "/" + Num(g.Key.BigBlind), RakePercent = Num(g.Key.RakePercent), PlayerRake = Num(RakeOf(g)), GameType = g.First().Result.Omaha ? "PLO" : "NLH"
+                    }),
+                    TotalRake = Num(RakeOf(hands)), HandsCount = HandCount(hands).ToString()
+                });
+            };
+            h["GetClubGameData"] = o =>
+            {
+                var t = store.Table(L(o, "TableId"));
+                var hands = Hands(o, x => x == t);
+                var buyIns = t == null ? new Dictionary<string, double>() : TableServer.Extras(t).BuyIns;   // kept under the store's lock
+                double BuyIn(long userId) => buyIns.Where(b => store.FindUser(b.Key)?.Id == userId).Sum(b => b.Value);
+                return J(new
+                {
+                    ObjClubTableHandsList = hands.GroupBy(x => x.Result.UserId).Select(g => new
+                    {
+                        NickName = store.User(g.Key)?.NickName, UserId = g.Key.ToString(), HandsCount = g.Count().ToString(), Winning = Num(g.Sum(x => x.Result.Balance)),
+                        BuyIn = Num(BuyIn(g.Key)), Rake = Num(g.Sum(x => x.Result.Rake)), ProfileImageURL = ImageUrl("user" + g.Key)
+                    }),
+                    Blinds = t == null ? "" : Num(t.SmallBlind) + "/" + Num(t.BigBlind), RakePecent = Num(t?.RakePercent ?? 0), TableShowTime = Num(t?.ShowTime ?? 0),
+                    BuyIn = Num(buyIns.Values.Sum()), TotalRake = Num(RakeOf(hands))
+                });
+            };
             h["ExportClubData"] = o =>
             {
                 Console.WriteLine($"MAIL to {S(o, "EmailId")}: the data of club {L(o, "ClubId")} from {S(o, "StartDate")} to {S(o, "EndDate")}");
@@ -313,7 +392,8 @@ namespace GameServer
             h["SubmitClubRatings"] = o => One;
             h["GetJackpotSettings"] = o => new JObject();
 
-            // Unions: a club creates one, other clubs ask to join it.
+            // Unions: a club creates one, other clubs ask to join it; the union owner's club answers in its member
+            // requests (GetMyClubMembersListNew, ClubMemberAcceptOrReject), and a member club may quit.
             object UnionResult(Union n) => n == null ? null : new
             {
                 UnionID = n.Id, UnionName = n.Name, ClubId = n.OwnerClubId, OwnerName = store.User(store.Club(n.OwnerClubId)?.OwnerId ?? 0)?.NickName
@@ -358,9 +438,17 @@ namespace GameServer
             IEnumerable<object> UnionClubs(long unionId)
             {
                 var n = store.Unions.FirstOrDefault(x => x.Id == unionId);
-                return (n?.Clubs.Where(kv => kv.Value) ?? Enumerable.Empty<KeyValuePair<int, bool>>()).Select(kv => store.Club(kv.Key)).Where(c => c != null).Select(c => (object)new
+                return (n?.Clubs.Where(kv => kv.Value) ?? Enumerable.Empty<KeyValuePair<int, bool>>()).Select(kv => store.Club(kv.Key)).Where(c => c != null).Select(c =>
                 {
-                    ClubId = c.Id, c.Name, ClubName = c.Name, ImageSource = ImageUrl("club" + c.Id), Winnings = 0, Rake = 0, CWeekWinnings = 0, CWeekRake = 0, LWeekWinnings = 0, LWeekRake = 0
+                    // The players' winnings and the rake of the hands at the club's tables: all, this week, last week.
+                    var hands = Hands(null, t => t.ClubId == c.Id);
+                    string Won(int? week) => Num(hands.Where(x => week == null || Week(x.Result.At) == week).Sum(x => x.Result.Balance));
+                    string Rake(int? week) => Num(RakeOf(hands.Where(x => week == null || Week(x.Result.At) == week)));
+                    return (object)new
+                    {
+                        ClubId = c.Id, c.Name, ClubName = c.Name, ImageSource = ImageUrl("club" + c.Id), Winnings = Won(null), Rake = Rake(null),
+                        CWeekWinnings = Won(0), CWeekRake = Rake(0), LWeekWinnings = Won(-1), LWeekRake = Rake(-1)
+                    };
                 });
             }
             h["GetUnionMemberListData"] = o => J(UnionClubs(L(o, "UnionId")));
@@ -368,7 +456,12 @@ namespace GameServer
             h["GetUnionMemberListDataForClubPlayer"] = o =>
             {
                 var c = store.Club(L(o, "ClubId"));
-                return J((c?.Members ?? new List<Member>()).Where(m => m.Accepted).Select(m => new { PlayerName = store.User(m.UserId)?.NickName, Winnings = 0, Rake = 0 }));
+                var hands = Hands(null, t => t.ClubId == c?.Id);
+                return J((c?.Members ?? new List<Member>()).Where(m => m.Accepted).Select(m => new
+                {
+                    PlayerName = store.User(m.UserId)?.NickName, Winnings = hands.Where(x => x.Result.UserId == m.UserId).Sum(x => x.Result.Balance),
+                    Rake = hands.Where(x => x.Result.UserId == m.UserId).Sum(x => x.Result.Rake)
+                }));
             };
         }
     }

@@ -1,7 +1,7 @@
 // Stand-in for the game server (a game's server is not rebuilt): the HTTP calls of the table's popups. Hands and
-// buy-in requests come from the table socket (TableServer.Popups.cs). A player's career figures are counted from
-// the hands the tables recorded: VIPI the share of hands he put chips in before the flop of his own will, PFR the
-// share he raised before the flop; the other figures stay 0.
+// buy-in requests come from the table socket (TableServer.Popups.cs). A player's career figures (ProfileData) are
+// those of the CAREER tab (Api.Career.cs) over all the hands he played; Winner and Fish stay 0. The table's count of
+// a seat's emoji (FEATUREDITEMCOUNT) is what its user bought in the shop (PurchaseItem) less what he sent.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -62,28 +62,27 @@ namespace GameServer
             };
             h["ProfileData"] = o =>
             {
-                string id = L(o, "UserId").ToString();
-                int hands = 0, voluntary = 0, raised = 0, tables = 0;
-                foreach (var t in store.Tables)
-                {
-                    var x = TableServer.Extras(t);
-                    lock (x)
-                    {
-                        var mine = x.Hands.Values.Select(r => r.First?["GHH"]?.Where(a => (string)a["Userid"] == id).Select(a => (int)a["ActionType"]).ToList())
-                            .Where(a => a != null && a.Count > 0).ToList();
-                        hands += mine.Count;
-                        tables += mine.Count > 0 ? 1 : 0;
-                        voluntary += mine.Count(a => a.Any(code => code == 7 || code == 8 || code == 9 || code == 13));
-                        raised += mine.Count(a => a.Any(code => code == 8 || code == 13));
-                    }
-                }
-                string Share(int n) => hands == 0 ? "0" : (100 * n / hands).ToString();
-                return J(new
-                {
-                    VIPI = Share(voluntary), TotalGames = tables.ToString(), TotalHands = hands.ToString(), VIPStatus = store.User(L(o, "UserId"))?.VIPTitle ?? "",
-                    WTSD = "0", WSSD = "0", CBET = "0", BET3 = "0", PFR = Share(raised), Winner = "0", Fish = "0"
-                });
+                var figures = Figures(L(o, "UserId"), TableServer.Played(store).Where(r => r.UserId == L(o, "UserId")).ToList());
+                figures.Merge(J(new { VIPStatus = store.User(L(o, "UserId"))?.VIPTitle ?? "", Winner = "0", Fish = "0" }));
+                return figures;
             };
+        }
+    }
+
+    public partial class TableServer
+    {
+        /// <summary>FEATUREDITEMCOUNT: the emoji the seat's user bought in the shop and has not used yet, and his time banks.</summary>
+        string FeaturedItems(int seat, Seat p)
+        {
+            lock (store.Lock) return $"FEATUREDITEMCOUNT\t{seat}\t{(p.Session?.User?.Items.TryGetValue("Emoji", out var n) == true ? n : 0)}\t{p.TimeBanks}";
+        }
+
+        /// <summary>An emoji sent at the table uses one of those bought; the table sees the count left.</summary>
+        void UseEmoji(Game g, int seat, Seat p)
+        {
+            lock (store.Lock)
+                if (p.Session?.User?.Items.TryGetValue("Emoji", out var n) == true && n > 0) p.Session.User.Items["Emoji"] = n - 1;
+            All(g, FeaturedItems(seat, p));
         }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the game server (a game's server is not rebuilt): the HTTP API's notice banners (NOTICE tab) and
 // daily login rewards. Notices are what was added to Notices (nothing at start). The reward of login day N (the
-// lobby socket counts the days, 1 to 7) is N x 1000 chips, and it can be claimed once a day.
+// lobby socket counts the days, 1 to 7) is N x 1000 chips, and it can be claimed once a day; once it is taken, the
+// login answers day 0, so the app does not offer it again that day.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,7 +18,7 @@ namespace GameServer
 
         static double Reward(int day) => day * 1000;
 
-        bool RewardTakenToday(User u) => rewardTaken.TryGetValue(u.Id, out var day) && day == DateTime.Now.Date;
+        public bool RewardTakenToday(User u) => rewardTaken.TryGetValue(u.Id, out var day) && day == DateTime.Now.Date;
 
         void AddProfile()
         {

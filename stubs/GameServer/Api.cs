@@ -15,6 +15,7 @@ namespace GameServer
         readonly Store store;
         public string BaseUrl = "http://127.0.0.1:4500/";
         static readonly JToken One = "1", Zero = "0", Exists = "Exists";
+        const double SendOutCommPer = 5;
 
         public Api(Store store)
         {
@@ -58,7 +59,7 @@ namespace GameServer
         void AddCore()
         {
             var h = Handlers;
-            h["GetCommonSettings"] = o => J(new { ClubSendOutCommPer = 5, DiamondCreateClub = 10, DiamondChangeClubName = 5, ClubChipsPerDiamond = 100, ClubAddChipsMaxPlayerLimit = 50, ClubDefaultMemberCount = 50, AndroidVersion = double.Parse(store.AppVersion, System.Globalization.CultureInfo.InvariantCulture), IOSVersion = double.Parse(store.AppVersion, System.Globalization.CultureInfo.InvariantCulture) });
+            h["GetCommonSettings"] = o => J(new { ClubSendOutCommPer = SendOutCommPer, DiamondCreateClub = 10, DiamondChangeClubName = 5, ClubChipsPerDiamond = 100, ClubAddChipsMaxPlayerLimit = 50, ClubDefaultMemberCount = 50, AndroidVersion = double.Parse(store.AppVersion, System.Globalization.CultureInfo.InvariantCulture), IOSVersion = double.Parse(store.AppVersion, System.Globalization.CultureInfo.InvariantCulture) });
             h["GetAppVersion"] = o => J(new { AndroidVersion = store.AppVersion, IOSVersion = store.AppVersion, IsAndroidInReview = false, IsIOSInReview = false });
 
             // Register, forgotten password (LoginViewModel).
@@ -107,7 +108,8 @@ namespace GameServer
                 if (user == null)
                 {
                     if (string.IsNullOrEmpty(email) && string.IsNullOrEmpty(id)) return "N";
-                    string nick = S(o, "UserName") ?? S(o, "UserFirstName") ?? email;
+                    // The app sends UserName empty: the nickname is the first of the names and the e-mail it sends.
+                    string nick = new[] { S(o, "UserName"), S(o, "UserFirstName"), S(o, "UserLastName"), email }.FirstOrDefault(n => !string.IsNullOrWhiteSpace(n))?.Trim() ?? idField + id;
                     if (store.FindUser(nick) != null) nick += id;
                     user = store.AddUser(idField + id, string.IsNullOrEmpty(S(o, "UserPassword")) ? Guid.NewGuid().ToString("N").Substring(0, 8) : S(o, "UserPassword"), email);
                     user.NickName = nick;

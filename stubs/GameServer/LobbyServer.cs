@@ -1,6 +1,7 @@
 // Stand-in for the game server (a game's server is not rebuilt): the lobby socket. Text lines, fields split by
 // \t, each ending in \n. It answers LOGIN, CREDITINFO, LOGOUT, REFRESHDATA (relayed to the named user) and
-// REGISTERPLAYER, and pushes KICKED, LOGOUT, MTOURNAMENTSTARTED, ADMINCHAT and IPBANNED.
+// REGISTERPLAYER, and pushes KICKED, LOGOUT, MTOURNAMENTSTARTED, ADMINCHAT and IPBANNED. The server's console lines
+// come here too (Console).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -87,6 +88,7 @@ namespace GameServer
                 case "LOGIN":
                     {
                         User u;
+                        int day;
                         List<Session> older;
                         lock (store.Lock)
                         {
@@ -99,6 +101,8 @@ namespace GameServer
                             var today = DateTime.Now.Date;
                             if (u.LastLogin.Date != today) u.LoginDay = u.LastLogin.Date == today.AddDays(-1) && u.LoginDay < 7 ? u.LoginDay + 1 : 1;
                             u.LastLogin = DateTime.Now;
+                            // Day 0 tells the app that there is no reward to offer (today's is taken).
+                            day = api.RewardTakenToday(u) ? 0 : u.LoginDay;
                         }
                         lock (sessions) older = sessions.Where(x => x != s && x.User == u).ToList();
                         foreach (var x in older)
@@ -107,7 +111,7 @@ namespace GameServer
                             x.User = null;
                         }
                         s.User = u;
-                        s.Send($"USERINFO\tOK\t{u.UserName}\t{Field(3)}\t{u.Chips}\t{u.NickName}\t{u.Id}\t{u.LoginDay}\t{u.Email}\t{u.VIPTitle}");
+                        s.Send($"USERINFO\tOK\t{u.UserName}\t{Field(3)}\t{u.Chips}\t{u.NickName}\t{u.Id}\t{day}\t{u.Email}\t{u.VIPTitle}");
                         s.Send(CreditInfo(u));
                         break;
                     }
@@ -160,7 +164,9 @@ namespace GameServer
             foreach (var x in to) x.Send(line);
         }
 
-        /// <summary>A line typed on the console: ADMINCHAT text | KICKED name | IPBANNED [name].</summary>
+        /// <summary>A line typed on the console: ADMINCHAT text | KICKED name | IPBANNED [name] (pushed to the clients);
+        /// NOTICE image [url] (a NOTICE tab banner) | PROMOS text (the promotions text) | VERSION v (the app version
+        /// the server publishes).</summary>
         public void Console(string line)
         {
             var parts = line.Trim().Split(new[] { ' ', '\t' }, 2);
@@ -180,10 +186,22 @@ namespace GameServer
                     if (u != null) SendTo(u.Id, "IPBANNED");
                     else SendAll("IPBANNED");
                     break;
+                case "NOTICE":
+                    var notice = arg.Split(new[] { ' ', '\t' }, 2, StringSplitOptions.RemoveEmptyEntries);
+                    if (notice.Length == 0) goto default;
+                    lock (store.Lock) api.Notices.Add((notice[0], notice.Length > 1 ? notice[1].Trim() : ""));
+                    break;
+                case "PROMOS":
+                    lock (store.Lock) store.PromosText = arg;
+                    break;
+                case "VERSION":
+                    if (!double.TryParse(arg, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out _)) goto default;
+                    lock (store.Lock) store.AppVersion = arg;
+                    break;
                 case "":
                     break;
                 default:
-                    System.Console.WriteLine("commands: ADMINCHAT text | KICKED name | IPBANNED [name]");
+                    System.Console.WriteLine("commands: ADMINCHAT text | KICKED name | IPBANNED [name] | NOTICE image [url] | PROMOS text | VERSION v");
                     break;
             }
         }

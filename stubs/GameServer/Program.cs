@@ -1,6 +1,7 @@
 // Stand-in for the game server (a game's server is not rebuilt): starts Server on 127.0.0.1 with the ports of
 // ModCommon (HTTP 4500, lobby 4510, tables 4520) or those given as arguments, then reads console lines:
-// ADMINCHAT text | KICKED name | IPBANNED [name] are pushed to the lobby's clients; "quit" stops it.
+// ADMINCHAT text | KICKED name | IPBANNED [name] are pushed to the lobby's clients; NOTICE image [url] adds a
+// NOTICE tab banner, PROMOS text sets the promotions text, VERSION v the app version it publishes; "quit" stops it.
 using System;
 
 namespace GameServer

@@ -54,7 +54,7 @@ namespace GameServer
                     All(g, $"CHAT\t{s.User?.Email}>{Field(1)}\t{seat}");
                     return true;
                 case "EMOJI":
-                    if (p != null) All(g, $"EMOJI\t{p.Name}\t{Field(1)}\t{Field(2)}\t{seat}");
+                    if (p != null) { All(g, $"EMOJI\t{p.Name}\t{Field(1)}\t{Field(2)}\t{seat}"); UseEmoji(g, seat, p); }
                     return true;
                 case "LOGIN":
                     if (!g.Table.AuthorisedToBuyIn || isOwner || s.User == null) return false;

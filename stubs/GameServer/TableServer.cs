@@ -154,7 +154,7 @@ namespace GameServer
                         {
                             p.TimeBanks--;
                             All(g, $"ACTIVATETIMEBANK\t{TimeBankMs}\t{seat}");
-                            All(g, $"FEATUREDITEMCOUNT\t{seat}\t0\t{p.TimeBanks}");
+                            All(g, FeaturedItems(seat, p));
                             TimeOut(g, seat, TimeBankMs);
                         }
                         break;
@@ -248,7 +248,7 @@ namespace GameServer
             lock (store.Lock) g.Table.Seats[seat] = name;
             s.Send($"OK\t{g.Table.Id}\t{seat}");
             Others(g, s, $"SEATRESERVED\t{seat}");
-            s.Send($"FEATUREDITEMCOUNT\t{seat}\t0\t{g.Seats[seat].TimeBanks}");
+            s.Send(FeaturedItems(seat, g.Seats[seat]));
             s.Send(AskCredit(g, s));
         }
 
@@ -593,7 +593,7 @@ namespace GameServer
                 winners = live;
                 text = "Uncontested";
             }
-            double share = Math.Floor(g.Pot / winners.Count * 100) / 100;
+            double share = Math.Floor((g.Pot - Rake(g)) / winners.Count * 100) / 100;
             if (winners.Count > 1)
                 foreach (int seat in winners) All(g, $"SPLIPLAYERCHIP\t{share}\t{seat}");
             All(g, $"WINNER\t{g.Table.Id}\tx\t{winners[0]}\t{g.Seats[winners[0]].Name} wins {share} ({text})#x");
