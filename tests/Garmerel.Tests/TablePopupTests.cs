@@ -352,8 +352,9 @@ namespace Garmerel.Tests
             Seat();
             Bob();
             Press("FOLD");
-            // Bob plays the next hand with Ann (he folds when asked); then his figures count it.
-            WaitFor(() => (string)server.Api.Call("ProfileData", JObject.FromObject(new { UserId = bob.Id }))["TotalHands"] == "1", 30);
+            // Bob plays the next hand with Ann (he folds when asked, her time runs out); when it ends his figures count it.
+            lock (server.Store.Lock) server.Store.Table(tableId).TimeToAct = 1;
+            WaitFor(() => (string)server.Api.Call("ProfileData", JObject.FromObject(new { UserId = bob.Id }))["TotalHands"] == "1", 60);
 
             TouchSeat(3);
             WaitShown("ShowOtherProfileData");
