@@ -282,7 +282,8 @@ namespace Garmerel.Tests
             Wait(screen, "wait 0.3", "ClubOwner_SendOut");
             Club.Credit = 10000;
             TapText(screen, "Confirm");
-            Until(screen, () => Club.Member(member.Id).Credit == 100);
+            // The club pays the 5% commission on top, as the screen said.
+            Until(screen, () => Club.Member(member.Id).Credit == 100 && Club.Credit == 9895);
             Wait(screen, "show", "| 100 |");
             Wait(screen, "item ListTradeTab 1\ntap ImgClaimBack", "ClubOwner_ClaimBack");
             screen.Run("type txtClaimBackAmount 40");

@@ -185,7 +185,7 @@ namespace Garmerel.Tests
         [Fact]
         public void PromosShowTheServersText()
         {
-            server.Store.PromosText = "Double chips this weekend";
+            server.Lobby.Console("PROMOS Double chips this weekend");
             var screen = LogIn();
             screen.Run("tab PROFILE");
 
@@ -195,8 +195,8 @@ namespace Garmerel.Tests
         [Fact]
         public void NoticeListLoadsOnceAndOpensOnlyABannerWithAPage()
         {
-            server.Api.Notices.Add(("BannerNoLink", null));
-            server.Api.Notices.Add(("BannerWithLink", "http://127.0.0.1/notice2"));
+            server.Lobby.Console("NOTICE BannerNoLink");
+            server.Lobby.Console("NOTICE BannerWithLink http://127.0.0.1/notice2");
             var screen = LogIn();
 
             var shown = Run(screen, "tab NOTICE", "1: BannerWithLink");

@@ -113,7 +113,7 @@ namespace Garmerel.Tests
         [Fact]
         public void ANewerVersionOnTheServerAsksForTheUpdateAtStart()
         {
-            lock (server.Store.Lock) server.Store.AppVersion = "2.0";
+            server.Lobby.Console("VERSION 2.0");
             var screen = Screen.Start();
 
             Until(screen, "GARMEREL have a new version,Please update it!");
@@ -126,9 +126,13 @@ namespace Garmerel.Tests
             var screen = Start();
             var registered = screen.RunAll("tap Register\ntype Email newbie\ntype Password pass123\ntap btnRegister");
             Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE", registered);
-            // A new player is offered the first day's reward 5 seconds after entering.
+            // A new player is offered the first day's reward 5 seconds after entering; once taken, not at the next start.
             Until(screen, "0: Day 1 | 1000 | Today");
-            Assert.Contains("tabs: SHOP NOTICE [HOME] CAREER PROFILE", screen.Run("tap ImgClose"));
+            Until(screen, "== NoticePage", screen.Run("tap ImgClaim"));
+            PhoneDevice.Invoke(() => App.objMainUserViewModel.CloseSocketConnection());
+            screen = Screen.Start();
+            Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE");
+            Assert.DoesNotContain("Day 1", screen.Run("wait 6"));
 
             User newbie;
             lock (server.Store.Lock) newbie = server.Store.FindUser("newbie");
@@ -165,10 +169,11 @@ namespace Garmerel.Tests
             Assert.DoesNotContain("(disabled)", cancelled);
             Assert.False(App.objMainUserViewModel.IsLoggedin);
 
-            FacebookManager.Account = new FacebookUser { Id = "77", FirstName = "Ann", LastName = "Book", Email = "ann@mail.test" };
+            // A new account is named by its first name (the app sends the user name empty).
+            FacebookManager.Account = new FacebookUser { Id = "77", FirstName = "Bea", LastName = "Book", Email = "bea@mail.test" };
             screen.Run("tap txtFacebook");
             Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE");
-            Assert.Equal(ann.Id, App.objMainUserViewModel.UserId);
+            Assert.Contains("lblPlayerName [Label]: Bea", screen.Run("tab PROFILE"));
         }
 
         [Fact]
