@@ -169,8 +169,9 @@ namespace Garmerel.Tests
             Assert.DoesNotContain("(disabled)", cancelled);
             Assert.False(App.objMainUserViewModel.IsLoggedin);
 
+            Assert.Contains("error: txtGooglePlus is not shown", screen.Run("tap txtGooglePlus"));
             // A new account is named by its first name (the app sends the user name empty).
-            FacebookManager.Account = new FacebookUser { Id = "77", FirstName = "Bea", LastName = "Book", Email = "bea@mail.test" };
+            screen.Run("account facebook Bea Book bea@mail.test");
             screen.Run("tap txtFacebook");
             Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE");
             Assert.Contains("lblPlayerName [Label]: Bea", screen.Run("tab PROFILE"));
@@ -253,6 +254,9 @@ namespace Garmerel.Tests
             var screen = LogIn();
             var asked = screen.Run("back");
             var stayed = screen.Run("tap ImgCancel");
+            screen.Run("back");
+            // Back on the popup closes it.
+            Assert.Contains("== HomePage", screen.Run("back"));
             screen.Run("back");
             var quit = screen.Run("tap ImgConfirm");
 
