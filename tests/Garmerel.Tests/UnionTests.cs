@@ -54,15 +54,14 @@ namespace Garmerel.Tests
 
         GameServer.Union Union => server.Store.Unions.SingleOrDefault();
 
-        /// <summary>Ann's club makes a union; Kings joins it, accepted (when asked) as its owner would outside the app.</summary>
+        /// <summary>Ann's club makes a union; Kings asks to join it and (when asked) Ann accepts, by the app's calls.</summary>
         int MakeUnion(bool withKings)
         {
             Call("UpdateClubToUnion", new { ClubId = aces });
             if (withKings)
             {
                 Call("JoinUnion", new { ClubId = kings, UnionId = Union.Id });
-                Union.Clubs[kings] = true;
-                server.Store.Club(kings).UnionId = Union.Id;
+                Call("ClubMemberAcceptOrReject", new { ClubId = aces, UserId = bob.Id, OperationMode = "ACCEPT" });
             }
             return Union.Id;
         }
@@ -171,7 +170,7 @@ namespace Garmerel.Tests
         }
 
         [Fact]
-        public void JoinUnion_SearchByIdAndApply_TheOwnerHearsOfIt()
+        public void JoinUnion_SearchByIdAndApply_TheOwnerHearsOfItAndAcceptsInHisRequests()
         {
             int unionId = MakeUnion(withKings: false);
             var heard = Other(ann);
@@ -186,6 +185,13 @@ namespace Garmerel.Tests
             string line;
             while (heard.TryTake(out line, 5000) && !line.StartsWith("REFRESHDATA\tNEWUNIONREQUEST")) { }
             Assert.StartsWith("REFRESHDATA\tNEWUNIONREQUEST", line);
+
+            // The request is Kings' owner's in Ann's club requests.
+            Garmerel.UtilityClasses.ModCommon.ClubDefaultMemberCount = 50;
+            screen = OpenClub(ann, aces);
+            Wait(screen, "tap ImgMemberTab\ntap lblNewMemberTab", "Club Kings asks to join the union");
+            seen.Append(screen.Run("item ListNewMemberTab 0 ImgAcceptRequest"));
+            Until(screen, () => Union.Clubs[kings] && server.Store.Club(kings).UnionId == unionId);
         }
 
         [Fact]
@@ -202,8 +208,14 @@ namespace Garmerel.Tests
             Assert.Contains("Aces", members);
             screen.Run("tap BtnClose");
 
+            // A hand Bob lost at the Kings' table (2% rake) shows in the Kings' row.
+            lock (server.Store.Lock)
+            {
+                server.Store.Tables.Add(new GameServer.GameTable { Id = 77, ClubId = kings, Name = "Kings 1/2", RakePercent = 2 });
+                GameServer.TableServer.Played(server.Store).Add(new GameServer.TableServer.HandResult { UserId = bob.Id, TableId = 77, Hand = 1, Balance = -40, HandRake = 1.6 });
+            }
             Wait(screen, "item UnionAdminMenu 1", "UnionData");
-            Assert.Contains("UnionData", Wait(screen, "show", "Kings"));
+            Assert.Contains("UnionData", Wait(screen, "show", "History | -40 | 1.6 | 0 | This week | -40 | 1.6"));
             screen.Run("tap ImgClosePopup");
 
             Wait(screen, "item UnionAdminMenu 2", "UnionDisbandPopup");
