@@ -248,8 +248,14 @@ namespace Garmerel.Tests
             Until(screen, () => Club.Member(member.Id).Role == "MANAGER");
             Assert.True(Received(heard, "REFRESHDATA\tREFRESHCLUB"));
 
-            Wait(screen, "tap ImgAgentNo", "ClubAgentDetails");
+            // The new agent ticks a player of the club as his downline.
+            var player = server.Store.AddUser("player", "pw", "player@club.test");
+            Call("JoinClub", new { ClubId = clubId, SkinId = 1, UserId = player.Id });
+            Call("ClubMemberAcceptOrReject", new { ClubId = clubId, UserId = player.Id, OperationMode = "ACCEPT" });
+            Wait(screen, "tap ImgAgentNo", "Name: player");
             Until(screen, () => Club.Member(member.Id).Role == "AGENT");
+            screen.RunAll("item ListDownlineTab 0\ntap BtnConfirmDownline");
+            Until(screen, () => Club.Member(player.Id).AgentId == member.Id);
             Wait(screen, "tap lblCreditTab\ntap BtnSendOut", "ClubAgent_SendOut");
             screen.RunAll("type TxtAmount 50\ntap BtnSendOut");
             Until(screen, () => Club.Member(member.Id).Credit == 50);

@@ -242,7 +242,8 @@ namespace Garmerel.Tests
             server.Lobby.Stop();
             Until(screen, "== NoInternetPopup");
             server.Lobby.Start(ModCommon.PORT);
-            Until(screen, "== HomePage");
+            // The app tries again every 3 seconds (its timer runs late under load); the popup goes once it is back.
+            Until(screen, "== HomePage", seconds: 20);
 
             Assert.Contains("== HomePage", screen.Run("show"));
             Assert.True(App.objMainUserViewModel.IsLoggedin);

@@ -126,6 +126,9 @@ namespace Garmerel.Tests
             Assert.True(done(), screen.Run("show"));
         }
 
+        /// <summary>Shows the screen until it has shown the text once (a toast is printed once, with the next screen).</summary>
+        void Seen(Screen screen, string text) => Until(screen, () => seen.ToString().Contains(text));
+
         /// <summary>Taps the visible SubmitImage that shows the text (the union popups leave it unnamed).</summary>
         void TapText(Screen screen, string text)
         {
@@ -166,7 +169,7 @@ namespace Garmerel.Tests
             seen.Append(screen.Run("tap ImgConfirm"));
             Until(screen, () => Union?.OwnerClubId == aces && server.Store.Club(aces).UnionId == Union.Id);
             Until(screen, () => !(screen.TopPage is ClubHomePage));
-            Assert.Contains("SUCCESSFULLY CREATED UNION", seen.ToString());
+            Seen(screen, "SUCCESSFULLY CREATED UNION");
         }
 
         [Fact]
@@ -181,7 +184,7 @@ namespace Garmerel.Tests
             Wait(screen, "type TxtUnionId " + unionId + "\ntap BtnSearch", "Aces Union");
             seen.Append(screen.Run("tap BtnApply"));
             Until(screen, () => Union.Clubs.TryGetValue(kings, out var accepted) && !accepted);
-            Assert.Contains("Request sent", seen.ToString());
+            Seen(screen, "Request sent");
             string line;
             while (heard.TryTake(out line, 5000) && !line.StartsWith("REFRESHDATA\tNEWUNIONREQUEST")) { }
             Assert.StartsWith("REFRESHDATA\tNEWUNIONREQUEST", line);
@@ -223,7 +226,7 @@ namespace Garmerel.Tests
             TapText(screen, "Confirm");
             Until(screen, () => Union == null && server.Store.Club(kings).UnionId == 0);
             Until(screen, () => !(screen.TopPage is ClubHomePage));
-            Assert.Contains("Union Disband Successfully", seen.ToString());
+            Seen(screen, "Union Disband Successfully");
         }
 
         [Fact]
@@ -245,7 +248,7 @@ namespace Garmerel.Tests
             TapText(screen, "Confirm");
             Until(screen, () => server.Store.Club(kings).UnionId == 0 && !Union.Clubs.ContainsKey(kings));
             Until(screen, () => !(screen.TopPage is ClubHomePage));
-            Assert.Contains("Union Quit Successfully", seen.ToString());
+            Seen(screen, "Union Quit Successfully");
         }
     }
 }
