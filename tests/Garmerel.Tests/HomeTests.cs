@@ -28,6 +28,8 @@ namespace Garmerel.Tests
         {
             // The pages leave the screen, which stops their timers and closes the table's socket.
             screen?.Show(() => new ContentPage());
+            // A connection left open would try again when the server stops, into the next tests.
+            PhoneDevice.Invoke(() => App.objMainUserViewModel?.CloseSocketConnection());
             server.Stop();
         }
 

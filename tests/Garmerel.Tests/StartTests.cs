@@ -128,7 +128,10 @@ namespace Garmerel.Tests
             Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE", registered);
             // A new player is offered the first day's reward 5 seconds after entering; once taken, not at the next start.
             Until(screen, "0: Day 1 | 1000 | Today");
-            Until(screen, "== NoticePage", screen.Run("tap ImgClaim"));
+            screen.Run("tap ImgClaim");
+            Func<bool> claimed = () => { lock (server.Store.Lock) return server.Store.FindUser("newbie").Chips == 11000; };
+            for (int i = 0; i < 100 && !claimed(); i++) Thread.Sleep(100);
+            Assert.True(claimed());
             PhoneDevice.Invoke(() => App.objMainUserViewModel.CloseSocketConnection());
             screen = Screen.Start();
             Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE");

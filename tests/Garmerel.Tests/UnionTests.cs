@@ -66,12 +66,14 @@ namespace Garmerel.Tests
             return Union.Id;
         }
 
-        /// <summary>Takes the pages off the Phone, so that a club page left open stops listening for the union entry.</summary>
+        /// <summary>Takes the pages off the Phone, so that a club page left open stops listening for the union entry, and
+        /// signs the app out first: a connection left open would try again when the server stops, into the next tests.</summary>
         static void Leave()
         {
             PhoneDevice.Start();
             PhoneDevice.Invoke(() =>
             {
+                App.objMainUserViewModel?.CloseSocketConnection();
                 foreach (var popup in Rg.Plugins.Popup.Services.PopupNavigation.PopupStack.ToList())
                     Rg.Plugins.Popup.Services.PopupNavigation.RemovePageAsync(popup, false);
                 var nav = Application.Current?.MainPage?.Navigation;
