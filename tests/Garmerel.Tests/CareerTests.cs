@@ -23,7 +23,7 @@ namespace Garmerel.Tests
     {
         readonly GameServer.Server server = TestServer.Start();
         readonly Screen screen;
-        readonly int clubId;
+        readonly int clubId, tableId;
 
         public CareerTests()
         {
@@ -39,6 +39,7 @@ namespace Garmerel.Tests
                 table = new GameServer.GameTable { Id = server.Store.NextId(), ClubId = club.Id, Name = "Aces 1/2" };
                 server.Store.Tables.Add(table);
             }
+            tableId = table.Id;
             PlayAndFold(ModCommon.TABLE_PORT, table.Id);
             screen = Screen.Start(() => new ContentPage());
             PhoneDevice.Invoke(() => App.objMainUserViewModel = new MainUserViewModel(null, null) { UserId = userId, UserEmail = "ann", VIPTitle = "" });
@@ -108,6 +109,35 @@ namespace Garmerel.Tests
             Assert.Contains("== CareerNotice", screen.Run("tap ImgInfo"));
             Assert.Contains("alert2 [Label]: Short for 'Preflop Raise'", screen.Run("show"));
             Assert.Contains("== Career", screen.Run("tap ImgClosePopup"));
+        }
+
+        [Fact]
+        public void TheFiguresCountTheActionsOfEachHand()
+        {
+            // A second hand: ann raises before the flop and bets first on it, the house calls; then she checks to the end.
+            using (var client = new TcpClient("127.0.0.1", ModCommon.TABLE_PORT))
+            {
+                var reader = new StreamReader(client.GetStream());
+                var writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\n" };
+                writer.WriteLine($"JOINTBL\tann\t0\t{tableId}");
+                string line;
+                while ((line = reader.ReadLine()) != null && !line.StartsWith("MAINCREDIT\t")) { }
+                writer.WriteLine("LOGIN\tann\t1");
+                writer.WriteLine("CREDIT\tann\t100");
+                int street = 0;
+                while ((line = reader.ReadLine()) != null && !line.StartsWith("WINNER\t"))
+                {
+                    if (line.StartsWith("ROUND")) street++;
+                    if (line.StartsWith("MOVE\t1\t")) writer.WriteLine(street == 0 ? "RAISE\tann\t6" : street == 1 ? "BET\tann\t4" : "CHECK\tann\t0");
+                }
+                WaitFor(() => { lock (server.Store.Lock) return GameServer.TableServer.Played(server.Store).Count > 1; });
+            }
+            // The report is asked again when the days change.
+            string shown = WaitForScreen("Hands 2", "type StartDatePicker " + DateTime.Today.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture));
+            Assert.Contains("VPIP 50%", shown);
+            Assert.Contains("PFR 50%", shown);
+            Assert.Contains("3-Bet 0%", shown);
+            Assert.Contains("C-Bet 100%", shown);
         }
 
         /// <summary>Takes seat 1 with 100 and folds the small blind to the house player's big blind.</summary>

@@ -352,6 +352,8 @@ namespace Garmerel.Tests
         [Fact]
         public void OwnProfile_ShowsMyCountsAndSendsMyEmojiToTheTable()
         {
+            // Ann bought two emoji in the shop; the one she sends is counted off.
+            server.Api.Call("PurchaseItem", JObject.FromObject(new { ToID = ann.Id, TotalDiamonds = 5, OperationType = "FEATUREDITEM", ShopType = "Emoji", Quantity = "2" }));
             OpenTable();
             Seat();
             var bobSees = Bob(sit: false);
@@ -359,12 +361,12 @@ namespace Garmerel.Tests
             TouchSeat(1);
             WaitShown("ShowOwnProfileData");
             string shown = Show();
-            Assert.Contains("lblEmojiLeft [Label]: Emoji Left : 0", shown);
+            Assert.Contains("lblEmojiLeft [Label]: Emoji Left : 2", shown);
             Assert.Contains("lblTimeBankLeft [Label]: Time Bank Left : 3", shown);
             Assert.Contains("User ID : " + ann.Id, string.Join(" ", PopupTexts()));
 
             screen.Run("item OwnEmojiItemList 0");
-            WaitFor(() => Has(bobSees, "EMOJI\tann@mail.com\t1\t"));
+            WaitFor(() => Has(bobSees, "EMOJI\tann@mail.com\t1\t") && Has(bobSees, "FEATUREDITEMCOUNT\t1\t1\t3"));
         }
 
         [Fact]
