@@ -62,6 +62,8 @@ namespace GameServer
 
         static int HandCount(IEnumerable<(TableServer.HandResult Result, GameTable Table)> hands) => hands.Select(x => (x.Result.TableId, x.Result.Hand)).Distinct().Count();
 
+        static string Chips(double n) => n.ToString("0.##", CultureInfo.InvariantCulture);
+
         /// <summary>0 for a time in this week (from Monday), -1 for last week, and so on.</summary>
         static int Week(DateTime at)
         {
@@ -236,8 +238,8 @@ namespace GameServer
                 long agent = L(o, "UserId");
                 // The rake the agent's players paid at the club's tables.
                 var paid = Hands(null, t => t.ClubId == c?.Id).Where(x => c.Member(x.Result.UserId)?.AgentId == agent).ToList();
-                string Paid(int week) => Num(paid.Where(x => Week(x.Result.At) == week).Sum(x => x.Result.Rake));
-                return J(new { TotalRake = Num(paid.Sum(x => x.Result.Rake)), LastWeek = Paid(-1), ThisWeek = Paid(0), AgentPlayerCount = (c?.Members.Count(m => m.AgentId == agent) ?? 0).ToString() });
+                string Paid(int week) => Chips(paid.Where(x => Week(x.Result.At) == week).Sum(x => x.Result.Rake));
+                return J(new { TotalRake = Chips(paid.Sum(x => x.Result.Rake)), LastWeek = Paid(-1), ThisWeek = Paid(0), AgentPlayerCount = (c?.Members.Count(m => m.AgentId == agent) ?? 0).ToString() });
             };
             // An agent sends ("S") chips to a player of theirs or takes ("R") them back.
             h["SavePlayerTransactionHistoryForAgent"] = o =>
@@ -351,7 +353,7 @@ namespace GameServer
             h["ShowClubAdminDetails"] = o =>
             {
                 var hands = Hands(null, t => t.ClubId == L(o, "ClubId"));
-                return J(new { Games = store.Tables.Count(t => t.ClubId == L(o, "ClubId")).ToString(), Rake = Num(RakeOf(hands)), Hands = HandCount(hands).ToString() });
+                return J(new { Games = store.Tables.Count(t => t.ClubId == L(o, "ClubId")).ToString(), Rake = Chips(RakeOf(hands)), Hands = HandCount(hands).ToString() });
             };
             h["GetClubTableHandsData"] = o =>
             {
@@ -361,9 +363,9 @@ namespace GameServer
                     ObjClubHandsDataList = hands.GroupBy(x => x.Table).Select(g => new
                     {
                         TableID = g.Key.Id, PlayInTime = g.Min(x => x.Result.At).ToLocalTime().ToString("HH:mm"), PlayDate = g.Min(x => x.Result.At).ToLocalTime().ToString("MM/dd/yyyy"),
-                        Blinds = Num(g.Key.SmallBlind) + "/" + Num(g.Key.BigBlind), RakePercent = Num(g.Key.RakePercent), PlayerRake = Num(RakeOf(g)), GameType = g.First().Result.Omaha ? "PLO" : "NLH"
+                        Blinds = Chips(g.Key.SmallBlind) + "/" + Chips(g.Key.BigBlind), RakePercent = Chips(g.Key.RakePercent), PlayerRake = Chips(RakeOf(g)), GameType = g.First().Result.Omaha ? "PLO" : "NLH"
                     }),
-                    TotalRake = Num(RakeOf(hands)), HandsCount = HandCount(hands).ToString()
+                    TotalRake = Chips(RakeOf(hands)), HandsCount = HandCount(hands).ToString()
                 });
             };
             h["GetClubGameData"] = o =>
@@ -376,11 +378,11 @@ namespace GameServer
                 {
                     ObjClubTableHandsList = hands.GroupBy(x => x.Result.UserId).Select(g => new
                     {
-                        NickName = store.User(g.Key)?.NickName, UserId = g.Key.ToString(), HandsCount = g.Count().ToString(), Winning = Num(g.Sum(x => x.Result.Balance)),
-                        BuyIn = Num(BuyIn(g.Key)), Rake = Num(g.Sum(x => x.Result.Rake)), ProfileImageURL = ImageUrl("user" + g.Key)
+                        NickName = store.User(g.Key)?.NickName, UserId = g.Key.ToString(), HandsCount = g.Count().ToString(), Winning = Chips(g.Sum(x => x.Result.Balance)),
+                        BuyIn = Chips(BuyIn(g.Key)), Rake = Chips(g.Sum(x => x.Result.Rake)), ProfileImageURL = ImageUrl("user" + g.Key)
                     }),
-                    Blinds = t == null ? "" : Num(t.SmallBlind) + "/" + Num(t.BigBlind), RakePecent = Num(t?.RakePercent ?? 0), TableShowTime = Num(t?.ShowTime ?? 0),
-                    BuyIn = Num(buyIns.Values.Sum()), TotalRake = Num(RakeOf(hands))
+                    Blinds = t == null ? "" : Chips(t.SmallBlind) + "/" + Chips(t.BigBlind), RakePecent = Chips(t?.RakePercent ?? 0), TableShowTime = Chips(t?.ShowTime ?? 0),
+                    BuyIn = Chips(buyIns.Values.Sum()), TotalRake = Chips(RakeOf(hands))
                 });
             };
             h["ExportClubData"] = o =>
@@ -442,8 +444,8 @@ namespace GameServer
                 {
                     // The players' winnings and the rake of the hands at the club's tables: all, this week, last week.
                     var hands = Hands(null, t => t.ClubId == c.Id);
-                    string Won(int? week) => Num(hands.Where(x => week == null || Week(x.Result.At) == week).Sum(x => x.Result.Balance));
-                    string Rake(int? week) => Num(RakeOf(hands.Where(x => week == null || Week(x.Result.At) == week)));
+                    string Won(int? week) => Chips(hands.Where(x => week == null || Week(x.Result.At) == week).Sum(x => x.Result.Balance));
+                    string Rake(int? week) => Chips(RakeOf(hands.Where(x => week == null || Week(x.Result.At) == week)));
                     return (object)new
                     {
                         ClubId = c.Id, c.Name, ClubName = c.Name, ImageSource = ImageUrl("club" + c.Id), Winnings = Won(null), Rake = Rake(null),

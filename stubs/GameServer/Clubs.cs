@@ -1,6 +1,6 @@
-// Stand-in for the game server (a game's server is not rebuilt): the club calls Api.Club.cs answers with an
-// empty shape. Club ratings are bought with the owner's diamonds and last their validity in days (the club
-// list then shows the rating and, near or past its end, the expiry notice; the member list, the members and
+// Stand-in for the game server (a game's server is not rebuilt): the club calls that Api.Club.cs answers with an
+// empty shape, answered here. Club ratings are bought with the owner's diamonds and last their validity in days (the
+// club list then shows the rating and, near or past its end, the expiry notice; the member list, the members and
 // managers it allows); jackpot rewards are fixed settings; the owner sends credit to an agent and claims it back.
 using System;
 using System.Collections.Generic;
