@@ -168,7 +168,7 @@ namespace GameServer
                             p.TimeBanks--;
                             g.MoveId++;
                             All(g, $"ACTIVATETIMEBANK\t{TimeBankMs}\t{seat}");
-                            All(g, $"FEATUREDITEMCOUNT\t{seat}\t0\t{p.TimeBanks}");
+                            All(g, FeaturedItems(seat, p));
                             TimeOut(g, seat, TimeBankMs);
                         }
                         break;
@@ -276,7 +276,7 @@ namespace GameServer
             lock (store.Lock) g.Table.Seats[seat] = name;
             s.Send($"OK\t{g.Table.Id}\t{seat}");
             Others(g, s, $"SEATRESERVED\t{seat}");
-            s.Send($"FEATUREDITEMCOUNT\t{seat}\t0\t{g.Seats[seat].TimeBanks}");
+            s.Send(FeaturedItems(seat, g.Seats[seat]));
             s.Send(AskCredit(g, s));
         }
 
@@ -719,6 +719,8 @@ namespace GameServer
             // Each pot, or each half of it when the board ran twice, goes to the best hand among those who reached it.
             var won = new Dictionary<int, double>();
             var pots = Pots(g);
+            // The main pot pays the table's rake.
+            pots[0] = (pots[0].Amount - Rake(g), pots[0].Seats);
             for (int i = 0; i < pots.Count; i++)
             {
                 var part = new Dictionary<int, double>();
@@ -741,7 +743,7 @@ namespace GameServer
                 g.Seats[pair.Key].Stack += pair.Value;
                 All(g, $"CREDIT\t{g.Seats[pair.Key].Stack}\t{pair.Key}");
             }
-            Record(g, live, winners, share, showdown);
+            Record(g, live, won, showdown);
             bool showMuck = !showdown && g.Seats[winners[0]].Session != null;
             if (showMuck)
                 g.Seats[winners[0]].Session.Send($"SHOWMUCK\t{g.Table.Id}\t{g.Seats[winners[0]].Name}\t{winners[0]}");

@@ -248,8 +248,14 @@ namespace Garmerel.Tests
             Until(screen, () => Club.Member(member.Id).Role == "MANAGER");
             Assert.True(Received(heard, "REFRESHDATA\tREFRESHCLUB"));
 
-            Wait(screen, "tap ImgAgentNo", "ClubAgentDetails");
+            // The new agent ticks a player of the club as his downline.
+            var player = server.Store.AddUser("player", "pw", "player@club.test");
+            Call("JoinClub", new { ClubId = clubId, SkinId = 1, UserId = player.Id });
+            Call("ClubMemberAcceptOrReject", new { ClubId = clubId, UserId = player.Id, OperationMode = "ACCEPT" });
+            Wait(screen, "tap ImgAgentNo", "Name: player");
             Until(screen, () => Club.Member(member.Id).Role == "AGENT");
+            screen.RunAll("item ListDownlineTab 0\ntap BtnConfirmDownline");
+            Until(screen, () => Club.Member(player.Id).AgentId == member.Id);
             Wait(screen, "tap lblCreditTab\ntap BtnSendOut", "ClubAgent_SendOut");
             screen.RunAll("type TxtAmount 50\ntap BtnSendOut");
             Until(screen, () => Club.Member(member.Id).Credit == 50);
@@ -268,7 +274,8 @@ namespace Garmerel.Tests
             Wait(screen, "wait 0.3", "ClubOwner_SendOut");
             Club.Credit = 10000;
             TapText(screen, "Confirm");
-            Until(screen, () => Club.Member(member.Id).Credit == 100);
+            // The club pays the 5% commission on top, as the screen said.
+            Until(screen, () => Club.Member(member.Id).Credit == 100 && Club.Credit == 9895);
             Wait(screen, "show", "| 100 |");
             Wait(screen, "item ListTradeTab 1\ntap ImgClaimBack", "ClubOwner_ClaimBack");
             screen.Run("type txtClaimBackAmount 40");
@@ -349,9 +356,20 @@ namespace Garmerel.Tests
         [Fact]
         public void ClubData_ShowsTheChosenDays()
         {
+            // A hand today at the club's table (5% rake of a pot of 40): the member lost 20 of it.
+            lock (server.Store.Lock)
+            {
+                server.Store.Tables.Add(new GameServer.GameTable { Id = 77, ClubId = clubId, Name = "Friday", RakePercent = 5 });
+                GameServer.TableServer.Played(server.Store).Add(new GameServer.TableServer.HandResult { UserId = member.Id, TableId = 77, Hand = 1, Balance = -20, HandRake = 2 });
+            }
             var screen = OpenClub(owner);
             Wait(screen, "tap ImgDataTab", DateTime.Today.ToShortDateString());
-            Wait(screen, "tap lblYesterdayTab", DateTime.Today.AddDays(-1).ToShortDateString());
+            var today = Wait(screen, "show", "5% | NLH | Blinds: 1/2 | 2");
+            Assert.Contains("lblRake [Label]: 2", today);
+            Assert.Contains("lblHands [Label]: 1", today);
+            Assert.Contains("lblRake [Label]: 2", Wait(screen, "item HandDetailsList 0", "member | ID: " + member.Id + " | 1 |"));
+            screen.Run("tap ImgClosePopup");
+            Wait(screen, "tap lblYesterdayTab", "list HandDetailsList: 0 rows");
             Wait(screen, "tap ImgExport", "Sure to export data of");
             Wait(screen, "tap btnConfirmExport", "Email send successfully!!");
         }

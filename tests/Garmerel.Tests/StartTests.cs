@@ -116,7 +116,7 @@ namespace Garmerel.Tests
         [Fact]
         public void ANewerVersionOnTheServerAsksForTheUpdateAtStart()
         {
-            lock (server.Store.Lock) server.Store.AppVersion = "2.0";
+            server.Lobby.Console("VERSION 2.0");
             var screen = Screen.Start();
 
             Until(screen, "GARMEREL have a new version,Please update it!");
@@ -129,9 +129,16 @@ namespace Garmerel.Tests
             var screen = Start();
             var registered = screen.RunAll("tap Register\ntype Email newbie\ntype Password pass123\ntap btnRegister");
             Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE", registered);
-            // A new player is offered the first day's reward 5 seconds after entering.
+            // A new player is offered the first day's reward 5 seconds after entering; once taken, not at the next start.
             Until(screen, "0: Day 1 | 1000 | Today");
-            Assert.Contains("tabs: SHOP NOTICE [HOME] CAREER PROFILE", screen.Run("tap ImgClose"));
+            screen.Run("tap ImgClaim");
+            Func<bool> claimed = () => { lock (server.Store.Lock) return server.Store.FindUser("newbie").Chips == 11000; };
+            for (int i = 0; i < 100 && !claimed(); i++) Thread.Sleep(100);
+            Assert.True(claimed());
+            PhoneDevice.Invoke(() => App.objMainUserViewModel.CloseSocketConnection());
+            screen = Screen.Start();
+            Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE");
+            Assert.DoesNotContain("Day 1", screen.Run("wait 6"));
 
             User newbie;
             lock (server.Store.Lock) newbie = server.Store.FindUser("newbie");
@@ -176,10 +183,11 @@ namespace Garmerel.Tests
             Assert.False(App.objMainUserViewModel.IsLoggedin);
 
             Assert.Contains("error: txtGooglePlus is not shown", screen.Run("tap txtGooglePlus"));
-            screen.Run("account facebook Ann Book ann@mail.test");
+            // A new account is named by its first name (the app sends the user name empty).
+            screen.Run("account facebook Bea Book bea@mail.test");
             screen.Run("tap txtFacebook");
             Until(screen, "tabs: SHOP NOTICE [HOME] CAREER PROFILE");
-            Assert.Equal(ann.Id, App.objMainUserViewModel.UserId);
+            Assert.Contains("lblPlayerName [Label]: Bea", screen.Run("tab PROFILE"));
         }
 
         [Fact]
@@ -303,7 +311,8 @@ namespace Garmerel.Tests
             server.Lobby.Stop();
             Until(screen, "== NoInternetPopup");
             server.Lobby.Start(ModCommon.PORT);
-            Until(screen, "== HomePage");
+            // The app tries again every 3 seconds (its timer runs late under load); the popup goes once it is back.
+            Until(screen, "== HomePage", seconds: 20);
 
             Assert.Contains("== HomePage", screen.Run("show"));
             Assert.True(App.objMainUserViewModel.IsLoggedin);

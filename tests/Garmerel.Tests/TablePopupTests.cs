@@ -383,8 +383,9 @@ namespace Garmerel.Tests
             Seat();
             Bob();
             Press("FOLD");
-            // Bob plays the next hand with Ann (he folds when asked); then his figures count it.
-            WaitFor(() => (string)server.Api.Call("ProfileData", JObject.FromObject(new { UserId = bob.Id }))["TotalHands"] == "1", 30);
+            // Bob plays the next hand with Ann (he folds when asked, her time runs out); when it ends his figures count it.
+            lock (server.Store.Lock) server.Store.Table(tableId).TimeToAct = 1;
+            WaitFor(() => (string)server.Api.Call("ProfileData", JObject.FromObject(new { UserId = bob.Id }))["TotalHands"] == "1", 60);
 
             TouchSeat(3);
             WaitShown("ShowOtherProfileData");
@@ -406,6 +407,8 @@ namespace Garmerel.Tests
         [Fact]
         public void OwnProfile_ShowsMyCountsAndSendsMyEmojiToTheTable()
         {
+            // Ann bought two emoji in the shop; the one she sends is counted off.
+            server.Api.Call("PurchaseItem", JObject.FromObject(new { ToID = ann.Id, TotalDiamonds = 5, OperationType = "FEATUREDITEM", ShopType = "Emoji", Quantity = "2" }));
             OpenTable();
             Seat();
             var bobSees = Bob(sit: false);
@@ -413,12 +416,12 @@ namespace Garmerel.Tests
             TouchSeat(1);
             WaitShown("ShowOwnProfileData");
             string shown = Show();
-            Assert.Contains("lblEmojiLeft [Label]: Emoji Left : 0", shown);
+            Assert.Contains("lblEmojiLeft [Label]: Emoji Left : 2", shown);
             Assert.Contains("lblTimeBankLeft [Label]: Time Bank Left : 3", shown);
             Assert.Contains("User ID : " + ann.Id, string.Join(" ", PopupTexts()));
 
             screen.Run("item OwnEmojiItemList 0");
-            WaitFor(() => Has(bobSees, "EMOJI\tann@mail.com\t1\t"));
+            WaitFor(() => Has(bobSees, "EMOJI\tann@mail.com\t1\t") && Has(bobSees, "FEATUREDITEMCOUNT\t1\t1\t3"));
         }
 
         [Fact]

@@ -54,25 +54,26 @@ namespace Garmerel.Tests
 
         GameServer.Union Union => server.Store.Unions.SingleOrDefault();
 
-        /// <summary>Ann's club makes a union; Kings joins it, accepted (when asked) as its owner would outside the app.</summary>
+        /// <summary>Ann's club makes a union; Kings asks to join it and (when asked) Ann accepts, by the app's calls.</summary>
         int MakeUnion(bool withKings)
         {
             Call("UpdateClubToUnion", new { ClubId = aces });
             if (withKings)
             {
                 Call("JoinUnion", new { ClubId = kings, UnionId = Union.Id });
-                Union.Clubs[kings] = true;
-                server.Store.Club(kings).UnionId = Union.Id;
+                Call("ClubMemberAcceptOrReject", new { ClubId = aces, UserId = bob.Id, OperationMode = "ACCEPT" });
             }
             return Union.Id;
         }
 
-        /// <summary>Takes the pages off the Phone, so that a club page left open stops listening for the union entry.</summary>
+        /// <summary>Takes the pages off the Phone, so that a club page left open stops listening for the union entry, and
+        /// signs the app out first: a connection left open would try again when the server stops, into the next tests.</summary>
         static void Leave()
         {
             PhoneDevice.Start();
             PhoneDevice.Invoke(() =>
             {
+                App.objMainUserViewModel?.CloseSocketConnection();
                 foreach (var popup in Rg.Plugins.Popup.Services.PopupNavigation.PopupStack.ToList())
                     Rg.Plugins.Popup.Services.PopupNavigation.RemovePageAsync(popup, false);
                 var nav = Application.Current?.MainPage?.Navigation;
@@ -127,6 +128,9 @@ namespace Garmerel.Tests
             Assert.True(done(), screen.Run("show"));
         }
 
+        /// <summary>Shows the screen until it has shown the text once (a toast is printed once, with the next screen).</summary>
+        void Seen(Screen screen, string text) => Until(screen, () => seen.ToString().Contains(text));
+
         /// <summary>Taps the visible SubmitImage that shows the text (the union popups leave it unnamed).</summary>
         void TapText(Screen screen, string text)
         {
@@ -167,11 +171,11 @@ namespace Garmerel.Tests
             seen.Append(screen.Run("tap ImgConfirm"));
             Until(screen, () => Union?.OwnerClubId == aces && server.Store.Club(aces).UnionId == Union.Id);
             Until(screen, () => !(screen.TopPage is ClubHomePage));
-            Assert.Contains("SUCCESSFULLY CREATED UNION", seen.ToString());
+            Seen(screen, "SUCCESSFULLY CREATED UNION");
         }
 
         [Fact]
-        public void JoinUnion_SearchByIdAndApply_TheOwnerHearsOfIt()
+        public void JoinUnion_SearchByIdAndApply_TheOwnerHearsOfItAndAcceptsInHisRequests()
         {
             int unionId = MakeUnion(withKings: false);
             var heard = Other(ann);
@@ -182,10 +186,17 @@ namespace Garmerel.Tests
             Wait(screen, "type TxtUnionId " + unionId + "\ntap BtnSearch", "Aces Union");
             seen.Append(screen.Run("tap BtnApply"));
             Until(screen, () => Union.Clubs.TryGetValue(kings, out var accepted) && !accepted);
-            Assert.Contains("Request sent", seen.ToString());
+            Seen(screen, "Request sent");
             string line;
             while (heard.TryTake(out line, 5000) && !line.StartsWith("REFRESHDATA\tNEWUNIONREQUEST")) { }
             Assert.StartsWith("REFRESHDATA\tNEWUNIONREQUEST", line);
+
+            // The request is Kings' owner's in Ann's club requests.
+            Garmerel.UtilityClasses.ModCommon.ClubDefaultMemberCount = 50;
+            screen = OpenClub(ann, aces);
+            Wait(screen, "tap ImgMemberTab\ntap lblNewMemberTab", "Club Kings asks to join the union");
+            seen.Append(screen.Run("item ListNewMemberTab 0 ImgAcceptRequest"));
+            Until(screen, () => Union.Clubs[kings] && server.Store.Club(kings).UnionId == unionId);
         }
 
         [Fact]
@@ -202,8 +213,14 @@ namespace Garmerel.Tests
             Assert.Contains("Aces", members);
             screen.Run("tap BtnClose");
 
+            // A hand Bob lost at the Kings' table (2% rake) shows in the Kings' row.
+            lock (server.Store.Lock)
+            {
+                server.Store.Tables.Add(new GameServer.GameTable { Id = 77, ClubId = kings, Name = "Kings 1/2", RakePercent = 2 });
+                GameServer.TableServer.Played(server.Store).Add(new GameServer.TableServer.HandResult { UserId = bob.Id, TableId = 77, Hand = 1, Balance = -40, HandRake = 1.6 });
+            }
             Wait(screen, "item UnionAdminMenu 1", "UnionData");
-            Assert.Contains("UnionData", Wait(screen, "show", "Kings"));
+            Assert.Contains("UnionData", Wait(screen, "show", "History | -40 | 1.6 | 0 | This week | -40 | 1.6"));
             screen.Run("tap ImgClosePopup");
 
             Wait(screen, "item UnionAdminMenu 2", "UnionDisbandPopup");
@@ -211,7 +228,7 @@ namespace Garmerel.Tests
             TapText(screen, "Confirm");
             Until(screen, () => Union == null && server.Store.Club(kings).UnionId == 0);
             Until(screen, () => !(screen.TopPage is ClubHomePage));
-            Assert.Contains("Union Disband Successfully", seen.ToString());
+            Seen(screen, "Union Disband Successfully");
         }
 
         [Fact]
@@ -233,7 +250,7 @@ namespace Garmerel.Tests
             TapText(screen, "Confirm");
             Until(screen, () => server.Store.Club(kings).UnionId == 0 && !Union.Clubs.ContainsKey(kings));
             Until(screen, () => !(screen.TopPage is ClubHomePage));
-            Assert.Contains("Union Quit Successfully", seen.ToString());
+            Seen(screen, "Union Quit Successfully");
         }
     }
 }
