@@ -123,7 +123,8 @@ namespace Garmerel.Tests
         [Fact]
         public void TheFiguresCountTheActionsOfEachHand()
         {
-            // A second hand: ann raises before the flop and bets first on it, the house calls; then she checks to the end.
+            // A second hand: ann raises before the flop (by no more than the house calls) and bets first on it, the house
+            // calls; then she checks to the end.
             using (var client = new TcpClient("127.0.0.1", ModCommon.TABLE_PORT))
             {
                 var reader = new StreamReader(client.GetStream());
@@ -137,7 +138,7 @@ namespace Garmerel.Tests
                 while ((line = reader.ReadLine()) != null && !line.StartsWith("WINNER\t"))
                 {
                     if (line.StartsWith("ROUND")) street++;
-                    if (line.StartsWith("MOVE\t1\t")) writer.WriteLine(street == 0 ? "RAISE\tann\t6" : street == 1 ? "BET\tann\t4" : "CHECK\tann\t0");
+                    if (line.StartsWith("MOVE\t1\t")) writer.WriteLine(street == 0 ? "RAISE\tann\t2" : street == 1 ? "BET\tann\t4" : "CHECK\tann\t0");
                 }
                 WaitFor(() => { lock (server.Store.Lock) return GameServer.TableServer.Played(server.Store).Count > 1; });
             }
