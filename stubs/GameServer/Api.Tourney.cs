@@ -41,18 +41,37 @@ namespace GameServer
             TourID = t.Id, TourName = t.Name, TournamentName = t.Name, Tournamentid = t.Id.ToString(), Players = t.Players.Count.ToString(), TotalReg = t.Players.Count.ToString(), Status = t.Status,
             BuyInPts = BuyInText(t), TotalBuyIn = Num(t.BuyIn + t.Fee), Password = "", StartDate = t.Start.ToString("MM/dd/yyyy"), StartTime = t.Start.ToString("HH:mm"),
             StartDateTime = t.Start.ToString("yyyy-MM-dd HH:mm:ss"), StartAndTime = t.Start.ToString("yyyy-MM-dd HH:mm:ss"), RegDate = t.Start.ToString("MM/dd/yyyy"),
-            ReBuys = "0", AddOns = "0", IP = "127.0.0.1", Port = TablePort.ToString(), TourneyIP = "127.0.0.1", TourneyPORT = TablePort.ToString(), IsSatellite = "N", IsSatelite = "N", Parent = 0,
-            GameSpeed = 0, Limit = "NL", GameID = t.GameId.ToString(), GameName = GameName(t.GameId), IsLateReg = "N", LateRegPeriod = 0, AllowLateReg = "N", Images = "", ColorCode = "",
-            MinPayOut = "0", IsJoined = t.Players.Contains(userId), LevelTime = "10", tableid = t.Id, TableID = t.Id.ToString(), Maxplayers = t.MaxPlayers, ClubId = t.ClubId.ToString(),
-            IsClubOwner = t.OwnerId == userId, IsStartTable = t.Status == "A", TourneyType = t.GameId == 8 || t.GameId == 10 ? "S" : "M", CurrentLevel = "1", LevelID = "1"
+            ReBuys = t.RebuysAllowed.ToString(), AddOns = t.AddOnChips > 0 ? "1" : "0", IP = "127.0.0.1", Port = TablePort.ToString(), TourneyIP = "127.0.0.1", TourneyPORT = TablePort.ToString(), IsSatellite = "N", IsSatelite = "N", Parent = 0,
+            GameSpeed = 0, Limit = "NL", GameID = t.GameId.ToString(), GameName = GameName(t.GameId), IsLateReg = t.LateLevels > 0 ? "Y" : "N", LateRegPeriod = t.LateLevels, AllowLateReg = t.LateRegOpen ? "Y" : "N", Images = "", ColorCode = "",
+            MinPayOut = "0", IsJoined = t.Players.Contains(userId), LevelTime = Num(t.LevelMinutes), tableid = TableOf(t, userId), TableID = TableOf(t, userId).ToString(), Maxplayers = t.MaxPlayers, ClubId = t.ClubId.ToString(),
+            IsClubOwner = t.OwnerId == userId, IsStartTable = t.Status == "A", TourneyType = t.IsSng ? "S" : "M", CurrentLevel = t.Level.ToString(), LevelID = "1"
         };
+
+        /// <summary>The table the player sits at in a running tournament, else its first table (the tournament's id).</summary>
+        static int TableOf(Tournament t, long userId) => t.TableOf.TryGetValue(userId, out int table) ? table : t.Id;
+
+        IEnumerable<object> Payouts(Tournament t) => Tournament.Shares.Select((p, i) => new
+        {
+            Rank = (i + 1).ToString(), Rnk = (i + 1).ToString(), PayoutPercentage = p.ToString(), Payout = Num((t?.Pool ?? 0) * p / 100), AwardType = "C", TicketValue = ""
+        });
+
+        /// <summary>A running tournament's tables with their players and the least and most chips at each.</summary>
+        IEnumerable<object> TourneyTables(Tournament t) => t.TableOf.GroupBy(p => p.Value).OrderBy(x => x.Key).Select(x =>
+        {
+            var chips = x.Select(p => t.Chips.TryGetValue(p.Key, out var c) ? c : t.StartingChips).ToList();
+            return new
+            {
+                TableID = x.Key.ToString(), TableName = t.Name, Cnt = x.Count().ToString(), Players = x.Count().ToString(), MinChips = Num(chips.Min()), MaxChips = Num(chips.Max()),
+                MaxPlayerPerTable = t.TableSize.ToString()
+            };
+        });
 
         Tournament TourneyOf(JObject o) => store.Tournament(L(o, "TourId") != 0 ? L(o, "TourId") : L(o, "TourID"));
 
         /// <summary>Registers a player for a tournament and takes its buy-in; false when it can't.</summary>
         public bool Register(Tournament t, User u, bool realMoney)
         {
-            if (t == null || u == null || t.Status != "R" || t.Players.Contains(u.Id) || t.Players.Count >= t.MaxPlayers) return false;
+            if (t == null || u == null || (t.Status != "R" && !t.LateRegOpen) || t.Players.Contains(u.Id) || t.Players.Count >= t.MaxPlayers) return false;
             if (realMoney)
             {
                 if (u.Chips < t.BuyIn + t.Fee) return false;
@@ -60,12 +79,6 @@ namespace GameServer
             }
             t.Players.Add(u.Id);
             return true;
-        }
-
-        static IEnumerable<(int Level, double Sb, double Bb, double Ante)> Blinds()
-        {
-            double sb = 10;
-            for (int i = 1; i <= 15; i++, sb *= 1.5) yield return (i, Math.Round(sb), Math.Round(sb) * 2, i > 4 ? Math.Round(sb / 5) : 0);
         }
 
         void AddTourney()
@@ -126,7 +139,7 @@ namespace GameServer
                 var t = TourneyOf(o);
                 var u = store.FindUser(S(o, "LoginName")) ?? store.User(L(o, "UserId"));
                 if (t == null) return null;
-                bool allowed = t.Status == "R" && u != null && !t.Players.Contains(u.Id) && t.Players.Count < t.MaxPlayers;
+                bool allowed = (t.Status == "R" || t.LateRegOpen) && u != null && !t.Players.Contains(u.Id) && t.Players.Count < t.MaxPlayers;
                 return J(new
                 {
                     TournamentType = t.GameId == 8 || t.GameId == 10 ? "S" : "M", MinLimit = Num(t.BuyIn + t.Fee), EntryFees = Num(t.Fee), MoneyType = "RM", TotalSeats = t.MaxPlayers.ToString(),
@@ -137,42 +150,43 @@ namespace GameServer
             {
                 var t = TourneyOf(o);
                 if (t == null) return null;
-                var b = Blinds().First();
+                var b = t.Blinds();
+                var lv = b[t.Level - 1];
+                string Next() => t.Level < b.Count ? $"{Num(b[t.Level].Sb)}/{Num(b[t.Level].Bb)}/{Num(b[t.Level].Ante)}" : "";
+                var left = t.Left;
                 return J(new
                 {
                     Tournamentid = t.Id.ToString(), TournamentName = t.Name, TourStart = t.Start.ToString("yyyy-MM-dd HH:mm:ss"), TourneyStartTime = t.Start.ToString("yyyy-MM-dd HH:mm:ss"),
-                    RegOpenOn = "", RegEndPeriod = "0", BlindIncreases = "10", TournamentState = t.Status, LateRegistration = "N", StartingChips = Num(t.StartingChips),
-                    TotalRegistrations = t.Players.Count.ToString(), RemainingPlayer = t.Players.Count.ToString(), TotalSeats = t.MaxPlayers.ToString(), MinRegistration = "2",
-                    TotalPrize = Num(t.BuyIn * t.Players.Count), RebuyAmount = "0", ReBuyChips = "0", AddonCost = "0", AddonChips = "0", AddonBonus = "0", AddonAmt = 0,
-                    BuyIn = BuyInText(t), AvarageStack = Num(t.StartingChips), Break = "0", UserId = t.OwnerId, TournamentDuration = t.Start, GameID = t.GameId.ToString(), MoneyType = "RM",
-                    TourneyIP = "127.0.0.1", TourneyPORT = TablePort.ToString(), TourneyType = t.GameId == 8 || t.GameId == 10 ? "S" : "M", Maxplayers = t.MaxPlayers.ToString(), StakeType = "NL",
-                    TableID = t.Id.ToString(), tableid = t.Id.ToString(), ClubId = t.ClubId.ToString(), IsClubOwner = t.OwnerId == L(o, "UserId"), IsStartTable = t.Status == "A",
+                    RegOpenOn = "", RegEndPeriod = t.LateLevels.ToString(), BlindIncreases = Num(t.LevelMinutes), TournamentState = t.Status, LateRegistration = t.LateLevels > 0 ? "Y" : "N", StartingChips = Num(t.StartingChips),
+                    TotalRegistrations = t.Players.Count.ToString(), RemainingPlayer = left.Count.ToString(), TotalSeats = t.MaxPlayers.ToString(), MinRegistration = t.MinPlayers.ToString(),
+                    TotalPrize = Num(t.Pool), RebuyAmount = t.RebuysAllowed > 0 ? Num(t.RebuyCost) : "0", ReBuyChips = t.RebuysAllowed > 0 ? Num(t.StartingChips) : "0",
+                    AddonCost = t.AddOnChips > 0 ? Num(t.AddOnCost) : "0", AddonChips = Num(t.AddOnChips), AddonBonus = "0", AddonAmt = 0,
+                    BuyIn = BuyInText(t), AvarageStack = Num(left.Count == 0 ? t.StartingChips : Math.Round(left.Sum(id => t.Chips.TryGetValue(id, out var c) ? c : t.StartingChips) / left.Count)),
+                    Break = "0", UserId = t.OwnerId, TournamentDuration = t.Start, GameID = t.GameId.ToString(), MoneyType = "RM",
+                    TourneyIP = "127.0.0.1", TourneyPORT = TablePort.ToString(), TourneyType = t.IsSng ? "S" : "M", Maxplayers = t.TableSize.ToString(), StakeType = "NL",
+                    TableID = TableOf(t, L(o, "UserId")).ToString(), tableid = TableOf(t, L(o, "UserId")).ToString(), ClubId = t.ClubId.ToString(), IsClubOwner = t.OwnerId == L(o, "UserId"), IsStartTable = t.Status == "A",
                     IsFreeRoll = t.BuyIn + t.Fee == 0 ? "Y" : "N", AcceptTicket = "N", WithOutTicket = "Y", AddOnFee = 0, RebuyFee = 0, TotalBuyIns = t.Players.Count.ToString(),
-                    TotatRebuys = "0", TotalAddons = "0", CurrentLevel = $"{b.Sb}/{b.Bb}/{b.Ante}", NextLevel = "", LevelNo = "1", RebuyEndAfter = "0", RebuyThreshold = "0",
-                    CurrentPlacesPaid = Math.Min(3, t.Players.Count).ToString(), ReEntry = "0", GameType = "NL", LevelTime = "10"
+                    TotatRebuys = t.RebuyCount.ToString(), TotalAddons = t.AddOns.Count.ToString(), CurrentLevel = $"{Num(lv.Sb)}/{Num(lv.Bb)}/{Num(lv.Ante)}", NextLevel = Next(), LevelNo = t.Level.ToString(),
+                    RebuyEndAfter = t.RebuyLevels.ToString(), RebuyThreshold = "0", CurrentPlacesPaid = Math.Min(Tournament.Shares.Length, t.Players.Count).ToString(), ReEntry = "0", GameType = "NL", LevelTime = Num(t.LevelMinutes)
                 });
             };
-            h["GetTourneyBlindStructure"] = o => J(Blinds().Select(b => new { LevelNo = b.Level.ToString(), SmallBlind = Num(b.Sb), BigBlind = Num(b.Bb), Ante = Num(b.Ante) }));
+            h["GetTourneyBlindStructure"] = o => J((TourneyOf(o)?.Blinds() ?? new Tournament().Blinds()).Select(b => new { LevelNo = b.Level.ToString(), SmallBlind = Num(b.Sb), BigBlind = Num(b.Bb), Ante = Num(b.Ante) }));
+            // The tables of a running tournament: each table's players and their chips.
             h["GetTourneyTables"] = o =>
             {
                 var t = TourneyOf(o);
-                if (t == null || t.Status != "A") return new JArray();
-                return J(new[] { new { TableID = t.Id.ToString(), TableName = t.Name, Cnt = t.Players.Count.ToString(), MinChips = Num(t.StartingChips), MaxChips = Num(t.StartingChips), MaxPlayerPerTable = t.MaxPlayers.ToString() } });
+                return t == null || t.Status != "A" ? new JArray() : J(TourneyTables(t));
             };
-            h["GetPayoutInfo"] = o =>
-            {
-                var t = TourneyOf(o);
-                double pool = t == null ? 0 : t.BuyIn * t.Players.Count;
-                var shares = new[] { 50, 30, 20 };
-                return J(shares.Select((p, i) => new { Rank = (i + 1).ToString(), Rnk = (i + 1).ToString(), PayoutPercentage = p.ToString(), Payout = Num(pool * p / 100), AwardType = "C", TicketValue = "" }));
-            };
+            h["GetPayoutInfo"] = o => J(Payouts(TourneyOf(o)));
+            // The entries in their ranking: the players' chips while it runs, and the prizes when it is over.
             h["GetTourneyPlayers"] = o =>
             {
                 var t = TourneyOf(o);
-                return J((t?.Players ?? new List<long>()).Select((id, i) => new
+                return J((t?.Ranking ?? new List<long>()).Select((id, i) => new
                 {
-                    RowNum = (i + 1).ToString(), Sr = (i + 1).ToString(), NickName = store.User(id)?.NickName, UserId = id.ToString(), Players = t.Players.Count.ToString(),
-                    Chips = Num(t.StartingChips), PayoutValue = "", TicketValue = "", ProfileImageURL = ImageUrl("user" + id), Bounty = "0", IsBounty = false, ShowTableId = t.Status == "A" ? t.Id.ToString() : ""
+                    RowNum = (i + 1).ToString(), Sr = (i + 1).ToString(), NickName = store.User(id)?.NickName, UserId = id.ToString(), Players = store.User(id)?.NickName,
+                    Chips = Num(t.Chips.TryGetValue(id, out var c) ? c : t.StartingChips), PayoutValue = t.Prizes.TryGetValue(id, out var prize) ? Num(prize) : "", TicketValue = "",
+                    ProfileImageURL = ImageUrl("user" + id), Bounty = "0", IsBounty = false, ShowTableId = t.TableOf.TryGetValue(id, out int table) ? table.ToString() : ""
                 }));
             };
             h["GetTourneyOpeningInfo"] = o =>
@@ -180,27 +194,35 @@ namespace GameServer
                 var t = TourneyOf(o);
                 return t == null ? null : J(new
                 {
-                    TournamentID = t.Id, TournamentName = t.Name, TableName = t.Name, tableid = t.Id.ToString(), MoneyType = "RM", GameID = t.GameId.ToString(), Limit = "NL",
-                    IP = "127.0.0.1", Port = TablePort, TournamentType = t.GameId == 8 || t.GameId == 10 ? "S" : "M", GameType = "NL", Maxplayers = t.MaxPlayers.ToString()
+                    TournamentID = t.Id, TournamentName = t.Name, TableName = t.Name, tableid = TableOf(t, L(o, "UserId")).ToString(), MoneyType = "RM", GameID = t.GameId.ToString(), Limit = "NL",
+                    IP = "127.0.0.1", Port = TablePort, TournamentType = t.IsSng ? "S" : "M", GameType = "NL", Maxplayers = t.TableSize.ToString()
                 });
             };
+            // RunningTourneyInfo: the level, the stacks, the ranking, the prizes, the tables and the blinds.
             h["ActionGetRecdTourneyListFinalList"] = o =>
             {
                 var t = TourneyOf(o);
                 if (t == null) return null;
-                var b = Blinds().ToList();
-                string Lv(int i) => $"{Num(b[i].Sb)}/{Num(b[i].Bb)}({Num(b[i].Ante)})";
+                var b = t.Blinds();
+                var me = store.FindUser(S(o, "LoginName")) ?? store.User(L(o, "UserId"));
+                var stacks = t.Left.Select(id => t.Chips.TryGetValue(id, out var c) ? c : t.StartingChips).DefaultIfEmpty(t.StartingChips).ToList();
+                string Lv(int i) => i < b.Count ? $"{Num(b[i].Sb)}/{Num(b[i].Bb)}({Num(b[i].Ante)})" : "";
                 return J(new
                 {
                     objTourneyListTopInfo = new[] { new
                     {
-                        GameID = t.GameId.ToString(), TourneyID = t.Id.ToString(), MyPosition = "1", LevelChangeTime = "600", LevelNo = "1", Entries = t.Players.Count.ToString(), CurrentLevel = Lv(0),
-                        LateReg = "N", PrizePool = Num(t.BuyIn * t.Players.Count), NextLevel = Lv(1), TourneyRunningTime = t.Start.ToString("yyyy-MM-dd HH:mm:ss"), AvgStack = Num(t.StartingChips),
-                        LargestStack = Num(t.StartingChips), SmallestStack = Num(t.StartingChips), TotalBuyIns = t.Players.Count.ToString(), Rebuys = "0", AddOns = "0"
+                        GameID = t.GameId.ToString(), TourneyID = t.Id.ToString(), MyPosition = me == null ? "0" : (t.Ranking.IndexOf(me.Id) + 1).ToString(), LevelChangeTime = ((int)t.LevelSecondsLeft).ToString(),
+                        LevelNo = t.Level.ToString(), Entries = t.Players.Count.ToString(), CurrentLevel = Lv(t.Level - 1), LateReg = t.LateRegOpen ? "Y" : "N", PrizePool = Num(t.Pool), NextLevel = Lv(t.Level),
+                        TourneyRunningTime = (t.Started == default ? t.Start : t.Started).ToString("yyyy-MM-dd HH:mm:ss"), AvgStack = Num(Math.Round(stacks.Average())), LargestStack = Num(stacks.Max()),
+                        SmallestStack = Num(stacks.Min()), TotalBuyIns = t.Players.Count.ToString(), Rebuys = t.RebuyCount.ToString(), AddOns = t.AddOns.Count.ToString()
                     } },
-                    objTourneyListRanking = t.Players.Select((id, i) => new { PlayerRank = (i + 1).ToString(), PlayerName = store.User(id)?.NickName, Chips = Num(t.StartingChips), RebuyAddonCount = "0" }),
-                    objTourneyListPrize = new object[0],
-                    objTourneyListTables = new object[0],
+                    objTourneyListRanking = t.Ranking.Select((id, i) => new
+                    {
+                        PlayerRank = (i + 1).ToString(), PlayerName = store.User(id)?.NickName, Chips = Num(t.Chips.TryGetValue(id, out var c) ? c : t.StartingChips),
+                        RebuyAddonCount = ((t.Rebuys.TryGetValue(id, out int r) ? r : 0) + (t.AddOns.Contains(id) ? 1 : 0)).ToString()
+                    }),
+                    objTourneyListPrize = Payouts(t),
+                    objTourneyListTables = TourneyTables(t),
                     objTourneyListBlinds = b.Select(x => new { LevelNo = x.Level.ToString(), SmallBlind = Num(x.Sb), BigBlind = Num(x.Bb), Ante = Num(x.Ante) })
                 });
             };

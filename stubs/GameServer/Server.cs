@@ -2,6 +2,7 @@
 // (POST /{FunctionName}, JSON in and out), the lobby socket and the table socket, all on 127.0.0.1.
 // Tests start it in-process: new Server().Start(httpPort, lobbyPort, tablePort) ... Stop().
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -50,17 +51,24 @@ namespace GameServer
             Tables.Stop();
         }
 
-        /// <summary>Starts each registering tournament that is full or whose start time has come, and tells its players.</summary>
+        /// <summary>
+        /// Starts each registering SNG that is full and each MTT whose start time has come with its least entries, tells
+        /// its players, and opens its tables.
+        /// </summary>
         void StartTournaments()
         {
+            List<Tournament> starting;
             lock (Store.Lock)
             {
-                foreach (var t in Store.Tournaments.Where(t => t.Status == "R" && t.Players.Count > 0 && (t.Players.Count >= t.MaxPlayers || t.Start <= DateTime.UtcNow)))
+                starting = Store.Tournaments.Where(t => t.Status == "R" && t.Players.Count >= Math.Max(2, t.MinPlayers)
+                    && (t.IsSng ? t.Players.Count >= t.MaxPlayers : t.Start <= DateTime.UtcNow)).ToList();
+                foreach (var t in starting)
                 {
                     t.Status = "A";
                     foreach (var id in t.Players) Lobby.SendTo(id, $"MTOURNAMENTSTARTED\t{t.Id}\t{t.Name}");
                 }
             }
+            foreach (var t in starting) Tables.OpenTourney(t);
         }
 
         async Task Accept()

@@ -59,15 +59,23 @@ namespace GameServer
         public Dictionary<int, string> Seats = new Dictionary<int, string>();   // seat -> player name (the table socket fills it)
     }
 
-    public class Tournament
+    public partial class Tournament
     {
         public int Id, ClubId, GameId = 9, MaxPlayers = 9;
         public long OwnerId;
-        public string Name, Status = "R";       // R registering, A running, C cancelled
+        public string Name, Status = "R";       // R registering, A running, F finished, C cancelled
         public double BuyIn, Fee, StartingChips = 1500;
-        public DateTime Start = DateTime.UtcNow.AddHours(1);
+        public DateTime Start = DateTime.UtcNow.AddHours(1), Started;
         public List<long> Players = new List<long>();
         public JObject Settings = new JObject();   // the create request as sent
+        // While it runs (TableServer.Tourney.cs): each player's chips and table, who is out (first out first),
+        // the rebuys and add-ons taken, and the prizes paid.
+        public Dictionary<long, double> Chips = new Dictionary<long, double>();
+        public Dictionary<long, int> TableOf = new Dictionary<long, int>();
+        public List<long> Out = new List<long>();
+        public Dictionary<long, int> Rebuys = new Dictionary<long, int>();
+        public HashSet<long> AddOns = new HashSet<long>();
+        public Dictionary<long, double> Prizes = new Dictionary<long, double>();
     }
 
     public class Store

@@ -43,6 +43,7 @@ namespace GameServer
             public long Hand = 1000;
             public int Dealer, ToAct, Street, MoveId;
             public double Pot, CurrentBet, MinRaise;
+            public Tournament Tourney;   // a tournament's table (TableServer.Tourney.cs)
         }
 
         const string HouseName = "House";
@@ -117,7 +118,11 @@ namespace GameServer
                 var mine = g.Seats.FirstOrDefault(p => p.Value.Session == s);
                 int seat = mine.Key;
                 Seat p = mine.Value;
-                if (HandlePopup(g, s, seat, p, cmd)) return;
+                if (HandlePopup(g, s, seat, p, cmd))
+                {
+                    if (g.Tourney != null) TourneyAnswered(g, seat, p, cmd[0]);
+                    return;
+                }
                 switch (cmd[0])
                 {
                     case "RESERVE":
@@ -125,7 +130,7 @@ namespace GameServer
                             Others(g, s, $"SEATRESERVED\t{wanted}");
                         break;
                     case "LOGIN":
-                        SitDown(g, s, Field(1), int.TryParse(Field(2), out int chosen) ? chosen : 0);
+                        if (g.Tourney == null) SitDown(g, s, Field(1), int.TryParse(Field(2), out int chosen) ? chosen : 0);
                         break;
                     case "CREDIT":
                         if (p != null) BuyIn(g, seat, p, double.TryParse(Field(2), out var amount) ? amount : 0);
@@ -190,6 +195,7 @@ namespace GameServer
                 s.User = store.FindUser(name);
                 t = store.Table(tableId);
             }
+            t = t ?? TourneyTable(tableId);
             if (t == null)
             {
                 s.Send("MESSAGECST\tTable not found");
@@ -226,6 +232,7 @@ namespace GameServer
                     }
                     sb.Append(MainCredit(g, s));
                     s.Send(sb.ToString());
+                    if (g.Tourney != null) TourneyJoined(g, s);
                 }
             });
         }
@@ -291,6 +298,11 @@ namespace GameServer
         /// <summary>A player leaves: he folds, his stack goes back to his account and his seat empties.</summary>
         void Leave(Game g, Session s)
         {
+            if (g.Tourney != null)
+            {
+                TourneyLeave(g, s);
+                return;
+            }
             lock (joined) joined.Remove(s);
             var mine = g.Seats.FirstOrDefault(p => p.Value.Session == s);
             if (mine.Value != null)
@@ -344,6 +356,7 @@ namespace GameServer
             All(g, "RESTART");
             All(g, $"THISHAND\t{g.Hand}");
             All(g, $"DEALERBTN\t{g.Dealer}");
+            if (g.Tourney != null) TourneyLevel(g, players);
             // Heads-up the dealer posts the small blind.
             int small = players.Count == 2 ? g.Dealer : NextOf(players, g.Dealer);
             int big = NextOf(players, small);
@@ -623,15 +636,17 @@ namespace GameServer
                     p.Stack = g.Table.MaxLimit;
                     All(g, $"CREDIT\t{p.Stack}\t{pair.Key}");
                 }
-                else if (p.Session != null && p.Stack == 0)
+                else if (p.Session != null && p.Stack == 0 && g.Tourney == null)
                     p.Session.Send(AskCredit(g, p.Session));
             }
+            if (g.Tourney != null) TourneyHandEnded(g);
             StartHandSoon(g, NextHandDelayMs);
         }
 
         // PLAYERS: [3] seat, [4] name, [5] dealer, [6] stack, [7] cards, [8] seated, [11] VIP level, [16] player id.
         string Players(Game g, int seat)
         {
+            if (g.Tourney != null) return TourneyPlayers(g, seat);
             g.Seats.TryGetValue(seat, out var p);
             return $"PLAYERS\t{g.Table.Id}\t1\t{seat}\t{p?.Name}\t{(g.Running && g.Dealer == seat ? "True" : "False")}\t{p?.Stack ?? 0}\t-1 -1\t{(p != null ? "True" : "False")}\t\t\t0\t\t\t\t\t{p?.UserId ?? 0}";
         }

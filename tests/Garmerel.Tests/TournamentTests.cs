@@ -5,6 +5,7 @@ using Garmerel.ViewModels.Lobby;
 using Garmerel.Views.GlobalTournaments;
 using Garmerel.Views.NewTable;
 using GameServer;
+using Newtonsoft.Json.Linq;
 using Phone;
 using Xamarin.Forms;
 using Xunit;
@@ -55,16 +56,17 @@ namespace Garmerel.Tests
             PhoneDevice.Invoke(() => App.objMainUserViewModel?.objAsyncSocketClient?.Disconnect());
         }
 
-        /// <summary>Logs ann in on the lobby socket, then shows the page.</summary>
-        string Open(Func<Page> page)
+        /// <summary>Logs ann (or the user) in on the lobby socket, then shows the page.</summary>
+        string Open(Func<Page> page, User user = null)
         {
+            user = user ?? ann;
             screen = Screen.Start(() => new ContentPage());
             PhoneDevice.Invoke(() =>
             {
                 App.objMainUserViewModel = new MainUserViewModel(null, null) { OpenGameLobby = delegate { } };
-                App.objMainUserViewModel.objAsyncSocketClient.SendCommand.Execute("LOGIN\tann\tpw\t1\n");
+                App.objMainUserViewModel.objAsyncSocketClient.SendCommand.Execute($"LOGIN\t{user.UserName}\tpw\t1\n");
             });
-            Until(() => App.objMainUserViewModel.UserId == ann.Id && App.objMainUserViewModel.PlayerChip > 0);
+            Until(() => App.objMainUserViewModel.UserId == user.Id && App.objMainUserViewModel.PlayerChip > 0);
             screen.Show(page);
             return screen.Run("show");
         }
@@ -81,10 +83,10 @@ namespace Garmerel.Tests
         static string Line(string shown, string text) => shown.Split('\n').FirstOrDefault(l => l.Contains(text)) ?? "";
 
         /// <summary>Waits until the screen shows the text; returns the screen.</summary>
-        string Shows(string text)
+        string Shows(string text, int seconds = 10)
         {
             string shown = screen.Run("show");
-            for (int i = 0; i < 100 && !shown.Contains(text); i++)
+            for (int i = 0; i < seconds * 10 && !shown.Contains(text); i++)
             {
                 System.Threading.Thread.Sleep(100);
                 shown = screen.Run("show");
@@ -103,17 +105,47 @@ namespace Garmerel.Tests
             }
         }
 
-        /// <summary>Opens a page as the lobby and the club page do: a modal page.</summary>
-        string OpenModal(Func<Page> page)
+        User NewUser()
         {
-            Open(() => new ContentPage());
+            lock (server.Store.Lock)
+            {
+                int n = server.Store.NextId();
+                return server.Store.AddUser("p" + n, "pw", $"p{n}@mail.test");
+            }
+        }
+
+        /// <summary>A tournament of these players with the rules its create request sent, whose start has come; waits until it runs.</summary>
+        Tournament Started(int gameId, object settings, double chips, params User[] players)
+        {
+            var t = AddTournament();
+            lock (server.Store.Lock)
+            {
+                (t.GameId, t.MaxPlayers, t.StartingChips, t.Settings) = (gameId, players.Length, chips, JObject.FromObject(settings));
+                t.Players.AddRange(players.Select(u => u.Id));
+                t.Start = DateTime.UtcNow;
+            }
+            WaitFor(() => t.Status == "A", 10);
+            return t;
+        }
+
+        static void WaitFor(Func<bool> done, int seconds)
+        {
+            for (int i = 0; i < seconds * 10 && !done(); i++)
+                System.Threading.Thread.Sleep(100);
+            Assert.True(done(), "timed out");
+        }
+
+        /// <summary>Opens a page as the lobby and the club page do: a modal page.</summary>
+        string OpenModal(Func<Page> page, User user = null)
+        {
+            Open(() => new ContentPage(), user);
             PhoneDevice.Invoke(() => Application.Current.MainPage.Navigation.PushModalAsync(page()));
             return screen.Run("show");
         }
 
-        string OpenDetails(Tournament t)
+        string OpenDetails(Tournament t, User user = null)
         {
-            OpenModal(() => new TournamentGameDetails(new Models.MTTTable { TourID = t.Id, Status = "Registering" }, t.ClubId != 0, t.ClubId != 0));
+            OpenModal(() => new TournamentGameDetails(new Models.MTTTable { TourID = t.Id, Status = "Registering" }, t.ClubId != 0, t.ClubId != 0), user);
             return Shows("Start : 2");
         }
 
@@ -287,18 +319,69 @@ namespace Garmerel.Tests
         }
 
         [Fact]
-        public void EnteringOrWatchingARunningTournamentOpensItsTable()
+        public void AnMttStartsAtItsTimeItsPlayersEnterOthersWatchAndTheBlindsRise()
         {
-            var mine = AddTournament(status: "A");
-            mine.Players.Add(ann.Id);
+            var mine = Started(9, new { TimeToAct = 1, BlindUp = 0.15 }, 1500, ann, NewUser());
             Assert.EndsWith(" Enter", Line(OpenDetails(mine), "BtnObserveTable"));
             screen.Run("tap BtnObserveTable");
-            Assert.Contains("== CCGameTable", Shows("== CCGameTable"));
+            var shown = Shows("Blinds: 10 / 20");
+            Assert.Contains("ann", shown);
+            // A level lasts 9 s; a hand after it plays at higher blinds.
+            WaitFor(() => !screen.Run("show").Contains("Blinds: 10 / 20"), 30);
+            Assert.Contains("Blinds: 15 / 30", screen.Run("show"));
 
-            var other = AddTournament(status: "A");
+            var bob = NewUser();
+            var other = Started(9, new { }, 1500, bob, NewUser());
             Assert.EndsWith(" Observe", Line(OpenDetails(other), "BtnObserveTable"));
             screen.Run("tap BtnObserveTable");
-            Assert.Contains("== CCGameTable", Shows("== CCGameTable"));
+            Assert.Contains(bob.NickName, Shows(bob.NickName));
+        }
+
+        [Fact]
+        public void ABustedPlayerTakesTheRebuyHeIsOffered()
+        {
+            server.Tables.OfferSeconds = 60;
+            // All in with the blinds: the first hand's loser is out of chips.
+            var t = Started(8, new { TimeToAct = 1, Rebuys = 1, RebuyCost = 50 }, 10, NewUser(), NewUser());
+            long loser = 0;
+            WaitFor(() => (loser = t.Players.FirstOrDefault(id => t.Chips[id] == 0)) != 0, 40);
+            var user = server.Store.User(loser);
+            double chips = user.Chips;
+
+            OpenDetails(t, user);
+            screen.Run("tap BtnObserveTable");
+            Shows("TourneyAddOnRebuy");
+            screen.Run("tap ImgRebuy1");
+
+            WaitFor(() => t.Rebuys.ContainsKey(loser), 10);
+            Assert.Equal(chips - 50, user.Chips);
+            Assert.DoesNotContain(loser, t.Out);
+        }
+
+        [Fact]
+        public void AFullSitAndGoStartsItsLoserIsOutAndTheLastPlayerTakesThePrizes()
+        {
+            User a = NewUser(), b = NewUser();
+            var early = AddTournament();
+            var sng = AddTournament(buyIn: 100);
+            lock (server.Store.Lock)
+            {
+                // An MTT short of its least entries does not start.
+                early.Settings = new JObject { ["MinPlayers"] = 3 };
+                early.Players.AddRange(new[] { a.Id, b.Id });
+                early.Start = DateTime.UtcNow;
+                (sng.GameId, sng.MaxPlayers, sng.StartingChips, sng.Settings) = (8, 2, 10, new JObject { ["TimeToAct"] = 1 });
+                server.Api.Register(sng, a, true);
+                server.Api.Register(sng, b, true);
+            }
+
+            WaitFor(() => sng.Status == "F", 40);
+            long winner = sng.Ranking[0], loser = sng.Ranking[1];
+            Assert.Equal(new[] { loser }, sng.Out);
+            // A pool of 200: 50 % and the 20 % of the third place nobody reached to the winner, 30 % to the second.
+            Assert.Equal(10000 - 100 + 140, server.Store.User(winner).Chips);
+            Assert.Equal(10000 - 100 + 60, server.Store.User(loser).Chips);
+            Assert.Equal("R", early.Status);
         }
 
         [Fact]
