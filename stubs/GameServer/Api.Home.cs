@@ -23,21 +23,21 @@ namespace GameServer
             h["GetPlayNowTable"] = o =>
             {
                 var t = store.Tables.Where(x => x.ClubId == 0 && !x.IsPrivate && x.Seats.Count < x.MaxPlayers).OrderByDescending(x => x.Seats.Count).FirstOrDefault();
-                return t == null ? null : J(LobbyTableRow(t));
+                return t == null ? null : J(LobbyTableRow(t, L(o, "UserId")));
             };
             // The player's own private table that is still running, with the time it has left ("H:mm:ss").
             h["GetHomeGamesData"] = o =>
             {
                 var t = store.Tables.LastOrDefault(x => x.OwnerId == L(o, "UserId") && PrivateTable(x.Id) != null);
                 if (t == null) return null;
-                var row = (JObject)J(LobbyTableRow(t));
+                var row = (JObject)J(LobbyTableRow(t, L(o, "UserId")));
                 row["TimeLeft"] = TimeLeft(t).ToString(@"h\:mm\:ss");
                 return row;
             };
             h["GetJoinPrivateTableData"] = o =>
             {
                 var t = PrivateTable(L(o, "TableId"));
-                return t == null ? null : J(LobbyTableRow(t));
+                return t == null ? null : J(LobbyTableRow(t, L(o, "UserId")));
             };
         }
     }

@@ -24,14 +24,14 @@ namespace GameServer
             t.GPSRestriction, t.IPRestriction, IsStartTable = t.IsStarted, IsPrivateTable = t.IsPrivate, UnionId = store.Club(t.ClubId)?.UnionId ?? 0, Limit = t.GameType
         };
 
-        // A lobby table row (Models.Table, all strings).
-        object LobbyTableRow(GameTable t) => new
+        // A lobby table row (Models.Table, all strings); IsClubOwner tells the table's owner that he hosts it.
+        object LobbyTableRow(GameTable t, long userId) => new
         {
             GameID = t.GameId.ToString(), GameName = GameName(t.GameId), tableid = t.Id.ToString(), TableName = t.Name, Maxplayers = t.MaxPlayers.ToString(), AvlPlayers = t.Seats.Count.ToString(),
             WaitingPlrs = "0", AvgPot = "0", StakeType = t.GameType, GameType = t.GameType, StakeAmt = Num(t.SmallBlind) + "/" + Num(t.BigBlind), Blinds = Num(t.SmallBlind) + "/" + Num(t.BigBlind),
             Min_Limit = Num(t.MinLimit), Max_Limit = Num(t.MaxLimit), IsBadBeatJackpot = "0", GameSpeed = t.TimeToAct.ToString(), Images = "", Password = "", MoneyType = "RM", Limit = t.GameType,
             RPercent = Num(t.RakePercent), MRake = Num(t.MaxRake), IsAnonymous = "False", ColorCode = "", IsForceFullyRIT = "False", ClubId = t.ClubId.ToString(), TotalPlayers = t.Seats.Count.ToString(),
-            IsClubOwner = false, t.AuthorisedToBuyIn, t.GPSRestriction, t.IPRestriction, IsStartTable = t.IsStarted, IsPrivateTable = t.IsPrivate
+            IsClubOwner = t.OwnerId == userId, t.AuthorisedToBuyIn, t.GPSRestriction, t.IPRestriction, IsStartTable = t.IsStarted, IsPrivateTable = t.IsPrivate
         };
 
         string BuyInText(Tournament t) => Num(t.BuyIn) + "+" + Num(t.Fee);
@@ -87,9 +87,9 @@ namespace GameServer
             h["GetRingGameTables"] = o =>
             {
                 var rows = store.Tables.Where(t => t.ClubId == 0 && !t.IsPrivate && OfGame(t, S(o, "TableType"))).ToList();
-                return J(new { RingGameTables = rows.Select(LobbyTableRow), OnlinePlayer = rows.Sum(t => t.Seats.Count), TableCount = rows.Count });
+                return J(new { RingGameTables = rows.Select(t => LobbyTableRow(t, L(o, "UserId"))), OnlinePlayer = rows.Sum(t => t.Seats.Count), TableCount = rows.Count });
             };
-            // A club (or private) cash table: Models.CreateGamesTable.
+            // A club (or private) cash table: Models.CreateGamesTable. Like a club table, a private table waits for its owner's Start.
             h["CreateGamesTable"] = o =>
             {
                 if (store.User(L(o, "UserId")) == null || string.IsNullOrWhiteSpace(S(o, "tableName"))) return Zero;
@@ -99,7 +99,7 @@ namespace GameServer
                     MaxPlayers = (int)(L(o, "MaxPlayers") > 0 ? L(o, "MaxPlayers") : 9), TimeToAct = (int)(L(o, "timetoact") > 0 ? L(o, "timetoact") : 15), GameType = S(o, "TableGameType") ?? "NL",
                     SmallBlind = D(o, "smallblind"), BigBlind = D(o, "bigblind"), MinLimit = D(o, "minlimit"), MaxLimit = D(o, "maxlimit"), RakePercent = D(o, "RakePercent"), MaxRake = D(o, "MaxRake"),
                     AuthorisedToBuyIn = B(o, "AuthorizedToBuyIn"), GPSRestriction = B(o, "GPSRestriction"), IPRestriction = B(o, "IPRestriction"),
-                    ShowTime = D(o, "TableShowTime") > 0 ? D(o, "TableShowTime") : 1, IsPrivate = B(o, "IsPrivateTable"), IsStarted = L(o, "ClubId") == 0
+                    ShowTime = D(o, "TableShowTime") > 0 ? D(o, "TableShowTime") : 1, IsPrivate = B(o, "IsPrivateTable"), IsStarted = L(o, "ClubId") == 0 && !B(o, "IsPrivateTable")
                 };
                 store.Tables.Add(t);
                 return One;

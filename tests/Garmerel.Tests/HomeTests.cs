@@ -122,6 +122,12 @@ namespace Garmerel.Tests
             Assert.True(table.IsPrivate);
             Assert.Equal(me.Id, table.OwnerId);
             WaitLabel(screen, "Play Now : " + table.Id);
+
+            // The host's table waits for his Start.
+            Assert.False(table.IsStarted);
+            Wait(screen, "tap btnPlayGame", "| Start");
+            screen.Run("touch 335 600");
+            Until(screen, () => table.IsStarted);
         }
 
         [Fact]
