@@ -1,7 +1,7 @@
 // Stand-in for the game server (a game's server is not rebuilt): the HTTP API's HOME tab calls. The cash lobby
 // lists the tables of one game (TableFilter.TableType "TX" Hold'em, "OH" Omaha, else all); Play Now picks the
 // lobby table with a free seat that has the most players; a private table (CreateGamesTable with IsPrivateTable)
-// is found by its number while its time (TableShowTime hours from its creation) lasts.
+// is found by its number while its time (TableShowTime hours from its creation) lasts, and waits for its owner's Start.
 using System;
 using System.Linq;
 using Newtonsoft.Json.Linq;

@@ -1,7 +1,8 @@
 // Stand-in for the game server (a game's server is not rebuilt): the table socket. Text lines, fields split by
 // \t, each ending in \n. Cash tables play no-limit with the table's blinds (Omaha games deal four hole cards).
 // Whoever joins a table finds a house player ("House") seated, so one person can play: the house player checks
-// when it can and calls otherwise.
+// when it can and calls otherwise. A club or private table plays once its owner sends STARTTABLE. A tournament's
+// tables have no house player; TableServer.Tourney.cs tells how they play.
 // MOVE goes only to the player to act; a player who does not act in time checks, or folds if he cannot check.
 // Cards are 0-51: rank = card % 13 (0 = deuce ... 12 = ace), suit = card / 13.
 // SHOWDOWN RULE (its own, not poker's): a player scores 100 for each board card whose rank matches one of his
