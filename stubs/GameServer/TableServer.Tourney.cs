@@ -69,8 +69,10 @@ namespace GameServer
             {
                 mine.Value.Session = s;
                 s.Send($"OK\t{g.Table.Id}\t{mine.Key}");
-                if (Extras(g.Table).Offers.TryGetValue(mine.Key, out var offer))
-                    s.Send(mine.Value.Stack == 0 ? $"REBUYBREAK\tx\tx\t{offer.Chips}\t{offer.Cost}\t0\t{OfferSeconds}" : $"ADDONCHIPS\t{offer.Cost}\t{offer.Chips}\t{OfferSeconds}");
+                if (Extras(g.Table).Offers.TryGetValue(mine.Key, out var offer) && mine.Value.Stack == 0)
+                    s.Send($"{RebuyCount(g.Tourney, s.User.Id)}\nREBUYBREAK\tx\tx\t{offer.Chips}\t{offer.Cost}\t0\t{OfferSeconds}");
+                else if (offer.Chips > 0)
+                    s.Send($"ADDONCHIPS\t{offer.Cost}\t{offer.Chips}\t{OfferSeconds}");
             }
             foreach (var line in LevelLines(g)) s.Send(line);
         }
@@ -135,12 +137,11 @@ namespace GameServer
             }
             foreach (var pair in g.Seats.Where(p => p.Value.Stack == 0).ToList())
             {
-                int used = t.Rebuys.TryGetValue(pair.Value.UserId, out int n) ? n : 0;
                 bool open;
                 lock (pending) open = pending.ContainsKey(pair.Value);
                 if (open) continue;
-                if (used < t.RebuysAllowed && rebuyTime)
-                    OfferThenCheck(g, pair.Key, pair.Value, false, t.RebuyCost, t.StartingChips, $"REBUYCOUNT\t{used}\t{t.RebuysAllowed}");
+                if ((t.Rebuys.TryGetValue(pair.Value.UserId, out int used) ? used : 0) < t.RebuysAllowed && rebuyTime)
+                    OfferThenCheck(g, pair.Key, pair.Value, false, t.RebuyCost, t.StartingChips, RebuyCount(t, pair.Value.UserId));
                 else
                     Bust(g, pair.Key);
             }
@@ -152,6 +153,9 @@ namespace GameServer
                 }
             if (t.Status == "A") Task.Run(() => BreakTable(g));
         }
+
+        // REBUYCOUNT: [1] the rebuys taken, [2] those allowed.
+        static string RebuyCount(Tournament t, long userId) => $"REBUYCOUNT\t{(t.Rebuys.TryGetValue(userId, out int used) ? used : 0)}\t{t.RebuysAllowed}";
 
         /// <summary>Offers a rebuy or add-on; it is settled when the player answers (TourneyAnswered) or when its time is over.</summary>
         void OfferThenCheck(Game g, int seat, Seat p, bool addOn, double cost, double chips, string first)

@@ -334,7 +334,7 @@ namespace Garmerel.Tests
 
             OpenDetails(t, user);
             screen.Run("tap BtnObserveTable");
-            Shows("TourneyAddOnRebuy");
+            Assert.Contains("lblTotalRebuyValue [Label]: 0/1", Shows("TourneyAddOnRebuy"));
             screen.Run("tap ImgRebuy1");
 
             WaitFor(() => t.Rebuys.ContainsKey(loser), 10);

@@ -732,6 +732,10 @@ namespace Garmerel.ViewModels.GameTables
               SetTableCommandeAction.Invoke(cmd);
               break;
 
+            case "REBUYCOUNT":
+              SetTableCommandeAction.Invoke(cmd);
+              break;
+
             case "NEWTABLEID":
               SetTableCommandeAction.Invoke(cmd);
               break;
