@@ -151,7 +151,7 @@ namespace GameServer
                     lock (store.Lock) t.AddOns.Add(pair.Value.UserId);
                     OfferThenCheck(g, pair.Key, pair.Value, true, t.AddOnCost, t.AddOnChips, null);
                 }
-            if (t.Status == "A") Task.Run(() => BreakTable(g));
+            if (t.Status == "A") Task.Run(() => BreakTable(t));
         }
 
         // REBUYCOUNT: [1] the rebuys taken, [2] those allowed.
@@ -170,17 +170,17 @@ namespace GameServer
             Task.Delay(OfferSeconds * 1000).ContinueWith(_ =>
             {
                 lock (g)
-                    if (g.Seats.TryGetValue(seat, out var now) && now == p && Settle(g, p, offer.Item3))
+                    if (g.Seats.TryGetValue(seat, out var now) && now == p && Settle(p, offer.Item3))
                         Settled(g, seat, p, addOn, false);
             });
         }
 
-        /// <summary>Takes the seat's open offer if it is this one (any one when token is null).</summary>
-        bool Settle(Game g, Seat p, object token)
+        /// <summary>Takes the seat's open offer if it is this one.</summary>
+        bool Settle(Seat p, object token)
         {
             lock (pending)
             {
-                if (!pending.TryGetValue(p, out var offer) || (token != null && offer.Token != token)) return false;
+                if (!pending.TryGetValue(p, out var offer) || offer.Token != token) return false;
                 pending.Remove(p);
             }
             return true;
@@ -191,7 +191,7 @@ namespace GameServer
         {
             (bool AddOn, double Before, object Token) offer;
             lock (pending) if (p == null || !pending.TryGetValue(p, out offer) || command != (offer.AddOn ? "ADDONCHIPS" : "REBUYOK")) return;
-            if (Settle(g, p, offer.Token)) Settled(g, seat, p, offer.AddOn, p.Stack > offer.Before);
+            if (Settle(p, offer.Token)) Settled(g, seat, p, offer.AddOn, p.Stack > offer.Before);
         }
 
         void Settled(Game g, int seat, Seat p, bool addOn, bool taken)
@@ -254,28 +254,30 @@ namespace GameServer
                 }
         }
 
-        /// <summary>When this table's players fit at the tournament's other tables, it breaks: they move there with their watchers.</summary>
-        void BreakTable(Game g)
+        /// <summary>When the players of the tournament's smallest table fit at its other tables, it breaks: they move there with their watchers.</summary>
+        void BreakTable(Tournament t)
         {
             List<Game> others;
-            lock (games) others = games.Values.Where(x => x.Tourney == g.Tourney && x != g).ToList();
-            int free = others.Sum(x => { lock (x) return x.Table.MaxPlayers - x.Seats.Count; });
+            lock (games) others = games.Values.Where(x => x.Tourney == t).ToList();
+            if (others.Count < 2) return;
+            var counts = others.ToDictionary(x => x, x => { lock (x) return x.Seats.Count; });
+            var g = others.OrderBy(x => counts[x]).First();
+            others.Remove(g);
             List<Seat> moving;
             List<Session> watching;
             lock (g)
             {
-                if (others.Count == 0 || g.Running || g.Seats.Count > free || g.Seats.Count > others.Min(x => x.Seats.Count)) return;
+                if (g.Running || g.Seats.Count > others.Sum(x => x.Table.MaxPlayers - counts[x])) return;
                 lock (pending) if (g.Seats.Values.Any(pending.ContainsKey)) return;
                 lock (games) games.Remove(g.Table.Id);
                 moving = g.Seats.Values.ToList();
                 watching = g.Sessions.Where(s => !moving.Any(p => p.Session == s)).ToList();
                 g.Seats.Clear();
                 g.Sessions.Clear();
-                g.Hand = -1;
             }
             foreach (var p in moving)
             {
-                var to = others.OrderBy(x => x.Seats.Count).First(x => x.Seats.Count < x.Table.MaxPlayers);
+                var to = others.Where(x => x.Seats.Count < x.Table.MaxPlayers).OrderBy(x => x.Seats.Count).First();
                 lock (to)
                 {
                     lock (store.Lock) SeatPlayer(to, store.User(p.UserId), p.Stack);

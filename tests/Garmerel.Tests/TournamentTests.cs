@@ -54,7 +54,7 @@ namespace Garmerel.Tests
 
         public void Dispose()
         {
-            PhoneDevice.Invoke(() => App.objMainUserViewModel?.objAsyncSocketClient?.Disconnect());
+            if (screen != null) PhoneDevice.Invoke(() => App.objMainUserViewModel?.objAsyncSocketClient?.Disconnect());
         }
 
         /// <summary>Logs ann (or the user) in on the lobby socket, then shows the page.</summary>
@@ -343,9 +343,9 @@ namespace Garmerel.Tests
         }
 
         [Fact]
-        public void AFullSitAndGoStartsItsLoserIsOutAndTheLastPlayerTakesThePrizes()
+        public void AFullSitAndGoStartsItsTablesBreakAndTheLastPlayerLeftTakesThePrizes()
         {
-            User a = NewUser(), b = NewUser();
+            User a = NewUser(), b = NewUser(), c = NewUser();
             var early = AddTournament();
             var sng = AddTournament(buyIn: 100);
             lock (server.Store.Lock)
@@ -354,17 +354,16 @@ namespace Garmerel.Tests
                 early.Settings = new JObject { ["MinPlayers"] = 3 };
                 early.Players.AddRange(new[] { a.Id, b.Id });
                 early.Start = DateTime.UtcNow;
-                (sng.GameId, sng.MaxPlayers, sng.StartingChips, sng.Settings) = (8, 2, 10, new JObject { ["TimeToAct"] = 1 });
-                server.Api.Register(sng, a, true);
-                server.Api.Register(sng, b, true);
+                // Tables of two: the player alone at the second one moves when a player of the first is out.
+                (sng.GameId, sng.MaxPlayers, sng.StartingChips, sng.Settings) = (8, 3, 10, new JObject { ["TimeToAct"] = 1, ["TableSize"] = 2 });
+                foreach (var u in new[] { a, b, c }) server.Api.Register(sng, u, true);
             }
 
-            WaitFor(() => sng.Status == "F", 40);
-            long winner = sng.Ranking[0], loser = sng.Ranking[1];
-            Assert.Equal(new[] { loser }, sng.Out);
-            // A pool of 200: 50 % and the 20 % of the third place nobody reached to the winner, 30 % to the second.
-            Assert.Equal(10000 - 100 + 140, server.Store.User(winner).Chips);
-            Assert.Equal(10000 - 100 + 60, server.Store.User(loser).Chips);
+            WaitFor(() => sng.Status == "F", 60);
+            var places = sng.Ranking;
+            Assert.Equal(new[] { places[2], places[1] }, sng.Out);
+            // A pool of 300: 50/30/20 %.
+            Assert.Equal(new[] { 150.0, 90, 60 }.Select(prize => 10000 - 100 + prize), places.Select(id => server.Store.User(id).Chips));
             Assert.Equal("R", early.Status);
         }
 
