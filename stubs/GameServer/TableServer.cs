@@ -1,10 +1,11 @@
 // Stand-in for the game server (a game's server is not rebuilt): the table socket. Text lines, fields split by
 // \t, each ending in \n. Cash tables play no-limit with the table's blinds (Omaha games deal four hole cards).
 // Whoever joins a table finds a house player ("House") seated, so one person can play: the house player checks
-// when it can and calls otherwise. A club or private table plays once its owner sends STARTTABLE. A tournament's
-// tables have no house player; TableServer.Tourney.cs tells how they play.
+// when it can and calls otherwise.
 // MOVE goes only to the player to act; a player who does not act in time checks, or folds if he cannot check.
 // Cards are 0-51: rank = card % 13 (0 = deuce ... 12 = ace), suit = card / 13.
+// A club or private table plays once its owner sends STARTTABLE. A tournament's tables have no house player;
+// TableServer.Tourney.cs tells how they play.
 // SHOWDOWN RULE (its own, not poker's): a player scores 100 for each board card whose rank matches one of his
 // hole cards, plus the rank of his higher hole card; the highest score takes the pot, equal scores split it.
 // There are no side pots: a bet that nobody can match is given back before the pot is awarded.
@@ -622,6 +623,7 @@ namespace GameServer
             g.Pot = 0;
             g.Running = false;
             g.MoveId++;
+            if (g.Tourney != null) TourneyHandEnded(g);
             foreach (var pair in g.Seats)
             {
                 var p = pair.Value;
@@ -640,7 +642,6 @@ namespace GameServer
                 else if (p.Session != null && p.Stack == 0 && g.Tourney == null)
                     p.Session.Send(AskCredit(g, p.Session));
             }
-            if (g.Tourney != null) TourneyHandEnded(g);
             StartHandSoon(g, NextHandDelayMs);
         }
 
