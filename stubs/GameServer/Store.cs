@@ -69,12 +69,12 @@ namespace GameServer
         public List<long> Players = new List<long>();
         public JObject Settings = new JObject();   // the create request as sent
         // While it runs (TableServer.Tourney.cs): each player's chips and table, who is out (first out first),
-        // the rebuys and add-ons taken, and the prizes paid.
+        // the rebuys and add-ons taken (and the add-ons offered), and the prizes paid.
         public Dictionary<long, double> Chips = new Dictionary<long, double>();
         public Dictionary<long, int> TableOf = new Dictionary<long, int>();
         public List<long> Out = new List<long>();
         public Dictionary<long, int> Rebuys = new Dictionary<long, int>();
-        public HashSet<long> AddOns = new HashSet<long>();
+        public HashSet<long> AddOns = new HashSet<long>(), AddOnsOffered = new HashSet<long>();
         public Dictionary<long, double> Prizes = new Dictionary<long, double>();
     }
 

@@ -128,7 +128,7 @@ namespace GameServer
         void TourneyHandEnded(Game g)
         {
             var t = g.Tourney;
-            bool rebuyTime = t.RebuyLevels == 0 || t.Level <= t.RebuyLevels;
+            bool rebuyTime = t.Level <= t.RebuyLevels;
             lock (store.Lock)
             {
                 foreach (var p in g.Seats.Values) t.Chips[p.UserId] = p.Stack;
@@ -146,9 +146,9 @@ namespace GameServer
                     Bust(g, pair.Key);
             }
             if (!rebuyTime && t.AddOnChips > 0)
-                foreach (var pair in g.Seats.Where(p => p.Value.Stack > 0 && !t.AddOns.Contains(p.Value.UserId)).ToList())
+                foreach (var pair in g.Seats.Where(p => p.Value.Stack > 0 && !t.AddOnsOffered.Contains(p.Value.UserId)).ToList())
                 {
-                    lock (store.Lock) t.AddOns.Add(pair.Value.UserId);
+                    lock (store.Lock) t.AddOnsOffered.Add(pair.Value.UserId);
                     OfferThenCheck(g, pair.Key, pair.Value, true, t.AddOnCost, t.AddOnChips, null);
                 }
             if (t.Status == "A") Task.Run(() => BreakTable(t));
@@ -200,7 +200,7 @@ namespace GameServer
             Extras(g.Table).Offers.Remove(seat);
             lock (store.Lock)
                 if (!addOn && taken) t.Rebuys[p.UserId] = (t.Rebuys.TryGetValue(p.UserId, out int n) ? n : 0) + 1;
-                else if (addOn && !taken) t.AddOns.Remove(p.UserId);
+                else if (addOn && taken) t.AddOns.Add(p.UserId);
             if (!addOn && !taken) Bust(g, seat);
             else StartHandSoon(g, 0);
         }

@@ -78,10 +78,13 @@ namespace GameServer
         public int LateLevels => (int)Setting("LateRegLevels", 0);
         public int TableSize => Math.Min(9, Math.Max(2, (int)Setting("TableSize", 9)));
         public int TimeToAct => (int)Setting("TimeToAct", 15);
-        /// <summary>Rebuys a player may take (0 none, 1000 unlimited), each for RebuyCost, while the level is within RebuyPeriod (0: any).</summary>
+        /// <summary>
+        /// Rebuys a player may take (0 none, 1000 unlimited), each for RebuyCost, while the level is within RebuyPeriod
+        /// (else the late registration's levels, at least 1).
+        /// </summary>
         public int RebuysAllowed => (int)Setting("Rebuys", 0);
         public double RebuyCost => Setting("RebuyCost", BuyIn + Fee);
-        public int RebuyLevels => (int)Setting("RebuyPeriod", 0);
+        public int RebuyLevels => (int)Setting("RebuyPeriod", Math.Max(1, LateLevels));
         /// <summary>The add-on ("1.2x": 1.2 x AddonChips for AddonCost), offered once when the rebuy period is over.</summary>
         public double AddOnChips => double.TryParse(Settings.GetValue("AddOn", StringComparison.OrdinalIgnoreCase)?.ToString().TrimEnd('x'), System.Globalization.NumberStyles.Any,
             System.Globalization.CultureInfo.InvariantCulture, out var factor) ? factor * Setting("AddonChips", StartingChips) : 0;

@@ -174,7 +174,9 @@ namespace Garmerel.Tests
             OpenDetails(t);
 
             screen.Run("tap LblEntries");
-            Assert.Contains("EntrollMent [Label]: Enrolled :1", Shows("Enrolled :1"));
+            var entries = Shows("Enrolled :1");
+            Assert.Contains("EntrollMent [Label]: Enrolled :1", entries);
+            Assert.Contains("| ann | Payout", entries);
             screen.Run("tap LblRewards");
             Assert.Contains("1 | 50 % | 25", Shows("50 %"));
             var blinds = screen.Run("tap ImgBlindStructure");
