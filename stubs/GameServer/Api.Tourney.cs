@@ -47,8 +47,8 @@ namespace GameServer
             IsClubOwner = t.OwnerId == userId, IsStartTable = t.Status == "A", TourneyType = t.IsSng ? "S" : "M", CurrentLevel = t.Level.ToString(), LevelID = "1"
         };
 
-        /// <summary>The table the player sits at in a running tournament, else its first table (the tournament's id).</summary>
-        static int TableOf(Tournament t, long userId) => t.TableOf.TryGetValue(userId, out int table) ? table : t.Id;
+        /// <summary>The table the player sits at in a running tournament, else its first table left (first the tournament's id).</summary>
+        static int TableOf(Tournament t, long userId) => t.TableOf.TryGetValue(userId, out int table) ? table : t.TableOf.Values.DefaultIfEmpty(t.Id).Min();
 
         IEnumerable<object> Payouts(Tournament t) => Tournament.Shares.Select((p, i) => new
         {
