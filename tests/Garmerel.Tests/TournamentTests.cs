@@ -345,6 +345,23 @@ namespace Garmerel.Tests
         }
 
         [Fact]
+        public void APlayerTakesTheAddOnWhenTheRebuyPeriodIsOver()
+        {
+            server.Tables.OfferSeconds = 60;
+            var t = Started(9, new { TimeToAct = 1, BlindUp = 0.02, RebuyPeriod = 1, AddOn = "1.0x", AddonChips = 500, AddonCost = 20 }, 1500, ann, NewUser());
+            WaitFor(() => t.AddOnsOffered.Contains(ann.Id), 20);
+            double chips = ann.Chips;
+
+            OpenDetails(t);
+            screen.Run("tap BtnObserveTable");
+            Shows("ImgAddOn");
+            screen.Run("tap ImgAddOn");
+
+            WaitFor(() => t.AddOns.Contains(ann.Id), 10);
+            Assert.Equal(chips - 20, ann.Chips);
+        }
+
+        [Fact]
         public void AFullSitAndGoStartsItsTablesBreakAndTheLastPlayerLeftTakesThePrizes()
         {
             User a = NewUser(), b = NewUser(), c = NewUser();
