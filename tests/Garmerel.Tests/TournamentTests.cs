@@ -288,8 +288,8 @@ namespace Garmerel.Tests
         [Fact]
         public void TheTournamentTableShowsTheRunningTournamentsInfo()
         {
-            var t = AddTournament(status: "A");
-            t.Players.Add(ann.Id);
+            var bob = NewUser();
+            var t = Started(9, new { }, 1500, ann, bob);
             OpenDetails(t);
             screen.Run("tap BtnObserveTable");
             Assert.Contains("== CCGameTable", Shows("== CCGameTable"));
@@ -301,7 +301,9 @@ namespace Garmerel.Tests
             Assert.Contains("== RunningTourneyInfo", shown);
             Assert.Contains("Blinds : 10/20 (0 )", shown);
             Assert.Contains("Next blinds : 15/30 (0 )", shown);
-            Assert.Contains("ann", screen.Run("tap lblRanking"));
+            var ranking = screen.Run("tap lblRanking");
+            Assert.Contains("ann", ranking);
+            Assert.Contains(bob.NickName, ranking);
         }
 
         [Fact]
