@@ -7,6 +7,8 @@
 // MOVE goes only to the player to act; a player who does not act in time checks, or folds if he cannot check;
 // his time bank (ACTIVATETIMEBANK) gives him TimeBankMs more instead.
 // Cards are 0-51: rank = card % 13 (0 = deuce ... 12 = ace), suit = card / 13.
+// A club or private table plays once its owner sends STARTTABLE. A tournament's tables have no house player;
+// TableServer.Tourney.cs tells how they play.
 // SHOWDOWN RULE (its own, not poker's): a player scores 100 for each board card whose rank matches one of his
 // hole cards, plus the rank of his higher hole card; the highest score takes the pot, equal scores split it.
 // A bet that nobody matched is given back; each all-in stake caps a pot (SIDEPOT 1.. the pots after the main
@@ -56,6 +58,7 @@ namespace GameServer
             public long Hand = 1000;
             public int Dealer, ToAct, Street, MoveId;
             public double Pot, CurrentBet, MinRaise;
+            public Tournament Tourney;   // a tournament's table (TableServer.Tourney.cs)
         }
 
         const string HouseName = "House";
@@ -130,7 +133,11 @@ namespace GameServer
                 var mine = g.Seats.FirstOrDefault(p => p.Value.Session == s);
                 int seat = mine.Key;
                 Seat p = mine.Value;
-                if (HandlePopup(g, s, seat, p, cmd)) return;
+                if (HandlePopup(g, s, seat, p, cmd))
+                {
+                    if (g.Tourney != null) TourneyAnswered(g, seat, p, cmd[0]);
+                    return;
+                }
                 switch (cmd[0])
                 {
                     case "RESERVE":
@@ -138,7 +145,7 @@ namespace GameServer
                             Others(g, s, $"SEATRESERVED\t{wanted}");
                         break;
                     case "LOGIN":
-                        SitDown(g, s, Field(1), int.TryParse(Field(2), out int chosen) ? chosen : 0);
+                        if (g.Tourney == null) SitDown(g, s, Field(1), int.TryParse(Field(2), out int chosen) ? chosen : 0);
                         break;
                     case "CREDIT":
                         if (p != null) BuyIn(g, seat, p, double.TryParse(Field(2), out var amount) ? amount : 0);
@@ -208,6 +215,7 @@ namespace GameServer
                 s.User = store.FindUser(name);
                 t = store.Table(tableId);
             }
+            t = t ?? TourneyTable(tableId);
             if (t == null)
             {
                 s.Send("MESSAGECST\tTable not found");
@@ -244,6 +252,7 @@ namespace GameServer
                     }
                     sb.Append(MainCredit(g, s));
                     s.Send(sb.ToString());
+                    if (g.Tourney != null) TourneyJoined(g, s);
                 }
             });
         }
@@ -333,6 +342,11 @@ namespace GameServer
         /// <summary>A player leaves: he folds, his stack goes back to his account and his seat empties.</summary>
         void Leave(Game g, Session s)
         {
+            if (g.Tourney != null)
+            {
+                TourneyLeave(g, s);
+                return;
+            }
             lock (joined) joined.Remove(s);
             Extras(g.Table).Requests.RemoveAll(r => r.Session == s);
             var mine = g.Seats.FirstOrDefault(p => p.Value.Session == s);
@@ -391,6 +405,7 @@ namespace GameServer
             All(g, "RESTART");
             All(g, $"THISHAND\t{g.Hand}");
             All(g, $"DEALERBTN\t{g.Dealer}");
+            if (g.Tourney != null) TourneyLevel(g, players);
             // Heads-up the dealer posts the small blind.
             int small = players.Count == 2 ? g.Dealer : NextOf(players, g.Dealer);
             int big = NextOf(players, small);
@@ -750,6 +765,7 @@ namespace GameServer
             g.Pot = 0;
             g.Running = false;
             g.MoveId++;
+            if (g.Tourney != null) TourneyHandEnded(g);
             foreach (var pair in g.Seats)
             {
                 var p = pair.Value;
@@ -765,7 +781,7 @@ namespace GameServer
                     p.Stack = g.Table.MaxLimit;
                     All(g, $"CREDIT\t{p.Stack}\t{pair.Key}");
                 }
-                else if (p.Session != null && p.Stack == 0)
+                else if (p.Session != null && p.Stack == 0 && g.Tourney == null)
                     p.Session.Send(AskCredit(g, p.Session));
             }
             StartHandSoon(g, NextHandDelayMs + (showMuck ? ShowMuckMs : 0));
@@ -774,6 +790,7 @@ namespace GameServer
         // PLAYERS: [3] seat, [4] name, [5] dealer, [6] stack, [7] cards, [8] seated, [11] VIP level, [16] player id.
         string Players(Game g, int seat)
         {
+            if (g.Tourney != null) return TourneyPlayers(g, seat);
             g.Seats.TryGetValue(seat, out var p);
             return $"PLAYERS\t{g.Table.Id}\t1\t{seat}\t{p?.Name}\t{(g.Running && g.Dealer == seat ? "True" : "False")}\t{p?.Stack ?? 0}\t-1 -1\t{(p != null ? "True" : "False")}\t\t\t0\t\t\t\t\t{p?.UserId ?? 0}";
         }

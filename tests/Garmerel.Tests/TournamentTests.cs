@@ -6,6 +6,7 @@ using Garmerel.ViewModels.Lobby;
 using Garmerel.Views.GlobalTournaments;
 using Garmerel.Views.NewTable;
 using GameServer;
+using Newtonsoft.Json.Linq;
 using Phone;
 using Xamarin.Forms;
 using Xunit;
@@ -53,19 +54,20 @@ namespace Garmerel.Tests
 
         public void Dispose()
         {
-            PhoneDevice.Invoke(() => App.objMainUserViewModel?.objAsyncSocketClient?.Disconnect());
+            if (screen != null) PhoneDevice.Invoke(() => App.objMainUserViewModel?.objAsyncSocketClient?.Disconnect());
         }
 
-        /// <summary>Logs ann in on the lobby socket, then shows the page.</summary>
-        string Open(Func<Page> page)
+        /// <summary>Logs ann (or the user) in on the lobby socket, then shows the page.</summary>
+        string Open(Func<Page> page, User user = null)
         {
+            user = user ?? ann;
             screen = Screen.Start(() => new ContentPage());
             PhoneDevice.Invoke(() =>
             {
                 App.objMainUserViewModel = new MainUserViewModel(null, null) { OpenGameLobby = delegate { } };
-                App.objMainUserViewModel.objAsyncSocketClient.SendCommand.Execute("LOGIN\tann\tpw\t1\n");
+                App.objMainUserViewModel.objAsyncSocketClient.SendCommand.Execute($"LOGIN\t{user.UserName}\tpw\t1\n");
             });
-            Until(() => App.objMainUserViewModel.UserId == ann.Id && App.objMainUserViewModel.PlayerChip > 0);
+            Until(() => App.objMainUserViewModel.UserId == user.Id && App.objMainUserViewModel.PlayerChip > 0);
             screen.Show(page);
             return screen.Run("show");
         }
@@ -82,10 +84,10 @@ namespace Garmerel.Tests
         static string Line(string shown, string text) => shown.Split('\n').FirstOrDefault(l => l.Contains(text)) ?? "";
 
         /// <summary>Waits until the screen shows the text; returns the screen.</summary>
-        string Shows(string text)
+        string Shows(string text, int seconds = 10)
         {
             string shown = screen.Run("show");
-            for (int i = 0; i < 100 && !shown.Contains(text); i++)
+            for (int i = 0; i < seconds * 10 && !shown.Contains(text); i++)
             {
                 System.Threading.Thread.Sleep(100);
                 shown = screen.Run("show");
@@ -104,17 +106,47 @@ namespace Garmerel.Tests
             }
         }
 
-        /// <summary>Opens a page as the lobby and the club page do: a modal page.</summary>
-        string OpenModal(Func<Page> page)
+        User NewUser()
         {
-            Open(() => new ContentPage());
+            lock (server.Store.Lock)
+            {
+                int n = server.Store.NextId();
+                return server.Store.AddUser("p" + n, "pw", $"p{n}@mail.test");
+            }
+        }
+
+        /// <summary>A tournament of these players with the rules its create request sent, whose start has come; waits until it runs.</summary>
+        Tournament Started(int gameId, object settings, double chips, params User[] players)
+        {
+            var t = AddTournament();
+            lock (server.Store.Lock)
+            {
+                (t.GameId, t.MaxPlayers, t.StartingChips, t.Settings) = (gameId, players.Length, chips, JObject.FromObject(settings));
+                t.Players.AddRange(players.Select(u => u.Id));
+                t.Start = DateTime.UtcNow;
+            }
+            WaitFor(() => t.Status == "A", 10);
+            return t;
+        }
+
+        static void WaitFor(Func<bool> done, int seconds)
+        {
+            for (int i = 0; i < seconds * 10 && !done(); i++)
+                System.Threading.Thread.Sleep(100);
+            Assert.True(done(), "timed out");
+        }
+
+        /// <summary>Opens a page as the lobby and the club page do: a modal page.</summary>
+        string OpenModal(Func<Page> page, User user = null)
+        {
+            Open(() => new ContentPage(), user);
             PhoneDevice.Invoke(() => Application.Current.MainPage.Navigation.PushModalAsync(page()));
             return screen.Run("show");
         }
 
-        string OpenDetails(Tournament t)
+        string OpenDetails(Tournament t, User user = null)
         {
-            OpenModal(() => new TournamentGameDetails(new Models.MTTTable { TourID = t.Id, Status = "Registering" }, t.ClubId != 0, t.ClubId != 0));
+            OpenModal(() => new TournamentGameDetails(new Models.MTTTable { TourID = t.Id, Status = "Registering" }, t.ClubId != 0, t.ClubId != 0), user);
             return Shows("Start : 2");
         }
 
@@ -142,7 +174,9 @@ namespace Garmerel.Tests
             OpenDetails(t);
 
             screen.Run("tap LblEntries");
-            Assert.Contains("EntrollMent [Label]: Enrolled :1", Shows("Enrolled :1"));
+            var entries = Shows("Enrolled :1");
+            Assert.Contains("EntrollMent [Label]: Enrolled :1", entries);
+            Assert.Contains("| ann | Payout", entries);
             screen.Run("tap LblRewards");
             Assert.Contains("1 | 50 % | 25", Shows("50 %"));
             var blinds = screen.Run("tap ImgBlindStructure");
@@ -255,8 +289,8 @@ namespace Garmerel.Tests
         [Fact]
         public void TheTournamentTableShowsTheRunningTournamentsInfo()
         {
-            var t = AddTournament(status: "A");
-            t.Players.Add(ann.Id);
+            var bob = NewUser();
+            var t = Started(9, new { }, 1500, ann, bob);
             OpenDetails(t);
             screen.Run("tap BtnObserveTable");
             Assert.Contains("== CCGameTable", Shows("== CCGameTable"));
@@ -268,22 +302,91 @@ namespace Garmerel.Tests
             Assert.Contains("== RunningTourneyInfo", shown);
             Assert.Contains("Blinds : 10/20 (0 )", shown);
             Assert.Contains("Next blinds : 15/30 (0 )", shown);
-            Assert.Contains("ann", screen.Run("tap lblRanking"));
+            var ranking = screen.Run("tap lblRanking");
+            Assert.Contains("ann", ranking);
+            Assert.Contains(bob.NickName, ranking);
         }
 
         [Fact]
-        public void EnteringOrWatchingARunningTournamentOpensItsTable()
+        public void AnMttStartsAtItsTimeItsPlayersEnterOthersWatchAndTheBlindsRise()
         {
-            var mine = AddTournament(status: "A");
-            mine.Players.Add(ann.Id);
+            var mine = Started(9, new { TimeToAct = 1, BlindUp = 0.15 }, 1500, ann, NewUser());
             Assert.EndsWith(" Enter", Line(OpenDetails(mine), "BtnObserveTable"));
             screen.Run("tap BtnObserveTable");
-            Assert.Contains("== CCGameTable", Shows("== CCGameTable"));
+            var shown = Shows("Blinds: 10 / 20");
+            Assert.Contains("ann", shown);
+            // A level lasts 9 s; a hand after it plays at higher blinds.
+            WaitFor(() => !screen.Run("show").Contains("Blinds: 10 / 20"), 30);
+            Assert.Contains("Blinds: 15 / 30", screen.Run("show"));
 
-            var other = AddTournament(status: "A");
+            var bob = NewUser();
+            var other = Started(9, new { }, 1500, bob, NewUser());
             Assert.EndsWith(" Observe", Line(OpenDetails(other), "BtnObserveTable"));
             screen.Run("tap BtnObserveTable");
-            Assert.Contains("== CCGameTable", Shows("== CCGameTable"));
+            Assert.Contains(bob.NickName, Shows(bob.NickName));
+        }
+
+        [Fact]
+        public void ABustedPlayerTakesTheRebuyHeIsOffered()
+        {
+            server.Tables.OfferSeconds = 60;
+            // All in with the blinds: the first hand's loser is out of chips.
+            var t = Started(8, new { TimeToAct = 1, Rebuys = 1, RebuyCost = 50 }, 10, NewUser(), NewUser());
+            long loser = 0;
+            WaitFor(() => (loser = t.Players.FirstOrDefault(id => t.Chips[id] == 0)) != 0, 40);
+            var user = server.Store.User(loser);
+            double chips = user.Chips;
+
+            OpenDetails(t, user);
+            screen.Run("tap BtnObserveTable");
+            Assert.Contains("lblTotalRebuyValue [Label]: 0/1", Shows("TourneyAddOnRebuy"));
+            screen.Run("tap ImgRebuy1");
+
+            WaitFor(() => t.Rebuys.ContainsKey(loser), 10);
+            Assert.Equal(chips - 50, user.Chips);
+            Assert.DoesNotContain(loser, t.Out);
+        }
+
+        [Fact]
+        public void APlayerTakesTheAddOnWhenTheRebuyPeriodIsOver()
+        {
+            server.Tables.OfferSeconds = 60;
+            var t = Started(9, new { TimeToAct = 1, BlindUp = 0.02, RebuyPeriod = 1, AddOn = "1.0x", AddonChips = 500, AddonCost = 20 }, 1500, ann, NewUser());
+            WaitFor(() => t.AddOnsOffered.Contains(ann.Id), 20);
+            double chips = ann.Chips;
+
+            OpenDetails(t);
+            screen.Run("tap BtnObserveTable");
+            Shows("ImgAddOn");
+            screen.Run("tap ImgAddOn");
+
+            WaitFor(() => t.AddOns.Contains(ann.Id), 10);
+            Assert.Equal(chips - 20, ann.Chips);
+        }
+
+        [Fact]
+        public void AFullSitAndGoStartsItsTablesBreakAndTheLastPlayerLeftTakesThePrizes()
+        {
+            User a = NewUser(), b = NewUser(), c = NewUser();
+            var early = AddTournament();
+            var sng = AddTournament(buyIn: 100);
+            lock (server.Store.Lock)
+            {
+                // An MTT short of its least entries does not start.
+                early.Settings = new JObject { ["MinPlayers"] = 3 };
+                early.Players.AddRange(new[] { a.Id, b.Id });
+                early.Start = DateTime.UtcNow;
+                // Tables of two: the player alone at the second one moves when a player of the first is out.
+                (sng.GameId, sng.MaxPlayers, sng.StartingChips, sng.Settings) = (8, 3, 10, new JObject { ["TimeToAct"] = 1, ["TableSize"] = 2 });
+                foreach (var u in new[] { a, b, c }) server.Api.Register(sng, u, true);
+            }
+
+            WaitFor(() => sng.Status == "F", 60);
+            var places = sng.Ranking;
+            Assert.Equal(new[] { places[2], places[1] }, sng.Out);
+            // A pool of 300: 50/30/20 %.
+            Assert.Equal(new[] { 150.0, 90, 60 }.Select(prize => 10000 - 100 + prize), places.Select(id => server.Store.User(id).Chips));
+            Assert.Equal("R", early.Status);
         }
 
         [Fact]
