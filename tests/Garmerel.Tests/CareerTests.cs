@@ -127,13 +127,8 @@ namespace Garmerel.Tests
             // calls; then she checks to the end.
             using (var client = new TcpClient("127.0.0.1", ModCommon.TABLE_PORT))
             {
-                var reader = new StreamReader(client.GetStream());
-                var writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\n" };
-                writer.WriteLine($"JOINTBL\tann\t0\t{tableId}");
+                var reader = Sit(client, tableId, out var writer);
                 string line;
-                while ((line = reader.ReadLine()) != null && !line.StartsWith("MAINCREDIT\t")) { }
-                writer.WriteLine("LOGIN\tann\t1");
-                writer.WriteLine("CREDIT\tann\t100");
                 int street = 0;
                 while ((line = reader.ReadLine()) != null && !line.StartsWith("WINNER\t"))
                 {
@@ -155,17 +150,25 @@ namespace Garmerel.Tests
         {
             using (var client = new TcpClient("127.0.0.1", port))
             {
-                var reader = new StreamReader(client.GetStream());
-                var writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\n" };
-                writer.WriteLine($"JOINTBL\tann\t0\t{tableId}");
+                var reader = Sit(client, tableId, out var writer);
                 string line;
-                while ((line = reader.ReadLine()) != null && !line.StartsWith("MAINCREDIT\t")) { }
-                writer.WriteLine("LOGIN\tann\t1");
-                writer.WriteLine("CREDIT\tann\t100");
                 while ((line = reader.ReadLine()) != null && !line.StartsWith("MOVE\t1\t")) { }
                 writer.WriteLine("FOLD\tann\t0");
                 WaitFor(() => { lock (server.Store.Lock) return GameServer.TableServer.Played(server.Store).Any(r => r.TableId == tableId); });
             }
+        }
+
+        /// <summary>Ann joins the table on this connection and takes seat 1 with 100.</summary>
+        static StreamReader Sit(TcpClient client, int tableId, out StreamWriter writer)
+        {
+            var reader = new StreamReader(client.GetStream());
+            writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\n" };
+            writer.WriteLine($"JOINTBL\tann\t0\t{tableId}");
+            string line;
+            while ((line = reader.ReadLine()) != null && !line.StartsWith("MAINCREDIT\t")) { }
+            writer.WriteLine("LOGIN\tann\t1");
+            writer.WriteLine("CREDIT\tann\t100");
+            return reader;
         }
 
         string WaitForScreen(string text, string command = "show")
