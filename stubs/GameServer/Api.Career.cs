@@ -2,7 +2,7 @@
 // from the hands the table socket played. At the end of each hand TableServer.Record keeps, for each dealt player,
 // the chips he won less the chips he put in, and whether he reached and won the showdown.
 // Club games ("C") are the hands at tables of a club, lobby games ("LG") those at the lobby's tables; NLH is the
-// two-card games, PLO the Omaha ones. Tournaments are not played at these tables, so SNG, MTT and "T" have no hands.
+// two-card games, PLO the Omaha ones. Tournament tables are no tables of the store, so SNG, MTT and "T" have no hands.
 // Figures: TotalHands, TotalGames (tables), WTSD (share of hands that reached the showdown), WSSD (share of those
 // won), the chips won over the days asked (CarrerOverallAmount) and today (CarrerDailyAmount), and from the actions
 // recorded in each hand (GetHandDetailsData's rounds): VIPI (share of hands he called or raised before the flop),

@@ -734,8 +734,9 @@ namespace GameServer
             // Each pot, or each half of it when the board ran twice, goes to the best hand among those who reached it.
             var won = new Dictionary<int, double>();
             var pots = Pots(g);
-            // The main pot pays the table's rake.
-            pots[0] = (pots[0].Amount - Rake(g), pots[0].Seats);
+            // Each pot pays its part of the table's rake.
+            double rake = Rake(g);
+            pots = pots.Select(p => (g.Pot > 0 ? p.Amount - rake * p.Amount / g.Pot : 0, p.Seats)).ToList();
             for (int i = 0; i < pots.Count; i++)
             {
                 var part = new Dictionary<int, double>();

@@ -40,7 +40,7 @@ namespace Garmerel.Tests
                 server.Store.Tables.Add(table);
             }
             tableId = table.Id;
-            PlayAndFold(ModCommon.TABLE_PORT, table.Id);
+            TestServer.PlayAndFold(server, "ann", table.Id);
             screen = Screen.Start(() => new ContentPage());
             PhoneDevice.Invoke(() => App.objMainUserViewModel = new MainUserViewModel(null, null) { UserId = userId, UserEmail = "ann", VIPTitle = "" });
             screen.Show(() => new Career());
@@ -105,7 +105,7 @@ namespace Garmerel.Tests
             // A lobby row has no club: it opens nothing.
             var lobby = new GameServer.GameTable { Id = server.Store.NextId(), Name = "Lobby 1/2" };
             lock (server.Store.Lock) server.Store.Tables.Add(lobby);
-            PlayAndFold(ModCommon.TABLE_PORT, lobby.Id);
+            TestServer.PlayAndFold(server, "ann", lobby.Id);
             screen.RunAll("tap ImgClosePopup\ntap lblHeader\ntap Lobby Game\ntap PLO\ntap lblHeader\ntap NLH");
             WaitForScreen("Hands : 1");
             Assert.Contains("== Career", screen.RunAll("item LobbyGameHandList 0\nwait 0.3\nshow"));
@@ -127,7 +127,7 @@ namespace Garmerel.Tests
             // calls; then she checks to the end.
             using (var client = new TcpClient("127.0.0.1", ModCommon.TABLE_PORT))
             {
-                var reader = Sit(client, tableId, out var writer);
+                var reader = TestServer.Sit(client, "ann", tableId, out var writer);
                 string line;
                 int street = 0;
                 while ((line = reader.ReadLine()) != null && !line.StartsWith("WINNER\t"))
@@ -143,32 +143,6 @@ namespace Garmerel.Tests
             Assert.Contains("PFR 50%", shown);
             Assert.Contains("3-Bet 0%", shown);
             Assert.Contains("C-Bet 100%", shown);
-        }
-
-        /// <summary>Takes seat 1 with 100 and folds the small blind to the house player's big blind.</summary>
-        void PlayAndFold(int port, int tableId)
-        {
-            using (var client = new TcpClient("127.0.0.1", port))
-            {
-                var reader = Sit(client, tableId, out var writer);
-                string line;
-                while ((line = reader.ReadLine()) != null && !line.StartsWith("MOVE\t1\t")) { }
-                writer.WriteLine("FOLD\tann\t0");
-                WaitFor(() => { lock (server.Store.Lock) return GameServer.TableServer.Played(server.Store).Any(r => r.TableId == tableId); });
-            }
-        }
-
-        /// <summary>Ann joins the table on this connection and takes seat 1 with 100.</summary>
-        static StreamReader Sit(TcpClient client, int tableId, out StreamWriter writer)
-        {
-            var reader = new StreamReader(client.GetStream());
-            writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\n" };
-            writer.WriteLine($"JOINTBL\tann\t0\t{tableId}");
-            string line;
-            while ((line = reader.ReadLine()) != null && !line.StartsWith("MAINCREDIT\t")) { }
-            writer.WriteLine("LOGIN\tann\t1");
-            writer.WriteLine("CREDIT\tann\t100");
-            return reader;
         }
 
         string WaitForScreen(string text, string command = "show")

@@ -356,18 +356,16 @@ namespace Garmerel.Tests
         [Fact]
         public void ClubData_ShowsTheChosenDays()
         {
-            // A hand today at the club's table (5% rake of a pot of 40): the member lost 20 of it.
+            // A hand today at the club's table (50% rake of a pot of 2): the member folded his small blind.
             lock (server.Store.Lock)
-            {
-                server.Store.Tables.Add(new GameServer.GameTable { Id = 77, ClubId = clubId, Name = "Friday", RakePercent = 5 });
-                GameServer.TableServer.Played(server.Store).Add(new GameServer.TableServer.HandResult { UserId = member.Id, TableId = 77, Hand = 1, Balance = -20, HandRake = 2 });
-            }
+                server.Store.Tables.Add(new GameServer.GameTable { Id = 77, ClubId = clubId, Name = "Friday", RakePercent = 50 });
+            TestServer.PlayAndFold(server, "member", 77);
             var screen = OpenClub(owner);
             Wait(screen, "tap ImgDataTab", DateTime.Today.ToShortDateString());
-            var today = Wait(screen, "show", "5% | NLH | Blinds: 1/2 | 2");
-            Assert.Contains("lblRake [Label]: 2", today);
+            var today = Wait(screen, "show", "50% | NLH | Blinds: 1/2 | 1");
+            Assert.Contains("lblRake [Label]: 1", today);
             Assert.Contains("lblHands [Label]: 1", today);
-            Assert.Contains("lblRake [Label]: 2", Wait(screen, "item HandDetailsList 0", "member | ID: " + member.Id + " | 1 |"));
+            Assert.Contains("lblRake [Label]: 1", Wait(screen, "item HandDetailsList 0", "member | ID: " + member.Id + " | 1 |"));
             screen.Run("tap ImgClosePopup");
             Wait(screen, "tap lblYesterdayTab", "list HandDetailsList: 0 rows");
             Wait(screen, "tap ImgExport", "Sure to export data of");

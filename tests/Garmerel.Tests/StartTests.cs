@@ -284,9 +284,9 @@ namespace Garmerel.Tests
             SettingsImplementation.App_Id = new Encryption().Encrypt("ann|secret1|x");
             var screen = Screen.Start();
             Until(screen, "0: Day 1 | 1000 | Today");
-            ImageCropper.PhotoToPick = Path.GetTempFileName();
-            File.WriteAllBytes(ImageCropper.PhotoToPick, new byte[] { 1, 2, 3 });
-            screen.RunAll("tap ImgClaim\ntab PROFILE\ntap ImgPlayerAvatar");
+            string photo = Path.GetTempFileName();
+            File.WriteAllBytes(photo, new byte[] { 1, 2, 3 });
+            screen.RunAll("tap ImgClaim\ntab PROFILE\nphoto " + photo + "\ntap ImgPlayerAvatar");
             // Her picture as the server has it (no file name: it comes from the server's address).
             Until(screen, "ImgPlayerAvatar [NativeProfileImage]\nlblPlayerName [Label]: ann");
 

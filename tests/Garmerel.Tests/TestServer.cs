@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using Garmerel.UtilityClasses;
@@ -23,6 +24,39 @@ namespace Garmerel.Tests
             ModCommon.PORT = lobby;
             ModCommon.TABLE_PORT = table;
             return server;
+        }
+
+        /// <summary>The user joins the table on this connection and takes seat 1 with 100.</summary>
+        public static StreamReader Sit(TcpClient client, string email, long tableId, out StreamWriter writer)
+        {
+            var reader = new StreamReader(client.GetStream());
+            writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\n" };
+            writer.WriteLine($"JOINTBL\t{email}\t0\t{tableId}");
+            string line;
+            while ((line = reader.ReadLine()) != null && !line.StartsWith("MAINCREDIT\t")) { }
+            writer.WriteLine($"LOGIN\t{email}\t1");
+            writer.WriteLine($"CREDIT\t{email}\t100");
+            return reader;
+        }
+
+        /// <summary>The user takes seat 1 with 100 and folds his small blind to the house player's big blind; returns
+        /// when the server has recorded the hand.</summary>
+        public static void PlayAndFold(GameServer.Server server, string email, long tableId)
+        {
+            using (var client = new TcpClient("127.0.0.1", ModCommon.TABLE_PORT))
+            {
+                var reader = Sit(client, email, tableId, out var writer);
+                string line;
+                while ((line = reader.ReadLine()) != null && !line.StartsWith("MOVE\t1\t")) { }
+                writer.WriteLine($"FOLD\t{email}\t0");
+                var clock = System.Diagnostics.Stopwatch.StartNew();
+                while (clock.Elapsed.TotalSeconds < 15)
+                {
+                    lock (server.Store.Lock) if (GameServer.TableServer.Played(server.Store).Any(r => r.TableId == tableId)) return;
+                    System.Threading.Thread.Sleep(50);
+                }
+                throw new TimeoutException("the hand at table " + tableId + " was not recorded");
+            }
         }
 
         public static int FreePort()

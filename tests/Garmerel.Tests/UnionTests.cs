@@ -213,14 +213,12 @@ namespace Garmerel.Tests
             Assert.Contains("Aces", members);
             screen.Run("tap BtnClose");
 
-            // A hand Bob lost at the Kings' table (2% rake) shows in the Kings' row.
+            // A hand Bob lost at the Kings' table (50% rake of a pot of 2: he folded his small blind) shows in the Kings' row.
             lock (server.Store.Lock)
-            {
-                server.Store.Tables.Add(new GameServer.GameTable { Id = 77, ClubId = kings, Name = "Kings 1/2", RakePercent = 2 });
-                GameServer.TableServer.Played(server.Store).Add(new GameServer.TableServer.HandResult { UserId = bob.Id, TableId = 77, Hand = 1, Balance = -40, HandRake = 1.6 });
-            }
+                server.Store.Tables.Add(new GameServer.GameTable { Id = 77, ClubId = kings, Name = "Kings 1/2", RakePercent = 50 });
+            TestServer.PlayAndFold(server, "bob", 77);
             Wait(screen, "item UnionAdminMenu 1", "UnionData");
-            Assert.Contains("UnionData", Wait(screen, "show", "History | -40 | 1.6 | 0 | This week | -40 | 1.6"));
+            Assert.Contains("UnionData", Wait(screen, "show", "History | -1 | 1 | 0 | This week | -1 | 1"));
             screen.Run("tap ImgClosePopup");
 
             Wait(screen, "item UnionAdminMenu 2", "UnionDisbandPopup");

@@ -189,9 +189,8 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
         {            
             try
             {
-                // vm.NoteColorCode is only set by SetColors, so confirming before any swatch is
-                // tapped passes whatever the view model holds by default. The popup closes even
-                // when no handler is attached.
+                // vm.NoteColorCode is the saved note's colour until a swatch is tapped (SetColors).
+                // The popup closes even when no handler is attached.
                 await vm.SubmitColorNote();
                 PopupCommand?.Invoke(vm.NoteColorCode);               
                 PopupNavigation.PopAsync(true);
