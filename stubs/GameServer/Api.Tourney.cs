@@ -162,12 +162,12 @@ namespace GameServer
                     TotalPrize = Num(t.Pool), RebuyAmount = t.RebuysAllowed > 0 ? Num(t.RebuyCost) : "0", ReBuyChips = t.RebuysAllowed > 0 ? Num(t.StartingChips) : "0",
                     AddonCost = t.AddOnChips > 0 ? Num(t.AddOnCost) : "0", AddonChips = Num(t.AddOnChips), AddonBonus = "0", AddonAmt = 0,
                     BuyIn = BuyInText(t), AvarageStack = Num(left.Count == 0 ? t.StartingChips : Math.Round(left.Sum(id => t.Chips.TryGetValue(id, out var c) ? c : t.StartingChips) / left.Count)),
-                    Break = "0", UserId = t.OwnerId, TournamentDuration = t.Start, GameID = t.GameId.ToString(), MoneyType = "RM",
+                    Break = Num(t.Setting("BreakAfterEvery", 0)), UserId = t.OwnerId, TournamentDuration = t.Start, GameID = t.GameId.ToString(), MoneyType = "RM",
                     TourneyIP = "127.0.0.1", TourneyPORT = TablePort.ToString(), TourneyType = t.IsSng ? "S" : "M", Maxplayers = t.TableSize.ToString(), StakeType = "NL",
                     TableID = TableOf(t, L(o, "UserId")).ToString(), tableid = TableOf(t, L(o, "UserId")).ToString(), ClubId = t.ClubId.ToString(), IsClubOwner = t.OwnerId == L(o, "UserId"), IsStartTable = t.Status == "A",
                     IsFreeRoll = t.BuyIn + t.Fee == 0 ? "Y" : "N", AcceptTicket = "N", WithOutTicket = "Y", AddOnFee = 0, RebuyFee = 0, TotalBuyIns = t.Players.Count.ToString(),
                     TotatRebuys = t.RebuyCount.ToString(), TotalAddons = t.AddOns.Count.ToString(), CurrentLevel = $"{Num(lv.Sb)}/{Num(lv.Bb)}/{Num(lv.Ante)}", NextLevel = Next(), LevelNo = t.Level.ToString(),
-                    RebuyEndAfter = t.RebuyLevels.ToString(), RebuyThreshold = "0", CurrentPlacesPaid = Math.Min(Tournament.Shares.Length, t.Players.Count).ToString(), ReEntry = "0", GameType = "NL", LevelTime = Num(t.LevelMinutes)
+                    RebuyEndAfter = t.RebuyLevels.ToString(), RebuyThreshold = Num(t.Setting("RebuyThreshold", 0)), CurrentPlacesPaid = Math.Min(Tournament.Shares.Length, t.Players.Count).ToString(), ReEntry = "0", GameType = "NL", LevelTime = Num(t.LevelMinutes)
                 });
             };
             h["GetTourneyBlindStructure"] = o => J((TourneyOf(o)?.Blinds() ?? new Tournament().Blinds()).Select(b => new { LevelNo = b.Level.ToString(), SmallBlind = Num(b.Sb), BigBlind = Num(b.Bb), Ante = Num(b.Ante) }));

@@ -161,7 +161,7 @@ namespace GameServer
         /// <summary>Offers a rebuy or add-on; it is settled when the player answers (TourneyAnswered) or when its time is over.</summary>
         void OfferThenCheck(Game g, int seat, Seat p, bool addOn, double cost, double chips, string first)
         {
-            var offer = (addOn, p.Session.User.Chips, new object());
+            var offer = (addOn, p.Stack, new object());
             lock (pending) pending[p] = offer;
             Task.Run(() =>
             {
@@ -187,12 +187,12 @@ namespace GameServer
             return true;
         }
 
-        /// <summary>After REBUYOK or ADDONCHIPS at a tournament's table: the offer is settled, taken if it was paid for.</summary>
+        /// <summary>After REBUYOK or ADDONCHIPS at a tournament's table: the offer is settled, taken if it brought chips.</summary>
         void TourneyAnswered(Game g, int seat, Seat p, string command)
         {
             (bool AddOn, double Before, object Token) offer;
             lock (pending) if (p == null || !pending.TryGetValue(p, out offer) || command != (offer.AddOn ? "ADDONCHIPS" : "REBUYOK")) return;
-            if (Settle(p, offer.Token)) Settled(g, seat, p, offer.AddOn, p.Session.User.Chips < offer.Before);
+            if (Settle(p, offer.Token)) Settled(g, seat, p, offer.AddOn, p.Stack > offer.Before);
         }
 
         void Settled(Game g, int seat, Seat p, bool addOn, bool taken)

@@ -68,7 +68,7 @@ namespace GameServer
     /// </summary>
     public partial class Tournament
     {
-        double Setting(string name, double fallback) =>
+        public double Setting(string name, double fallback) =>
             double.TryParse(Settings.GetValue(name, StringComparison.OrdinalIgnoreCase)?.ToString(), System.Globalization.NumberStyles.Any,
                 System.Globalization.CultureInfo.InvariantCulture, out var v) && v > 0 ? v : fallback;
 
@@ -104,8 +104,8 @@ namespace GameServer
         public bool LateRegOpen => Status == "A" && Level <= LateLevels;
 
         public int RebuyCount => Rebuys.Values.Sum();
-        /// <summary>The buy-ins, rebuys and add-ons (without fees) that the prizes share.</summary>
-        public double Pool => BuyIn * Players.Count + RebuyCost * RebuyCount + AddOnCost * AddOns.Count;
+        /// <summary>The buy-ins (without fees), rebuys and add-ons that the prizes share; at least the guaranteed pool.</summary>
+        public double Pool => Math.Max(Setting("GTDPrizePool", 0), BuyIn * Players.Count + RebuyCost * RebuyCount + AddOnCost * AddOns.Count);
         /// <summary>Places 1-3 take 50/30/20 % of the pool; a share that no place reached goes to the winner.</summary>
         public static readonly int[] Shares = { 50, 30, 20 };
 
