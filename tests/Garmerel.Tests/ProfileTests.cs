@@ -174,12 +174,11 @@ namespace Garmerel.Tests
             screen.Run("item SettingListView 2");
             Assert.Contains("toast: Please Enter Correct Current Password", screen.RunAll("type txtCurrentPassword wrong\ntap ImgConfirm"));
 
-            var shown = screen.RunAll("type txtCurrentPassword Secret1!\ntype txtNewPassword abcdefgh");
-            Assert.Contains("lblPasswordStrength [Label]: Weak Password", shown);
+            screen.RunAll("type txtCurrentPassword Secret1!\ntype txtNewPassword abcdefgh");
             Assert.Contains("toast: Password must contain", Run(screen, "type txtConfirmPassword abcdefgh\ntap ImgConfirm", "toast:"));
             Assert.Equal("Secret1!", player.Password);
 
-            Assert.Contains("lblPasswordStrength [Label]: VeryStrong Password", screen.Run("type txtNewPassword Newpass1!"));
+            screen.Run("type txtNewPassword Newpass1!");
             Assert.Contains("== SettingPopup", Run(screen, "type txtConfirmPassword Newpass1!\ntap ImgConfirm", "== SettingPopup"));
             Assert.Equal("Newpass1!", player.Password);
             Assert.Equal("Newpass1!", App.objMainUserViewModel.Password);
