@@ -23,6 +23,8 @@ namespace Phone
         static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
         static Thread mainThread;
         static int busy;
+        /// <summary>The app's process: a new start of the app ends the timers of the one before.</summary>
+        internal static int Process;
         static readonly object startLock = new object();
 
         /// <summary>Raised (on the main thread) after each piece of main-thread work.</summary>
@@ -201,9 +203,10 @@ namespace Phone
         public void StartTimer(TimeSpan interval, Func<bool> callback)
         {
             Timer timer = null;
+            int process = PhoneDevice.Process;
             timer = new Timer(_ => PhoneDevice.Post(() =>
             {
-                if (!callback())
+                if (process != PhoneDevice.Process || !callback())
                     timer.Dispose();
                 else
                     timer.Change(interval, Timeout.InfiniteTimeSpan);

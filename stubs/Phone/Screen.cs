@@ -56,6 +56,10 @@ namespace Phone
                 var clear = typeof(MessagingCenter).GetMethod("ClearSubscribers", BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
                 clear?.Invoke(clear.IsStatic ? null : MessagingCenter.Instance, null);
                 PhoneServices.Subscribe();
+                // Nor do its timers run on, and its lobby connection closes with it.
+                PhoneDevice.Process++;
+                if (Application.Current != null)
+                    App.objMainUserViewModel?.CloseSocketConnection();
                 var app = new App();
                 // A test that shows a page of its own starts the app without the program's start.
                 if (page == null)

@@ -286,7 +286,9 @@ namespace Garmerel.Tests
             Until(screen, "0: Day 1 | 1000 | Today");
             string photo = Path.GetTempFileName();
             File.WriteAllBytes(photo, new byte[] { 1, 2, 3 });
-            screen.RunAll("tap ImgClaim\ntab PROFILE\nphoto " + photo + "\ntap ImgPlayerAvatar");
+            screen.Run("tap ImgClaim");
+            Until(screen, "== HomePage");
+            screen.RunAll("tab PROFILE\nphoto " + photo + "\ntap ImgPlayerAvatar");
             // Her picture as the server has it (no file name: it comes from the server's address).
             Until(screen, "ImgPlayerAvatar [NativeProfileImage]\nlblPlayerName [Label]: ann");
 

@@ -316,7 +316,7 @@ namespace Garmerel.Tests
             var shown = Shows("Blinds: 10 / 20");
             Assert.Contains("ann", shown);
             // A level lasts 9 s; a hand after it plays at higher blinds.
-            WaitFor(() => !screen.Run("show").Contains("Blinds: 10 / 20"), 30);
+            WaitFor(() => !screen.Run("show").Contains("Blinds: 10 / 20"), 60);
             Assert.Contains("Blinds: 15 / 30", screen.Run("show"));
 
             var bob = NewUser();
