@@ -83,7 +83,9 @@ namespace Garmerel.Tests
                 server.Store.Tables.ForEach(t => t.GameType = "BL");
             OpenTable();
             Seat();
-            Touch(ActionButton("RAISE 3"));
+            CCNode raise = null;
+            WaitFor(() => (raise = ActionButton("RAISE 3")) != null);
+            Touch(raise);
             WaitFor(() => Buttons().Contains("1/2 POT 4") && Buttons().Contains("2 X POT 8"));
 
             Press("1/2 POT 4");
