@@ -35,6 +35,8 @@ namespace GameServer
         readonly List<Session> sessions = new List<Session>();
 
         public LobbyServer(Store store, Api api) { this.store = store; this.api = api; }
+        /// <summary>The table socket, for the console's DECK.</summary>
+        public TableServer Tables;
 
         public void Start(int port)
         {
@@ -166,7 +168,7 @@ namespace GameServer
 
         /// <summary>A line typed on the console: ADMINCHAT text | KICKED name | IPBANNED [name] (pushed to the clients);
         /// NOTICE image [url] (a NOTICE tab banner) | PROMOS text (the promotions text) | VERSION v (the app version
-        /// the server publishes).</summary>
+        /// the server publishes) | DECK table cards... (the cards that table's next hand deals first).</summary>
         public void Console(string line)
         {
             var parts = line.Trim().Split(new[] { ' ', '\t' }, 2);
@@ -198,10 +200,16 @@ namespace GameServer
                     if (!double.TryParse(arg, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out _)) goto default;
                     lock (store.Lock) store.AppVersion = arg;
                     break;
+                case "DECK":
+                    // DECK table card card ...: the cards (0-51) the table's next hand deals first (TableServer.cs).
+                    var deck = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                    if (deck.Length == 0 || !long.TryParse(deck[0], out long table)) goto default;
+                    Tables.Deck(table, deck.Skip(1).Select(c => int.TryParse(c, out int card) ? card : -1).Where(c => c >= 0 && c < 52));
+                    break;
                 case "":
                     break;
                 default:
-                    System.Console.WriteLine("commands: ADMINCHAT text | KICKED name | IPBANNED [name] | NOTICE image [url] | PROMOS text | VERSION v");
+                    System.Console.WriteLine("commands: ADMINCHAT text | KICKED name | IPBANNED [name] | NOTICE image [url] | PROMOS text | VERSION v | DECK table cards...");
                     break;
             }
         }

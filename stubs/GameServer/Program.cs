@@ -4,7 +4,6 @@
 // NOTICE tab banner, PROMOS text sets the promotions text, VERSION v the app version it publishes; DECK table
 // cards... puts cards on top of that table's next deck; "quit" stops it.
 using System;
-using System.Linq;
 
 namespace GameServer
 {
@@ -19,14 +18,7 @@ namespace GameServer
             Console.WriteLine($"Game server stand-in: HTTP http://127.0.0.1:{httpPort}/, lobby 127.0.0.1:{lobbyPort}, tables 127.0.0.1:{tablePort}");
             string line;
             while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
-            {
-                // DECK table card card ...: the cards (0-51) the table's next hand deals first (TableServer.cs).
-                var deck = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-                if (deck.Length > 1 && deck[0] == "DECK" && long.TryParse(deck[1], out long table))
-                    server.Tables.Deck(table, deck.Skip(2).Select(c => int.TryParse(c, out int card) ? card : -1).Where(c => c >= 0 && c < 52));
-                else
-                    server.Lobby.Console(line);
-            }
+                server.Lobby.Console(line);
             // Without a console (input closed) it keeps serving until it is stopped.
             if (line == null) System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
             server.Stop();

@@ -28,6 +28,7 @@ namespace GameServer
             Api = new Api(Store);
             Lobby = new LobbyServer(Store, Api);
             Tables = new TableServer(Store);
+            Lobby.Tables = Tables;
         }
 
         public void Start(int httpPort = 4500, int lobbyPort = 4510, int tablePort = 4520)

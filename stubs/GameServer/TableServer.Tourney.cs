@@ -19,7 +19,7 @@ namespace GameServer
     {
         /// <summary>How long a rebuy or add-on offer waits for the player.</summary>
         public int OfferSeconds = 20;
-        // The open offers: add-on or rebuy, the player's chips before it, and which offer it is.
+        // The open offers: add-on or rebuy, the seat's stack before it, and which offer it is.
         readonly Dictionary<Seat, (bool AddOn, double Before, object Token)> pending = new Dictionary<Seat, (bool, double, object)>();
 
         /// <summary>Opens the tournament's tables and seats its players with the starting chips.</summary>
