@@ -23,7 +23,8 @@ namespace Garmerel.Views.GlobalTournaments
 		SharedTimer TournamentTimer;
 		SharedTimer TournamentLobbyRefreshTimer;
 		bool disposed;
-		SafeHandle handle = new SafeFileHandle(IntPtr.Zero, true);
+		// Owns no descriptor: 0 is a valid one here (whatever socket reused it), which disposing the page would close.
+		SafeHandle handle = new SafeFileHandle(IntPtr.Zero, false);
 
 		/// <summary>
 		/// Builds the page from its compiled XAML; table rows appear only once the list is given
