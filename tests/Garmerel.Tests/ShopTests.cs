@@ -79,11 +79,13 @@ namespace Garmerel.Tests
         [Fact]
         public void APurchaseTheServerRefusesIsNotReportedAsDone()
         {
-            lock (server.Store.Lock) user.Diamonds = 0;
             screen.Show(() => new ShopPage());
             Until(() => screen.Run("show"), s => s.Contains("list ShopChipList: 2 rows"));
 
             screen.Run("item ShopChipList 0");
+            // The server no longer knows the buyer, while the app's own check (its 100 diamonds, which the
+            // CREDITINFO sent with the purchase keeps) lets the purchase go to it.
+            lock (server.Store.Lock) server.Store.Users.Remove(user);
             var bought = screen.Run("tap ImgConfirm") + screen.Run("wait 1");
 
             Assert.DoesNotContain("Transaction successfull!!", bought);
