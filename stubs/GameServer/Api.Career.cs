@@ -2,13 +2,14 @@
 // from the hands the table socket played. At the end of each hand TableServer.Record keeps, for each dealt player,
 // the chips he won less the chips he put in, and whether he reached and won the showdown.
 // Club games ("C") are the hands at tables of a club, lobby games ("LG") those at the lobby's tables; NLH is the
-// two-card games, PLO the Omaha ones. Tournament tables are no tables of the store, so SNG, MTT and "T" have no hands.
+// two-card games, PLO the Omaha ones; SNG and MTT are the hands at the tables of the club's tournaments of that kind,
+// and "T" those of the lobby's tournaments.
 // Figures: TotalHands, TotalGames (tables), WTSD (share of hands that reached the showdown), WSSD (share of those
 // won), the chips won over the days asked (CarrerOverallAmount) and today (CarrerDailyAmount), and from the actions
 // recorded in each hand (GetHandDetailsData's rounds): VIPI (share of hands he called or raised before the flop),
 // PFR (raised before the flop), BET3 (made the second raise before the flop, of the hands another player raised
 // first), CBET (bet first on the flop, of the hands he made the last raise before it and saw the flop); the others
-// stay 0. A table takes RakePercent of each pot, at most MaxRake when that is set; the winners pay it.
+// stay 0. A table takes RakePercent of each pot, at most MaxRake big blinds when that is set; the winners pay it.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -28,6 +29,8 @@ namespace GameServer
             public bool Omaha, Showdown, Won;
             public double Balance, Rake, HandRake;   // his part of the rake, the hand's rake
             public DateTime At = DateTime.UtcNow;
+            public GameTable Table;      // a table of the store, or of a tournament (no table of the store)
+            public Tournament Tourney;
         }
 
         static readonly ConditionalWeakTable<Store, List<HandResult>> played = new ConditionalWeakTable<Store, List<HandResult>>();
@@ -36,16 +39,16 @@ namespace GameServer
         public static List<HandResult> Played(Store store) => played.GetOrCreateValue(store);
 
         /// <summary>The rake of the pot as it stands at the end of the hand.</summary>
-        static double Rake(Game g) => Math.Floor(Math.Min(g.Pot * g.Table.RakePercent / 100, g.Table.MaxRake > 0 ? g.Table.MaxRake : g.Pot) * 100) / 100;
+        static double Rake(Game g) => Math.Floor(Math.Round(Math.Min(g.Pot * g.Table.RakePercent / 100, g.Table.MaxRake > 0 ? g.Table.MaxRake * g.Table.BigBlind : g.Pot) * 100, 6)) / 100;
 
         void Record(Game g, List<int> live, Dictionary<int, double> won, bool showdown)
         {
             double rake = Rake(g);
             lock (store.Lock)
-                foreach (var pair in g.Seats.Where(p => p.Value.Session != null && p.Value.Cards != null))
+                foreach (var pair in g.Seats.Concat(g.Gone.Select(p => new KeyValuePair<int, Seat>(0, p))).Where(p => p.Value.Session != null && p.Value.Cards != null))
                     Played(store).Add(new HandResult
                     {
-                        UserId = pair.Value.UserId, TableId = g.Table.Id, Omaha = HoleCards(g) == 4, Hand = g.Hand, HandRake = rake,
+                        UserId = pair.Value.UserId, TableId = g.Table.Id, Table = g.Table, Tourney = g.Tourney, Omaha = HoleCards(g) == 4, Hand = g.Hand, HandRake = rake,
                         Rake = won.ContainsKey(pair.Key) ? rake / won.Count : 0,
                         Showdown = showdown && live.Contains(pair.Key), Won = won.ContainsKey(pair.Key),
                         Balance = (won.TryGetValue(pair.Key, out var share) ? share : 0) - pair.Value.Committed
@@ -75,7 +78,7 @@ namespace GameServer
             }
             foreach (var h in hands)
             {
-                var t = store.Table(h.TableId);
+                var t = h.Table;
                 JArray rounds = null;
                 if (t != null) lock (TableServer.Extras(t)) TableServer.Extras(t).Hands.TryGetValue(h.Hand, out rounds);
                 var pre = rounds?.FirstOrDefault(r => (string)r["GameStatus"] == "1");
@@ -103,9 +106,9 @@ namespace GameServer
                 DateTime Day(string name) => DateTime.TryParseExact(S(o, name), "MM/dd/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out var d) ? d : DateTime.Today;
                 DateTime from = Day("StartDate"), to = Day("EndDate");
                 var hands = TableServer.Played(store).Where(r => r.UserId == L(o, "UserId") && r.At.ToLocalTime().Date >= from && r.At.ToLocalTime().Date <= to)
-                    .Select(r => (Result: r, Table: store.Table(r.TableId)))
-                    .Where(h => h.Table != null && (main == "C" ? h.Table.ClubId != 0 : main == "LG" && h.Table.ClubId == 0)
-                        && (sub == "NLH" ? !h.Result.Omaha : sub == "PLO" && h.Result.Omaha))
+                    .Select(r => (Result: r, Table: r.Table))
+                    .Where(h => (main == "C" ? h.Table.ClubId != 0 : h.Table.ClubId == 0 && (main == "LG" || main == "T"))
+                        && (sub == "SNG" || sub == "MTT" ? h.Result.Tourney?.IsSng == (sub == "SNG") : h.Result.Tourney == null && (sub == "NLH" ? !h.Result.Omaha : sub == "PLO" && h.Result.Omaha)))
                     .ToList();
                 string Num(double n) => n.ToString("0.##", CultureInfo.InvariantCulture);
                 string Key(DateTime at)

@@ -9,14 +9,19 @@ namespace GameServer
 {
     public partial class Api
     {
+        // A member's figures come from his hands at the club's tables, his buy-ins there and the credit claimed back from him.
         object MemberRow(Club c, Member m)
         {
             var u = store.User(m.UserId);
+            var hands = Hands(null, t => t.ClubId == c.Id).Where(x => x.Result.UserId == m.UserId).ToList();
+            double buyIn = store.Tables.Where(t => t.ClubId == c.Id).Sum(t => TableServer.Extras(t).BuyIns.Where(b => store.FindUser(b.Key)?.Id == m.UserId).Sum(b => b.Value));
             return new
             {
                 NickName = u?.NickName, m.UserId, PlayerClubCredit = m.Credit, IsClubOwner = m.Role == "OWNER", IsClubMember = m.Accepted,
                 IsManager = m.Role == "MANAGER", IsAgent = m.Role == "AGENT", IsUnderAgent = m.AgentId != 0,
-                Rake = 0, Winnings = "0", Hand = 0, Jackpot = 0, BuyIn = 0, ClaimBack = 0, m.Reason, ProfileImageURL = ImageUrl("user" + m.UserId)
+                Rake = hands.Sum(x => x.Result.Rake), Winnings = Chips(hands.Sum(x => x.Result.Balance)), Hand = HandCount(hands), Jackpot = 0, BuyIn = buyIn,
+                ClaimBack = c.Trans.Where(t => t["FromID"].ToString() == m.UserId.ToString() && (string)t["FromType"] == "PLAYER").Sum(t => (double)t["Amount"]),
+                m.Reason, ProfileImageURL = ImageUrl("user" + m.UserId)
             };
         }
 
@@ -390,9 +395,6 @@ namespace GameServer
                 Console.WriteLine($"MAIL to {S(o, "EmailId")}: the data of club {L(o, "ClubId")} from {S(o, "StartDate")} to {S(o, "EndDate")}");
                 return One;
             };
-            h["GetClubRatings"] = o => J(new { ClubRatingList = new object[0] });
-            h["SubmitClubRatings"] = o => One;
-            h["GetJackpotSettings"] = o => new JObject();
 
             // Unions: a club creates one, other clubs ask to join it; the union owner's club answers in its member
             // requests (GetMyClubMembersListNew, ClubMemberAcceptOrReject), and a member club may quit.

@@ -24,14 +24,14 @@ namespace GameServer
             t.GPSRestriction, t.IPRestriction, IsStartTable = t.IsStarted, IsPrivateTable = t.IsPrivate, UnionId = store.Club(t.ClubId)?.UnionId ?? 0, Limit = t.GameType
         };
 
-        // A lobby table row (Models.Table, all strings); IsClubOwner tells the table's owner that he hosts it.
+        // A lobby table row (Models.Table, all strings); IsClubOwner tells the table's owner (lobby tables have none) that he hosts it.
         object LobbyTableRow(GameTable t, long userId) => new
         {
             GameID = t.GameId.ToString(), GameName = GameName(t.GameId), tableid = t.Id.ToString(), TableName = t.Name, Maxplayers = t.MaxPlayers.ToString(), AvlPlayers = t.Seats.Count.ToString(),
             WaitingPlrs = "0", AvgPot = "0", StakeType = t.GameType, GameType = t.GameType, StakeAmt = Num(t.SmallBlind) + "/" + Num(t.BigBlind), Blinds = Num(t.SmallBlind) + "/" + Num(t.BigBlind),
             Min_Limit = Num(t.MinLimit), Max_Limit = Num(t.MaxLimit), IsBadBeatJackpot = "0", GameSpeed = t.TimeToAct.ToString(), Images = "", Password = "", MoneyType = "RM", Limit = t.GameType,
             RPercent = Num(t.RakePercent), MRake = Num(t.MaxRake), IsAnonymous = "False", ColorCode = "", IsForceFullyRIT = "False", ClubId = t.ClubId.ToString(), TotalPlayers = t.Seats.Count.ToString(),
-            IsClubOwner = t.OwnerId == userId, t.AuthorisedToBuyIn, t.GPSRestriction, t.IPRestriction, IsStartTable = t.IsStarted, IsPrivateTable = t.IsPrivate
+            IsClubOwner = t.OwnerId != 0 && t.OwnerId == userId, t.AuthorisedToBuyIn, t.GPSRestriction, t.IPRestriction, IsStartTable = t.IsStarted, IsPrivateTable = t.IsPrivate
         };
 
         string BuyInText(Tournament t) => Num(t.BuyIn) + "+" + Num(t.Fee);
@@ -42,9 +42,9 @@ namespace GameServer
             BuyInPts = BuyInText(t), TotalBuyIn = Num(t.BuyIn + t.Fee), Password = "", StartDate = t.Start.ToString("MM/dd/yyyy"), StartTime = t.Start.ToString("HH:mm"),
             StartDateTime = t.Start.ToString("yyyy-MM-dd HH:mm:ss"), StartAndTime = t.Start.ToString("yyyy-MM-dd HH:mm:ss"), RegDate = t.Start.ToString("MM/dd/yyyy"),
             ReBuys = t.RebuysAllowed.ToString(), AddOns = t.AddOnChips > 0 ? "1" : "0", IP = "127.0.0.1", Port = TablePort.ToString(), TourneyIP = "127.0.0.1", TourneyPORT = TablePort.ToString(), IsSatellite = "N", IsSatelite = "N", Parent = 0,
-            GameSpeed = 0, Limit = "NL", GameID = t.GameId.ToString(), GameName = GameName(t.GameId), IsLateReg = t.LateLevels > 0 ? "Y" : "N", LateRegPeriod = t.LateLevels, AllowLateReg = t.LateRegOpen ? "Y" : "N", Images = "", ColorCode = "",
+            GameSpeed = 0, Limit = t.Limit, GameID = t.GameId.ToString(), GameName = GameName(t.GameId), IsLateReg = t.LateLevels > 0 ? "Y" : "N", LateRegPeriod = t.LateLevels, AllowLateReg = t.LateRegOpen ? "Y" : "N", Images = "", ColorCode = "",
             MinPayOut = "0", IsJoined = t.Players.Contains(userId), LevelTime = Num(t.LevelMinutes), tableid = TableOf(t, userId), TableID = TableOf(t, userId).ToString(), Maxplayers = t.MaxPlayers, ClubId = t.ClubId.ToString(),
-            IsClubOwner = t.OwnerId == userId, IsStartTable = t.Status == "A", TourneyType = t.IsSng ? "S" : "M", CurrentLevel = t.Level.ToString(), LevelID = "1"
+            IsClubOwner = t.OwnerId != 0 && t.OwnerId == userId, IsStartTable = t.Status == "A", TourneyType = t.IsSng ? "S" : "M", CurrentLevel = t.Level.ToString(), LevelID = Num(t.Setting("BlindStructure", 1))
         };
 
         /// <summary>The table the player sits at in a running tournament, else its first table left (first the tournament's id).</summary>
@@ -163,11 +163,11 @@ namespace GameServer
                     AddonCost = t.AddOnChips > 0 ? Num(t.AddOnCost) : "0", AddonChips = Num(t.AddOnChips), AddonBonus = "0", AddonAmt = 0,
                     BuyIn = BuyInText(t), AvarageStack = Num(left.Count == 0 ? t.StartingChips : Math.Round(left.Sum(id => t.Chips.TryGetValue(id, out var c) ? c : t.StartingChips) / left.Count)),
                     Break = Num(t.Setting("BreakAfterEvery", 0)), UserId = t.OwnerId, TournamentDuration = t.Start, GameID = t.GameId.ToString(), MoneyType = "RM",
-                    TourneyIP = "127.0.0.1", TourneyPORT = TablePort.ToString(), TourneyType = t.IsSng ? "S" : "M", Maxplayers = t.TableSize.ToString(), StakeType = "NL",
-                    TableID = TableOf(t, L(o, "UserId")).ToString(), tableid = TableOf(t, L(o, "UserId")).ToString(), ClubId = t.ClubId.ToString(), IsClubOwner = t.OwnerId == L(o, "UserId"), IsStartTable = t.Status == "A",
+                    TourneyIP = "127.0.0.1", TourneyPORT = TablePort.ToString(), TourneyType = t.IsSng ? "S" : "M", Maxplayers = t.TableSize.ToString(), StakeType = t.Limit,
+                    TableID = TableOf(t, L(o, "UserId")).ToString(), tableid = TableOf(t, L(o, "UserId")).ToString(), ClubId = t.ClubId.ToString(), IsClubOwner = t.OwnerId != 0 && t.OwnerId == L(o, "UserId"), IsStartTable = t.Status == "A",
                     IsFreeRoll = t.BuyIn + t.Fee == 0 ? "Y" : "N", AcceptTicket = "N", WithOutTicket = "Y", AddOnFee = 0, RebuyFee = 0, TotalBuyIns = t.Players.Count.ToString(),
                     TotatRebuys = t.RebuyCount.ToString(), TotalAddons = t.AddOns.Count.ToString(), CurrentLevel = $"{Num(lv.Sb)}/{Num(lv.Bb)}/{Num(lv.Ante)}", NextLevel = Next(), LevelNo = t.Level.ToString(),
-                    RebuyEndAfter = t.RebuyLevels.ToString(), RebuyThreshold = Num(t.Setting("RebuyThreshold", 0)), CurrentPlacesPaid = Math.Min(Tournament.Shares.Length, t.Players.Count).ToString(), ReEntry = "0", GameType = "NL", LevelTime = Num(t.LevelMinutes)
+                    RebuyEndAfter = t.RebuyLevels.ToString(), RebuyThreshold = Num(t.Setting("RebuyThreshold", 0)), CurrentPlacesPaid = Math.Min(Tournament.Shares.Length, t.Players.Count).ToString(), ReEntry = "0", GameType = t.Limit, LevelTime = Num(t.LevelMinutes)
                 });
             };
             h["GetTourneyBlindStructure"] = o => J((TourneyOf(o)?.Blinds() ?? new Tournament().Blinds()).Select(b => new { LevelNo = b.Level.ToString(), SmallBlind = Num(b.Sb), BigBlind = Num(b.Bb), Ante = Num(b.Ante) }));
@@ -194,8 +194,8 @@ namespace GameServer
                 var t = TourneyOf(o);
                 return t == null ? null : J(new
                 {
-                    TournamentID = t.Id, TournamentName = t.Name, TableName = t.Name, tableid = TableOf(t, L(o, "UserId")).ToString(), MoneyType = "RM", GameID = t.GameId.ToString(), Limit = "NL",
-                    IP = "127.0.0.1", Port = TablePort, TournamentType = t.IsSng ? "S" : "M", GameType = "NL", Maxplayers = t.TableSize.ToString()
+                    TournamentID = t.Id, TournamentName = t.Name, TableName = t.Name, tableid = TableOf(t, L(o, "UserId")).ToString(), MoneyType = "RM", GameID = t.GameId.ToString(), Limit = t.Limit,
+                    IP = "127.0.0.1", Port = TablePort, TournamentType = t.IsSng ? "S" : "M", GameType = t.Limit, Maxplayers = t.TableSize.ToString()
                 });
             };
             // RunningTourneyInfo: the level, the stacks, the ranking, the prizes, the tables and the blinds.

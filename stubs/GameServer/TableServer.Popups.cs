@@ -105,7 +105,8 @@ namespace GameServer
             {
                 if (!g.Seats.TryGetValue(seat, out var p) || p.Session == null) return;
                 Extras(g.Table).Offers[seat] = (cost, chips);
-                p.Session.Send(addOn ? $"ADDONCHIPS\t{cost}\t{chips}\t{seconds}" : $"REBUYBREAK\tx\tx\t{chips}\t{cost}\t0\t{seconds}");
+                double fee = g.Tourney?.RebuyFee ?? 0;
+                p.Session.Send(addOn ? $"ADDONCHIPS\t{cost}\t{chips}\t{seconds}" : $"REBUYBREAK\tx\tx\t{chips}\t{cost - fee}\t{fee}\t{seconds}");
             }
         }
 

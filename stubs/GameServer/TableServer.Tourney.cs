@@ -2,9 +2,10 @@
 // tournament starts (Server.cs) its players are seated with the starting chips at tables of its table size, the
 // first under the tournament's id, and the hands begin; a player who has not entered (or left) is folded when his
 // time runs out, and gets his seat back when he enters. Others may watch. Each hand plays at the blinds of the level
-// that the time since the start has reached (LEVEL, LEVELTIME), with antes (MOVEANTE) where the level has them.
-// A player who loses his chips is offered a rebuy (Offer, for OfferSeconds) while the tournament's rebuys and rebuy
-// period allow, else he is out; when the rebuy period is over each player is offered the add-on once. A late
+// that the time since the start has reached (LEVEL, LEVELTIME), with antes (MOVEANTE) where the level has them;
+// no hand starts during the creator's breaks (BREAKTIME). A player at or below the rebuy threshold is offered a
+// rebuy (Offer, for OfferSeconds) while the tournament's rebuys and rebuy period allow; one out of chips without
+// it is out; when the rebuy period is over each player is offered the add-on once. A late
 // registrant takes a free seat after a hand. When the players of a table fit at the others, it breaks and they move
 // (NEWTABLEID). The last player left wins; places 1-3 take 50/30/20 % of the pool (the winner also what no place
 // reached), paid to their chips, and the tables get TOURNAMENTFINISHED.
@@ -43,7 +44,7 @@ namespace GameServer
         GameTable TourneyTableOf(Tournament t, int id)
         {
             var b = t.Blinds()[0];
-            return new GameTable { Id = id, ClubId = t.ClubId, GameId = t.GameId, Name = t.Name, MaxPlayers = t.TableSize, TimeToAct = t.TimeToAct, SmallBlind = b.Sb, BigBlind = b.Bb, MinLimit = 0, MaxLimit = 0 };
+            return new GameTable { Id = id, ClubId = t.ClubId, GameId = t.GameId, Name = t.Name, MaxPlayers = t.TableSize, TimeToAct = t.TimeToAct, SmallBlind = b.Sb, BigBlind = b.Bb, MinLimit = 0, MaxLimit = 0, GameType = t.Limit };
         }
 
         /// <summary>Seats a player at the first free seat; until he enters, his seat has a session that reaches nobody.</summary>
@@ -70,8 +71,10 @@ namespace GameServer
             {
                 mine.Value.Session = s;
                 s.Send($"OK\t{g.Table.Id}\t{mine.Key}");
-                if (Extras(g.Table).Offers.TryGetValue(mine.Key, out var offer) && mine.Value.Stack == 0)
-                    s.Send($"{RebuyCount(g.Tourney, s.User.Id)}\nREBUYBREAK\tx\tx\t{offer.Chips}\t{offer.Cost}\t0\t{OfferSeconds}");
+                bool rebuy;
+                lock (pending) rebuy = pending.TryGetValue(mine.Value, out var open) && !open.AddOn;
+                if (Extras(g.Table).Offers.TryGetValue(mine.Key, out var offer) && rebuy)
+                    s.Send($"{RebuyCount(g.Tourney, s.User.Id)}\nREBUYBREAK\tx\tx\t{offer.Chips}\t{offer.Cost - g.Tourney.RebuyFee}\t{g.Tourney.RebuyFee}\t{OfferSeconds}");
                 else if (offer.Chips > 0)
                     s.Send($"ADDONCHIPS\t{offer.Cost}\t{offer.Chips}\t{OfferSeconds}");
             }
@@ -92,6 +95,7 @@ namespace GameServer
             var b = t.Blinds()[t.Level - 1];
             yield return $"LEVEL\t{b.Sb}\t{b.Bb}\t{b.Ante}";
             yield return $"LEVELTIME\t{(int)t.LevelSecondsLeft}";
+            if (t.BreakSecondsLeft > 0) yield return $"BREAKTIME\t{(int)t.BreakSecondsLeft}";
         }
 
         // PLAYERS at a tournament table: [21] is the player id.
@@ -136,14 +140,14 @@ namespace GameServer
                 foreach (var id in t.Left.Where(id => !t.TableOf.ContainsKey(id)).ToList())
                     if (g.Seats.Count < g.Table.MaxPlayers) SeatPlayer(g, store.User(id), t.StartingChips);
             }
-            foreach (var pair in g.Seats.Where(p => p.Value.Stack == 0).ToList())
+            foreach (var pair in g.Seats.Where(p => p.Value.Stack <= t.RebuyThreshold).ToList())
             {
                 bool open;
                 lock (pending) open = pending.ContainsKey(pair.Value);
                 if (open) continue;
                 if ((t.Rebuys.TryGetValue(pair.Value.UserId, out int used) ? used : 0) < t.RebuysAllowed && rebuyTime)
                     OfferThenCheck(g, pair.Key, pair.Value, false, t.RebuyCost, t.StartingChips, RebuyCount(t, pair.Value.UserId));
-                else
+                else if (pair.Value.Stack == 0)
                     Bust(g, pair.Key);
             }
             if (!rebuyTime && t.AddOnChips > 0)
@@ -153,6 +157,20 @@ namespace GameServer
                     OfferThenCheck(g, pair.Key, pair.Value, true, t.AddOnCost, t.AddOnChips, null);
                 }
             if (t.Status == "A") Task.Run(() => BreakTable(t));
+        }
+
+        /// <summary>During the creator's break no hand starts: the table is told once, and the next hand waits for its end.</summary>
+        bool OnBreak(Game g)
+        {
+            double left = g.Tourney?.BreakSecondsLeft ?? 0;
+            if (left <= 0) return false;
+            if (g.Resumes < DateTime.UtcNow)
+            {
+                g.Resumes = DateTime.UtcNow.AddSeconds(left);
+                All(g, $"BREAKTIME\t{(int)left}");
+                StartHandSoon(g, (int)(left * 1000) + 500);
+            }
+            return true;
         }
 
         // REBUYCOUNT: [1] the rebuys taken, [2] those allowed.
@@ -202,7 +220,7 @@ namespace GameServer
             lock (store.Lock)
                 if (!addOn && taken) t.Rebuys[p.UserId] = (t.Rebuys.TryGetValue(p.UserId, out int n) ? n : 0) + 1;
                 else if (addOn && taken) t.AddOns.Add(p.UserId);
-            if (!addOn && !taken) Bust(g, seat);
+            if (!addOn && !taken && p.Stack == 0) Bust(g, seat);
             else StartHandSoon(g, 0);
         }
 

@@ -59,6 +59,8 @@ namespace GameServer
             public int Dealer, ToAct, Street, MoveId;
             public double Pot, CurrentBet, MinRaise;
             public Tournament Tourney;   // a tournament's table (TableServer.Tourney.cs)
+            public DateTime Resumes;     // the end of the tournament's break that the table was told of
+            public readonly List<Seat> Gone = new List<Seat>();   // the players who left during this hand, recorded with it
         }
 
         const string HouseName = "House";
@@ -355,6 +357,7 @@ namespace GameServer
                 int seat = mine.Key;
                 bool wasToAct = g.Running && g.ToAct == seat && mine.Value.InHand;
                 if (g.Running && mine.Value.InHand) Fold(g, seat);
+                if (g.Running && mine.Value.Cards != null) g.Gone.Add(mine.Value);
                 g.Pot += mine.Value.Bet;
                 lock (store.Lock)
                 {
@@ -381,12 +384,13 @@ namespace GameServer
         {
             foreach (var p in g.Seats.Where(p => p.Value.SitOutNextHand).ToList()) SitOut(g, p.Key, p.Value);
             var players = g.Seats.Where(p => p.Value.Stack > 0 && !p.Value.SitOut).Select(p => p.Key).OrderBy(k => k).ToList();
-            if (players.Count < 2 || !g.Table.IsStarted || !players.Any(k => g.Seats[k].Session != null))
+            if (players.Count < 2 || !g.Table.IsStarted || !players.Any(k => g.Seats[k].Session != null) || OnBreak(g))
                 return;
             g.Running = true;
             g.Hand++;
             g.Board.Clear();
             g.Board2.Clear();
+            g.Gone.Clear();
             g.RunItTwice = null;
             g.Twice = false;
             g.Pot = 0;
@@ -745,7 +749,7 @@ namespace GameServer
                     int top = pots[i].Seats.Max(k => Score(board, g.Seats[k]));
                     var best = pots[i].Seats.Where(k => Score(board, g.Seats[k]) == top).ToList();
                     foreach (int seat in best)
-                        part[seat] = (part.TryGetValue(seat, out var before) ? before : 0) + Math.Floor(pots[i].Amount / (g.Twice ? 2 : 1) / best.Count * 100) / 100;
+                        part[seat] = (part.TryGetValue(seat, out var before) ? before : 0) + Math.Floor(Math.Round(pots[i].Amount / (g.Twice ? 2 : 1) / best.Count * 100, 6)) / 100;
                 }
                 if (i == 0 && part.Count > 1)
                     foreach (var pair in part) All(g, $"SPLIPLAYERCHIP\t{pair.Value}\t{pair.Key}");

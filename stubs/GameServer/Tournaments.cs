@@ -73,6 +73,8 @@ namespace GameServer
                 System.Globalization.CultureInfo.InvariantCulture, out var v) && v > 0 ? v : fallback;
 
         public bool IsSng => GameId == 8 || GameId == 10;
+        /// <summary>NL, PL or BL, as the creator chose (GameType).</summary>
+        public string Limit => Settings.GetValue("GameType", StringComparison.OrdinalIgnoreCase)?.ToString() is string limit && limit != "" ? limit : "NL";
         public double LevelMinutes => Setting("BlindUp", 10);
         public int MinPlayers => (int)Setting("MinPlayers", 2);
         public int LateLevels => (int)Setting("LateRegLevels", 0);
@@ -85,6 +87,10 @@ namespace GameServer
         public int RebuysAllowed => (int)Setting("Rebuys", 0);
         public double RebuyCost => Setting("RebuyCost", BuyIn + Fee);
         public int RebuyLevels => (int)Setting("RebuyPeriod", Math.Max(1, LateLevels));
+        /// <summary>A player at or below these chips is offered a rebuy.</summary>
+        public double RebuyThreshold => Setting("RebuyThreshold", 0);
+        /// <summary>The fee within a rebuy's cost: the share that the fee takes of the buy-in.</summary>
+        public double RebuyFee => BuyIn + Fee == 0 ? 0 : Math.Floor(RebuyCost * Fee / (BuyIn + Fee));
         /// <summary>The add-on ("1.2x": 1.2 x AddonChips for AddonCost), offered once when the rebuy period is over.</summary>
         public double AddOnChips => double.TryParse(Settings.GetValue("AddOn", StringComparison.OrdinalIgnoreCase)?.ToString().TrimEnd('x'), System.Globalization.NumberStyles.Any,
             System.Globalization.CultureInfo.InvariantCulture, out var factor) ? factor * Setting("AddonChips", StartingChips) : 0;
@@ -102,6 +108,17 @@ namespace GameServer
         public int Level => Started == default ? 1 : Math.Min(Blinds().Count, 1 + (int)((DateTime.UtcNow - Started).TotalMinutes / LevelMinutes));
         public double LevelSecondsLeft => Started == default ? LevelMinutes * 60 : LevelMinutes * 60 - (DateTime.UtcNow - Started).TotalSeconds % (LevelMinutes * 60);
         public bool LateRegOpen => Status == "A" && Level <= LateLevels;
+
+        /// <summary>While a break is on (BreakForMinute after every BreakAfterEvery minutes since the start), its seconds left; else 0.</summary>
+        public double BreakSecondsLeft
+        {
+            get
+            {
+                double play = Setting("BreakAfterEvery", 0) * 60, pause = Setting("BreakForMinute", 5) * 60;
+                double into = Started == default ? 0 : (DateTime.UtcNow - Started).TotalSeconds % (play + pause);
+                return play > 0 && into >= play ? play + pause - into : 0;
+            }
+        }
 
         public int RebuyCount => Rebuys.Values.Sum();
         /// <summary>The buy-ins (without fees), rebuys and add-ons that the prizes share; at least the guaranteed pool.</summary>

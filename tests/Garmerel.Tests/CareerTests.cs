@@ -24,11 +24,11 @@ namespace Garmerel.Tests
         readonly GameServer.Server server = TestServer.Start();
         readonly Screen screen;
         readonly int clubId, tableId;
+        readonly long userId;
 
         public CareerTests()
         {
             GameServer.GameTable table;
-            long userId;
             lock (server.Store.Lock)
             {
                 userId = server.Store.AddUser("ann", "secret", "ann@mail.test").Id;
@@ -110,6 +110,25 @@ namespace Garmerel.Tests
             WaitForScreen("Hands : 1");
             Assert.Contains("== Career", screen.RunAll("item LobbyGameHandList 0\nwait 0.3\nshow"));
             Assert.Equal(clubId, ClubCommon.CurrentClubID);
+        }
+
+        [Fact]
+        public void TheSitAndGoFilterHoldsTheHandsOfTheClubsSitAndGos()
+        {
+            // The club's sit and go for ann and bob, all in with the blinds (10/20) from the first hand.
+            var sng = new GameServer.Tournament { Id = server.Store.NextId(), ClubId = clubId, Name = "Quick", GameId = 8, MaxPlayers = 2, StartingChips = 10, Start = DateTime.UtcNow };
+            lock (server.Store.Lock)
+            {
+                sng.Players.AddRange(new[] { userId, server.Store.AddUser("bob", "secret", "bob@mail.test").Id });
+                server.Store.Tournaments.Add(sng);
+            }
+            WaitFor(() => sng.Status == "F", 60);
+            int hands;
+            lock (server.Store.Lock) hands = GameServer.TableServer.Played(server.Store).Count(r => r.UserId == userId && r.Tourney == sng);
+
+            screen.Run("tap lblHeader");
+            screen.Run("tap SNG");
+            Assert.Contains("Hands " + hands, WaitForScreen("| 10/20 |"));
         }
 
         [Fact]

@@ -354,6 +354,33 @@ namespace Garmerel.Tests
         }
 
         [Fact]
+        public void MemberDetails_CountTheHandHeLeftHalfWayHisBuyInAndTheCreditClaimedBack()
+        {
+            Join();
+            lock (server.Store.Lock)
+            {
+                server.Store.Tables.Add(new GameServer.GameTable { Id = 77, ClubId = clubId, Name = "Friday", RakePercent = 50 });
+                Club.Member(member.Id).Credit = 130;
+            }
+            Call("SendOutClaimBackbyOwner", new { ClubId = clubId, TransType = "R", ToID = owner.Id, ToType = "OWNER", CreditAmount = 30, ArrUserId = new[] { member.Id } });
+            // He buys in for 100 and leaves while his small blind is to act.
+            using (var client = new TcpClient("127.0.0.1", ModCommon.TABLE_PORT))
+            {
+                var reader = TestServer.Sit(client, member.Email, 77, out var writer);
+                while (!reader.ReadLine().StartsWith("MOVE\t1\t")) { }
+                writer.WriteLine($"LOGGEDOUTPLAYER\t{member.Email}");
+                for (int i = 0; i < 100 && GameServer.TableServer.Played(server.Store).Count == 0; i++) System.Threading.Thread.Sleep(100);
+            }
+            var screen = OpenClub(owner);
+            Wait(screen, "tap ImgMemberTab", "member");
+            var shown = Wait(screen, "item ListMemberTab 1", "ClubOtherMemberDetails");
+            Assert.Contains("lblHands [Label]: 1", shown);
+            Assert.Contains("lblBuyIn [Label]: 100", shown);
+            Assert.Contains("lblWinnings [Label]: -1", shown);
+            Assert.Contains("lblClaimBack [Label]: 30", shown);
+        }
+
+        [Fact]
         public void ClubData_ShowsTheChosenDays()
         {
             // A hand today at the club's table (50% rake of a pot of 2): the member folded his small blind.

@@ -52,9 +52,9 @@ namespace Garmerel.Tests
         }
 
         /// <summary>Ann's own cash table (as its club's owner sees it in the lobby), or another owner's, on the Phone; unless started, it waits for its owner's Start.</summary>
-        void OpenTable(bool authorisedBuyIn = false, GameServer.User owner = null, int gameId = 1, int minLimit = 100, bool started = true, string limit = "NL")
+        void OpenTable(bool authorisedBuyIn = false, GameServer.User owner = null, int gameId = 1, int minLimit = 100, bool started = true, string limit = "NL", double rake = 0, double maxRake = 0)
         {
-            server.Api.Call("CreateGamesTable", JObject.FromObject(new { SkinId = 1, UserId = (owner ?? ann).Id, ClubId = 0, tableName = "Ann's", gameid = gameId, MaxPlayers = 9, smallblind = 1, bigblind = 2, minlimit = minLimit, maxlimit = 1000, AuthorizedToBuyIn = authorisedBuyIn, TableGameType = limit }));
+            server.Api.Call("CreateGamesTable", JObject.FromObject(new { SkinId = 1, UserId = (owner ?? ann).Id, ClubId = 0, tableName = "Ann's", gameid = gameId, MaxPlayers = 9, smallblind = 1, bigblind = 2, minlimit = minLimit, maxlimit = 1000, AuthorizedToBuyIn = authorisedBuyIn, TableGameType = limit, RakePercent = rake, MaxRake = maxRake }));
             lock (server.Store.Lock) server.Store.Tables.Last().IsStarted = started;
             var lobby = JsonConvert.DeserializeObject<RingTables>(server.Api.Call("GetRingGameTables", new JObject()).ToString());
             Table table = lobby.RingGameTables.Last();
@@ -497,19 +497,43 @@ namespace Garmerel.Tests
         public void ShowOrMuck_OfferedWhenTheHouseFoldsToABetOverThePot()
         {
             // At a bet-limit table the raise takes the amount of the slider, here its top: all Ann's 99.
-            OpenTable(limit: "BL");
+            OpenTable(limit: "BL", rake: 15);
             var bobSees = Bob(sit: false);
             Seat();
 
-            Press("RAISE 3");
+            RaiseWithTheSliderTop();
+            WaitFor(() => Has(bobSees, "PLAYERSTATUS\t5\tFold"));
+            Press("SHOW");
+            WaitFor(() => Has(bobSees, "ALLPLAYERCARDS\t1\t"));
+
+            // The pot of 4 paid her 3.40: in the next hand the top of the slider is all she has left, cents included.
+            lock (bobSees) bobSees.Clear();
+            RaiseWithTheSliderTop();
+            WaitFor(() => Has(bobSees, "PLAYERSTATUS\t1\tAll-In"));
+        }
+
+        /// <summary>RAISE shows the slider of a bet-limit table; its top is touched, and RAISE sends that amount.</summary>
+        void RaiseWithTheSliderTop()
+        {
+            string raise = null;
+            WaitFor(() => (raise = Buttons().FirstOrDefault(b => b.StartsWith("RAISE"))) != null, 30);
+            Press(raise);
             var bar = Node("bettingBar");
             WaitFor(() => PhoneDevice.Invoke(() => bar.Visible && bar.PositionY == 110));
             var top = PhoneDevice.Invoke(() => new CCPoint(bar.PositionX, bar.PositionY + bar.ContentSize.Width * bar.ScaleX / 2 - 1));
             screen.Run(FormattableString.Invariant($"touch {top.X} {top.Y}"));
+            Press(raise);
+        }
+
+        [Fact]
+        public void TheWinnerGetsThePotLessTheRakeCappedInBigBlindsToTheCent()
+        {
+            // Half the pot, at most 1.45 big blinds (2.90): Ann's all in of 4, called, pays her 8 - 2.90.
+            OpenTable(minLimit: 4, rake: 50, maxRake: 1.45);
+            server.Tables.Deck(tableId, new[] { 13, 14, 20, 21, 0, 1, 2, 3, 4 });
+            Seat();
             Press("RAISE 3");
-            WaitFor(() => Has(bobSees, "PLAYERSTATUS\t5\tFold"));
-            Press("SHOW");
-            WaitFor(() => Has(bobSees, "ALLPLAYERCARDS\t1\t"));
+            WaitFor(() => Texts(Layer()).Contains("ann@mail.com wins 5.1 (2 matches)"), 20);
         }
 
         [Fact]

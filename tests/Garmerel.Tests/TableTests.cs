@@ -8,6 +8,7 @@ using Garmerel.Models;
 using Garmerel.UtilityClasses;
 using Garmerel.ViewModels.Lobby;
 using Garmerel.Views.CocossharpGameTable;
+using Garmerel.Views.CocossharpGameTable.GUIEXTNS;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Phone;
@@ -49,6 +50,17 @@ namespace Garmerel.Tests
             screen.Show(() => new ContentPage());
             PhoneDevice.Invoke(() => App.objMainUserViewModel?.CloseSocketConnection());
             server.Stop();
+        }
+
+        [Fact]
+        public void APlayerAtTheLobbysTableGetsNoHostMenu()
+        {
+            // The lobby's tables have no owner: the menu is a player's.
+            CCNode menu = null;
+            WaitFor(() => (menu = PhoneDevice.Invoke(() => Layer()?.Children.FirstOrDefault(n => n is CCGameMenus))) != null);
+            var items = PhoneDevice.Invoke(() => menu.Children.OfType<CCMenuButton>().Select(b => b.ID).ToList());
+            Assert.Contains("EXIT", items);
+            Assert.DoesNotContain("HOSTPRIVILEGE", items);
         }
 
         [Fact]

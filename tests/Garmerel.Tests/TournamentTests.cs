@@ -348,6 +348,37 @@ namespace Garmerel.Tests
         }
 
         [Fact]
+        public void APlayerAtTheRebuyThresholdIsOfferedTheRebuyWithItsFee()
+        {
+            server.Tables.OfferSeconds = 60;
+            // Both start at the threshold: the first hand's loser is offered the rebuy of 100, which holds the buy-in's 10 % fee.
+            var t = Started(9, new { TimeToAct = 1, Rebuys = 1, RebuyCost = 100, RebuyThreshold = 1500 }, 1500, NewUser(), NewUser());
+            lock (server.Store.Lock) (t.BuyIn, t.Fee) = (90, 10);
+            long loser = 0;
+            WaitFor(() => { lock (server.Store.Lock) return (loser = t.Players.FirstOrDefault(id => t.Chips.TryGetValue(id, out var c) && c < 1500)) != 0; }, 40);
+
+            OpenDetails(t, server.Store.User(loser));
+            screen.Run("tap BtnObserveTable");
+            Assert.Contains("lblRebuyCostValue [Label]: 90 + 10", Shows("TourneyAddOnRebuy"));
+            screen.Run("tap ImgRebuy1");
+            WaitFor(() => t.Rebuys.ContainsKey(loser), 10);
+        }
+
+        [Fact]
+        public void NoHandIsDealtDuringTheCreatorsBreak()
+        {
+            // 3 s of play, then a break of 30 s; ann watches.
+            var t = Started(9, new { TimeToAct = 1, BreakAfterEvery = 0.05, BreakForMinute = 0.5 }, 1500, NewUser(), NewUser());
+            OpenDetails(t);
+            screen.Run("tap BtnObserveTable");
+            Assert.Contains("Tournament resumes in: 00:", Shows("Tournament resumes in", 20));
+            int Hands() { lock (server.Store.Lock) return TableServer.Played(server.Store).Count(r => r.Tourney == t); }
+            int before = Hands();
+            System.Threading.Thread.Sleep(3000);
+            Assert.Equal(before, Hands());
+        }
+
+        [Fact]
         public void APlayerTakesTheAddOnWhenTheRebuyPeriodIsOver()
         {
             server.Tables.OfferSeconds = 60;
@@ -402,6 +433,17 @@ namespace Garmerel.Tests
             var row = Line(shown, t.Name);
             Assert.Contains("| 100+0 |", row);
             Assert.Contains("| 1 |", row);
+        }
+
+        [Fact]
+        public void ATurboTournamentsDetailsShowTheTurboBlinds()
+        {
+            var t = AddTournament();
+            lock (server.Store.Lock) t.Settings = new JObject { ["BlindStructure"] = 5 };
+            Open(() => new Tournaments());
+            screen.Run("item ListTournamentTab " + Line(Shows(t.Name), t.Name).Trim().Split(':')[0]);
+            Shows("Start : 2");
+            Assert.Contains("lblStandardTab1 [Label]: Turbo", screen.Run("tap ImgBlindStructure"));
         }
 
         [Fact]

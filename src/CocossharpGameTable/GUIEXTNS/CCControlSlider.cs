@@ -6,8 +6,8 @@ namespace Garmerel.Views.CocossharpGameTable.GUIEXTNS
     /// <summary>
     /// The bet slider: a track, its filled part, a thumb and a box showing the amount. A touch
     /// along the track sets Value between MinimumValue and MaximumValue, in steps of
-    /// SnappingInterval, or to the cent on a decimal table. The table turns it upright with
-    /// Rotation -90, so the track runs up the screen.
+    /// SnappingInterval (within half a step of the top, the top itself), or to the cent on a
+    /// decimal table. The table turns it upright with Rotation -90, so the track runs up the screen.
     /// </summary>
     public class CCControlSlider : CCNode
     {
@@ -30,7 +30,7 @@ namespace Garmerel.Views.CocossharpGameTable.GUIEXTNS
                 if (IsDecimalTable)
                     newValue = (float)Math.Round(newValue, 2);
                 else if (SnappingInterval > 0)
-                    newValue = Math.Min(MaximumValue, MinimumValue + (float)Math.Round((newValue - MinimumValue) / SnappingInterval) * SnappingInterval);
+                    newValue = MaximumValue - newValue < SnappingInterval / 2 ? MaximumValue : Math.Min(MaximumValue, MinimumValue + (float)Math.Round((newValue - MinimumValue) / SnappingInterval) * SnappingInterval);
                 this.value = newValue;
                 float part = MaximumValue > MinimumValue ? (newValue - MinimumValue) / (MaximumValue - MinimumValue) : 0;
                 thumbSprite.PositionX = part * TrackLength;
