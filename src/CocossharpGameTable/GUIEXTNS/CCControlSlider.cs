@@ -61,13 +61,14 @@ namespace Garmerel.Views.CocossharpGameTable.GUIEXTNS
         }
 
         /// <summary>
-        /// The upright track stands centred on Position, TrackLength * ScaleX high and 40 wide.
+        /// The upright track stands centred on Position, TrackLength * ScaleX high and 40 wide; a
+        /// touch on the thumb (40 across) past an end of it counts as that end.
         /// </summary>
         bool OnTrack(CCTouch touch)
         {
             CCPoint point = WorldToParentspace(touch.Location);
             float half = TrackLength * ScaleX / 2;
-            return Math.Abs(point.X - PositionX) <= 40 && Math.Abs(point.Y - PositionY) <= half;
+            return Math.Abs(point.X - PositionX) <= 40 && Math.Abs(point.Y - PositionY) <= half + 20;
         }
 
         bool SetValueFrom(CCTouch touch)
