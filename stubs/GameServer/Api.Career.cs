@@ -39,7 +39,10 @@ namespace GameServer
         public static List<HandResult> Played(Store store) => played.GetOrCreateValue(store);
 
         /// <summary>The rake of the pot as it stands at the end of the hand.</summary>
-        static double Rake(Game g) => Math.Floor(Math.Round(Math.Min(g.Pot * g.Table.RakePercent / 100, g.Table.MaxRake > 0 ? g.Table.MaxRake * g.Table.BigBlind : g.Pot) * 100, 6)) / 100;
+        static double Rake(Game g) => FloorCents(Math.Min(g.Pot * g.Table.RakePercent / 100, g.Table.MaxRake > 0 ? g.Table.MaxRake * g.Table.BigBlind : g.Pot));
+
+        /// <summary>Down to the cent, after the rounding noise of the sums (38.8 stays 38.8).</summary>
+        static double FloorCents(double chips) => Math.Floor(Math.Round(chips * 100, 6)) / 100;
 
         void Record(Game g, List<int> live, Dictionary<int, double> won, bool showdown)
         {

@@ -14,7 +14,7 @@ namespace GameServer
         {
             var u = store.User(m.UserId);
             var hands = Hands(null, t => t.ClubId == c.Id).Where(x => x.Result.UserId == m.UserId).ToList();
-            double buyIn = store.Tables.Where(t => t.ClubId == c.Id).Sum(t => TableServer.Extras(t).BuyIns.Where(b => store.FindUser(b.Key)?.Id == m.UserId).Sum(b => b.Value));
+            double buyIn = store.Tables.Where(t => t.ClubId == c.Id).Sum(t => BuyInOf(TableServer.Extras(t).BuyIns, m.UserId));
             return new
             {
                 NickName = u?.NickName, m.UserId, PlayerClubCredit = m.Credit, IsClubOwner = m.Role == "OWNER", IsClubMember = m.Accepted,
@@ -24,6 +24,9 @@ namespace GameServer
                 m.Reason, ProfileImageURL = ImageUrl("user" + m.UserId)
             };
         }
+
+        /// <summary>What the user bought in for at a table (its buy-ins by player name).</summary>
+        double BuyInOf(Dictionary<string, double> buyIns, long userId) => buyIns.Where(b => store.FindUser(b.Key)?.Id == userId).Sum(b => b.Value);
 
         JObject ClubCredits(Club c, long userId)
         {
@@ -378,13 +381,12 @@ namespace GameServer
                 var t = store.Table(L(o, "TableId"));
                 var hands = Hands(o, x => x == t);
                 var buyIns = t == null ? new Dictionary<string, double>() : TableServer.Extras(t).BuyIns;   // kept under the store's lock
-                double BuyIn(long userId) => buyIns.Where(b => store.FindUser(b.Key)?.Id == userId).Sum(b => b.Value);
                 return J(new
                 {
                     ObjClubTableHandsList = hands.GroupBy(x => x.Result.UserId).Select(g => new
                     {
                         NickName = store.User(g.Key)?.NickName, UserId = g.Key.ToString(), HandsCount = g.Count().ToString(), Winning = Chips(g.Sum(x => x.Result.Balance)),
-                        BuyIn = Chips(BuyIn(g.Key)), Rake = Chips(g.Sum(x => x.Result.Rake)), ProfileImageURL = ImageUrl("user" + g.Key)
+                        BuyIn = Chips(BuyInOf(buyIns, g.Key)), Rake = Chips(g.Sum(x => x.Result.Rake)), ProfileImageURL = ImageUrl("user" + g.Key)
                     }),
                     Blinds = t == null ? "" : Chips(t.SmallBlind) + "/" + Chips(t.BigBlind), RakePecent = Chips(t?.RakePercent ?? 0), TableShowTime = Chips(t?.ShowTime ?? 0),
                     BuyIn = Chips(buyIns.Values.Sum()), TotalRake = Chips(RakeOf(hands))

@@ -105,9 +105,15 @@ namespace GameServer
             {
                 if (!g.Seats.TryGetValue(seat, out var p) || p.Session == null) return;
                 Extras(g.Table).Offers[seat] = (cost, chips);
-                double fee = g.Tourney?.RebuyFee ?? 0;
-                p.Session.Send(addOn ? $"ADDONCHIPS\t{cost}\t{chips}\t{seconds}" : $"REBUYBREAK\tx\tx\t{chips}\t{cost - fee}\t{fee}\t{seconds}");
+                p.Session.Send(addOn ? $"ADDONCHIPS\t{cost}\t{chips}\t{seconds}" : RebuyBreak(g, cost, chips, seconds));
             }
+        }
+
+        /// <summary>REBUYBREAK: [3] the chips, [4] the cost less its fee, [5] the fee (a tournament's share), [6] the seconds.</summary>
+        static string RebuyBreak(Game g, double cost, double chips, int seconds)
+        {
+            double fee = g.Tourney?.RebuyFee ?? 0;
+            return $"REBUYBREAK\tx\tx\t{chips}\t{cost - fee}\t{fee}\t{seconds}";
         }
 
         /// <summary>A buy-in counts towards the player's results at the table.</summary>

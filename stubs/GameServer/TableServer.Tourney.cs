@@ -74,7 +74,7 @@ namespace GameServer
                 bool rebuy;
                 lock (pending) rebuy = pending.TryGetValue(mine.Value, out var open) && !open.AddOn;
                 if (Extras(g.Table).Offers.TryGetValue(mine.Key, out var offer) && rebuy)
-                    s.Send($"{RebuyCount(g.Tourney, s.User.Id)}\nREBUYBREAK\tx\tx\t{offer.Chips}\t{offer.Cost - g.Tourney.RebuyFee}\t{g.Tourney.RebuyFee}\t{OfferSeconds}");
+                    s.Send($"{RebuyCount(g.Tourney, s.User.Id)}\n{RebuyBreak(g, offer.Cost, offer.Chips, OfferSeconds)}");
                 else if (offer.Chips > 0)
                     s.Send($"ADDONCHIPS\t{offer.Cost}\t{offer.Chips}\t{OfferSeconds}");
             }

@@ -749,7 +749,7 @@ namespace GameServer
                     int top = pots[i].Seats.Max(k => Score(board, g.Seats[k]));
                     var best = pots[i].Seats.Where(k => Score(board, g.Seats[k]) == top).ToList();
                     foreach (int seat in best)
-                        part[seat] = (part.TryGetValue(seat, out var before) ? before : 0) + Math.Floor(Math.Round(pots[i].Amount / (g.Twice ? 2 : 1) / best.Count * 100, 6)) / 100;
+                        part[seat] = (part.TryGetValue(seat, out var before) ? before : 0) + FloorCents(pots[i].Amount / (g.Twice ? 2 : 1) / best.Count);
                 }
                 if (i == 0 && part.Count > 1)
                     foreach (var pair in part) All(g, $"SPLIPLAYERCHIP\t{pair.Value}\t{pair.Key}");
