@@ -20,6 +20,7 @@ namespace Garmerel.Views.Career
         ShopPageViewModel vm = new ShopPageViewModel();
         Models.ShopItemsData ObjShopDetails;
         private string CallFrom;
+        private bool ClosedByButton;
 
         public event CocossharpGameTable.POPUPPAGES.PopupCloseDelegate PopupClose;
 
@@ -54,6 +55,7 @@ namespace Garmerel.Views.Career
         protected override void OnAppearing()
         {
             base.OnAppearing();
+            ClosedByButton = false;
             if (GlbSetTab == "DIAMOND")
             {
                 SetTab("DIAMOND");
@@ -224,6 +226,7 @@ namespace Garmerel.Views.Career
             {
                 // Listeners are notified before the pop starts, so they run while this popup is
                 // still on the stack.
+                ClosedByButton = true;
                 PopupClose?.Invoke();
                 PopupNavigation.PopAsync(true);
             }
@@ -341,9 +344,9 @@ namespace Garmerel.Views.Career
         protected override void OnDisappearing()
         {
             base.OnDisappearing();
-            // When this page disappears while popups remain on the stack, listeners are notified
-            // again and the top popup is popped without waiting.
-            if (PopupNavigation.PopupStack.Count > 0)
+            // When this page disappears other than through the close button while popups remain
+            // on the stack, listeners are notified and the top popup is popped without waiting.
+            if (!ClosedByButton && PopupNavigation.PopupStack.Count > 0)
             {
                 PopupClose?.Invoke();
                 var ret = PopupNavigation.PopAsync(true);

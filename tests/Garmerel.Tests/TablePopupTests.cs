@@ -390,6 +390,9 @@ namespace Garmerel.Tests
             TouchSeat(3);
             WaitShown("ShowOtherProfileData");
             WaitFor(() => PopupTexts().Contains("User ID : " + bob.Id) && PopupTexts().Contains("1"));
+            // The shop's tips opened from his profile close back to his profile.
+            WaitShown("DimondTips", "tap P_details");
+            Assert.DoesNotContain("DimondTips", WaitShown("ShowOtherProfileData", "tap ImgClosePopup"));
 
             screen.Run("tap No Tag");
             WaitShown("PlayerColorNotePopup");
