@@ -115,6 +115,7 @@ namespace Garmerel.Views.Club
                     BtnSendOut.IsVisible = true;
                     BtnClaimBack.IsVisible = true;
                 }
+                ShowEmptyFrame();
             }
             catch (Exception e)
             {
