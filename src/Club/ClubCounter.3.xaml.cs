@@ -58,7 +58,7 @@ namespace Garmerel.Views.Club
                 await ChipsCounterService();
 
                 //Calling fill data service
-                MemberSerivice();
+                await MemberSerivice();
             }
             catch (Exception V)
             {
