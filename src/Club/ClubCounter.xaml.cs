@@ -75,8 +75,8 @@ namespace Garmerel.Views.Club
             BindDataToListView();
         }
         /// <summary>
-        /// async void: callers cannot await it, and exceptions are only traced. If a call throws,
-        /// ShowLoder(false) is skipped and the loader stays visible.
+        /// async void: callers cannot await it. If a call throws, the error is traced, the loader
+        /// is hidden and a message is shown.
         /// </summary>
         public async void BindDataToListView()
         {
@@ -119,6 +119,8 @@ namespace Garmerel.Views.Club
             catch (Exception ex)
             {
                 ModCommon.TraceLog("Error Club-BindDataToListView " + ex.Message.ToString());
+                ShowLoder(false);
+                CustomToast.LongMessage("Unable to load club data");
             }
         }
         void OnTradeTab(object sender, EventArgs args)
