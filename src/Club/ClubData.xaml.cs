@@ -583,6 +583,9 @@ namespace Garmerel.Views.Club
         void OnYesterdayClick(object sender, EventArgs e)
         {
             CalendarCtrl.CmdYesterDay.Execute(null);
+            FrmCalendar.IsVisible = false;
+            FrmClubData.IsVisible = true;
+            HandDetailsList.IsVisible = true;
             SetRange(DateTime.Today.AddDays(-1), DateTime.Today.AddDays(-1));
         }
 
@@ -590,6 +593,9 @@ namespace Garmerel.Views.Club
         {
             // The week range is selected first, then the selection styling is adjusted for it.
             CalendarCtrl.CmdLastWeek.Execute(null);
+            FrmCalendar.IsVisible = false;
+            FrmClubData.IsVisible = true;
+            HandDetailsList.IsVisible = true;
             AdjustLastWeek();
             SetRange(DateTime.Today.AddDays(-7), DateTime.Today);
         }

@@ -393,7 +393,7 @@ namespace Garmerel.Tests
             Assert.Contains("lblRake [Label]: 1", today);
             Assert.Contains("lblHands [Label]: 1", today);
             Assert.Contains("lblRake [Label]: 1", Wait(screen, "item HandDetailsList 0", "member | ID: " + member.Id + " | 1 |"));
-            screen.Run("tap ImgClosePopup");
+            screen.RunAll("tap ImgClosePopup\ntap lblSelectTab");
             Wait(screen, "tap lblYesterdayTab", "list HandDetailsList: 0 rows");
             Wait(screen, "tap ImgExport", "Sure to export data of");
             Wait(screen, "tap btnConfirmExport", "Email send successfully!!");
