@@ -89,7 +89,7 @@ namespace Garmerel.Views.Club
             if (((ClubMemberListViewModel)(this.BindingContext)).PageLoaderIndicator != null)
             {
                 ((ClubMemberListViewModel)(this.BindingContext)).PageLoaderIndicator.IsRunning = false;
-                ((Grid)(this.BindingContext)).IsVisible = false;
+                ((ClubMemberListViewModel)(this.BindingContext)).PageLoaderIndicator.IsVisible = false;
             }
         }
     }
