@@ -162,6 +162,7 @@ namespace Garmerel.Views.Club
             catch (Exception ex)
             {
                 ModCommon.TraceLog("Error ClubOCB-PageValid " + ex.Message.ToString());
+                result = false;
             }
             return result;
         }
