@@ -128,7 +128,7 @@ namespace Garmerel.Views.Club
                     lbl_DefaultComm.Opacity = 0;
                     lbl_CommAmt.Opacity = 1;
                     // Throws on text that does not parse as a number, for example a lone "."; the
-                    // catch then leaves the previous total and colour in place. Example: 10 per
+                    // catch then resets the total to 0 and leaves the colour in place. Example: 10 per
                     // member, 3 members, 2% commission gives 30 + 0.6 = 30.6.
                     double SendOutAmt = Convert.ToDouble(vm.OwnerSendOutAmount);
                     double TotSendOut = SendOutAmt * vm.OwnerSendOutCount;
@@ -159,6 +159,7 @@ namespace Garmerel.Views.Club
             }
             catch (Exception ex)
             {
+                vm.OwnerTotalSendOutAmount = 0;
                 ModCommon.TraceLog("Error ClubOSO-CalculateTotalSendOut " + ex.Message.ToString());
             }
         }
