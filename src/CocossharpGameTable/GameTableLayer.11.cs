@@ -160,14 +160,16 @@ namespace Garmerel.Views.CocossharpGameTable
 
                         }
                         levelChangeCounter = int.Parse(cmdArray[1]);
-                        // The handler is attached only when the timer is created, so a repeated
-                        // LEVELTIME restarts the countdown from cmdArray[1] without doubling
-                        // OnTimedEvent.
+                        // Any break handler is detached and OnTimedEvent is attached once, so a
+                        // repeated LEVELTIME restarts the countdown from cmdArray[1] without
+                        // doubling OnTimedEvent.
                         if (levelChangeTimer == null)
                         {
                             levelChangeTimer = new System.Timers.Timer(1000);
-                            levelChangeTimer.Elapsed += OnTimedEvent;
                         }
+                        levelChangeTimer.Elapsed -= OnTourneyBreak;
+                        levelChangeTimer.Elapsed -= OnTimedEvent;
+                        levelChangeTimer.Elapsed += OnTimedEvent;
                         if (levelChangeTimer != null)
                         {
                             levelChangeTimer.Start();
@@ -188,8 +190,7 @@ namespace Garmerel.Views.CocossharpGameTable
 
                     case "BREAKTIME":
                         // The level countdown is paused and its timer object is reused for the
-                        // break. OnTourneyBreak is added on every BREAKTIME, alongside any
-                        // OnTimedEvent already attached.
+                        // break. OnTimedEvent is detached and OnTourneyBreak is attached once.
                         if (levelChangeTimer != null)
                         {
                             levelChangeTimer.Stop();
@@ -200,6 +201,8 @@ namespace Garmerel.Views.CocossharpGameTable
                         {
                             levelChangeTimer = new System.Timers.Timer(1000);
                         }
+                        levelChangeTimer.Elapsed -= OnTimedEvent;
+                        levelChangeTimer.Elapsed -= OnTourneyBreak;
                         levelChangeTimer.Elapsed += OnTourneyBreak;
                         if (levelChangeTimer != null)
                         {
