@@ -469,9 +469,9 @@ namespace Garmerel.Views.CocossharpGameTable
                     var position = e.Position;
 
                     // The command tag and its spelling are sent exactly as written here, so they
-                    // must match what the server parses. Latitude and longitude use the current
+                    // must match what the server parses. Latitude and longitude use the invariant
                     // culture's ToString format.
-                    objGameTablesViewModel.objAsyncSocketClient.SendCommand.Execute(string.Format("GEOLOCAITON\t{0}\t{1}\n", position.Latitude.ToString(), position.Longitude.ToString()));
+                    objGameTablesViewModel.objAsyncSocketClient.SendCommand.Execute(string.Format("GEOLOCAITON\t{0}\t{1}\n", position.Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture), position.Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture)));
 
                 });
             }
