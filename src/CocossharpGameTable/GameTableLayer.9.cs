@@ -140,9 +140,10 @@ namespace Garmerel.Views.CocossharpGameTable
                                 // Any pending hide queued by an earlier command is cancelled
                                 // before a new one is scheduled, so only one runs.
                                 playerActionSeq.StopAllActions();
-                                playerActionSeq.RunAction( new CCCallFunc(() =>
+                                playerActionSeq.RunActions(new CCDelayTime((float)(((!IsTourney) ? Convert.ToInt64(obj2[15]) : Convert.ToInt64(obj2[14])) / 1000)), new CCCallFunc(() =>
                                 {
-                                    HideActionButtons();
+                                    if (!IsActionTaken)
+                                        HideActionButtons();
                                 }));
                                 // Stops the sounds queued for the previous turn, so an earlier
                                 // countdown cannot fire during this one.
