@@ -823,9 +823,9 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
                 default:
                     break;
             }
-            // This runs on the list view created by the InitializeComponent call just made, so the
-            // list starts out empty. _models is built but is never assigned as its source here.
-            HandHistoryListview.ItemsSource = null;
+            // This runs on the list view created by the InitializeComponent call just made, so
+            // _models is assigned as its source here.
+            HandHistoryListview.ItemsSource = _models;
         }
 
         public async void OnClickReturn(object sender, EventArgs e)
@@ -866,7 +866,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
             }
         }
 
-        public void OnClickLeft(object sender, EventArgs e)
+        public async void OnClickLeft(object sender, EventArgs e)
         {
             displayLabel.Text = "0";
             OnSliderChange.Value = 0;
@@ -878,11 +878,11 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
             OnClickRightImage.IsVisible = true;
             OnClickUpImage.IsVisible = false;
             OnClickDownImage.IsVisible = false;
-            // Sets the direction to "previous" but sends no request here. It only changes which
-            // buttons are visible.
+            // The "previous" direction is stored on both requests before the reload reads handrequest.
             handrequest.nextPrevious = false;
             request.nextPrevious = false;
             //------------------------------HandHistory Previous Hands-------------------------------------
+            await GetTableDetailsUser();
         }
 
         public async void OnClickRight(object sender, EventArgs e)
@@ -908,6 +908,8 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
         {
             try
             {
+                // This call rebuilds the page, so it runs before the visibility changes below.
+                OnClickHandHistory(null, null);
                 OnClickHandHistoryImage.Source = "BtnHistoryClick";
                 OnClickHandHistoryLable.TextColor = Color.White;
                 OnClickReturnImage.IsVisible = true;
@@ -921,9 +923,6 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
                 HandHistoryList.IsVisible = false;
                 LastHandDetails.IsVisible = true;
                 LastHandDetailsGrid.IsVisible = true;
-                // This call rebuilds the page, so the visibility changes made above apply only to
-                // controls that are then replaced.
-                OnClickHandHistory(null, null);
                 // A fixed offset is sent instead of the slider value, unlike OnClickDown.
                 handrequest.time = 489;
                 handrequest.nextPrevious = false;
@@ -941,6 +940,13 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
                 WebServices.RequestCentre requestCentre = new WebServices.RequestCentre();
                 var communities = requestCentre.GetCommunitiesList();
 
+                // Reads the offset from displayLabel rather than from the slider, so it uses the
+                // rounded step value. Convert.ToInt32 throws on non-numeric text, and that
+                // exception is swallowed by the catch below. It is read before the page rebuild
+                // resets the label.
+                var sliderTime = Convert.ToInt32(displayLabel.Text);
+                OnClickHandHistory(null, null);
+
                 OnClickHandHistoryImage.Source = "BtnHistoryClick";
                 OnClickHandHistoryLable.TextColor = Color.White;
                 OnClickReturnImage.IsVisible = true;
@@ -954,11 +960,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
                 HandHistoryList.IsVisible = false;
                 LastHandDetails.IsVisible = true;
                 LastHandDetailsGrid.IsVisible = true;
-                OnClickHandHistory(null, null);
-                // Reads the offset from displayLabel rather than from the slider, so it uses the
-                // rounded step value. Convert.ToInt32 throws on non-numeric text, and that
-                // exception is swallowed by the catch below.
-                handrequest.time = Convert.ToInt32(displayLabel.Text);
+                handrequest.time = sliderTime;
 
                 var result = await App.EventBoxWebService.HandHistoryAsync(handrequest);
             }
