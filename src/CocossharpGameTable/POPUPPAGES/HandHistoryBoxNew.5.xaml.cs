@@ -30,7 +30,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
                 grid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
                 // Twelve star columns whose weights sum to 100, so each weight is a percentage of
                 // the row width. Columns 0 and 11 are 1% margins, column 1 (28%) holds the name,
-                // columns 2, 3, 4, 6 and 7 hold the cards with 3% gaps at 5 and 7's neighbour, and
+                // columns 2, 3, 4, 6 and 8 hold the cards with 3% gaps at 5 and 7, and
                 // column 10 (14%) holds the value.
                 foreach (var width in new[] { 1, 28, 7, 7, 7, 3, 7, 3, 7, 15, 14, 1 })
                 {
@@ -107,7 +107,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
                 grid.Children.Add(CreateCardImage(nameScope, "OnClickHandHistoryImage", 3, "ImagecardSource1", LayoutOptions.Center));
                 grid.Children.Add(CreateCardImage(nameScope, "OnClickHandHistory", 4, "ImagecardSource2", LayoutOptions.Center));
                 grid.Children.Add(CreateCardImage(nameScope, "OnClickHand12", 6, "ImagecardSource3", LayoutOptions.Start));
-                grid.Children.Add(CreateCardImage(nameScope, "OnClick13", 7, "ImagecardSource4", LayoutOptions.Start));
+                grid.Children.Add(CreateCardImage(nameScope, "OnClick13", 8, "ImagecardSource4", LayoutOptions.Start));
 
                 var showdownValueLabel = CreateLabel(10, "Value", LayoutOptions.EndAndExpand, LayoutOptions.Center);
                 showdownValueLabel.SetBinding(VisualElement.IsVisibleProperty, new Binding("CommunityName", converter: showdownUser, converterParameter: "1"));
