@@ -461,13 +461,12 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
         {
             try
             {
+                // The item is read through dynamic, so Persons is looked up at run time. An item
+                // without that member throws and is logged before BindingContext is switched.
+                LastHandDetailsListView.ItemsSource = ((dynamic)e.Item).Persons;
                 // Page-level bindings now read from the tapped hand instead of whatever was bound
                 // before.
                 BindingContext = e.Item;
-                // The item is read through dynamic, so otherPlayerDetails is looked up at run
-                // time. An item without that member throws and is logged, but BindingContext has
-                // already been switched to the tapped item by then.
-                LastHandDetailsListView.ItemsSource = ((dynamic)e.Item).otherPlayerDetails;
                 LastHandDetails.IsVisible = true;
                 HandHistoryList.IsVisible = false;
                 // In the detail view the hand-history control is shown and the return control
