@@ -40,6 +40,10 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
             try
             {
                 base.OnAppearing();
+                // Every close nulls the timer, so one is made on each appearing: OnDisappearing
+                // reads a null timer as a close already made.
+                if (_timer == null)
+                    _timer = new Timer();
                 LoadCreditSetting();
             }
             catch (Exception Ex)
@@ -263,13 +267,14 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
             try
             {
                 base.OnDisappearing();
+                bool alreadyClosed = _timer == null;
                 if(_timer!=null)
                     _timer.Stop();
                 _timer = null;
 
                 // When the page disappears in some other way, the top popup is popped only if the
                 // popup stack is not empty, so it never pops an empty stack.
-                if (Rg.Plugins.Popup.Services.PopupNavigation.PopupStack.Count > 0)
+                if (!alreadyClosed && Rg.Plugins.Popup.Services.PopupNavigation.PopupStack.Count > 0)
                 {
                     PopupClose?.Invoke();
                    _= Rg.Plugins.Popup.Services.PopupNavigation.PopAsync(true);
