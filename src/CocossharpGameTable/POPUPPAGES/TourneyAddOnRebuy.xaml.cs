@@ -38,6 +38,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
         }
 
         TimeSpan tint;
+        bool _closedByPopup;
         public TourneyAddOnRebuy()
         {
             // The XAML binds TimerCount and the visibility flags to this page itself, so the
@@ -132,10 +133,11 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
 
         private void UpdateTime(object sender, EventArgs e)
         {
+            Device.BeginInvokeOnMainThread(() => {
             try
             {
-                // System.Timers.Timer raises Elapsed on a thread-pool thread, so this handler runs
-                // off the UI thread; TimerCount is a bindable property feeding lblTimeSpan.
+                // System.Timers.Timer raises Elapsed on a thread-pool thread, so the work is posted
+                // to the UI thread; TimerCount is a bindable property feeding lblTimeSpan.
                 tint = tint.Subtract(TimeSpan.FromSeconds(1.0));
 
                 if (ObjTourneyRebuyData.HeaderText == "Rebuy")
@@ -165,7 +167,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
 
                 Garmerel.UtilityClasses.ModCommon.TraceLog("Error TourneyAddOnRebuyView-UpdateTime " + ex.Message.ToString());
             }
-
+            });
         }
 
         void OnBtnRebuy1(Xamarin.Forms.VisualElement sender, TouchEffect.EventArgs.TouchCompletedEventArgs args)
@@ -255,6 +257,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
                         // PopupClose fires before the pop and before the timer stops, so a tick
                         // may still arrive while handlers run.
                         PopupClose?.Invoke();
+                        _closedByPopup = true;
                         Rg.Plugins.Popup.Services.PopupNavigation.PopAsync();
 
                         if (_timer != null)
@@ -285,13 +288,20 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
             {
                 base.OnDisappearing();
 
-                // Disappearing while popups remain on the stack triggers another close notice and
-                // pop, so PopupClose can fire twice for one close through ClosePopup.
-                if (Rg.Plugins.Popup.Services.PopupNavigation.PopupStack.Count > 0)
+                if (_timer != null)
+                {
+                    _timer.Stop();
+                }
+                _timer = null;
+
+                // Disappearing without ClosePopup while popups remain on the stack triggers the
+                // close notice and pop here.
+                if (!_closedByPopup && Rg.Plugins.Popup.Services.PopupNavigation.PopupStack.Count > 0)
                 {
                     PopupClose?.Invoke();
                     Rg.Plugins.Popup.Services.PopupNavigation.PopAsync();
                 }
+                _closedByPopup = false;
 
             }
             catch (Exception ex)
