@@ -725,20 +725,20 @@ namespace Garmerel.UtilityClasses
 			  //6p
 			  new double[][]{
 				new double[]{(double)(0) , (double)(0.25) },
-				new double[]{(double)(0.83) , (double)(0.33) },
+				new double[]{(double)(0.083) , (double)(0.33) },
 				new double[]{(double)(0.25) , (double)(0.5) },
-				new double[]{(double)(0.33) , (double)(58) },
+				new double[]{(double)(0.33) , (double)(0.58) },
 				new double[]{(double)(0.5) , (double)(0.75) },
 				new double[]{(double)(0.58) , (double)(1) }
 			  },
 			  //7p
 			  new double[][]{
 				new double[]{(double)(0) , (double)(0.21) },
-				new double[]{(double)(0.71) , (double)(0.28) },
+				new double[]{(double)(0.071) , (double)(0.28) },
 				new double[]{(double)(0.21) , (double)(0.42) },
-				new double[]{(double)(0.28) , (double)(5) },
-				new double[]{(double)(0.42) , (double)(64) },
-				new double[]{(double)(0.49) , (double)(71) },
+				new double[]{(double)(0.28) , (double)(0.5) },
+				new double[]{(double)(0.42) , (double)(0.64) },
+				new double[]{(double)(0.49) , (double)(0.71) },
 				new double[]{(double)(0.64) , (double)(1) }
 			  },
 			  //8p
