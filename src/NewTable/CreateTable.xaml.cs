@@ -295,7 +295,7 @@ namespace Garmerel.Views.NewTable
                 // converted to UTC.
                 vm.MTTStartDate = parsedDate.ToString("MM/dd/yyyy HH:mm");
                     var CurrentDate = parsedDate.ToUniversalTime();
-                    vm.MTTSaveStartDate = CurrentDate.ToString("MM/dd/yyyy HH:mm");
+                    vm.MTTSaveStartDate = CurrentDate.ToString("MM/dd/yyyy HH:mm", System.Globalization.CultureInfo.InvariantCulture);
                 }
                
                
@@ -333,7 +333,7 @@ namespace Garmerel.Views.NewTable
                 DateTime parsedDate = DateTime.Parse(TempdateTime, new System.Globalization.CultureInfo("de-DE"));
                 vm.MTTStartDate = parsedDate.ToString("MM/dd/yyyy HH:mm");
                 // Saved in UTC like the time handler's value.
-                vm.MTTSaveStartDate=parsedDate.ToUniversalTime().ToString("MM/dd/yyyy HH:mm");                
+                vm.MTTSaveStartDate=parsedDate.ToUniversalTime().ToString("MM/dd/yyyy HH:mm", System.Globalization.CultureInfo.InvariantCulture);                
             }
             catch (Exception ex)
             {

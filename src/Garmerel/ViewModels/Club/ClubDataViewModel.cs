@@ -3,6 +3,7 @@ using Garmerel.UtilityClasses;
 using Garmerel.WebCall;
 using Newtonsoft.Json;
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 
 namespace Garmerel.ViewModels.Club
@@ -62,12 +63,12 @@ namespace Garmerel.ViewModels.Club
                     // DateTime.Parse follows the device culture and throws on unparseable text,
                     // ending in the catch.
                     DateTime startdate = DateTime.Parse(CD_FromDate);
-                    string StartDate = startdate.ToString("MM/dd/yyyy");
+                    string StartDate = startdate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
                     DateTime endate = DateTime.Parse(CD_ToDate);
                     // One day is added so the whole end date is included; e.g. a To date of
                     // 03/05/2021 is sent as 03/06/2021.
                     endate = endate.AddDays(1);
-                    string EndDate = endate.ToString("MM/dd/yyyy");
+                    string EndDate = endate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
                     ExportClubDataFilter objExcelFilter = new ExportClubDataFilter
                     {
                         SkinId = App.objMainUserViewModel.SkinID,

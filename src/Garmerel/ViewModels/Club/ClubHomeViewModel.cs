@@ -1839,14 +1839,14 @@ namespace Garmerel.ViewModels.Club
                 // unparsable value throws, is logged, and the previously loaded ObjClubHistory is
                 // returned.
                 DateTime FromDate = DateTime.Parse(CD_FromDate);
-                // In a .NET custom format "/" stands for the current culture's date separator, so
-                // the text reads month/day/year with slashes only where that separator is "/".
-                string FDate = FromDate.ToString("MM/dd/yyyy");
+                // The invariant culture keeps the slashes of month/day/year whatever the device's
+                // date separator.
+                string FDate = FromDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 DateTime EndDate = DateTime.Parse(CD_ToDate);
                 // The ToDate sent is always one day after the chosen end date. GetClubGameData
                 // applies the same shift, so the two requests cover the same range.
                 EndDate = EndDate.AddDays(1);
-                string TDate = EndDate.ToString("MM/dd/yyyy");
+                string TDate = EndDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
                 ClubHandsDataFilter _clubHandData = new ClubHandsDataFilter()
                 {
@@ -1873,10 +1873,10 @@ namespace Garmerel.ViewModels.Club
                 // Same date handling as GetClubData, plus GD_TableId. A failure returns the
                 // previous ObjClubTableHistory.
                 DateTime FromDate = DateTime.Parse(CD_FromDate);
-                string FDate = FromDate.ToString("MM/dd/yyyy");
+                string FDate = FromDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 DateTime EndDate = DateTime.Parse(CD_ToDate);
                 EndDate = EndDate.AddDays(1);
-                string TDate = EndDate.ToString("MM/dd/yyyy");
+                string TDate = EndDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 ClubHandsDataFilter _clubHandData = new ClubHandsDataFilter()
                 {
                     SkinId = App.objMainUserViewModel.SkinID,
