@@ -37,6 +37,7 @@ namespace Garmerel.ViewModels.GameTables
     public System.Collections.Generic.Queue<string> MessageQueue = new Queue<string>();
     string[] DataCommands;
     string[] cmd;
+    private readonly object CommandQueueLock = new object();
     public bool IsAnimating = false;
     #region Public Properties
     int _SeatNoForReserve;
@@ -264,6 +265,18 @@ namespace Garmerel.ViewModels.GameTables
         // connection is seen right after it is built.
         ReconnectSocketTimer = new SharedTimer(TimeSpan.FromSeconds(3), () =>
         {
+          // A client left over from the previous tick is released before a new one is built.
+          if (objAsyncSocketClient != null)
+          {
+            try
+            {
+              objAsyncSocketClient.OnDisconnected -= ObjAsyncSocketClient_Disconnected;
+              objAsyncSocketClient.OnConnected -= ObjAsyncSocketClient_OnConnected;
+              objAsyncSocketClient.Dispose();
+            }
+            catch (Exception ex) { }
+          }
+
           //The port number for the remote device.
           string[] strHostPort = ModCommon.GetServerIPPort((GameType)Convert.ToInt32(GameID));
 
@@ -333,11 +346,14 @@ namespace Garmerel.ViewModels.GameTables
           Array.Resize(ref DataCommands, DataCommands.Length - 1);
 
 
-          foreach (var item in DataCommands)
+          lock (CommandQueueLock)
           {
-            if (!string.IsNullOrWhiteSpace(item))
+            foreach (var item in DataCommands)
             {
-              MessageQueue.Enqueue(item.ToString());
+              if (!string.IsNullOrWhiteSpace(item))
+              {
+                MessageQueue.Enqueue(item.ToString());
+              }
             }
           }
 
@@ -357,6 +373,7 @@ namespace Garmerel.ViewModels.GameTables
       string s = string.Empty;
       try
       {
+        lock (CommandQueueLock)
         while (MessageQueue.Count != 0)
         {
           // The loop stops while an animation runs and leaves the rest of the queue in place.
@@ -703,12 +720,17 @@ namespace Garmerel.ViewModels.GameTables
               // The queue is held for 8000 ms, and the table is cleared after the same 8000 ms, so
               // the next hand's commands are handled only once the winner display has had its full
               // time.
-              SetAnimationDuration(8000);
+              IsAnimating = true;
               SetTableCommandeAction.Invoke(cmd);
               SetToSinglePlayerAction.Invoke(Convert.ToInt32(cmd[3]), "CALLOUT", "WINNER");
-              // Not awaited; the clear runs about 8000 ms later on its own and does not stop the
-              // queue.
-              DelayActionAsync(8000, SetClearTableAction);
+              // Not awaited; about 8000 ms later the table is cleared first, and only then is the
+              // queue released and drained again.
+              DelayActionAsync(8000, () =>
+              {
+                SetClearTableAction.Invoke();
+                IsAnimating = false;
+                ProcessAllCommands();
+              });
               break;
 
             case "CRDCOMBINATION":
