@@ -444,8 +444,22 @@ namespace Garmerel.ViewModels.Lobby
             try
             {
 
+                ReconnectSocketTimer?.Stop();
                 ReconnectSocketTimer = new SharedTimer(TimeSpan.FromSeconds(3), () =>
                 {
+                    if (objAsyncSocketClient != null)
+                    {
+                        objAsyncSocketClient.OnCommandReceived -= this.ObjAsyncSocketClient_CommandReceived;
+                        objAsyncSocketClient.OnDisconnected -= ObjAsyncSocketClient_Disconnected;
+                        objAsyncSocketClient.OnConnected -= ObjAsyncSocketClient_OnConnected;
+                        try
+                        {
+                            objAsyncSocketClient.Dispose();
+                        }
+                        catch (Exception)
+                        {
+                        }
+                    }
                     objAsyncSocketClient = new AsyncSocketClient(IPAddress.Parse(ModCommon.IP_ADDRESS), ModCommon.PORT, false);
                     objAsyncSocketClient.OnCommandReceived += this.ObjAsyncSocketClient_CommandReceived;
                     objAsyncSocketClient.OnDisconnected += ObjAsyncSocketClient_Disconnected;
