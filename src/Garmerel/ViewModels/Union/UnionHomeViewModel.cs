@@ -144,6 +144,7 @@ namespace Garmerel.ViewModels.Union
             }
             catch (Exception ex)
             {
+                IsApplyClick = false;
                 ModCommon.TraceLog("Error Club-OnJoinClub " + ex.Message.ToString());
             }
         }
@@ -156,12 +157,12 @@ namespace Garmerel.ViewModels.Union
             adminMenus.Add(new AdminMenu() { AdminMenuName = "Quit the Union", AdminMenuSubName = "", ID = "DISBANDUNION" });
             // AdminMenuList is a field, so assigning it raises no PropertyChanged.
             AdminMenuList = adminMenus;
-            // GetUnionData runs on a pool thread and is not awaited, so ShowAdminList returns
-            // before UnionID and UnionName are set. Change notifications for them come from that
-            // thread.
+            // GetUnionData is started on the main thread and is not awaited, so ShowAdminList returns
+            // before UnionID and UnionName are set. Change notifications for them come from the
+            // main thread.
             Task.Run(async () =>
             {
-                GetUnionData();
+                Device.BeginInvokeOnMainThread(GetUnionData);
             });
         }
 
