@@ -4,7 +4,6 @@ namespace Garmerel.Views.GlobalTournaments
     
     [XamlFilePathAttribute("D:\\Lormeren_Backup\\Xamarin\\Garmerel Final\\Garmerel\\Garmerel\\Garmerel\\Views\\GlobalTournaments" +
         "\\RunningTourneyInfo.xaml")]
-    [XamlCompilationAttribute(XamlCompilationOptions.Compile)]
     public partial class RunningTourneyInfo : global::Rg.Plugins.Popup.Pages.PopupPage
     {
         
