@@ -433,7 +433,7 @@ namespace Garmerel.Views.GlobalTournaments
 						await Navigation.PushAsync(new SeatAssignmentPage(Method.GetTournament("Global")["joinTournId"].ToString(), true));
 						return;
 					}
-					if (GlobalVariables.Instance.GtStatus == "RGON") {
+					if (GlobalVariables.Instance.GtStatus == "RegExtOn") {
 						await Navigation.PushAsync(new RegistrationExtensionPage(Method.GetTournament("Global")["joinTournId"].ToString(), true));
 						return;
 					}
