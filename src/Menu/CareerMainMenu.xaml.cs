@@ -270,6 +270,7 @@ namespace Garmerel.Views.Menu
                 DownGT.Opacity = 0;
                 UpGT.Opacity = 1;
                 GlobalMenu.IsVisible = false;
+                tornament.IsVisible = false;
             }
             else if (DownClub.Opacity == 1)
             {
@@ -303,6 +304,7 @@ namespace Garmerel.Views.Menu
                 DownGT.Opacity = 0;
                 UpGT.Opacity = 1;
                 GlobalMenu.IsVisible = false;
+                tornament.IsVisible = false;
             }
             else if (DownLG.Opacity == 1)
             {
@@ -336,8 +338,8 @@ namespace Garmerel.Views.Menu
                 DownGT.Opacity = 1;
                 UpGT.Opacity = 0;
                 GlobalMenu.IsVisible = true;
-                // Only the global section also shows or hides the tornament view, and it does so
-                // together with GlobalMenu, so the two stay in step whenever the header is tapped.
+                // The tornament view is shown or hidden together with GlobalMenu, so the two stay
+                // in step whenever a header is tapped.
                 tornament.IsVisible = true;
             }
             else if(DownGT.Opacity == 1)
