@@ -17,13 +17,25 @@ namespace Garmerel.Tests
         {
             if (Environment.GetEnvironmentVariable("GARMEREL_SETTINGS") == null)
                 Environment.SetEnvironmentVariable("GARMEREL_SETTINGS", Path.Combine(Path.GetTempPath(), "garmerel-tests-settings-" + Environment.ProcessId + ".json"));
-            int http = FreePort(), lobby = FreePort(), table = FreePort();
-            var server = new GameServer.Server();
-            server.Start(http, lobby, table);
-            ModCommon.ServerPath = "http://127.0.0.1:" + http + "/";
-            ModCommon.PORT = lobby;
-            ModCommon.TABLE_PORT = table;
-            return server;
+            // A free port can be taken by another socket before the server binds it; then it tries other ports.
+            for (int attempt = 1; ; attempt++)
+            {
+                int http = FreePort(), lobby = FreePort(), table = FreePort();
+                var server = new GameServer.Server();
+                try
+                {
+                    server.Start(http, lobby, table);
+                }
+                catch (Exception) when (attempt < 5)
+                {
+                    server.Stop();
+                    continue;
+                }
+                ModCommon.ServerPath = "http://127.0.0.1:" + http + "/";
+                ModCommon.PORT = lobby;
+                ModCommon.TABLE_PORT = table;
+                return server;
+            }
         }
 
         /// <summary>The user joins the table on this connection and takes seat 1 with 100.</summary>
