@@ -202,7 +202,7 @@ namespace Garmerel.Views.CocossharpGameTable
         }
 
         /// <summary>
-        /// The popups' short forms of commands that the layer itself sends in full (GameTableLayer.3, .9).
+        /// The popups' short forms of commands that the layer itself sends in full (GameTableLayer.Input, .SeatCommands).
         /// </summary>
         static string[] TableForm(string[] command)
         {

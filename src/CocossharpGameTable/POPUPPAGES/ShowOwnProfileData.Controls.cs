@@ -5,7 +5,7 @@ using Xamarin.Forms;
 namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
 {
     /// <summary>
-    /// The elements that the hand-built InitializeComponent (ShowOwnProfileData_1.cs) assigns, and
+    /// The elements that the hand-built InitializeComponent (ShowOwnProfileData.Layout.cs) assigns, and
     /// the loader of its emoji tile.
     /// </summary>
     public partial class ShowOwnProfileData
