@@ -10,7 +10,7 @@ namespace Garmerel.Views.Club {
         private ListView ListDownlineTab, ListCreditTab;
         private global::Garmerel.Views.ActionButton.SubmitImage BtnConfirmDownline, BtnSendOut, BtnClaimBack;
 
-        private sealed class sm
+        private sealed class DownlineRowTemplate
         {
             internal object[] parentValues;
             internal ClubAgentDetails root;
@@ -336,7 +336,7 @@ namespace Garmerel.Views.Club {
             ListDownlineTab.ItemTapped += this.Handle_ItemTappedDownLineList;
             ListDownlineTab.HasUnevenRows = true;
             var downlineTemplate = new DataTemplate();
-            var downlineTemplateLoader = new ClubAgentDetails.sm();
+            var downlineTemplateLoader = new ClubAgentDetails.DownlineRowTemplate();
             downlineTemplateLoader.parentValues = new object[] {
                 downlineTemplate,
                 ListDownlineTab,

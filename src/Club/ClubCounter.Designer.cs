@@ -2,7 +2,7 @@
 
 namespace Garmerel.Views.Club {
     public partial class ClubCounter : global::Rg.Plugins.Popup.Pages.PopupPage {
-        private sealed partial class tq {
+        private sealed partial class TradeRowTemplate {
             internal object[] parentValues;
             internal object LoadDataTemplate() {
                 global::Xamarin.Forms.ColumnDefinition column0 = new global::Xamarin.Forms.ColumnDefinition();
@@ -138,7 +138,7 @@ namespace Garmerel.Views.Club {
                 avatarNamespaces.Add("abstractions", @"clr-namespace:RoundedBoxView.Forms.Plugin.Abstractions;assembly=RoundedBoxView.Forms.Plugin.Abstractions");
                 avatarNamespaces.Add("local1", @"clr-namespace:Garmerel.UtilityClasses");
                 avatarNamespaces.Add("EffectSubmit", @"clr-namespace:Garmerel.Views.ActionButton");
-                avatarResolverServices.Add(avatarResolverType, new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(avatarNamespaces, global::System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof(global::Garmerel.Views.Club.ClubCounter.tq)).Assembly));
+                avatarResolverServices.Add(avatarResolverType, new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(avatarNamespaces, global::System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof(global::Garmerel.Views.Club.ClubCounter.TradeRowTemplate)).Assembly));
                 avatarServices.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider(new global::Xamarin.Forms.Xaml.XmlLineInfo(195, 146)));
                 object avatarConverter = ((global::Xamarin.Forms.Xaml.IMarkupExtension)(avatarConverterResource)).ProvideValue(avatarServices);
                 avatarBindingExtension.Converter = ((global::Xamarin.Forms.IValueConverter)(avatarConverter));
@@ -225,7 +225,7 @@ namespace Garmerel.Views.Club {
                 memberIdNamespaces.Add("abstractions", @"clr-namespace:RoundedBoxView.Forms.Plugin.Abstractions;assembly=RoundedBoxView.Forms.Plugin.Abstractions");
                 memberIdNamespaces.Add("local1", @"clr-namespace:Garmerel.UtilityClasses");
                 memberIdNamespaces.Add("EffectSubmit", @"clr-namespace:Garmerel.Views.ActionButton");
-                memberIdResolverServices.Add(memberIdResolverType, new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(memberIdNamespaces, global::System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof(global::Garmerel.Views.Club.ClubCounter.tq)).Assembly));
+                memberIdResolverServices.Add(memberIdResolverType, new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(memberIdNamespaces, global::System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof(global::Garmerel.Views.Club.ClubCounter.TradeRowTemplate)).Assembly));
                 memberIdServices.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider(new global::Xamarin.Forms.Xaml.XmlLineInfo(202, 173)));
                 memberIdLabel.SetValue(memberIdFontSizeProperty, ((global::Xamarin.Forms.IExtendedTypeConverter)(memberIdFontSizeConverter)).ConvertFromInvariantString(memberIdFontSize, memberIdServices));
                 ((global::Xamarin.Forms.BindableObject)(MemberID)).SetValue(global::Xamarin.Forms.Label.VerticalTextAlignmentProperty, new Xamarin.Forms.TextAlignmentConverter().ConvertFromInvariantString("Center"));
@@ -264,7 +264,7 @@ namespace Garmerel.Views.Club {
                 nameNamespaces.Add("abstractions", @"clr-namespace:RoundedBoxView.Forms.Plugin.Abstractions;assembly=RoundedBoxView.Forms.Plugin.Abstractions");
                 nameNamespaces.Add("local1", @"clr-namespace:Garmerel.UtilityClasses");
                 nameNamespaces.Add("EffectSubmit", @"clr-namespace:Garmerel.Views.ActionButton");
-                nameResolverServices.Add(nameResolverType, new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(nameNamespaces, global::System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof(global::Garmerel.Views.Club.ClubCounter.tq)).Assembly));
+                nameResolverServices.Add(nameResolverType, new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(nameNamespaces, global::System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof(global::Garmerel.Views.Club.ClubCounter.TradeRowTemplate)).Assembly));
                 nameServices.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider(new global::Xamarin.Forms.Xaml.XmlLineInfo(203, 177)));
                 nameLabel.SetValue(nameFontSizeProperty, ((global::Xamarin.Forms.IExtendedTypeConverter)(nameFontSizeConverter)).ConvertFromInvariantString(nameFontSize, nameServices));
                 ((global::Xamarin.Forms.BindableObject)(TxtName)).SetValue(global::Xamarin.Forms.Label.VerticalTextAlignmentProperty, new Xamarin.Forms.TextAlignmentConverter().ConvertFromInvariantString("End"));
@@ -303,7 +303,7 @@ namespace Garmerel.Views.Club {
                 creditNamespaces.Add("abstractions", @"clr-namespace:RoundedBoxView.Forms.Plugin.Abstractions;assembly=RoundedBoxView.Forms.Plugin.Abstractions");
                 creditNamespaces.Add("local1", @"clr-namespace:Garmerel.UtilityClasses");
                 creditNamespaces.Add("EffectSubmit", @"clr-namespace:Garmerel.Views.ActionButton");
-                creditResolverServices.Add(creditResolverType, new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(creditNamespaces, global::System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof(global::Garmerel.Views.Club.ClubCounter.tq)).Assembly));
+                creditResolverServices.Add(creditResolverType, new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(creditNamespaces, global::System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof(global::Garmerel.Views.Club.ClubCounter.TradeRowTemplate)).Assembly));
                 creditServices.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider(new global::Xamarin.Forms.Xaml.XmlLineInfo(206, 101)));
                 object creditConverter = ((global::Xamarin.Forms.Xaml.IMarkupExtension)(creditConverterResource)).ProvideValue(creditServices);
                 creditBindingExtension.Converter = ((global::Xamarin.Forms.IValueConverter)(creditConverter));
@@ -338,7 +338,7 @@ namespace Garmerel.Views.Club {
                 creditFontNamespaces.Add("abstractions", @"clr-namespace:RoundedBoxView.Forms.Plugin.Abstractions;assembly=RoundedBoxView.Forms.Plugin.Abstractions");
                 creditFontNamespaces.Add("local1", @"clr-namespace:Garmerel.UtilityClasses");
                 creditFontNamespaces.Add("EffectSubmit", @"clr-namespace:Garmerel.Views.ActionButton");
-                creditFontResolverServices.Add(creditFontResolverType, new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(creditFontNamespaces, global::System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof(global::Garmerel.Views.Club.ClubCounter.tq)).Assembly));
+                creditFontResolverServices.Add(creditFontResolverType, new global::Xamarin.Forms.Xaml.Internals.XamlTypeResolver(creditFontNamespaces, global::System.Reflection.IntrospectionExtensions.GetTypeInfo(typeof(global::Garmerel.Views.Club.ClubCounter.TradeRowTemplate)).Assembly));
                 creditFontServices.Add(typeof(global::Xamarin.Forms.Xaml.IXmlLineInfoProvider), new global::Xamarin.Forms.Xaml.Internals.XmlLineInfoProvider(new global::Xamarin.Forms.Xaml.XmlLineInfo(206, 228)));
                 creditLabel.SetValue(creditFontSizeProperty, ((global::Xamarin.Forms.IExtendedTypeConverter)(creditFontSizeConverter)).ConvertFromInvariantString(creditFontSize, creditFontServices));
                 ((global::Xamarin.Forms.BindableObject)(LoanCredit)).SetValue(global::Xamarin.Forms.View.HorizontalOptionsProperty, global::Xamarin.Forms.LayoutOptions.Center);

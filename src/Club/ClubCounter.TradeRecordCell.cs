@@ -9,7 +9,7 @@ namespace Garmerel.Views.Club {
 		/// call returns a new ViewCell with its own controls and name scope, so rows never share
 		/// views.
 		/// </summary>
-		private sealed class ts
+		private sealed class TradeRecordRowTemplate
 		{
 			internal object[] parentValues;
 			/// <summary>

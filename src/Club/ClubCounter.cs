@@ -7,7 +7,7 @@ using Xamarin.Forms.Internals;
 namespace Garmerel.Views.Club {
     public partial class ClubCounter : global::Rg.Plugins.Popup.Pages.PopupPage {
 
-        private sealed partial class tr
+        private sealed partial class SendVipRowTemplate
         {
             internal object[] parentValues;
             /// <summary>

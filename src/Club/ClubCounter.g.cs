@@ -360,7 +360,7 @@ namespace Garmerel.Views.Club
                 HasUnevenRows = true
             };
             ListTradeTab.ItemTapped += Handle_ItemTappedTradeList;
-            ListTradeTab.ItemTemplate = new DataTemplate(new tq { parentValues = new object[] { this } }.LoadDataTemplate);
+            ListTradeTab.ItemTemplate = new DataTemplate(new TradeRowTemplate { parentValues = new object[] { this } }.LoadDataTemplate);
             FrmTradeTab.Content = ListTradeTab;
             tradeGrid.Children.Add(FrmTradeTab, 0, 6, 2, 3);
 
@@ -454,7 +454,7 @@ namespace Garmerel.Views.Club
                 HasUnevenRows = true
             };
             ListSendVIPTab.ItemTapped += Handle_ItemTappedSendVIPList;
-            ListSendVIPTab.ItemTemplate = new DataTemplate(new tr { parentValues = new object[] { this } }.LoadDataTemplate);
+            ListSendVIPTab.ItemTemplate = new DataTemplate(new SendVipRowTemplate { parentValues = new object[] { this } }.LoadDataTemplate);
             sendVIPListFrame.Content = ListSendVIPTab;
             sendVIPGrid.Children.Add(sendVIPListFrame, 0, 3, 1, 2);
 
@@ -535,7 +535,7 @@ namespace Garmerel.Views.Club
                 SeparatorVisibility = SeparatorVisibility.None,
                 HasUnevenRows = true
             };
-            ListTradeRecordTab.ItemTemplate = new DataTemplate(new ts { parentValues = new object[] { this } }.LoadDataTemplate);
+            ListTradeRecordTab.ItemTemplate = new DataTemplate(new TradeRecordRowTemplate { parentValues = new object[] { this } }.LoadDataTemplate);
             tradeRecordListFrame.Content = ListTradeRecordTab;
             tradeRecordGrid.Children.Add(tradeRecordListFrame, 0, 3, 1, 2);
 

@@ -11,14 +11,14 @@ namespace Garmerel.Views.Club
 {
     public partial class ClubMemberList : PopupPage
     {
-        private sealed class wx
+        private sealed class MemberRowTemplate
         {
             internal object[] parentValues;
             internal ClubMemberList root;
             internal object LoadDataTemplate() => root.LoadMemberTemplate();
         }
 
-        private sealed class wy
+        private sealed class MemberRequestRowTemplate
         {
             internal object[] parentValues;
             internal ClubMemberList root;

@@ -1086,7 +1086,7 @@ namespace Garmerel.Views.Club
 			__mCNF86.SetValue (global::Xamarin.Forms.ListView.SeparatorVisibilityProperty, global::Xamarin.Forms.SeparatorVisibility.None);
 			__mCNF86.SetValue (global::Xamarin.Forms.ListView.HasUnevenRowsProperty, true);
 			((global::Xamarin.Forms.Internals.IDataTemplate)__mCNF85).LoadTemplate =
-						new global::System.Func<object> (new ClubMemberList.wx {parentValues = new object[]{__mCNF85,__mCNF86,__mCNF90,__mCNF96,__mCNF97,__mCNF104,__mCNF105,__mCNF106,__mCNF107,__mCNF108,__mCNF109}, root = __mCNF109}.LoadDataTemplate);
+						new global::System.Func<object> (new ClubMemberList.MemberRowTemplate {parentValues = new object[]{__mCNF85,__mCNF86,__mCNF90,__mCNF96,__mCNF97,__mCNF104,__mCNF105,__mCNF106,__mCNF107,__mCNF108,__mCNF109}, root = __mCNF109}.LoadDataTemplate);
 			__mCNF86.SetValue(global::Xamarin.Forms.ItemsView<global::Xamarin.Forms.Cell>.ItemTemplateProperty, __mCNF85);
 			__mCNF90.SetValue (global::Xamarin.Forms.ContentView.ContentProperty, __mCNF86);
 			__mCNF96.Children.Add (__mCNF90);
@@ -1129,7 +1129,7 @@ namespace Garmerel.Views.Club
 			__mCNF99.SetValue (global::Xamarin.Forms.ListView.SeparatorVisibilityProperty, global::Xamarin.Forms.SeparatorVisibility.None);
 			__mCNF99.SetValue (global::Xamarin.Forms.ListView.HasUnevenRowsProperty, true);
 			((global::Xamarin.Forms.Internals.IDataTemplate)__mCNF98).LoadTemplate =
-						new global::System.Func<object> (new ClubMemberList.wy {parentValues = new object[]{__mCNF98,__mCNF99,__mCNF103,__mCNF104,__mCNF105,__mCNF106, __mCNF107, __mCNF108, __mCNF109}, root = __mCNF109}.LoadDataTemplate);
+						new global::System.Func<object> (new ClubMemberList.MemberRequestRowTemplate {parentValues = new object[]{__mCNF98,__mCNF99,__mCNF103,__mCNF104,__mCNF105,__mCNF106, __mCNF107, __mCNF108, __mCNF109}, root = __mCNF109}.LoadDataTemplate);
 			__mCNF99.SetValue(global::Xamarin.Forms.ItemsView<global::Xamarin.Forms.Cell>.ItemTemplateProperty, __mCNF98);
 			__mCNF103.SetValue (global::Xamarin.Forms.ContentView.ContentProperty, __mCNF99);
 			// The new-member frame is added after the member frame in the same cell, so it is

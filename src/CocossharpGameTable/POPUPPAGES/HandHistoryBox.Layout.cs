@@ -307,7 +307,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
                 HasUnevenRows = true,
                 Margin = new Thickness(0, 0, 0, 10)
             };
-            var lastHandTemplateLoader = new pt { root = this };
+            var lastHandTemplateLoader = new PlayerRowTemplate { root = this };
             var lastHandTemplate = new DataTemplate(lastHandTemplateLoader.LoadDataTemplate);
             lastHandTemplateLoader.parentValues = new object[]
             {

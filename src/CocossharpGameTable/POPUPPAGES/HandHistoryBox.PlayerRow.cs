@@ -5,7 +5,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
 {
     public partial class HandHistoryBox : PopupPage
     {
-        private sealed partial class pt
+        private sealed partial class PlayerRowTemplate
         {
             /// <summary>
             /// Builds one fixed-height row as a new ViewCell on each call, so no views are shared

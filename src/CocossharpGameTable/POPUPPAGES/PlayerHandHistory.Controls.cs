@@ -5,8 +5,8 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
 {
     /// <summary>
     /// The elements that the hand-built InitializeComponent (PlayerHandHistory.cs) assigns, and the
-    /// row loaders its templates name: qi a betting round, qj one player's action in it (the row of
-    /// LoadDataTemplate), qk a showdown player.
+    /// row loaders its templates name: RoundRowTemplate a betting round, ActionRowTemplate one player's
+    /// action in it (the row of LoadDataTemplate), ShowdownRowTemplate a showdown player.
     /// </summary>
     public partial class PlayerHandHistory
     {
@@ -17,20 +17,20 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
         ListView LastHandDetailsListView, HandHistoryListview;
         Grid HandHistoryListGrid;
 
-        private sealed partial class qi
+        private sealed partial class RoundRowTemplate
         {
             internal object[] parentValues;
             internal PlayerHandHistory root;
         }
 
-        private sealed class qj
+        private sealed class ActionRowTemplate
         {
             internal object[] parentValues;
             internal PlayerHandHistory root;
             internal object LoadDataTemplate() => root.LoadDataTemplate().CreateContent();
         }
 
-        private sealed class qk
+        private sealed class ShowdownRowTemplate
         {
             internal object[] parentValues;
             internal PlayerHandHistory root;

@@ -9,7 +9,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES {
     /// PlayerHandHistory
     /// </summary>
     public partial class PlayerHandHistory : global::Rg.Plugins.Popup.Pages.PopupPage {
-        private sealed partial class qi {
+        private sealed partial class RoundRowTemplate {
             
             internal object LoadDataTemplate() {
                 var cell = new ViewCell();
@@ -26,7 +26,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES {
                 roundsView.SetBinding(RepeaterView.ItemsSourceProperty, "GHH");
                 roundsView.SetValue(RepeaterView.NoOfColumnsProperty, "1");
                 roundsView.SetValue(VisualElement.IsVisibleProperty, true);
-                var roundLoader = new qj { root = root };
+                var roundLoader = new ActionRowTemplate { root = root };
                 var roundTemplate = new DataTemplate(roundLoader.LoadDataTemplate);
                 roundLoader.parentValues = WithParents(roundTemplate, roundsView, grid, cell);
                 roundsView.SetValue(RepeaterView.ItemTemplateProperty, roundTemplate);
@@ -40,7 +40,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES {
                 usersView.SetBinding(RepeaterView.ItemsSourceProperty, "Users");
                 usersView.SetValue(RepeaterView.NoOfColumnsProperty, "1");
                 usersView.SetBinding(VisualElement.IsVisibleProperty, new Binding("CommunityName", converter: FindConverter("ShowdownUser"), converterParameter: "1"));
-                var userLoader = new qk { root = root };
+                var userLoader = new ShowdownRowTemplate { root = root };
                 var userTemplate = new DataTemplate(userLoader.LoadDataTemplate);
                 userLoader.parentValues = WithParents(userTemplate, usersView, grid, cell);
                 usersView.SetValue(RepeaterView.ItemTemplateProperty, userTemplate);

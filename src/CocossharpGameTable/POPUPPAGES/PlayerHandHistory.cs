@@ -241,7 +241,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES {
                 scrollView,
                 this
             };
-            var lastHandTemplateLoader = new qi {
+            var lastHandTemplateLoader = new RoundRowTemplate {
                 parentValues = lastHandTemplateParents,
                 root = this
             };
