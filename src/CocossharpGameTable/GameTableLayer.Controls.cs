@@ -14,29 +14,29 @@ namespace Garmerel.Views.CocossharpGameTable
         private void CreatePlayerChip()
         {
 
-            playerChip1 = new CCPokerChip("deskchip.png", new CCSize((float)(90), (float)(23))) { Position = new CCPoint(315f, 260f), ChipValue = 0 };
-            playerChip2 = new CCPokerChip("deskchip.png", new CCSize((float)(90), (float)(23))) { Position = new CCPoint(140f, 290f), ChipValue = 0 };
-            playerChip3 = new CCPokerChip("deskchip.png", new CCSize((float)(90), (float)(23))) { Position = new CCPoint(140f, 550f), ChipValue = 0 };
-            playerChip4 = new CCPokerChip("deskchip.png", new CCSize((float)(90), (float)(23))) { Position = new CCPoint(140f, 780f), ChipValue = 0 };
-            playerChip5 = new CCPokerChip("deskchip.png", new CCSize((float)(90), (float)(23))) { Position = new CCPoint(315f, 810f), ChipValue = 0 };
+            playerChip1 = new CCPokerChip("deskchip.png", new CCSize(90, 23)) { Position = new CCPoint(315f, 260f), ChipValue = 0 };
+            playerChip2 = new CCPokerChip("deskchip.png", new CCSize(90, 23)) { Position = new CCPoint(140f, 290f), ChipValue = 0 };
+            playerChip3 = new CCPokerChip("deskchip.png", new CCSize(90, 23)) { Position = new CCPoint(140f, 550f), ChipValue = 0 };
+            playerChip4 = new CCPokerChip("deskchip.png", new CCSize(90, 23)) { Position = new CCPoint(140f, 780f), ChipValue = 0 };
+            playerChip5 = new CCPokerChip("deskchip.png", new CCSize(90, 23)) { Position = new CCPoint(315f, 810f), ChipValue = 0 };
 
-            playerChip6 = new CCPokerChip("deskchip.png", new CCSize((float)(90), (float)(23))) { Position = new CCPoint(480f, 780f), ChipValue = 0 };
-            playerChip7 = new CCPokerChip("deskchip.png", new CCSize((float)(90), (float)(23))) { Position = new CCPoint(480f, 550f), ChipValue = 0, ScaleX = App.DisplayScaleX, ScaleY = App.DisplayScaleY };
-            playerChip8 = new CCPokerChip("deskchip.png", new CCSize((float)(90), (float)(23))) { Position = new CCPoint(480f, 290f), ChipValue = 0 };
-            playerChip9 = new CCPokerChip("deskchip.png", new CCSize((float)(90), (float)(23))) { Position = new CCPoint(480f, 780f), ChipValue = 0 };
+            playerChip6 = new CCPokerChip("deskchip.png", new CCSize(90, 23)) { Position = new CCPoint(480f, 780f), ChipValue = 0 };
+            playerChip7 = new CCPokerChip("deskchip.png", new CCSize(90, 23)) { Position = new CCPoint(480f, 550f), ChipValue = 0, ScaleX = App.DisplayScaleX, ScaleY = App.DisplayScaleY };
+            playerChip8 = new CCPokerChip("deskchip.png", new CCSize(90, 23)) { Position = new CCPoint(480f, 290f), ChipValue = 0 };
+            playerChip9 = new CCPokerChip("deskchip.png", new CCSize(90, 23)) { Position = new CCPoint(480f, 780f), ChipValue = 0 };
 
 
             // The main pot and side pots are separate nodes, each with its own ChipValue, so each
             // pot amount has to be set on its own node.
-            mainPot = new CCPokerChip("deskchip.png", new CCSize((float)(90), (float)(23))) { Position = new CCPoint(260f, 880f), ChipValue = 0};
-            sidePot1 = new CCPokerChip("deskchip.png", new CCSize((float)(90), (float)(23))) { Position = new CCPoint(150f, 945f), ChipValue = 0};
-            sidePot2 = new CCPokerChip("deskchip.png", new CCSize((float)(90), (float)(23))) { Position = new CCPoint(395f, 945f), ChipValue = 0};
-            sidePot3 = new CCPokerChip("deskchip.png", new CCSize((float)(90), (float)(23))) { Position = new CCPoint(395f, 580f), ChipValue = 0};
-            sidePot4 = new CCPokerChip("deskchip.png", new CCSize((float)(90), (float)(23))) { Position = new CCPoint(150f, 580f), ChipValue = 0};
-            sidePot5 = new CCPokerChip("deskchip.png", new CCSize((float)(90), (float)(23))) { Position = new CCPoint(150f, 650f), ChipValue = 0};
-            sidePot6 = new CCPokerChip("deskchip.png", new CCSize((float)(90), (float)(23))) { Position = new CCPoint(480f, 780f), ChipValue = 0 };
-            sidePot7 = new CCPokerChip("deskchip.png", new CCSize((float)(90), (float)(23))) { Position = new CCPoint(480f, 780f), ChipValue = 0 };
-            sidePot8 = new CCPokerChip("deskchip.png", new CCSize((float)(90), (float)(23))) { Position = new CCPoint(480f, 780f), ChipValue = 0 };
+            mainPot = new CCPokerChip("deskchip.png", new CCSize(90, 23)) { Position = new CCPoint(260f, 880f), ChipValue = 0};
+            sidePot1 = new CCPokerChip("deskchip.png", new CCSize(90, 23)) { Position = new CCPoint(150f, 945f), ChipValue = 0};
+            sidePot2 = new CCPokerChip("deskchip.png", new CCSize(90, 23)) { Position = new CCPoint(395f, 945f), ChipValue = 0};
+            sidePot3 = new CCPokerChip("deskchip.png", new CCSize(90, 23)) { Position = new CCPoint(395f, 580f), ChipValue = 0};
+            sidePot4 = new CCPokerChip("deskchip.png", new CCSize(90, 23)) { Position = new CCPoint(150f, 580f), ChipValue = 0};
+            sidePot5 = new CCPokerChip("deskchip.png", new CCSize(90, 23)) { Position = new CCPoint(150f, 650f), ChipValue = 0};
+            sidePot6 = new CCPokerChip("deskchip.png", new CCSize(90, 23)) { Position = new CCPoint(480f, 780f), ChipValue = 0 };
+            sidePot7 = new CCPokerChip("deskchip.png", new CCSize(90, 23)) { Position = new CCPoint(480f, 780f), ChipValue = 0 };
+            sidePot8 = new CCPokerChip("deskchip.png", new CCSize(90, 23)) { Position = new CCPoint(480f, 780f), ChipValue = 0 };
             
             // Chips are added after construction, in seat order and then pot order. With equal
             // z-order, later ones draw on top where positions match.
@@ -178,7 +178,7 @@ namespace Garmerel.Views.CocossharpGameTable
         /// </summary>
         void CreateActionButton()
         {
-            CCSize actionButtonButtonSize = new CCSize((float)(155), (float)(45));
+            CCSize actionButtonButtonSize = new CCSize(155, 45);
 
             // Each control in this file starts at Y -100, below the layer's origin, and is moved
             // into place elsewhere.
@@ -233,7 +233,7 @@ namespace Garmerel.Views.CocossharpGameTable
 
             // The same size variable is reused here at 105 wide for the smaller pot-size row. The
             // full-width action buttons above were already built at 155 wide.
-            actionButtonButtonSize = new CCSize((float)(105), (float)(45));
+            actionButtonButtonSize = new CCSize(105, 45);
 
             // The quick pot-size buttons start hidden and are marked IsPreplay. Their clicks still
             // go to the common OnButtonClickEvent handler.
@@ -270,7 +270,7 @@ namespace Garmerel.Views.CocossharpGameTable
         /// </summary>
         void CreateRadioButton()
         {
-            CCSize actionButtonButtonRSize = new CCSize((float)(155), (float)(45));
+            CCSize actionButtonButtonRSize = new CCSize(155, 45);
             btnFoldR = new CCRadioButton(actionButtonButtonRSize, "fonts/Roboto-Regular_1", 20f, "FOLD")
             { Position = new CCPoint(15f, -100f), ButtonText = "FOLD", ButtonAction = "FOLD" };
             btnCheckR = new CCRadioButton(actionButtonButtonRSize, "fonts/Roboto-Regular_1", 20f, "CHECK")
@@ -298,7 +298,7 @@ namespace Garmerel.Views.CocossharpGameTable
         /// </summary>
         void CreateRunitTwiceYesNo()
         {
-            CCSize actionButtonButtonSize = new CCSize((float)(115), (float)(45));
+            CCSize actionButtonButtonSize = new CCSize(115, 45);
 
             btnRuntwiceAccept = new CCActionButton(actionButtonButtonSize, "buttonRed_nor.png", "fonts/Roboto-Regular_1", 22f, "ACCEPT")
             { Position = new CCPoint(45f, -100f), ButtonText = "ACCEPT", ButtonAction = "RUNITTWICEACCEPT" };
@@ -307,7 +307,7 @@ namespace Garmerel.Views.CocossharpGameTable
             // wraps inside that box instead of running over the buttons.
             lblRunItTwice = new CCLabel($"Wants Run It Twice."
             , "fonts/Roboto-Regular_1", 22f, CCLabelFormat.SystemFont)
-            { Dimensions = new CCSize((float)(250), (float)(100)), LineBreak = CCLabelLineBreak.Word, Position = new CCPoint(357f, -100f), VerticalAlignment = CCVerticalTextAlignment.Center, HorizontalAlignment = CCTextAlignment.Center, IsAntialiased = true, ScaleX=App.DisplayScaleX,ScaleY=App.DisplayScaleY}; 
+            { Dimensions = new CCSize(250, 100), LineBreak = CCLabelLineBreak.Word, Position = new CCPoint(357f, -100f), VerticalAlignment = CCVerticalTextAlignment.Center, HorizontalAlignment = CCTextAlignment.Center, IsAntialiased = true, ScaleX=App.DisplayScaleX,ScaleY=App.DisplayScaleY}; 
 
             btnRuntwiceReject = new CCActionButton(actionButtonButtonSize, "buttonRed_nor.png", "fonts/Roboto-Regular_1", 22f, "REJECT")
             { Position = new CCPoint(515f, -100f), ButtonText = "REJECT", ButtonAction = "RUNITTWICEREJECT" };

@@ -698,84 +698,84 @@ namespace Garmerel.UtilityClasses
 			  },
 			  //2p
 			  new double[][]{
-				new double[]{(double)(0) , (double)(0.75) },
-				new double[]{(double)(0.25) , (double)(0.1) }
+				new double[]{0 , 0.75 },
+				new double[]{0.25 , 0.1 }
 			  },
 			  //3p
 			  new double[][]{
-				new double[]{(double)(0) , (double)(0.5) },
-				new double[]{(double)(0.16) , (double)(0.66) },
-				new double[]{(double)(0.5) , (double)(1) }
+				new double[]{0 , 0.5 },
+				new double[]{0.16 , 0.66 },
+				new double[]{0.5 , 1 }
 			  },
 			  //4p
 			  new double[][]{
-				new double[]{(double)(0) , (double)(0.37) },
-				new double[]{(double)(0.12) , (double)(0.5) },
-				new double[]{(double)(0.37) , (double)(0.87) },
-				new double[]{(double)(0.5) , (double)(1) }
+				new double[]{0 , 0.37 },
+				new double[]{0.12 , 0.5 },
+				new double[]{0.37 , 0.87 },
+				new double[]{0.5 , 1 }
 			  },
 			  //5p
 			  new double[][]{
-				new double[]{(double)(0) , (double)(0.30) },
-				new double[]{(double)(0.1) , (double)(0.40) },
-				new double[]{(double)(0.30) , (double)(0.6) },
-				new double[]{(double)(0.4) , (double)(0.7) },
-				new double[]{(double)(0.6) , (double)(1) }
+				new double[]{0 , 0.30 },
+				new double[]{0.1 , 0.40 },
+				new double[]{0.30 , 0.6 },
+				new double[]{0.4 , 0.7 },
+				new double[]{0.6 , 1 }
 			  },
 			  //6p
 			  new double[][]{
-				new double[]{(double)(0) , (double)(0.25) },
-				new double[]{(double)(0.083) , (double)(0.33) },
-				new double[]{(double)(0.25) , (double)(0.5) },
-				new double[]{(double)(0.33) , (double)(0.58) },
-				new double[]{(double)(0.5) , (double)(0.75) },
-				new double[]{(double)(0.58) , (double)(1) }
+				new double[]{0 , 0.25 },
+				new double[]{0.083 , 0.33 },
+				new double[]{0.25 , 0.5 },
+				new double[]{0.33 , 0.58 },
+				new double[]{0.5 , 0.75 },
+				new double[]{0.58 , 1 }
 			  },
 			  //7p
 			  new double[][]{
-				new double[]{(double)(0) , (double)(0.21) },
-				new double[]{(double)(0.071) , (double)(0.28) },
-				new double[]{(double)(0.21) , (double)(0.42) },
-				new double[]{(double)(0.28) , (double)(0.5) },
-				new double[]{(double)(0.42) , (double)(0.64) },
-				new double[]{(double)(0.49) , (double)(0.71) },
-				new double[]{(double)(0.64) , (double)(1) }
+				new double[]{0 , 0.21 },
+				new double[]{0.071 , 0.28 },
+				new double[]{0.21 , 0.42 },
+				new double[]{0.28 , 0.5 },
+				new double[]{0.42 , 0.64 },
+				new double[]{0.49 , 0.71 },
+				new double[]{0.64 , 1 }
 			  },
 			  //8p
 			  new double[][]{
-				new double[]{(double)(0) , (double)(0.18) },
-				new double[]{(double)(0.06) , (double)(0.25) },
-				new double[]{(double)(0.18) , (double)(0.37) },
-				new double[]{(double)(0.25) , (double)(0.43) },
-				new double[]{(double)(0.37) , (double)(0.56) },
-				new double[]{(double)(0.43) , (double)(0.62) },
-				new double[]{(double)(0.56) , (double)(0.75) },
-				new double[]{(double)(0.62) , (double)(0.81) }
+				new double[]{0 , 0.18 },
+				new double[]{0.06 , 0.25 },
+				new double[]{0.18 , 0.37 },
+				new double[]{0.25 , 0.43 },
+				new double[]{0.37 , 0.56 },
+				new double[]{0.43 , 0.62 },
+				new double[]{0.56 , 0.75 },
+				new double[]{0.62 , 0.81 }
 			  },
 			  //9p
 			  new double[][]{
-				new double[]{(double)(0) , (double)(0.16) },
-				new double[]{(double)(0.05) , (double)(0.22) },
-				new double[]{(double)(0.16) , (double)(0.33) },
-				new double[]{(double)(0.22) , (double)(0.38) },
-				new double[]{(double)(0.33) , (double)(0.5) },
-				new double[]{(double)(0.38) , (double)(0.55) },
-				new double[]{(double)(0.5) , (double)(0.66) },
-				new double[]{(double)(0.55) , (double)(0.72) },
-				new double[]{(double)(0.66) , (double)(1) }
+				new double[]{0 , 0.16 },
+				new double[]{0.05 , 0.22 },
+				new double[]{0.16 , 0.33 },
+				new double[]{0.22 , 0.38 },
+				new double[]{0.33 , 0.5 },
+				new double[]{0.38 , 0.55 },
+				new double[]{0.5 , 0.66 },
+				new double[]{0.55 , 0.72 },
+				new double[]{0.66 , 1 }
 			  },
 			  //10p
 			  new double[][]{
-				new double[]{(double)(0) , (double)(0.16) },
-				new double[]{(double)(0.05) , (double)(0.22) },
-				new double[]{(double)(0.16) , (double)(0.33) },
-				new double[]{(double)(0.22) , (double)(0.38) },
-				new double[]{(double)(0.33) , (double)(0.5) },
-				new double[]{(double)(0.38) , (double)(0.55) },
-				new double[]{(double)(0.5) , (double)(0.66) },
-				new double[]{(double)(0.55) , (double)(0.72) },
-				new double[]{(double)(0.66) , (double)(1) },
-				new double[]{(double)(0.72) , (double)(1) }
+				new double[]{0 , 0.16 },
+				new double[]{0.05 , 0.22 },
+				new double[]{0.16 , 0.33 },
+				new double[]{0.22 , 0.38 },
+				new double[]{0.33 , 0.5 },
+				new double[]{0.38 , 0.55 },
+				new double[]{0.5 , 0.66 },
+				new double[]{0.55 , 0.72 },
+				new double[]{0.66 , 1 },
+				new double[]{0.72 , 1 }
 			  },
 			};
 		}
