@@ -24,7 +24,7 @@ namespace Garmerel.Views.CocossharpGameTable
         /// then the table reacts to it. Seats outside 1..9 skip the player step and leave
         /// playerName empty, but the switch below still runs.
         /// </summary>
-        async Task OnSetToSinglePlayerAction(int seatPosition, string obj, dynamic obj2)
+        async Task OnSetToSinglePlayerAction(int seatPosition, string command, dynamic commandDetails)
         {
             string playerName = string.Empty;
 
@@ -33,48 +33,48 @@ namespace Garmerel.Views.CocossharpGameTable
                if (seatPosition == 1)
                 {
                     playerName = player1.PlayerName;
-                    await player1.ProceesPlayerCommnad(obj, obj2, seatPosition);
+                    await player1.ProceesPlayerCommnad(command, commandDetails, seatPosition);
                 }
                 else if (seatPosition == 2)
                 {
                     playerName = player2.PlayerName;
-                    await player2.ProceesPlayerCommnad(obj, obj2, seatPosition);
+                    await player2.ProceesPlayerCommnad(command, commandDetails, seatPosition);
                 }
                 else if (seatPosition == 3)
                 {
                     playerName = player3.PlayerName;
-                    await player3.ProceesPlayerCommnad(obj, obj2, seatPosition);
+                    await player3.ProceesPlayerCommnad(command, commandDetails, seatPosition);
                 }
                 else if (seatPosition == 4)
                 {
                     playerName = player4.PlayerName;
-                    await player4.ProceesPlayerCommnad(obj, obj2, seatPosition);
+                    await player4.ProceesPlayerCommnad(command, commandDetails, seatPosition);
                 }
                 else if (seatPosition == 5)
                 {
                     playerName = player5.PlayerName;
-                    await player5.ProceesPlayerCommnad(obj, obj2, seatPosition);
+                    await player5.ProceesPlayerCommnad(command, commandDetails, seatPosition);
                 }
                 else if (seatPosition == 6)
                 {
                     playerName = player6.PlayerName;
-                    await player6.ProceesPlayerCommnad(obj, obj2, seatPosition);
+                    await player6.ProceesPlayerCommnad(command, commandDetails, seatPosition);
                 }
 
                 else if (seatPosition == 7)
                 {
                     playerName = player7.PlayerName;
-                    await player7.ProceesPlayerCommnad(obj, obj2, seatPosition);
+                    await player7.ProceesPlayerCommnad(command, commandDetails, seatPosition);
                 }
                 else if (seatPosition == 8)
                 {
                     playerName = player8.PlayerName;
-                    await player8.ProceesPlayerCommnad(obj, obj2, seatPosition);
+                    await player8.ProceesPlayerCommnad(command, commandDetails, seatPosition);
                 }
                 else if (seatPosition == 9)
                 {
                     playerName = player9.PlayerName;
-                    await player9.ProceesPlayerCommnad(obj, obj2, seatPosition);
+                    await player9.ProceesPlayerCommnad(command, commandDetails, seatPosition);
                 }
             }
             catch(Exception e)
@@ -86,7 +86,7 @@ namespace Garmerel.Views.CocossharpGameTable
             // table from reacting.
             try
             {                      
-                switch (obj)
+                switch (command)
                 {
 
                     case "SETDETAILS":
@@ -118,7 +118,7 @@ namespace Garmerel.Views.CocossharpGameTable
                             if (objGameTablesViewModel.MySeatNo > 0)
                             {
                                 objGameTablesViewModel.SeatNoForReserve = -1;
-                                OnSetAllPlayerAction("SITBACK", obj2);
+                                OnSetAllPlayerAction("SITBACK", commandDetails);
                             }
 
                             // Each setting is one tab-separated line ending in a newline, and both
@@ -136,11 +136,11 @@ namespace Garmerel.Views.CocossharpGameTable
                             {
                                 HideActionButtons();
                                 AnimationCLS.PlaySoundEffect("Actionstart");
-                                this.onSetActionControl("ACTION", obj2[2], obj2[16]);
+                                this.onSetActionControl("ACTION", commandDetails[2], commandDetails[16]);
                                 // Any pending hide queued by an earlier command is cancelled
                                 // before a new one is scheduled, so only one runs.
                                 playerActionSeq.StopAllActions();
-                                playerActionSeq.RunActions(new CCDelayTime((float)(((!IsTourney) ? Convert.ToInt64(obj2[15]) : Convert.ToInt64(obj2[14])) / 1000)), new CCCallFunc(() =>
+                                playerActionSeq.RunActions(new CCDelayTime((float)(((!IsTourney) ? Convert.ToInt64(commandDetails[15]) : Convert.ToInt64(commandDetails[14])) / 1000)), new CCCallFunc(() =>
                                 {
                                     if (!IsActionTaken)
                                         HideActionButtons();
@@ -159,7 +159,7 @@ namespace Garmerel.Views.CocossharpGameTable
                                 // The remaining time sits at index 15 for cash tables and index 14
                                 // for tourneys, in milliseconds. It is cut to whole seconds, so
                                 // 12500 becomes 12.
-                                long remTime = (!IsTourney) ? Convert.ToInt64(obj2[15]) : Convert.ToInt64(obj2[14]);
+                                long remTime = (!IsTourney) ? Convert.ToInt64(commandDetails[15]) : Convert.ToInt64(commandDetails[14]);
                                 remTime = remTime / 1000;
 
                                 // The warning sound runs only when more than 5 seconds remain.
@@ -185,7 +185,7 @@ namespace Garmerel.Views.CocossharpGameTable
                             ExtraTime.StopAllActions();
                             HideActionButtons();
                             HidePrePlay();
-                            this.onSetActionControl("PREPLAY", obj2[2], obj2[3]);                           
+                            this.onSetActionControl("PREPLAY", commandDetails[2], commandDetails[3]);                           
                         }
                         break;
                     // Records another player's revealed cards for the current hand. The local
@@ -203,15 +203,15 @@ namespace Garmerel.Views.CocossharpGameTable
                             // cards, stored in MyCard1 and MyCard4.
                             if (IsOmahaTable)
                             {
-                                others.MyCard1 = ModCommon.GetCard(Convert.ToInt32(obj2[2]));
-                                others.MyCard2 = ModCommon.GetCard(Convert.ToInt32(obj2[3]));
-                                others.MyCard3 = ModCommon.GetCard(Convert.ToInt32(obj2[4]));
-                                others.MyCard4 = ModCommon.GetCard(Convert.ToInt32(obj2[5]));
+                                others.MyCard1 = ModCommon.GetCard(Convert.ToInt32(commandDetails[2]));
+                                others.MyCard2 = ModCommon.GetCard(Convert.ToInt32(commandDetails[3]));
+                                others.MyCard3 = ModCommon.GetCard(Convert.ToInt32(commandDetails[4]));
+                                others.MyCard4 = ModCommon.GetCard(Convert.ToInt32(commandDetails[5]));
                             }
                             else
                             {
-                                others.MyCard1 = ModCommon.GetCard(Convert.ToInt32(obj2[2]));
-                                others.MyCard4 = ModCommon.GetCard(Convert.ToInt32(obj2[3]));
+                                others.MyCard1 = ModCommon.GetCard(Convert.ToInt32(commandDetails[2]));
+                                others.MyCard4 = ModCommon.GetCard(Convert.ToInt32(commandDetails[3]));
                             }
                             // The cards are added only when both the current hand and its list
                             // exist. Otherwise the parsed cards are dropped.
@@ -234,7 +234,7 @@ namespace Garmerel.Views.CocossharpGameTable
                             HidePrePlay();
                             // Index 2 holds the name shown with the muck options, and it must be
                             // set before the buttons are displayed.
-                            this.ShowMuckOtherUserName = obj2[2];
+                            this.ShowMuckOtherUserName = commandDetails[2];
                             ShowMuckButtons();
 
                         }
