@@ -37,8 +37,8 @@ namespace Garmerel.Views.Club
         protected override void OnAppearing()
         {
             base.OnAppearing();
-            // Subscribes on every appearance, and nothing in this class unsubscribes, so each
-            // reappearance can add another handler that reloads the history.
+            // Subscribes on every appearance; OnDisappearing (ClubAgentDetails.Navigation.cs)
+            // unsubscribes again.
             MessagingCenter.Subscribe<App>((App)Application.Current, "RefreshHistory", sender =>
             {
                 LoadHistoryData();
