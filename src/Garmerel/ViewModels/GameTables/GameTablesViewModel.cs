@@ -229,20 +229,7 @@ namespace Garmerel.ViewModels.GameTables
       // only stops any reconnect timer.
       if (!isCloseApplication)
       {
-        try
-        {
-          objAsyncSocketClient.OnCommandReceived -= async cmd => await ObjAsyncSocketClient_CommandReceivedAsync(cmd);
-          objAsyncSocketClient.OnDisconnected -= ObjAsyncSocketClient_Disconnected;
-          objAsyncSocketClient.OnConnected -= ObjAsyncSocketClient_OnConnected;
-        }
-        catch (Exception ex) { }
-        try
-        {
-          objAsyncSocketClient.Dispose();
-        }
-        catch (Exception ex) { }
-
-        objAsyncSocketClient = null;
+        ReleaseSocketClient();
         try
         {
           SocketReconnect();
@@ -257,6 +244,22 @@ namespace Garmerel.ViewModels.GameTables
         }
       }
     }
+    /// <summary>Unhooks and disposes the table connection, if there is one, and forgets it.</summary>
+    private void ReleaseSocketClient()
+    {
+      if (objAsyncSocketClient == null)
+        return;
+      objAsyncSocketClient.OnCommandReceived -= async cmd => await ObjAsyncSocketClient_CommandReceivedAsync(cmd);
+      objAsyncSocketClient.OnDisconnected -= ObjAsyncSocketClient_Disconnected;
+      objAsyncSocketClient.OnConnected -= ObjAsyncSocketClient_OnConnected;
+      try
+      {
+        objAsyncSocketClient.Dispose();
+      }
+      catch (Exception ex) { }
+
+      objAsyncSocketClient = null;
+    }
     private void SocketReconnect()
     {
       try
@@ -266,16 +269,7 @@ namespace Garmerel.ViewModels.GameTables
         ReconnectSocketTimer = new SharedTimer(TimeSpan.FromSeconds(3), () =>
         {
           // A client left over from the previous tick is released before a new one is built.
-          if (objAsyncSocketClient != null)
-          {
-            try
-            {
-              objAsyncSocketClient.OnDisconnected -= ObjAsyncSocketClient_Disconnected;
-              objAsyncSocketClient.OnConnected -= ObjAsyncSocketClient_OnConnected;
-              objAsyncSocketClient.Dispose();
-            }
-            catch (Exception ex) { }
-          }
+          ReleaseSocketClient();
 
           //The port number for the remote device.
           string[] strHostPort = ModCommon.GetServerIPPort((GameType)Convert.ToInt32(GameID));

@@ -408,27 +408,11 @@ namespace Garmerel.ViewModels.Lobby
             try
             {
                 Xamarin.Forms.MessagingCenter.Send<App>((App)Xamarin.Forms.Application.Current, "AddNoInternetConnection");
-                try
-                {
-                    objAsyncSocketClient.OnCommandReceived -= this.ObjAsyncSocketClient_CommandReceived;
-                    objAsyncSocketClient.OnDisconnected -= this.ObjAsyncSocketClient_Disconnected;
-                    objAsyncSocketClient.OnConnected -= ObjAsyncSocketClient_OnConnected;
-                }
-                catch (Exception)
-                {
-                }
             }
             catch (Exception)
             {
             }
-            try
-            {
-                objAsyncSocketClient.Dispose();
-            }
-            catch (Exception)
-            {
-            }
-            objAsyncSocketClient = null;
+            ReleaseSocketClient();
 
             try
             {
@@ -439,6 +423,24 @@ namespace Garmerel.ViewModels.Lobby
             }
         }
 
+        /// <summary>Unhooks and disposes the lobby connection, if there is one, and forgets it.</summary>
+        void ReleaseSocketClient()
+        {
+            if (objAsyncSocketClient == null)
+                return;
+            objAsyncSocketClient.OnCommandReceived -= this.ObjAsyncSocketClient_CommandReceived;
+            objAsyncSocketClient.OnDisconnected -= this.ObjAsyncSocketClient_Disconnected;
+            objAsyncSocketClient.OnConnected -= ObjAsyncSocketClient_OnConnected;
+            try
+            {
+                objAsyncSocketClient.Dispose();
+            }
+            catch (Exception)
+            {
+            }
+            objAsyncSocketClient = null;
+        }
+
         void SocketReconnect()
         {
             try
@@ -447,19 +449,7 @@ namespace Garmerel.ViewModels.Lobby
                 ReconnectSocketTimer?.Stop();
                 ReconnectSocketTimer = new SharedTimer(TimeSpan.FromSeconds(3), () =>
                 {
-                    if (objAsyncSocketClient != null)
-                    {
-                        objAsyncSocketClient.OnCommandReceived -= this.ObjAsyncSocketClient_CommandReceived;
-                        objAsyncSocketClient.OnDisconnected -= ObjAsyncSocketClient_Disconnected;
-                        objAsyncSocketClient.OnConnected -= ObjAsyncSocketClient_OnConnected;
-                        try
-                        {
-                            objAsyncSocketClient.Dispose();
-                        }
-                        catch (Exception)
-                        {
-                        }
-                    }
+                    ReleaseSocketClient();
                     objAsyncSocketClient = new AsyncSocketClient(IPAddress.Parse(ModCommon.IP_ADDRESS), ModCommon.PORT, false);
                     objAsyncSocketClient.OnCommandReceived += this.ObjAsyncSocketClient_CommandReceived;
                     objAsyncSocketClient.OnDisconnected += ObjAsyncSocketClient_Disconnected;

@@ -160,10 +160,7 @@ namespace Garmerel.ViewModels.Union
             // GetUnionData is started on the main thread and is not awaited, so ShowAdminList returns
             // before UnionID and UnionName are set. Change notifications for them come from the
             // main thread.
-            Task.Run(async () =>
-            {
-                Device.BeginInvokeOnMainThread(GetUnionData);
-            });
+            Device.BeginInvokeOnMainThread(GetUnionData);
         }
 
         #region Declaration
