@@ -36,7 +36,7 @@ namespace Garmerel.Views.GlobalTournaments
                     // built, so the pickers show the shifted time rather than the raw value.
                     var tempStartTime = startTime.AddMinutes(ModCommon.TotalOffsetMinutes); ;
                     var temptimestr = tempStartTime.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
-                    var startingTime = tempStartTime.ToString("hh:mm");
+                    var startingTime = tempStartTime.ToString("HH:mm");
                     vm.MTTStartMinDate = DateTime.Now;
                     // Round-tripping through "dd/MM/yyyy" keeps only the date part of the shifted
                     // start for the picker's initial date.

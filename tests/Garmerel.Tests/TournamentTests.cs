@@ -220,12 +220,16 @@ namespace Garmerel.Tests
         public void TheClubOwnerResetsTheStartTime()
         {
             var t = AddTournament(clubId: 7);
+            var day = DateTime.Now.Date.AddDays(1);
+            t.Start = day.AddHours(15.5).ToUniversalTime();
             OpenDetails(t);
             screen.Run("tap Administation");
             screen.Run("tap BtnResetTime");
 
+            // The time dialog opens on the afternoon start, not twelve hours before it.
+            Assert.Equal(new TimeSpan(15, 30, 0), PhoneDevice.Invoke(() => Rg.Plugins.Popup.Services.PopupNavigation.PopupStack.Last().FindByName<TimePicker>("MTTStartTime").Time));
+
             // The date and time dialogs: the player picks tomorrow at 20:30.
-            var day = DateTime.Now.Date.AddDays(1);
             screen.Run("type MTTStartDate " + day.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture));
             screen.Run("type MTTStartTime 20:30");
             screen.Run("tap BtnConfirm");
