@@ -90,15 +90,16 @@ namespace Garmerel.Views.GlobalTournaments
                         //Click the observe button
                         dynamic data = tvm.tournamentInfo;
                         // Reuse the cached table list, loading it once if needed. The first table
-                        // in the list is the one observed.
+                        // in the list is the one observed; with none, TableID is null and the
+                        // button is enabled again below.
                         if (tourneyTables != null)
                         {
-                            data.TableID = tourneyTables[0].TableID;
+                            data.TableID = tourneyTables.FirstOrDefault()?.TableID;
                         }
                         else
                         {
                             tourneyTables = await tvm.BindTableTournamentData();
-                            data.TableID = tourneyTables[0].TableID;
+                            data.TableID = tourneyTables?.FirstOrDefault()?.TableID;
                         }
 
                         try

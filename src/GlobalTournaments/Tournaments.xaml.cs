@@ -38,8 +38,10 @@ namespace Garmerel.Views.GlobalTournaments
             base.OnAppearing();
 
             // Lets other screens force an immediate list refresh through the "RefreshMTTList"
-            // message, in addition to the 10-second timer.
-            MessagingCenter.Subscribe<App>(Xamarin.Forms.Application.Current, "RefreshMTTList", (sender) =>
+            // message, in addition to the 10-second timer. The page keeps one subscription, also
+            // while a page over it sends the message.
+            MessagingCenter.Unsubscribe<App>(this, "RefreshMTTList");
+            MessagingCenter.Subscribe<App>(this, "RefreshMTTList", (sender) =>
             {
                 this.GetAllMTTTables();
             });
