@@ -260,9 +260,7 @@ namespace Garmerel.Views.Lobby
         {
             try
             {
-                // Last() throws on an empty modal stack. The catch logs it, and in that case the
-                // shop tab is not selected.
-                if (Navigation.ModalStack.Last().GetType() == typeof(GameLobby))
+                if (Navigation.ModalStack.Count > 0 && Navigation.ModalStack.Last().GetType() == typeof(GameLobby))
                 {
                     // A GameLobby on top is popped so the shop tab becomes visible. The pop is not
                     // awaited, so the tab switch runs at once.

@@ -354,7 +354,11 @@ namespace Garmerel.ViewModels.Club
                     IsApplyClick = false;
                 }
             }
-            catch (Exception ex) { ModCommon.TraceLog("Error Club-OnJoinClub " + ex.Message.ToString()); }
+            catch (Exception ex)
+            {
+                IsApplyClick = false;
+                ModCommon.TraceLog("Error Club-OnJoinClub " + ex.Message.ToString());
+            }
         }
 
         public void OnRenameClub()
