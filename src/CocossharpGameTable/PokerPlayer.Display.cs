@@ -529,16 +529,25 @@ namespace Garmerel.Views.CocossharpGameTable
                             {
                                 if (!IsSet)
                                 {
-                                    var client = new System.Net.Http.HttpClient();
-                                    // .Result waits for the whole download before the texture is
-                                    // built, and the stream is disposed after use.
-                                    var stream = new System.IO.MemoryStream(client.GetByteArrayAsync(new Uri(ImageData)).Result);
-                                    PlayerAvatar.Texture = new CCMaskedSprite(new CCTexture2D(stream)
-                                                , AnimationCLS.avatraMASK)
-                                                .Texture;
-                                    IsSet = true;
-                                    stream.Dispose();
-                                    stream = null;
+                                    try
+                                    {
+                                        var client = new System.Net.Http.HttpClient();
+                                        // .Result waits for the whole download before the texture is
+                                        // built, and the stream is disposed after use.
+                                        var stream = new System.IO.MemoryStream(client.GetByteArrayAsync(new Uri(ImageData)).Result);
+                                        PlayerAvatar.Texture = new CCMaskedSprite(new CCTexture2D(stream)
+                                                    , AnimationCLS.avatraMASK)
+                                                    .Texture;
+                                        IsSet = true;
+                                        stream.Dispose();
+                                        stream = null;
+                                    }
+                                    catch (Exception)
+                                    {
+                                        // A download that fails here, in the scene's update, shows
+                                        // the cached "Avatar_icon" texture too.
+                                        PlayerAvatar.Texture = CCTextureCache.SharedTextureCache["Avatar_icon"];
+                                    }
                                 }
                             }));
                     }

@@ -175,9 +175,8 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
                     LastHandDetailsListView.ItemsSource = ObjOldHandHistoryData.ObjGamestatus.ToList();
                     if (ObjOldHandHistoryData.ObjGamestatus.Count > 0)
                     {
-                        // Only rows whose ActionValues is exactly empty count here.
-                        // LoadHandHistory also accepts null.
-                        List<string> dDate = ObjOldHandHistoryData.ObjGamestatus.Where(x => x.ActionValues == "").Select(x => x.TransDate).ToList();
+                        // The start row is the one whose ActionValues is empty or null.
+                        List<string> dDate = ObjOldHandHistoryData.ObjGamestatus.Where(x => string.IsNullOrEmpty(x.ActionValues)).Select(x => x.TransDate).ToList();
 
                         vm.HHCurentHandNo = CurrentHandNo.ToString();
                         vm.HHCurentHandStartDate = dDate[0].ToString();

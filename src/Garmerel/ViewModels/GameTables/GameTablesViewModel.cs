@@ -203,11 +203,8 @@ namespace Garmerel.ViewModels.GameTables
 
     private void ObjAsyncSocketClient_OnConnected(bool obj)
     {
-      // Runs on every connect and adds the handlers again on top of the ones already added, so the
-      // same events can fire more than once.
-      objAsyncSocketClient.OnCommandReceived += async cmd => await ObjAsyncSocketClient_CommandReceivedAsync(cmd);
-      objAsyncSocketClient.OnDisconnected += ObjAsyncSocketClient_Disconnected;
-      objAsyncSocketClient.OnConnected += ObjAsyncSocketClient_OnConnected;
+      // The handlers were added when the client was built; adding them again here would run each
+      // command more than once.
     }
 
     public void OnAnimate()
