@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
 {
-	[XamlCompilation (XamlCompilationOptions.Compile)]
 	public partial class HandHistoryBoxNew : Rg.Plugins.Popup.Pages.PopupPage
 	{
 		public HandHistoryBoxNew ()

@@ -7,8 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-
     public partial class HandHistoryBoxNew : PopupPage
     {
         /// <summary>
@@ -18,7 +16,7 @@ namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
         /// </summary>
         private static readonly int[] HandHistoryColumnWidths = { 8, 10, 10, 7, 10, 10, 10, 3, 10, 9, 14 };
 
-        private DataTemplate CreateHandHistoryItemTemplate()
+        private DataTemplate CreateHandHistoryCardItemTemplate()
         {
             return new DataTemplate(() =>
             {

@@ -24,7 +24,6 @@ using RoundedBox = RoundedBoxView.Forms.Plugin.Abstractions.RoundedBoxView;
 
 namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class HandHistoryBoxNew : PopupPage
     {
         #region Vairable Declaration

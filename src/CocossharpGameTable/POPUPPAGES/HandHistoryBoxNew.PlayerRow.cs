@@ -9,7 +9,6 @@ using RoundedBox = RoundedBoxView.Forms.Plugin.Abstractions.RoundedBoxView;
 
 namespace Garmerel.Views.CocossharpGameTable.POPUPPAGES
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class HandHistoryBoxNew : PopupPage
 	{
 		public HandHistoryBoxNew ()
